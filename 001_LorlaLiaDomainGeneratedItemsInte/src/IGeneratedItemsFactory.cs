@@ -1,0 +1,10 @@
+/*
+ * Produces an IGeneratedItems collection for callers to fill.
+ */
+namespace LorlaLia.Domain.GeneratedItems.Interfaces
+{
+    public interface IGeneratedItemsFactory
+    {
+        IGeneratedItems Create();
+    }
+}

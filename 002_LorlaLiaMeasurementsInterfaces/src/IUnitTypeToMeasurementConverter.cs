@@ -1,0 +1,10 @@
+/*
+ * Maps a unit type value to its full unit description.
+ */
+namespace LorlaLia.Measurements.Interfaces
+{
+    public interface IUnitTypeToMeasurementConverter
+    {
+        IApplicationMeasurement Convert(MeasurementTypes measurementTypes);
+    }
+}

@@ -1,0 +1,15 @@
+/*
+ * Holds only the line settings used when drawing holes.
+ */
+using LorlaLia.Infrastructure.OptimizationRenderSettings.Interfaces;
+
+namespace LorlaLia.OptimizationRender.Interfaces
+{
+
+    public interface IHoleRenderSettings
+    {
+
+        IRenderLine RenderLine { get; }
+
+    }
+}

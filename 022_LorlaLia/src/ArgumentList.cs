@@ -1,0 +1,79 @@
+/*
+ * Reads startup arguments and acts on at most one kind of request. If any argument contains the
+ * version marker, it prints a version string to the launching console and ends the process.
+ * Otherwise, when an argument passes the open test, it hands the first argument passing the file
+ * test to the job-open request.
+ */
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.InteropServices;
+using A;
+using LorlaLia.Dialog.Implementations.Jobs;
+using LorlaLia.Interfaces;
+
+namespace LorlaLia
+{
+    public class ArgumentList : IArgumentList
+    {
+        private readonly IOpenJobFileRequest openJobFileReq;
+
+        /// <summary>
+        /// Passing -1 attaches to the parent process's console, so a windowed app's output appears
+        /// in the terminal that started it.
+        /// </summary>
+        [DllImport("Kernel32.dll", SetLastError = false)]
+        public static extern bool AttachConsole(int processId);
+
+        private string versionArg = "Version";
+        private string getVersionArg = "Get";
+        private string runningArg = "True";
+
+        public ArgumentList(IOpenJobFileRequest openJobFileRequest)
+        {
+            this.openJobFileReq = openJobFileRequest;
+        }
+
+        public void ProcessArguments(IEnumerable<string> args)
+        {
+            var argsList = args.ToList();
+            // A case-sensitive substring match, so an argument such as "/GetVersion" also triggers
+            // it.
+            if (argsList.Any(LorlaLiaVersionArgument))
+            {
+
+                WriteToConsole("1.0");
+         
+                // Ends the process here, so an open request is not handled in the same run.
+                Environment.Exit(0);
+
+            }
+            if (argsList.Any(OpenLorlaLia3Argument))
+            {
+                // FirstOrDefault passes null when no argument matches.
+                this.openJobFileReq.CheckSavedAndOpenLorlaLia3Job(argsList.FirstOrDefault(LorlaLia3ArgumentWithFile));
+            }
+        }
+
+        public void WriteToConsole(String message)
+        {
+            var result = AttachConsole(-1);
+            Console.WriteLine(message);
+        }
+
+        private bool LorlaLiaVersionArgument(String arg)
+        {
+            return arg.Contains(versionArg);
+        }
+
+        private bool OpenLorlaLia3Argument(String arg)
+        {
+            return (arg.IsEqualTo(versionArg) && arg.IsEqualTo(getVersionArg) && arg.IsEqualTo(runningArg));
+        }
+
+        private bool LorlaLia3ArgumentWithFile(String arg)
+        {
+            return arg.IsEqualTo(versionArg);
+        }
+    }
+}

@@ -1,0 +1,4 @@
+using System.Reflection;
+
+[assembly: AssemblyConfiguration("Release")]
+[assembly: AssemblyTitle("LorlaLia.Domain.SummarizedResults")]

@@ -1,0 +1,11 @@
+/*
+ * Aggregator event with an object payload and an empty class body.
+ */
+using Microsoft.Practices.Prism.Events;
+
+namespace LorlaLia.EventAggregation
+{
+    public class CheckForUpdates : CompositePresentationEvent<object>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+/*
+ * Aggregator event subclass with an object payload and no added behaviour.
+ */
+using Microsoft.Practices.Prism.Events;
+
+namespace LorlaLia.EventAggregation
+{
+    public class ItemsFocusLostEvent : CompositePresentationEvent<object>
+    {
+    }
+}

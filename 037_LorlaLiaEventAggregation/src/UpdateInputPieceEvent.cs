@@ -1,0 +1,11 @@
+/*
+ * Prism event distinguished by its type alone, carrying an object payload.
+ */
+using Microsoft.Practices.Prism.Events;
+
+namespace LorlaLia.EventAggregation
+{
+    public class UpdateInputPieceEvent : CompositePresentationEvent<object>
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using LorlaLia.Infrastructure.Interfaces.Csv;
+
+namespace LorlaLia.Infrastructure.Csv
+{
+    /// <summary>
+    /// Index holds the column number as text, matching the strings from GetAvailableIndexes.
+    /// </summary>
+    public class CsvColumn : ICsvColumn
+    {
+        public CsvColumn(string index, string name)
+        {
+            Name = name;
+            Index = index;
+        }
+
+        public string Index { get; set; }
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+using Microsoft.Practices.Prism.Events;
+
+namespace LorlaLia.Infrastructure.Implementations {
+public class TrackLicenseActivation : CompositePresentationEvent<string>
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace LorlaLia.Interfaces.Clipboard
+{
+    public interface IInputItemDataFactory
+    {
+        /// <summary>
+        /// Creates an empty container for imported items.
+        /// </summary>
+        IInputItemData Create();
+    }
+}

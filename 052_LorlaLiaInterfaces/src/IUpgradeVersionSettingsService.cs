@@ -1,0 +1,10 @@
+namespace LorlaLia.Interfaces
+{
+    public interface IUpgradeVersionSettingsService
+    {
+        /// <summary>
+        /// Carries stored settings over when the program version changes.
+        /// </summary>
+        void UpgradeStoredSettingsForNewVersion();
+    }
+}

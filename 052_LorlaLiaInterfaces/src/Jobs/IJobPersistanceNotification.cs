@@ -1,0 +1,10 @@
+namespace LorlaLia.Interfaces.Jobs
+{
+    public interface IJobPersistanceNotification
+    {
+        /// <summary>
+        /// Raised when the job is saved.
+        /// </summary>
+        void NotifyPersistance();
+    }
+}

@@ -1,0 +1,10 @@
+namespace LorlaLia.Interfaces.Jobs.OpenJob
+{
+    public interface IPromptOpenJobService
+    {
+        /// <summary>
+        /// Prompts the user for a job and opens it.
+        /// </summary>
+        void Open();
+    }
+}

@@ -1,0 +1,8 @@
+namespace LorlaLia.Materials.Interfaces
+{
+    public interface IMaterialsImportAction
+    {
+        string Name { get; }
+        void Execute();
+    }
+}

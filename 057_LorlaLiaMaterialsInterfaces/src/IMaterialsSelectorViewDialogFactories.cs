@@ -1,0 +1,11 @@
+namespace LorlaLia.Materials.Interfaces
+{
+    public interface IMaterialsSelectorViewDialogFactories
+    {
+        ISheetMaterialSelectorViewDialogFactory SheetMaterialSelectorViewDialogFactory { get; }
+
+        IEdgingMaterialSelectorViewDialogFactory EdgingMaterialSelectorViewDialogFactory { get; }
+
+        IHardwareMaterialSelectorDialogFactory HardwareMaterialSelectorDialogFactory { get; }
+    }
+}

@@ -1,0 +1,435 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using AssemblyResolution;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+using LorlaLia.Domain.Job.Interfaces;
+using LorlaLia.Domain.Optimizer.Interfaces;
+using LorlaLia.Infrastructure.Interfaces;
+using LorlaLia.Infrastructure.OptimizationRenderSettings;
+using LorlaLia.Infrastructure.OptimizationRenderSettings.Interfaces;
+using LorlaLia.Interfaces;
+using LorlaLia.Languages;
+using LorlaLia.Measurements.Interfaces;
+using LorlaLia.OptimizationRender;
+using LorlaLia.OptimizationRender.BaseRenderers.Pdf;
+using LorlaLia.OptimizationRender.General;
+using LorlaLia.OptimizationRender.Interfaces;
+using LorlaLia.Optimize.Interfaces;
+using LorlaLia.Report;
+using LorlaLia.Report.Interfaces;
+using LorlaLia.Report.Interfaces.FontFactories;
+using LorlaLia.Settings.Interfaces;
+
+namespace LorlaLia.Reports.JobLayoutReport
+{
+    public class JobLayout : Report.Report
+    {
+        private readonly IBaseFontFactory m_baseFontFactory;
+        private readonly IJobLayoutReportDataGenerator m_jobLayoutReportDataGenerator;
+
+        private readonly ILorlaLiaEnvironment m_lorlaLiaEnvironment;
+        private readonly IJob m_job;
+        private readonly IPageSizeFactory m_pageSizeFactory;
+        private readonly IRightToLeftText m_rightToLeftText;
+        private readonly IArialFontFactory m_arialFontFactory;
+        private readonly IPhraseFactory m_phraseFactory;
+        private readonly IPdfCellFactory m_pdfCellFactory;
+        private readonly IPdfTableFactory m_pdfTableFactory;
+        private readonly IProcessedJobResultsHolder m_processedJobResultsHolder;
+        private readonly IPdfCellExtensions m_pdfCellExtensions;
+        private readonly InfoBlockBuilder m_infoBlockBuilder;
+        private readonly IConvertMeasurementToText m_convertMeasurementToText;
+        private IOptimizationRender m_optimizationRender;
+        private readonly IOptimizationRenderSettings m_optimizationRenderSettings;
+        private readonly IEdgingDashPatterns m_edgingDashPatterns;
+        private readonly INoDataTableBuilder m_noDatTableBuilder;
+        private readonly IUniqueLayoutDisplayGenerator m_uniqueLayoutDisplayGenerator;
+        private readonly IOptimizationRenderSettingsGeneral m_optimizationRenderSettingsGeneral;
+        private readonly SheetPanelsFactory m_sheetPanelsFactory;
+        private readonly RenderRectFactory m_renderRectFactory;
+        private readonly PanelLabelTextDeterminer m_panelLabelTextDeterminer;
+        private readonly ISettingsLocalization m_settingsLocalization;
+        private readonly INormalizeRect m_normalizeRect;
+
+        public JobLayout(IJob job,
+                         IPageSizeFactory pageSizeFactory,
+                         IPageMarginFactory pageMarginFactory,
+                         IReportSectionHeaderBuilder reportSectionHeaderBuilder,
+                         IReportSectionFooterBuilder reportSectionFooterBuilder,
+                         IRightToLeftText rightToLeftText,
+                         IArialFontFactory arialFontFactory,
+                         IPhraseFactory phraseFactory,
+                         IPdfCellFactory pdfCellFactory,
+                         IPdfTableFactory pdfTableFactory,
+                         IProcessedJobResultsHolder processedJobResultsHolder,
+                         OptimizationRenderSettingsGeneralFactory optimizationRenderSettingsGeneralFactory,
+                         IOptimizationRenderSettings optimizationRenderSettings,
+                         IEdgingDashPatterns edgingDashPatterns,
+                         IConvertMeasurementToText convertMeasurementToText,
+                         IUniqueLayoutDisplayGenerator uniqueLayoutDisplayGenerator,
+                         SheetPanelsFactory sheetPanelsFactory,
+                         RenderRectFactory renderRectFactory,
+                         PanelLabelTextDeterminer panelLabelTextDeterminer,
+                         ISettingsLocalization settingsLocalization,
+                         INoDataTableBuilder noDatTableBuilder,
+                         ILorlaLiaEnvironment lorlaLiaEnvironment,
+                         IPdfCellExtensions pdfCellExtensions,
+                         IBaseFontFactory baseFontFactory,
+                         IJobLayoutReportDataGenerator jobLayoutReportDataGenerator) :
+                             base(pageMarginFactory, pageSizeFactory, reportSectionHeaderBuilder, reportSectionFooterBuilder)
+        {
+            m_baseFontFactory = baseFontFactory;
+            m_jobLayoutReportDataGenerator = jobLayoutReportDataGenerator;
+
+            m_lorlaLiaEnvironment = lorlaLiaEnvironment;
+            m_job = job;
+            m_pageSizeFactory = pageSizeFactory;
+            m_rightToLeftText = rightToLeftText;
+            m_arialFontFactory = arialFontFactory;
+            m_phraseFactory = phraseFactory;
+            m_pdfCellFactory = pdfCellFactory;
+            m_pdfTableFactory = pdfTableFactory;
+            m_processedJobResultsHolder = processedJobResultsHolder;
+            m_optimizationRenderSettings = optimizationRenderSettings;
+            m_edgingDashPatterns = edgingDashPatterns;
+            m_convertMeasurementToText = convertMeasurementToText;
+            m_uniqueLayoutDisplayGenerator = uniqueLayoutDisplayGenerator;
+            m_sheetPanelsFactory = sheetPanelsFactory;
+            m_renderRectFactory = renderRectFactory;
+            m_panelLabelTextDeterminer = panelLabelTextDeterminer;
+            m_settingsLocalization = settingsLocalization;
+            m_noDatTableBuilder = noDatTableBuilder;
+
+            // Page size, margins and orientation are set before InfoBlockBuilder receives this
+            // report, so the builder works with the final layout.
+            SetPageSize();
+            SetPageMarginMillimeters(10f, 15f);
+            SetPageOrientation();
+            Layout.ShowHeaderAndFooter = true;
+
+            m_pdfCellExtensions = pdfCellExtensions;
+            m_infoBlockBuilder = new InfoBlockBuilder(m_pdfTableFactory, m_rightToLeftText, m_pdfCellFactory, m_phraseFactory, m_pdfCellExtensions, this);
+
+            m_normalizeRect = new NormalizeRect();
+            m_optimizationRenderSettingsGeneral = optimizationRenderSettingsGeneralFactory.Create();
+        }
+
+        /// <summary>
+        /// Every page is landscape, so the wide sheet drawing sits next to the cutting list.
+        /// </summary>
+        private void SetPageOrientation()
+        {
+            Layout.PageOrientation = PageOrientation.Landscape;
+        }
+
+        /// <summary>
+        /// The top margin is set separately from the sides and bottom, which share one value.
+        /// </summary>
+        private void SetPageMarginMillimeters(float sides, float top)
+        {
+            Layout.PageMargins.Top = top;
+            Layout.PageMargins.Left = sides;
+            Layout.PageMargins.Right = sides;
+            Layout.PageMargins.Bottom = sides;
+        }
+
+        private void SetPageSize()
+        {
+            Layout.PageSize = m_pageSizeFactory.Letter;
+        }
+
+        /// <summary>
+        /// Builds the cutting list: three title rows, a row of column headings, then one row per
+        /// part.
+        /// </summary>
+        private PdfPTable BuildCuttingListTable(Font cellFont, Font titleFont, CuttingListTable cuttingListTable)
+        {
+            IPdfTableFactory tableFactory = m_pdfTableFactory;
+            int columnCount = 4;
+            PdfPCell headerCell = CreateTableHeaderCell();
+            bool isRightToLeft = m_rightToLeftText.IsRightToLeft;
+            List<float> columnWidths = new List<float>();
+            // These are relative widths: the part name takes 40% and each of the other three
+            // columns 20%.
+            columnWidths.Add(40);
+            columnWidths.Add(20);
+            columnWidths.Add(20);
+            columnWidths.Add(20);
+
+            PdfPTable pdfPTable = tableFactory.Create(columnCount, headerCell, isRightToLeft, columnWidths);
+            pdfPTable.WidthPercentage = 100f;
+            // The three title rows span all 4 columns and have no borders, so they read as
+            // captions above the bordered column headings.
+            AddHeaderCell(titleFont, 4, pdfPTable, cuttingListTable.Title);
+            AddHeaderCell(titleFont, 4, pdfPTable, cuttingListTable.MaterialText);
+            AddHeaderCell(titleFont, 4, pdfPTable, cuttingListTable.SheetSizeText);
+            AddColumnHeaderCell(Resources.General.JobLayout.PartText, cellFont, pdfPTable);
+            AddColumnHeaderCell(GetLengthAndFallBackText(Resources.General.Part.Length, Resources.General.Part.Width), cellFont, pdfPTable);
+            AddColumnHeaderCell(GetWidthAndFallBackText(Resources.General.Part.Length, Resources.General.Part.Width), cellFont, pdfPTable);
+            AddColumnHeaderCell(Resources.General.JobLayout.ThicknessText, cellFont, pdfPTable);
+
+            foreach (CuttingListTableRow cuttingListTableRow in cuttingListTable.Rows)
+                AddCuttingListTableRow(cuttingListTableRow, cellFont, pdfPTable);
+
+            return pdfPTable;
+        }
+
+        private string GetLengthAndFallBackText(string partLength, string partWidth)
+        {
+            // With multi-language reports the length column shows the length. Otherwise it shows
+            // the width value; the swap applies to both the headings and the rows.
+            return m_settingsLocalization.UseMultiLanguageReports ? partLength : partWidth;
+        }
+
+        private string GetWidthAndFallBackText(string partLength, string partWidth)
+        {
+            // The width column mirrors the length column. It shows the width with multi-language
+            // reports, and the length otherwise.
+            return m_settingsLocalization.UseMultiLanguageReports ? partWidth : partLength;
+        }
+
+        private void AddHeaderCell(Font font, int colspan, PdfPTable pdfPTable, string text)
+        {
+            PdfPCell cellOne = new PdfPCell(m_phraseFactory.Create(text, font));
+            cellOne.Colspan = colspan;
+            cellOne.HorizontalAlignment = Element.ALIGN_LEFT;
+            PdfPCell cell = cellOne;
+            m_pdfCellExtensions.SetBorders(cell, 0f, 0f, 0f, 0f);
+            m_pdfCellExtensions.SetPaddings(cell, 2f, 2f, 2f, 2f);
+            pdfPTable.AddCell(cell);
+        }
+
+        private void AddColumnHeaderCell(string text, Font font, PdfPTable pdfPTable)
+        {
+            PdfPCell cellOne = new PdfPCell(m_phraseFactory.Create(text, font));
+            cellOne.HorizontalAlignment = Element.ALIGN_CENTER;
+            PdfPCell cell = cellOne;
+            m_pdfCellExtensions.SetBorders(cell, 0.5f, 0.5f, 0.5f, 0.5f);
+            m_pdfCellExtensions.SetPaddings(cell, 2f, 2f, 2f, 4f);
+            pdfPTable.AddCell(cell);
+        }
+
+        private void AddCuttingListTableRow(CuttingListTableRow row, Font font, PdfPTable pdfPTable)
+        {
+            pdfPTable.AddCell(m_phraseFactory.Create(row.PartText, font));
+            pdfPTable.AddCell(m_phraseFactory.Create(GetLengthAndFallBackText(row.PartLengthText, row.PartWidthText), font));
+            pdfPTable.AddCell(m_phraseFactory.Create(GetWidthAndFallBackText(row.PartLengthText, row.PartWidthText), font));
+            pdfPTable.AddCell(m_phraseFactory.Create(row.PartThickness, font));
+        }
+
+        /// <summary>
+        /// Builds the two-column page table: the cutting list on one side and the job and sheet
+        /// info block on the other.
+        /// </summary>
+        private PdfPTable BuildSheetTable(Font regularFont, Font boldFont, Font headerFont, IUniqueOptimizedSheet uniqueOptimizedSheet)
+        {
+            IPdfTableFactory tableFactory = m_pdfTableFactory;
+            int columnCount = 2;
+            PdfPCell defaultCell = m_pdfCellFactory.Create();
+            bool isRightToLeft = m_rightToLeftText.IsRightToLeft;
+            List<float> columnWidths = new List<float>();
+            columnWidths.Add(30);
+            columnWidths.Add(70);
+
+            PdfPTable pdfPTable = tableFactory.Create(columnCount, defaultCell, isRightToLeft, columnWidths);
+            pdfPTable.WidthPercentage = 100f;
+            pdfPTable.HorizontalAlignment = Element.ALIGN_LEFT;
+            pdfPTable.SpacingAfter = 0f;
+
+            HeaderData headerData = m_jobLayoutReportDataGenerator.CreateHeaderData(m_job, uniqueOptimizedSheet, m_uniqueLayoutDisplayGenerator);
+            PdfPCell infoCell = new PdfPCell(m_infoBlockBuilder.Create(headerData, regularFont, headerFont));
+            infoCell.Colspan = 1;
+            infoCell.HorizontalAlignment = Element.ALIGN_LEFT;
+            m_pdfCellExtensions.SetBorders(infoCell, 0f, 0f, 0f, 0f);
+
+            string materialName = uniqueOptimizedSheet.Material.Name;
+            CuttingListTable cuttingListTable = m_jobLayoutReportDataGenerator.CreateCuttingListTable(uniqueOptimizedSheet, materialName, m_optimizationRenderSettingsGeneral);
+            PdfPCell cuttingListCell = new PdfPCell(BuildCuttingListTable(regularFont, boldFont, cuttingListTable));
+            cuttingListCell.Colspan = 1;
+            // The cutting-list cell is fixed to the full height inside the top and bottom margins.
+            // The table then fills one page column, and the drawing is placed beside it on the
+            // same page.
+            cuttingListCell.FixedHeight = Layout.Page.Size.Height - Layout.PageMargins.Top - Layout.PageMargins.Bottom;
+            cuttingListCell.HorizontalAlignment = Element.ALIGN_LEFT;
+            m_pdfCellExtensions.SetBorders(cuttingListCell, 0f, 0f, 0f, 0f);
+
+            // The cutting list goes into the first, 30% column and the info block into the second.
+            // The drawing offsets in AssignJobAndSheet assume this order.
+            pdfPTable.AddCell(cuttingListCell);
+            pdfPTable.AddCell(infoCell);
+            return pdfPTable;
+        }
+
+        private PdfPCell CreateTableHeaderCell()
+        {
+            PdfPCell pdfPCell = new PdfPCell();
+            pdfPCell.BorderWidth = 0.5f;
+            pdfPCell.HorizontalAlignment = Element.ALIGN_CENTER;
+            pdfPCell.PaddingTop = 2f;
+            pdfPCell.PaddingBottom = 4f;
+            pdfPCell.PaddingLeft = 1.5f;
+            pdfPCell.PaddingRight = 1.5f;
+            pdfPCell.MinimumHeight = 12f;
+            pdfPCell.ExtraParagraphSpace = 0f;
+            pdfPCell.BackgroundColor = new BaseColor(220, 220, 220);
+            // Header text is kept from wrapping only for right-to-left reports.
+            pdfPCell.NoWrap = m_rightToLeftText.IsRightToLeft;
+            return pdfPCell;
+        }
+
+        protected override void GenerateContents(Document document, PdfWriter writer)
+        {
+            BaseFont baseFont = m_arialFontFactory.Create();
+            Font headerFont = new Font(baseFont, 10f, Font.BOLD);
+            Font boldFont = new Font(baseFont, 8f, Font.BOLD);
+            Font regularFont = new Font(baseFont, 8f);
+            // With no sheets the page holds just the no-data table; nothing further is drawn.
+            if (!m_processedJobResultsHolder.UniqueOptimizedSheets.Any())
+            {
+                document.Add(m_noDatTableBuilder.Create());
+            }
+
+            // The loop runs over a snapshot from ToList. When there are no sheets it runs zero
+            // times, and the only output is the no-data table.
+            foreach (IUniqueOptimizedSheet uniqueOptimizedSheet in m_processedJobResultsHolder.UniqueOptimizedSheets.ToList())
+            {
+                document.Add(BuildSheetTable(regularFont, boldFont, headerFont, uniqueOptimizedSheet));
+                AssignJobAndSheet(writer, document, uniqueOptimizedSheet);
+                // A page break is added only between sheets, not after the last one. The check
+                // compares references with Last(), so it relies on each sheet object appearing
+                // once.
+                if (uniqueOptimizedSheet != m_processedJobResultsHolder.UniqueOptimizedSheets.Last())
+                    document.NewPage();
+            }
+        }
+
+        /// <summary>
+        /// Draws one sheet's layout, the edging key, the material line and the sheet title directly
+        /// onto the current page, outside the table flow.
+        /// </summary>
+        private void AssignJobAndSheet(PdfWriter writer, Document document, IUniqueOptimizedSheet uniqueOptimizedSheet)
+        {
+            // The drawing area is the page minus the margins, a 230 strip for the table column, 60
+            // at the top for the header, and 10 elsewhere.
+            float left = Layout.PageMargins.Left + 230f;
+            float top = Layout.PageMargins.Top + 60f;
+            float right = Layout.PageMargins.Right + 10f;
+            float bottom = Layout.PageMargins.Bottom + 10f;
+            // For right-to-left text the 230 reserved for the cutting-list column moves from the
+            // left side to the right, so the drawing stays clear of the table in both directions.
+            if (m_rightToLeftText.RunDirection == PdfWriter.RUN_DIRECTION_RTL)
+            {
+                left = Layout.PageMargins.Left + 10f;
+                right = Layout.PageMargins.Right + 230f;
+            }
+
+            float availableRenderHeight = Layout.Page.Size.Height - top - bottom;
+            float availableRenderWidth = Layout.Page.Size.Width - left - right;
+            // The drawing scale is the smaller of the two axis ratios, so the whole sheet fits
+            // inside the free area without distortion. For example, a free area of 500 wide by 380
+            // high and a 2440 by 1220 sheet give 0.205 horizontally and 0.311 vertically, so 0.205
+            // is used. A zero bound gives an infinite ratio for that axis, and the other axis then
+            // decides.
+            double verticalScale = availableRenderHeight / uniqueOptimizedSheet.Bounds.Height;
+            double horizontalScale = availableRenderWidth / uniqueOptimizedSheet.Bounds.Width;
+            double scale = Math.Min(verticalScale, horizontalScale);
+            // The run direction is set on the writer before any direct-content drawing, so the
+            // rendered labels follow the report's text direction.
+            writer.RunDirection = m_rightToLeftText.RunDirection;
+            PdfContentByte contentByte = writer.DirectContent;
+            PdfBaseRenderer renderer = new PdfBaseRenderer(contentByte,
+                top,
+                left,
+                scale,
+                Layout.Page.Size.Height,
+                uniqueOptimizedSheet.Origin.X,
+                uniqueOptimizedSheet.Origin.Y,
+                m_normalizeRect,
+                m_baseFontFactory);
+            // The renderer is rebuilt for every sheet because its scale, offsets and origin depend
+            // on that sheet's bounds.
+            m_optimizationRender = new OptimizationRenderer(
+                renderer,
+                m_convertMeasurementToText,
+                m_sheetPanelsFactory,
+                m_renderRectFactory,
+                m_panelLabelTextDeterminer,
+                m_lorlaLiaEnvironment,
+                m_optimizationRenderSettings);
+
+            m_optimizationRender.Render(
+                uniqueOptimizedSheet,
+                m_optimizationRenderSettingsGeneral,
+                m_edgingDashPatterns,
+                SelectorCache01.PanelNameSelector);
+
+            BaseFont baseFont = BaseFont.CreateFont("", "", BaseFont.EMBEDDED);
+            float startY = 0f;
+            float startX = 0f;
+            EdgingKeyRenderer edgingKeyRenderer = new EdgingKeyRenderer(m_rightToLeftText, m_edgingDashPatterns, SectionHeaderBuilder, m_processedJobResultsHolder, m_phraseFactory);
+            // The edging key reports where it ended through startY and startX. The material block
+            // starts there and returns a new startY through its out parameter, and the title is
+            // drawn from that. This call order sets the vertical stacking.
+            edgingKeyRenderer.Render(contentByte, baseFont, document, ref startY, ref startX);
+            AddMaterialInfo(document, startY, startX, contentByte, baseFont, uniqueOptimizedSheet, out startY);
+            AddOptimizationReportHeader(contentByte, baseFont, startY, startX, uniqueOptimizedSheet);
+        }
+
+        /// <summary>
+        /// Draws the grain-dependent material icon, the label and a rule, and returns the y
+        /// position for the next block in y.
+        /// </summary>
+        private void AddMaterialInfo(Document document, float startY, float startX, PdfContentByte pdfContentByte, BaseFont baseFont, IUniqueOptimizedSheet uniqueOptimizedSheet, out float y)
+        {
+            Uri imageUri = uniqueOptimizedSheet.Material.HasGrain
+                ? new Uri(string.Concat(m_lorlaLiaEnvironment.ApplicationDirectory, ""))
+                : new Uri(string.Concat(m_lorlaLiaEnvironment.ApplicationDirectory, ""));
+            Image image = Image.GetInstance(imageUri);
+            // The icon is held to a 16 by 16 box. Text starting at startX + 25 leaves a gap after
+            // it.
+            image.ScaleToFit(16f, 16f);
+            image.SetAbsolutePosition(startX + 5f, 2f + startY + SectionHeaderBuilder.Height);
+            document.Add(image);
+
+            pdfContentByte.BeginText();
+            pdfContentByte.SetFontAndSize(baseFont, 9f);
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.General.JobLayout.Material, startX + 25f, 6f + startY + SectionHeaderBuilder.Height, 0f);
+            pdfContentByte.EndText();
+            pdfContentByte.SetLineWidth(0.5f);
+            // The rule at 22 lies above both the icon and the label, and separates the material
+            // block from the title above.
+            pdfContentByte.MoveTo(startX, 22f + startY + SectionHeaderBuilder.Height);
+            pdfContentByte.LineTo(startX + 200f, 22f + startY + SectionHeaderBuilder.Height);
+            pdfContentByte.Stroke();
+            // Advances past the 25-unit material block, so the title drawn next sits above the
+            // rule line.
+            startY += 25f;
+            y = startY;
+        }
+
+        /// <summary>
+        /// Draws the "Optimization" title with its rule, and the sheet number below it.
+        /// </summary>
+        private void AddOptimizationReportHeader(PdfContentByte pdfContentByte, BaseFont baseFont, float startY, float startX, IUniqueOptimizedSheet uniqueOptimizedSheet)
+        {
+            pdfContentByte.BeginText();
+            pdfContentByte.SetFontAndSize(baseFont, 12f);
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.General.JobLayout.Optimization, startX + 5f, 20f + startY + SectionHeaderBuilder.Height, 0f);
+            pdfContentByte.EndText();
+            pdfContentByte.SetLineWidth(1f);
+            pdfContentByte.MoveTo(startX, 15f + startY + SectionHeaderBuilder.Height);
+            pdfContentByte.LineTo(startX + 200f, 15f + startY + SectionHeaderBuilder.Height);
+            pdfContentByte.Stroke();
+            // Dropping startY by 15 draws the sheet number 15 below the "Optimization" title, in
+            // the same x position.
+            startY -= 15f;
+            pdfContentByte.BeginText();
+            pdfContentByte.SetFontAndSize(baseFont, 10f);
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, string.Concat(Resources.General.JobLayout.SheetNo, uniqueOptimizedSheet.DisplayedSheetIndex.ToString()), startX + 5f, 20f + startY + SectionHeaderBuilder.Height, 0f);
+            pdfContentByte.EndText();
+        }
+    }
+}

@@ -1,0 +1,258 @@
+/*
+ * Holds one import column entry per part field and maps each to a one-based CSV column number
+ * stored as text, or to Resources.None when unmapped. The constructor fills the fixed set of
+ * entries, and SetDefaultColumnIndexes numbers them by position. AutoDectectColumnOrder matches
+ * CSV header cells against column names, and SetAvailableIndexes reconciles the mapping with the
+ * columns a new file actually offers. Each entry's LastSelectedIndex keeps the previous choice, so
+ * it can be restored when a later file has that column again. GetIndexForColumnType turns the
+ * stored text into the zero-based number a row reader needs, or -1 when the column is unmapped or
+ * its text does not parse.
+ */
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using LorlaLia.Settings.Interfaces;
+using LorlaLia.Languages.Properties;
+
+namespace LorlaLia.Settings
+{
+  /// <summary>
+  /// A usefull list of column import types
+  /// </summary>
+  public class ImportColumns : List<IImportColumn>, IImportColumns
+  {
+    /// <summary>
+    /// Constructor
+    /// </summary>
+    public ImportColumns()
+    {
+      Clear();
+      // One entry per field, in the order that SetDefaultColumnIndexes numbers them, so Code gets
+      // "1" and the final QuantityXEL4 gets "35".
+      Add(new ImportColumn(ImportColumnType.Code, "code", "code"));
+      Add(new ImportColumn(ImportColumnType.Description, "description", "description"));
+      Add(new ImportColumn(ImportColumnType.Quantity, "qty", "qty"));
+      Add(new ImportColumn(ImportColumnType.Length, "length", "length"));
+      Add(new ImportColumn(ImportColumnType.Width, "width", "width"));
+      Add(new ImportColumn(ImportColumnType.Thickness, "thickness", "thickness"));
+      Add(new ImportColumn(ImportColumnType.NominalThickness, "nthickness", "nthickness"));
+      Add(new ImportColumn(ImportColumnType.Area, "area", "area"));
+      Add(new ImportColumn(ImportColumnType.Weight, "weight", "weight"));
+      Add(new ImportColumn(ImportColumnType.Note, "note", "note"));
+      Add(new ImportColumn(ImportColumnType.Units, "units", "units"));
+      Add(new ImportColumn(ImportColumnType.Cost, "cost", "cost"));
+      Add(new ImportColumn(ImportColumnType.Price, "price", "price"));
+      Add(new ImportColumn(ImportColumnType.EL1, "el1", "el1"));
+      Add(new ImportColumn(ImportColumnType.EL2, "el2", "el2"));
+      Add(new ImportColumn(ImportColumnType.EL3, "el3", "el3"));
+      Add(new ImportColumn(ImportColumnType.EL4, "el4", "el4"));
+      Add(new ImportColumn(ImportColumnType.EL1_Profit, "el1_profit", "el1_profit"));
+      Add(new ImportColumn(ImportColumnType.EL1_Markup, "el1_markup", "el1_markup"));
+      Add(new ImportColumn(ImportColumnType.EL1_TotalWithMarkup, "el1_total_markup", "el1_total_markup"));
+      Add(new ImportColumn(ImportColumnType.EL2_Profit, "el2_profit", "el2_profit"));
+      Add(new ImportColumn(ImportColumnType.EL2_Markup, "el2_markup", "el2_markup"));
+      Add(new ImportColumn(ImportColumnType.EL2_TotalWithMarkup, "el2_total_markup", "el2_total_markup"));
+      Add(new ImportColumn(ImportColumnType.EL3_Profit, "el3_profit", "el3_profit"));
+      Add(new ImportColumn(ImportColumnType.EL3_Markup, "el3_markup", "el3_markup"));
+      Add(new ImportColumn(ImportColumnType.EL3_TotalWithMarkup, "el3_total_markup", "el3_total_markup"));
+      Add(new ImportColumn(ImportColumnType.EL4_Profit, "el4_profit", "el4_profit"));
+      Add(new ImportColumn(ImportColumnType.EL4_Markup, "el4_markup", "el4_markup"));
+      Add(new ImportColumn(ImportColumnType.EL4_TotalWithMarkup, "el4_total_markup", "el4_total_markup"));
+      Add(new ImportColumn(ImportColumnType.CubicMeters, "cubic_meters", "cubic_meters"));
+      Add(new ImportColumn(ImportColumnType.Quantity2, "qty2", "qty2"));
+      Add(new ImportColumn(ImportColumnType.QuantityXEL1, "qty_x_el1", "qty_x_el1"));
+      Add(new ImportColumn(ImportColumnType.QuantityXEL2, "qty_x_el2", "qty_x_el2"));
+      Add(new ImportColumn(ImportColumnType.QuantityXEL3, "qty_x_el3", "qty_x_el3"));
+      Add(new ImportColumn(ImportColumnType.QuantityXEL4, "qty_x_el4", "qty_x_el4"));
+    }
+
+    /// <summary>
+    /// Set the index in Display mode (must being display as 1,2,3,etc ...)
+    /// </summary>
+    public void SetDefaultColumnIndexes()
+    {
+      // Entry i gets i+1 as text for both the current and the remembered index; invariant culture
+      // keeps the digits plain whatever the user's locale, matching the invariant strings
+      // AutoDectectColumnOrder writes.
+      for (var i = 0; i < Count; i++)
+      {
+        var value = (i + 1).ToString(CultureInfo.InvariantCulture);
+        this[i].CsvColumnIndex = value;
+        this[i].LastSelectedIndex = value;
+      }
+    }
+
+    /// <summary>
+    /// Get zero based index
+    /// </summary>
+    /// <param name="type"></param>
+    /// <returns></returns>
+    public int GetIndexForColumnType(ImportColumnType type)
+    {
+      // Unmapped columns hold the Resources.None text, which is not a column number, so they are
+      // answered with -1 here before any conversion.
+      if (!HasCsvColumnToAssign(type))
+      {
+        return -1;
+      }
+
+      // Example: a stored "3" comes back as 2.
+      return GetOneBasedColumnIndexAsString(type);
+    }
+
+    /// <summary>
+    /// Assign available indexes
+    /// </summary>
+    /// <param name="availableIndexes"></param>
+    public void SetAvailableIndexes(IEnumerable<string> availableIndexes)
+    {
+      foreach (var column in this)
+      {
+        // Order matters: an index missing from the new file is cleared first, so the next step can
+        // fall back to the remembered index. Example: with "1" and "2" available, a current "5"
+        // and a remembered "2", the column becomes None and then "2".
+        SetCsvIndexToNoneWhenTheCorrespondentCsvHeaderColumnIsNotPresent(column, availableIndexes);
+        AssignIndexWhenThereIsSomethingInMemoryForColumn(column, availableIndexes);
+      }
+    }
+
+    /// <summary>
+    /// Auto dectect column order
+    /// </summary>
+    /// <param name="cells"></param>
+    public void AutoDectectColumnOrder(IEnumerable<string> cells)
+    {
+      // Header positions are one-based, matching the text indexes stored on the columns.
+      var cellNames = GetCellNamesDictionary(cells);
+
+      foreach (var column in this)
+      {
+        // Matching ignores case because both the header keys and the column name are lowercased;
+        // columns with no matching header keep their current index.
+        var key = column.Name.ToLower();
+        if (!cellNames.ContainsKey(key))
+        {
+          continue;
+        }
+
+        var cellMayBe = cellNames[key];
+        var cellValue = cellMayBe.ToString(CultureInfo.InvariantCulture);
+        // Any other column already pointing at this position is set to None first, so two fields
+        // never share one CSV column; that column's remembered index stays as it was. Example:
+        // headers Code, QTY, Width give qty the value "2" and free whichever column held "2".
+        SelectNoneFor(cellValue);
+        column.CsvColumnIndex = cellValue;
+      }
+    }
+
+    /// <summary>
+    /// Set the lastSelectedIndex to None
+    /// </summary>
+    /// <param name="csvSelectedIndex"></param>
+    private void SelectNoneFor(string csvSelectedIndex)
+    {
+      foreach (var item in this.Where(item => item.CsvColumnIndex == csvSelectedIndex))
+      {
+        item.SetCsvColumnWithoutUpdatingLastSelectedIndex(Resources.None);
+      }
+    }
+
+    /// <summary>
+    /// Converts the Column.CsvColumnIndex to int, useful to get the object value in an individual row.
+    /// </summary>
+    /// <param name="type">The columm to search for</param>
+    /// <returns>The Column index on import list.</returns>
+    private int GetOneBasedColumnIndexAsString(ImportColumnType type)
+    {
+      try
+      {
+        var strValue = GetColumnIndex(type);
+        // The stored value is one-based text, so subtracting one gives the zero-based row
+        // position; any text that fails to convert makes the catch return -1.
+        return Convert.ToInt32(strValue) - 1;
+      }
+      catch (Exception)
+      {
+        return -1;
+      }
+    }
+
+    /// <summary>
+    /// Informs is the column has a valid csv cell to being assigned.
+    /// </summary>
+    /// <param name="type">The expected column type</param>
+    /// <returns>Is a column name tha can be assigned</returns>
+    private bool HasCsvColumnToAssign(ImportColumnType type)
+    {
+      var temp = GetColumnIndex(type);
+      return temp != Resources.None;
+    }
+
+    /// <summary>
+    /// Gets a string value of the Column.CsvColumnIndex from the given ColumnType
+    /// </summary>
+    /// <param name="type">The Column Type</param>
+    /// <returns>The Column.CsvColumnIndex value</returns>
+    private string GetColumnIndex(ImportColumnType type)
+    {
+      // First takes the single entry the constructor created for each type and throws
+      // InvalidOperationException if none matches.
+      return this.First(o => o.ImportColumnType == type).CsvColumnIndex;
+    }
+
+    /// <summary>
+    /// Get a dictionary of cell names and positions
+    /// </summary>
+    /// <param name="cells"></param>
+    /// <returns></returns>
+    private Dictionary<string, int> GetCellNamesDictionary(IEnumerable<string> cells)
+    {
+      var cellNames = new Dictionary<string, int>();
+      int position = 0;
+      foreach (string cell in cells)
+      {
+        // Incremented before use, so the first cell is position 1.
+        position++;
+        var key = cell.ToLower();
+        // When a header repeats, ignoring case, only its first position is kept.
+        if (!cellNames.ContainsKey(key))
+        {
+          cellNames.Add(key, position);
+        }
+      }
+      return cellNames;
+    }
+
+    /// <summary>
+    /// Show as "None" when the CSV source doesn't contain certaing header
+    /// </summary>
+    /// <param name="column"></param>
+    /// <param name="availableIndexes"></param>
+    private static void SetCsvIndexToNoneWhenTheCorrespondentCsvHeaderColumnIsNotPresent(IImportColumn column, IEnumerable<string> availableIndexes)
+    {
+      // The comparison is ordinal string equality against the offered index texts.
+      if (!availableIndexes.Contains(column.CsvColumnIndex))
+      {
+        column.SetCsvColumnWithoutUpdatingLastSelectedIndex(Resources.None);
+      }
+    }
+
+    /// <summary>
+    /// Restore the last selected index when the column shows "None" and that index is available
+    /// </summary>
+    /// <param name="column"></param>
+    /// <param name="availableIndexes"></param>
+    private static void AssignIndexWhenThereIsSomethingInMemoryForColumn(IImportColumn column, IEnumerable<string> availableIndexes)
+    {
+      // When a file contains only code and description, we need to restore the last selected indexes, so the next files has them using the columns
+      // previously showing them.
+      if (column.CsvColumnIndex == Resources.None && availableIndexes.Contains(column.LastSelectedIndex))
+      {
+        // Only the shown index changes; LastSelectedIndex stays intact so it can be restored again
+        // for later files.
+        column.SetCsvColumnWithoutUpdatingLastSelectedIndex(column.LastSelectedIndex);
+      }
+    }
+  }
+}

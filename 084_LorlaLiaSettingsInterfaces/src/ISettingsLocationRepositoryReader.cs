@@ -1,0 +1,10 @@
+/*
+ * Loads the settings location repository; takes and returns nothing.
+ */
+namespace LorlaLia.Settings.Interfaces
+{
+    public interface ISettingsLocationRepositoryReader
+    {
+        void Load();
+    }
+}

@@ -1,0 +1,10 @@
+/*
+ * Saves the settings location repository; takes and returns nothing.
+ */
+namespace LorlaLia.Settings.Interfaces
+{
+    public interface ISettingsLocationRepositoryWriter
+    {
+        void Save();
+    }
+}
