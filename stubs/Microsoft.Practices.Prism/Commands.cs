@@ -1,0 +1,51 @@
+// Stand-in for the commands of Prism 4 (Microsoft.Practices.Prism.Commands), which no package source here serves.
+using System;
+using System.Windows.Input;
+
+namespace Microsoft.Practices.Prism.Commands
+{
+    public class DelegateCommand<T> : ICommand
+    {
+        private readonly Action<T> _executeMethod;
+        private readonly Func<T, bool> _canExecuteMethod;
+
+        public DelegateCommand(Action<T> executeMethod) : this(executeMethod, null)
+        {
+        }
+
+        public DelegateCommand(Action<T> executeMethod, Func<T, bool> canExecuteMethod)
+        {
+            if (executeMethod == null)
+                throw new ArgumentNullException(nameof(executeMethod));
+            _executeMethod = executeMethod;
+            _canExecuteMethod = canExecuteMethod;
+        }
+
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute(T parameter)
+        {
+            return _canExecuteMethod == null || _canExecuteMethod(parameter);
+        }
+
+        public void Execute(T parameter)
+        {
+            _executeMethod(parameter);
+        }
+
+        public void RaiseCanExecuteChanged()
+        {
+            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        bool ICommand.CanExecute(object parameter)
+        {
+            return CanExecute(parameter == null ? default(T) : (T)parameter);
+        }
+
+        void ICommand.Execute(object parameter)
+        {
+            Execute(parameter == null ? default(T) : (T)parameter);
+        }
+    }
+}
