@@ -1,0 +1,10 @@
+namespace LorlaLia.Core.Interfaces
+{
+    public enum DrawingPieceSymbolOption
+    {
+        Numeric,
+        Alphabetical,
+        PanelName,
+        PanelNameAndGroupName
+    }
+}
