@@ -577,6 +577,7 @@ namespace LorlaLia
             builder.RegisterType<InputItemsMissingMaterials>().As<IInputItemsMissingMaterials>().SingleInstance();
 
             builder.RegisterType<ApplicationShutdownMode>().As<IApplicationShutdownMode>().SingleInstance();
+            builder.RegisterType<ArgumentList>().As<IArgumentList>().SingleInstance();
             // Registered as a single shared handler, so every consumer of IGlobalExceptionHandler
             // receives the same instance.
             builder.RegisterType<GlobalExceptionHandler>().As<IGlobalExceptionHandler>().SingleInstance(); ;
