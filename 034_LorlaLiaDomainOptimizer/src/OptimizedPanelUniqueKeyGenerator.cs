@@ -48,10 +48,10 @@ namespace LorlaLia.Domain.Optimizer
 
             if (settingsOptimizer.GroupByLabeling)
             {
-                // When product tags are shown on screen, the name with its root parent group is
+                // When panel and group names are shown on screen, the name with its root parent group is
                 // used, so same-named panels from different products stay apart; otherwise the
                 // plain name is used.
-                returnString += settingsOptimizer.DrawingScreenPieceSymbolOption == DrawingPieceSymbolOption.ShowProductTag
+                returnString += settingsOptimizer.DrawingScreenPieceSymbolOption == DrawingPieceSymbolOption.PanelNameAndGroupName
                     ? optimizedPanel.NameWithRootParentGroup
                     : optimizedPanel.Name;
             }

@@ -191,7 +191,7 @@ namespace LorlaLia.Reports.ProJobLayoutReport
             string copies = optimizedPanelEntry.Panel.SymbolIndex.ToString();
             // The symbol column shows the numeric SymbolIndex unless the print settings ask for
             // letters, so it matches the symbols drawn on the layout.
-            if (m_printRenderSettings.PieceSymbolOption == DrawingPieceSymbolOption.Letter)
+            if (m_printRenderSettings.PieceSymbolOption == DrawingPieceSymbolOption.Alphabetical)
             {
                 copies = SheetPanelSymbolConverter.ConvertNumberToLetter(optimizedPanelEntry.Panel.SymbolIndex);
             }

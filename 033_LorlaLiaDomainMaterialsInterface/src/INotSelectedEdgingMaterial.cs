@@ -1,0 +1,6 @@
+namespace LorlaLia.Domain.Materials.Interfaces
+{
+    public interface INotSelectedEdgingMaterial : IEdgingMaterial
+    {
+    }
+}

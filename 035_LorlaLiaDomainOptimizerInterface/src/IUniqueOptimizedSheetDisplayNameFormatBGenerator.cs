@@ -1,0 +1,6 @@
+namespace LorlaLia.Domain.Optimizer.Interfaces
+{
+	public interface IUniqueOptimizedSheetDisplayNameFormatBGenerator : IUniqueOptimizedSheetDisplayNameGenerator
+	{
+	}
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace LorlaLia.Domain.Grooving.Interfaces
+{
+    public interface IGroovingParser
+    {
+        IEnumerable<string> GetGroovings(string input);
+    }
+}
