@@ -29,7 +29,7 @@ namespace LorlaLia.Domain.Job.Interfaces
         /// Flags earlier optimization results as out of date after the pieces change.
         /// </summary>
         void MakeOptimizationDirty();
-        IOptimizationSate OptimizationResultsState { get; }
+        IOptimizationState OptimizationResultsState { get; }
         bool IsOptimizationDirty { get; set; }
         /// <summary>
         /// Seed value stored with the job and used for the optimization run.

@@ -11,7 +11,7 @@ using System.Text;
 
 namespace LorlaLia.Domain.Job
 {
-	public class CsvQuotedLineWriter : ICsvQuotedLineWriter
+	public class CsvQuotedLineWriter : ICsvLineWriter
 	{
 		private readonly CsvLineItemElementWriterFactory _csvLineItemElementWriter;
 		private readonly CsvItemToText _csvItemToText;

@@ -5,7 +5,7 @@ namespace LorlaLia.Domain.Job
    /// <summary>
    /// Dirty tracking for optimisation results, kept apart from the save state.
    /// </summary>
-   public class OptimizationState : DirtyState, IOptimizationSate
+   public class OptimizationState : DirtyState, IOptimizationState
    {
    }
 }

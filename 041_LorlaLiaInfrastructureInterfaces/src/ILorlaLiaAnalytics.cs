@@ -3,6 +3,7 @@
  * starts with stops; that is left to implementations.
  */
 using System;
+using System.Collections.Generic;
 
 namespace LorlaLia.Infrastructure.Interfaces
 {
@@ -19,5 +20,9 @@ namespace LorlaLia.Infrastructure.Interfaces
         /// </summary>
         void TrackFeatureStart(string featureName);
         void TrackFeatureStop(string featureName);
+        void TrackEvent(string eventName, string value = null);
+        void TrackEvent(string eventName, long value);
+        void TrackEvent(string eventName, IDictionary<string, string> properties, string value);
+        void TrackPageView(string page);
     }
 }

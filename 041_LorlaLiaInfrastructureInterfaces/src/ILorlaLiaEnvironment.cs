@@ -5,6 +5,8 @@
  * contract. Nothing here says when or how the values are computed; each implementation decides
  * that.
  */
+using Microsoft.Win32;
+
 namespace LorlaLia.Infrastructure.Interfaces
 {
     public interface ILorlaLiaEnvironment
@@ -122,5 +124,10 @@ namespace LorlaLia.Infrastructure.Interfaces
         string LinkToReleaseNotesWebsite { get; }
 
         string DefaultApplicationSettingsPath { get; }
+
+        /// <summary>
+        /// The registry key the settings are read from.
+        /// </summary>
+        RegistryKey ApplicationRegistryPath { get; }
     }
 }

@@ -5,6 +5,7 @@
  * after an Ok result. Dispose releases the dialog.
  */
 using System;
+using LorlaLia.Dialog;
 using LorlaLia.Infrastrucutre.Xaml.Interfaces;
 using SysWin = System.Windows.Forms;
 
@@ -37,7 +38,7 @@ namespace LorlaLia.InfraStructure.Xaml
 
       if (result == SysWin.DialogResult.OK)
       {
-        return LorlaLiaDialogResult.Ok;
+        return LorlaLiaDialogResult.OK;
       }
 
       if (result == SysWin.DialogResult.Cancel)
@@ -46,7 +47,7 @@ namespace LorlaLia.InfraStructure.Xaml
       }
 
       // Reached for any result other than OK and Cancel.
-      return LorlaLiaDialogResult.NotAvaiable;
+      return LorlaLiaDialogResult.NoSelection;
     }
 
     #endregion

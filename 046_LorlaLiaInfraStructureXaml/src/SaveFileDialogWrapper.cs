@@ -6,6 +6,7 @@
  * result.
  */
 using System;
+using LorlaLia.Dialog;
 using LorlaLia.Infrastrucutre.Xaml.Interfaces;
 using SysWin = System.Windows.Forms;
 
@@ -37,7 +38,7 @@ namespace LorlaLia.InfraStructure.Xaml
       window.Close();
       if (result == SysWin.DialogResult.OK)
       {
-        return LorlaLiaDialogResult.Ok;
+        return LorlaLiaDialogResult.OK;
       }
 
       if (result == SysWin.DialogResult.Cancel)
@@ -46,7 +47,7 @@ namespace LorlaLia.InfraStructure.Xaml
       }
 
       // Reached for any result besides OK and Cancel.
-      return LorlaLiaDialogResult.NotAvaiable;
+      return LorlaLiaDialogResult.NoSelection;
     }
 
     #endregion

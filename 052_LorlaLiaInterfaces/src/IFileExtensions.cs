@@ -1,14 +1,15 @@
-using LorlaLia.Interfaces.ImportExport;
-
-/// <summary>
-/// Creates and removes files on behalf of import and export code.
-/// </summary>
-public interface IFileExtensions
+namespace LorlaLia.Interfaces.ImportExport
 {
-    void RemoveFile(string file);
-
     /// <summary>
-    /// Check Successful before reading FilePath on the returned result.
+    /// Creates and removes files on behalf of import and export code.
     /// </summary>
-    ICreateFileResult CreateTempCopy(string fileName);
+    public interface IFileExtensions
+    {
+        void RemoveFile(string file);
+
+        /// <summary>
+        /// Check Successful before reading FilePath on the returned result.
+        /// </summary>
+        ICreateFileResult CreateTempCopy(string fileName);
+    }
 }

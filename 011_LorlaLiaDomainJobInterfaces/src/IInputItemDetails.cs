@@ -1,0 +1,33 @@
+using LorlaLia.Domain.GeneratedItems.Interfaces;
+using LorlaLia.Domain.Materials.Interfaces;
+using LorlaLia.Infrastructure.Interfaces;
+using LorlaLia.Infrastrucutre.Xaml.Interfaces.AutoComplete;
+using LorlaLia.InputItems.Interfaces;
+using LorlaLia.Materials.Interfaces;
+using LorlaLia.Measurements.Interfaces;
+using LorlaLia.Settings.Interfaces;
+
+namespace LorlaLia.Domain.Job.Interfaces
+{
+    /// <summary>
+    /// The services the application hands to every input item plug-in.
+    /// </summary>
+    public interface IInputItemDetails
+    {
+        IBasicApplicationInfrastructure BasicApplicationInfrastructure { get; }
+        IMaterialsGroup MaterialsGroup { get; }
+        IMaterialsSelectorViewDialogFactories MaterialsSelectorViewDialogFactories { get; }
+        IGeneratedItemFactories GeneratedItemFactories { get; }
+        IJob Job { get; }
+        IConvertMeasurementToText ConvertMeasurementToText { get; }
+        IConvertTextToMeasurement ConvertTextToMeasurement { get; }
+        IGeneratedItemsFactory GeneratedItemsFactory { get; }
+        IReportColumns ReportColumns { get; }
+        ISettingsCsv SettingsCsv { get; }
+        IMissingEdgingMaterialsIdentifier MissingEdgingMaterialsIdentifier { get; }
+        IMissingHardwareMaterialsIdentifier MissingHardwareMaterialsIdentifier { get; }
+        IAutoCompleteItems AutoCompleteItems { get; }
+        IImportColumns ImportColumns { get; }
+        IXmlGenerator XmlGenerator { get; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace LorlaLia.Domain.SummarizedResults.Interfaces
+{
+    public interface IResultsSummaryGenerateDelivery : IResultsSummaryGenerate
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace LorlaLia.Interfaces.Jobs
+{
+    /// <summary>
+    /// Reads job files written in the legacy layout.
+    /// </summary>
+    public interface IXmlFileJobRepositoryLegacyReader : IXmlFileJobRepositoryReader
+    {
+    }
+}

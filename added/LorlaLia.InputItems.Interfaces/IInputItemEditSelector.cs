@@ -1,0 +1,7 @@
+namespace LorlaLia.InputItems.Interfaces
+{
+    public interface IInputItemEditSelector
+    {
+        IEditedInputItemResult EditItem(IDisplayItem jobInputItem);
+    }
+}

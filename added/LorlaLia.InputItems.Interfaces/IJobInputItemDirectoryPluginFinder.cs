@@ -1,0 +1,9 @@
+using System.ComponentModel.Composition.Hosting;
+
+namespace LorlaLia.InputItems.Interfaces
+{
+    public interface IJobInputItemDirectoryPluginFinder
+    {
+        AggregateCatalog CreateCatalogFromDirectory();
+    }
+}

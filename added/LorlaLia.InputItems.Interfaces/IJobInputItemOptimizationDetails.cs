@@ -1,0 +1,6 @@
+namespace LorlaLia.InputItems.Interfaces
+{
+    public interface IJobInputItemOptimizationDetails
+    {
+    }
+}

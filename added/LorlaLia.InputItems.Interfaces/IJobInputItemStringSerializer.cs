@@ -1,0 +1,7 @@
+namespace LorlaLia.InputItems.Interfaces
+{
+    public interface IJobInputItemStringSerializer
+    {
+        string Serialize(IDisplayItem jobInputItem);
+    }
+}
