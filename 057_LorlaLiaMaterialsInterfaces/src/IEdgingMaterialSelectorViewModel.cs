@@ -50,6 +50,8 @@ namespace LorlaLia.Materials.Interfaces
 
         bool CloseWindow { get; set; }
 
+        bool DialogResult { get; }
+
         /// <summary>
         /// Adds the <see cref="UIValidationError"/> to the collection.
         /// </summary>
