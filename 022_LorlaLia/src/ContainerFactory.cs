@@ -57,9 +57,9 @@ using LorlaLia.Exports.ContainerBindings;
 using LorlaLia.Imports.ContainerBindings;
 using LorlaLia.Imports.Interfaces;
 using LorlaLia.Infrastructure.ContainerBindings;
-using LorlaLia.Infrastructure.Xaml.Interfaces;
-using LorlaLia.Infrastructure.Xaml.Interfaces.AutoComplete;
-using LorlaLia.Infrastructure.Xaml.Interfaces.Csv;
+using LorlaLia.Infrastrucutre.Xaml.Interfaces;
+using LorlaLia.Infrastrucutre.Xaml.Interfaces.AutoComplete;
+using LorlaLia.Infrastructure.Interfaces.Csv;
 using LorlaLia.Infrastructure.Xaml.Interfaces.OptimizationLayoutRenderer;
 using LorlaLia.InfraStructure.Xaml.Implementations;
 using LorlaLia.InfraStructure.Xaml.Implementations.Input;
@@ -651,7 +651,7 @@ namespace LorlaLia
             builder.RegisterType<MaterialColumns>().As<IColumnsRepository>().SingleInstance();
             // This maps the dialog-layer resource dictionary and URI factories to the
             // infrastructure and interface abstractions that other layers depend on.
-            builder.RegisterType<LorlaLia.Dialog.Implementations.Factories.ResourceDictionaryFactory>().As<Infrastructure.Xaml.Interfaces.IResourceDictionaryFactory>().SingleInstance();
+            builder.RegisterType<LorlaLia.Dialog.Implementations.Factories.ResourceDictionaryFactory>().As<Infrastrucutre.Xaml.Interfaces.IResourceDictionaryFactory>().SingleInstance();
             builder.RegisterType<LorlaLia.Dialog.Implementations.Factories.UriFactory>().As<LorlaLia.Interfaces.Factories.IUriFactory>().SingleInstance();
             builder.RegisterType<TryDoIfErrorDisplayMessageService>().As<ITryDoIfErrorDisplayMessageService>().SingleInstance();
             // The CSV and Excel input-item exporters and the Excel writer factory are each exposed

@@ -23,7 +23,7 @@ namespace LorlaLia
 
         public void Handle(Exception exception)
         {
-            _exceptionHandler.Handle(exception);
+            _exceptionHandler.HandleException(exception);
         }
     }
 }

@@ -122,7 +122,7 @@ namespace LorlaLia.Backup
             }
             catch (InvalidZipFileFormatException exception)
             {
-                this.exceptionHandler.HandleWithMessage(exception, Resources.InvalidZipFileStructureEncountered);
+                this.exceptionHandler.HandleWithMessage(exception, Resources.FileSelectedNotValidFormat);
             }
         }
 

@@ -4,7 +4,6 @@
 using System.Windows;
 using LorlaLia.InfraStructure.Xaml;
 using LorlaLia.InfraStructure.Xaml.Controls.Display;
-using LorlaLia.InfraStructure.Xaml.Extensions;
 
 namespace LorlaLia.Customers
 {

@@ -4,7 +4,6 @@
  */
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.InfraStructure.Xaml;
-using LorlaLia.InfraStructure.Xaml.Properties;
 using LorlaLia.Services.Interfaces;
 using Microsoft.Practices.Prism.Commands;
 

@@ -11,7 +11,7 @@ namespace LorlaLia.Dialog
     using log4net;
     using Languages.Properties;
 
-    public class NotificationDialog : INotificationDialog
+    public class NotificationDialog : INotificationDialog, Infrastrucutre.Xaml.Interfaces.INotificationDialog
     {
         private readonly ILog log;
         private readonly NotificationDialogWithoutLogging notificationDialog;

@@ -2,7 +2,7 @@
  * Wraps a Windows Forms open-file dialog behind the IOpenFileDialog interface, aliased here as
  * FileDialog. Each property reads and writes the inner dialog directly, so settings take effect at
  * the next ShowDialog call. ShowDialog opens a helper positioning window, runs the modal dialog,
- * closes the helper, then maps OK and Cancel to matching result values and anything else to Abort.
+ * closes the helper, then maps OK and Cancel to matching result values and anything else to NoSelection.
  * The inner dialog is owned here and released by Dispose, which nulls the field.
  */
 using System.Windows.Forms;
@@ -75,7 +75,7 @@ namespace LorlaLia.Dialog
             {
                 return Interfaces.LorlaLiaDialogResult.Cancel;
             }
-            return Interfaces.LorlaLiaDialogResult.Abort;
+            return Interfaces.LorlaLiaDialogResult.NoSelection;
         }
 
         public void Dispose()

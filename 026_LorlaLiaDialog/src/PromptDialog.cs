@@ -9,7 +9,7 @@ namespace LorlaLia.Dialog
     using System.Windows.Threading;
     using Interfaces;
 
-    public class PromptDialog : IPromptDialog
+    public class PromptDialog : IPromptDialog, Infrastrucutre.Xaml.Interfaces.IPromptDialog
     {
         public void PromptYesNoCancel(string question, string title, Action yesAction, Action noAction)
         {

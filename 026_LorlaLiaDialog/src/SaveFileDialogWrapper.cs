@@ -43,13 +43,13 @@ namespace LorlaLia.Dialog
 
             reference.Close();
 
-            // Any other result, such as Abort or None, becomes None.
+            // Any other result, such as Abort or None, becomes NoSelection.
             if (result == DialogResult.OK)
                 return LorlaLiaDialogResult.OK;
             if (result == DialogResult.Cancel)
                 return LorlaLiaDialogResult.Cancel;
 
-            return LorlaLiaDialogResult.None;
+            return LorlaLiaDialogResult.NoSelection;
         }
 
         public string Filter

@@ -7,7 +7,6 @@
 using LorlaLia.InfraStructure.Xaml;
 using Microsoft.Practices.Prism.Commands;
 using System.Windows;
-using LorlaLia.InfraStructure.Xaml.Properties;
 
 namespace LorlaLia.Domain.Library
 {

@@ -5,7 +5,6 @@
  * read when the command runs.
  */
 using LorlaLia.InfraStructure.Xaml;
-using LorlaLia.InfraStructure.Xaml.Properties;
 using Microsoft.Practices.Prism.Commands;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Services.Interfaces;

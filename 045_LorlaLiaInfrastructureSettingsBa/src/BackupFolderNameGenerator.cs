@@ -30,7 +30,7 @@ namespace LorlaLia.Infrastructure.SettingsBackup
 
         public string Generate()
         {
-            var backupFolderName = string.Format("{0}--{1}", _lorlaLiaDateTime.Now().ToString("s"), _lorlaLiaGuid.NewGuid());
+            var backupFolderName = string.Format("{0}--{1}", _lorlaLiaDateTime.Now().ToString("yyyy-MM-ddTHH-mm-ss"), _lorlaLiaGuid.NewGuid());
             return backupFolderName;
         }
 

@@ -14,7 +14,6 @@ using System.Linq;
 using System.Reflection;
 using LorlaLia.Domain.Job.Interfaces;
 using LorlaLia.Handlers;
-using LorlaLia.InfraStructure.Xaml.Properties;
 using LorlaLia.InputItems.Interfaces;
 
 namespace LorlaLia.InputItems

@@ -8,6 +8,7 @@ using LorlaLia.Domain.Materials.Interfaces;
 using LorlaLia.Infrastructure;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.InfraStructure.Xam.Interfaces.AutoComplete;
+using LorlaLia.Classes;
 using LorlaLia.InfraStructure.Xaml;
 using LorlaLia.Infrastrucutre.Xaml.Interfaces.AutoComplete;
 using LorlaLia.Languages.Properties;

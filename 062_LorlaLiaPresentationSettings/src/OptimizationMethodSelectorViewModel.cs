@@ -14,6 +14,7 @@ namespace LorlaLia.Presentation.Settings
     using System.Windows;
     using System.Windows.Media;
     using LorlaLia.Dialog;
+    using LorlaLia.Classes;
     using LorlaLia.InfraStructure.Xaml;
     using LorlaLia.Infrastructure.Interfaces;
     using LorlaLia.Interfaces.Jobs;

@@ -10,6 +10,7 @@
 namespace LorlaLia.Presentation.Settings
 {
   using System.Collections.ObjectModel;
+  using LorlaLia.Classes;
   using InfraStructure.Xaml;
   using Languages.Properties;
   using Dialog;

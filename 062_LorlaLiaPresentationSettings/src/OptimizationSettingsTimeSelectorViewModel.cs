@@ -10,6 +10,7 @@ using System.Collections.ObjectModel;
 using LorlaLia.Dialog;
 using LorlaLia.Dialog.Interfaces;
 using LorlaLia.Infrastructure.Interfaces;
+using LorlaLia.Classes;
 using LorlaLia.InfraStructure.Xaml;
 using LorlaLia.Interfaces.Jobs;
 using LorlaLia.Presentation.Settings.Interfaces;

@@ -13,6 +13,7 @@ using LorlaLia.Settings.Interfaces;
 using LorlaLia.Settings.Interfaces.Entity;
 using LorlaLia.Dialog;
 using LorlaLia.Services.Interfaces;
+using LorlaLia.Classes;
 using LorlaLia.InfraStructure.Xaml;
 using LorlaLia.Interfaces.Jobs;
 using LorlaLia.Languages.Properties;

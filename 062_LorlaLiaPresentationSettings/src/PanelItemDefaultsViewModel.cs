@@ -11,6 +11,7 @@ using System.Windows;
 using System.Windows.Input;
 using LorlaLia.Dialog;
 using LorlaLia.Infrastructure.Interfaces;
+using LorlaLia.Classes;
 using LorlaLia.InfraStructure.Xaml;
 using LorlaLia.Languages.Properties;
 using LorlaLia.Optimize.Interfaces;

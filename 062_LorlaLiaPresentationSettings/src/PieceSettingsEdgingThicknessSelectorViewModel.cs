@@ -18,6 +18,7 @@ namespace LorlaLia.Presentation.Settings
     using LorlaLia.Infrastructure.Interfaces;
     using LorlaLia.Infrastructure.OptimizationRenderSettings.Interfaces;
     using LorlaLia.Infrastrucutre.Xaml.Interfaces;
+    using LorlaLia.Classes;
     using LorlaLia.InfraStructure.Xaml;
     using LorlaLia.Interfaces.Jobs;
     using LorlaLia.Languages.Properties;

@@ -17,6 +17,7 @@ namespace LorlaLia.Presentation.Settings
     using LorlaLia.Infrastructure.Interfaces;
     using LorlaLia.Infrastrucutre.Xaml.Interfaces;
     using LorlaLia.Interfaces.Jobs;
+    using LorlaLia.Classes;
     using LorlaLia.InfraStructure.Xaml;
     using LorlaLia.Languages.Properties;
     using LorlaLia.Optimize.Interfaces;

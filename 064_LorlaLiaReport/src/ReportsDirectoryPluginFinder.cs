@@ -17,7 +17,6 @@ using System.Reflection;
 using System.Security.Principal;
 using LorlaLia.Dialog.Interfaces;
 using LorlaLia.FileSystem.Interfaces;
-using LorlaLia.InfraStructure.Xaml.Properties;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Languages.Properties;
 using LorlaLia.Services.Interfaces;

@@ -13,7 +13,6 @@ using System.ComponentModel.Composition.Hosting;
 using System.ComponentModel.Composition.Primitives;
 using System.Reflection;
 using LorlaLia.Handlers;
-using LorlaLia.InfraStructure.Xaml.Properties;
 using LorlaLia.Report.Interfaces;
 
 namespace LorlaLia.Report

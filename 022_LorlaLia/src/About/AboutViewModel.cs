@@ -10,7 +10,6 @@ using System;
 using Microsoft.Practices.Prism.Commands;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.InfraStructure.Xaml;
-using LorlaLia.InfraStructure.Xaml.Properties;
 using LorlaLia.Infrastrucutre.Xaml.Interfaces;
 using LorlaLia.Infrastrucutre.Xaml.Interfaces.Timer;
 using LorlaLia.Languages.Properties;

@@ -15,7 +15,6 @@ using System.Windows.Input;
 using LogicNP.CryptoLicensing;
 using LorlaLia.Dialog;
 using LorlaLia.Dialog.Interfaces;
-using LorlaLia.InfraStructure.Xaml.Properties;
 using LorlaLia.Interfaces;
 using Microsoft.Practices.Prism.Commands;
 using LorlaLia.Languages.Properties;

@@ -14,7 +14,6 @@ using System.Windows.Media;
 using LogicNP.CryptoLicensing;
 using LorlaLia.Dialog;
 using LorlaLia.Dialog.Interfaces;
-using LorlaLia.InfraStructure.Xaml.Properties;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Interfaces;
 using Microsoft.Practices.Prism.Commands;

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using LorlaLia.Dialog;
 using LorlaLia.Dialog.Interfaces;
 using Microsoft.Practices.Prism.Commands;
-using LorlaLia.InfraStructure.Xaml.Properties;
 using LogicNP.CryptoLicensing;
 using LorlaLia.Languages.Properties;
 

@@ -13,7 +13,7 @@ using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.InfraStructure.Xaml.Implementations;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using LorlaLia.Infrastructure.Xaml.Interfaces;
+using LorlaLia.Infrastrucutre.Xaml.Interfaces;
 using LorlaLia.Licensing.Interfaces;
 using LorlaLia.OSEnvironment.Interfaces;
 using LorlaLia.Interfaces;

@@ -8,6 +8,7 @@
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using LorlaLia.Dialog;
+using LorlaLia.Classes;
 using LorlaLia.InfraStructure.Xaml;
 using LorlaLia.Languages.Properties;
 using Microsoft.Practices.Prism.Commands;

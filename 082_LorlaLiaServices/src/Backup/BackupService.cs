@@ -35,7 +35,7 @@ namespace LorlaLia.Services.Backup
                 _settingsLastRememberedPath.LastMaterialsBackupFileName);
 
             // Cancelling writes nothing and leaves the remembered location unchanged.
-            if (dialog.ShowDialog() == LorlaLiaDialogResult.DialogResultCancel) return;
+            if (dialog.ShowDialog() == LorlaLiaDialogResult.Cancel) return;
 
             zipFile.Save(dialog.FileName);
 

@@ -77,7 +77,7 @@ namespace LorlaLia.Services.Backup
             // The warning and the replace question each get the generic question text on a new
             // line. A yes runs the extraction, and a no only records an analytics event.
             _promptDialog.PromptYesNo(string.Format("{0}\n {1}",
-                Languages.Properties.Resources.WarningExistingMaterialsWillBeReplaced,
+                Languages.Properties.Resources.BackupRestorationWarning,
                 Languages.Properties.Resources.Question),
                 string.Format("{0}\n {1}", Languages.Properties.Resources.ReplaceExistingMaterials,
                     Languages.Properties.Resources.Question),

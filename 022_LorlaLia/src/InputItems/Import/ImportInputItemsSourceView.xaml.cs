@@ -2,7 +2,7 @@
  * Code-behind for the import source picker window; it only loads its XAML layout.
  */
 using LorlaLia.InfraStructure.Xaml;
-using LorlaLia.InfraStructure.Xaml.Interfaces;
+using LorlaLia.Infrastrucutre.Xaml.Interfaces;
 
 namespace LorlaLia.InputItems.Import
 {

@@ -1,0 +1,7 @@
+namespace LorlaLia.Backup
+{
+    public interface ISettingsBackup
+    {
+        void Execute();
+    }
+}

@@ -1,0 +1,9 @@
+namespace LorlaLia.Backup
+{
+    using System.Collections.Generic;
+
+    public interface IZipFileFactory
+    {
+        ILorlaLiaZip Create(List<IZipItem> itemsToAdd);
+    }
+}

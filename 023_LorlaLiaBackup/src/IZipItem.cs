@@ -1,0 +1,9 @@
+namespace LorlaLia.Backup
+{
+    public interface IZipItem
+    {
+        string FileOrDirectoryName { get; }
+
+        string DirectoryPathInArchive { get; }
+    }
+}

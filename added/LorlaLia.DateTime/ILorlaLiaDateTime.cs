@@ -1,0 +1,8 @@
+namespace LorlaLia.DateTime.Interfaces
+{
+    public interface ILorlaLiaDateTime
+    {
+        System.DateTime Now();
+        string GetDateTimeStampNow();
+    }
+}

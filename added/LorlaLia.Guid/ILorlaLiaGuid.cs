@@ -1,0 +1,7 @@
+namespace LorlaLia.Guid.Interfaces
+{
+    public interface ILorlaLiaGuid
+    {
+        System.Guid NewGuid();
+    }
+}

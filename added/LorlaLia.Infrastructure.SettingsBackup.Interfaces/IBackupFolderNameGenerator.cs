@@ -1,0 +1,9 @@
+namespace LorlaLia.Infrastructure.SettingsBackup.Interfaces
+{
+    public interface IBackupFolderNameGenerator
+    {
+        string Generate();
+        string GetMostRecentlyGeneratedName();
+        void SaveBackedupNameToFile(string directoryName);
+    }
+}

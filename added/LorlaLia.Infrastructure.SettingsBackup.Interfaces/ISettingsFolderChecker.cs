@@ -1,0 +1,7 @@
+namespace LorlaLia.Infrastructure.SettingsBackup.Interfaces
+{
+    public interface ISettingsFolderChecker
+    {
+        bool SettingsFolderExist();
+    }
+}

@@ -1,0 +1,7 @@
+namespace LorlaLia.Services.Interfaces
+{
+    public interface IWebBrowserService
+    {
+        void OpenWebBrowserTo(string url);
+    }
+}
