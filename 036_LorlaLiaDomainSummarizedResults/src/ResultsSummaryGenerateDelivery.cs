@@ -28,7 +28,7 @@ namespace LorlaLia.Domain.SummarizedResults
             {
                 var deliveryChargeItem = _resultsSummaryItemFactory.Create();
                 deliveryChargeItem.Name = LorlaLia.Languages.Properties.Resources.DeliveryCharge;
-                deliveryChargeItem.ItemType = ResultSummaryItemType.DeliveryCharge;
+                deliveryChargeItem.ItemType = ResultSummaryItemType.ExtraCharge;
                 // Delivery is one unit priced at the whole charge, so the line total equals the
                 // charge.
                 deliveryChargeItem.NumberUnits = 1;

@@ -57,7 +57,7 @@ namespace LorlaLia.Domain.SummarizedResults
         }
 
         /// <summary>
-        /// Lengths from the summaries are in millimetres, except under Units where the raw length
+        /// Lengths from the summaries are in millimetres, except under Generic where the raw length
         /// is taken as a count.
         /// </summary>
         private IResultsSummaryItem GetResultsSummaryItem(IEdgingMaterial material, IEdgingLengthSummaries edgingTotalLengths,  string materialUid)
@@ -66,49 +66,48 @@ namespace LorlaLia.Domain.SummarizedResults
 
             resultsSummaryItem.Name = Resources.EdgingChargeFor + " " + material.Name;
             resultsSummaryItem.ImportCode = Resources.EdgingChargeFor + " " + material.ImportCode;
-            resultsSummaryItem.ItemType = ResultSummaryItemType.SummaryEdgingMachining;
+            resultsSummaryItem.ItemType = ResultSummaryItemType.MachineEdgingCharge;
 
             // A measurement type not listed here leaves the item named but with no price, cost or
             // quantity set.
             switch ((MeasurementTypes)settingsLocalization.MeasurementType)
             {
-                case MeasurementTypes.Inches:
+                case MeasurementTypes.InchesDecimal:
                     SetEdgingPricingPerInch(material, edgingTotalLengths, materialUid, resultsSummaryItem);
                     break;
 
-                // Centimetres is priced per inch like Inches, so a centimetre user sees inch
-                // pricing; changing it means also changing which material price field is read.
-                case MeasurementTypes.Centimetres:
+                // Inches in 32nds are priced per inch like decimal inches.
+                case MeasurementTypes.InchesBase32:
                     SetEdgingPricingPerInch(material, edgingTotalLengths, materialUid, resultsSummaryItem); 
                     break;
 
-                case MeasurementTypes.Millimetres:
+                case MeasurementTypes.Millimeters:
                     resultsSummaryItem.PricePerUnit = material.MachiningPricePerMeter;
                     resultsSummaryItem.CostPerUnit = material.MachiningCostPerMeter;
                     resultsSummaryItem.NumberUnits = (decimal)Math.Round(measurementConverter.MillimeterToMeter(edgingTotalLengths.Get(materialUid).Length), 4);
                     resultsSummaryItem.UnitDescriptions = Resources.PerMeter;
                     break;
 
-                // MetricK is treated exactly like Millimetres: priced per metre with millimetres
+                // Centimetres are treated exactly like millimetres: priced per metre with millimetres
                 // converted to metres, e.g. 2500 mm gives 2.5 units.
-                case MeasurementTypes.MetricK:
+                case MeasurementTypes.Centimeters:
                     resultsSummaryItem.PricePerUnit = material.MachiningPricePerMeter;
                     resultsSummaryItem.CostPerUnit = material.MachiningCostPerMeter;
                     resultsSummaryItem.NumberUnits = (decimal)Math.Round(measurementConverter.MillimeterToMeter(edgingTotalLengths.Get(materialUid).Length), 4);
                     resultsSummaryItem.UnitDescriptions = Resources.PerMeter;
                     break;
               
-                case MeasurementTypes.Feet:
+                case MeasurementTypes.FeetDecimal:
                      SetEdgingPricingPerFoot(material, edgingTotalLengths, materialUid, resultsSummaryItem);
                     break;
                   
-                case MeasurementTypes.FeetAndInches:
+                case MeasurementTypes.FeetBase32:
                     SetEdgingPricingPerFoot(material, edgingTotalLengths, materialUid, resultsSummaryItem);
                     break;
 
                 // No conversion here; the summed length is used as the unit count, rounded to four
                 // places.
-                case MeasurementTypes.Units:
+                case MeasurementTypes.Generic:
                     resultsSummaryItem.PricePerUnit = material.MachiningPricePerUnit;
                     resultsSummaryItem.CostPerUnit = material.MachiningCostPerUnit; 
                     resultsSummaryItem.NumberUnits = (decimal)Math.Round(edgingTotalLengths.Get(materialUid).Length, 4);
@@ -120,7 +119,7 @@ namespace LorlaLia.Domain.SummarizedResults
         }
 
         /// <summary>
-        /// Shared by Feet and FeetAndInches; 3048 mm converts to 10 feet before rounding to four
+        /// Shared by decimal feet and feet in 32nds; 3048 mm converts to 10 feet before rounding to four
         /// places.
         /// </summary>
         private void SetEdgingPricingPerFoot(IEdgingMaterial material, IEdgingLengthSummaries edgingTotalLengths,  string materialUid, IResultsSummaryItem item)

@@ -77,47 +77,47 @@ namespace LorlaLia.Domain.SummarizedResults
 
             resultsSummaryItem.Name = material.Name;
             resultsSummaryItem.ImportCode = material.ImportCode;
-            resultsSummaryItem.ItemType = ResultSummaryItemType.SummaryEdging;
+            resultsSummaryItem.ItemType = ResultSummaryItemType.Edging;
 
             var pricingMethod = material.PriceMethod;
 
             // Any pricing method other than roll or unit pricing returns a line with name and type
             // but no price, cost or quantity.
-            if (pricingMethod != EdgingPricingMethod.RollPricing && pricingMethod != EdgingPricingMethod.UnitPricing)
+            if (pricingMethod != EdgingPricingMethod.PerRoll && pricingMethod != EdgingPricingMethod.PerUnitMeasure)
                 return resultsSummaryItem;
 
-            if (pricingMethod == EdgingPricingMethod.UnitPricing)
+            if (pricingMethod == EdgingPricingMethod.PerUnitMeasure)
             {
                 // An unlisted measurement type leaves the unit-priced line without price or
                 // quantity.
                 switch ((MeasurementTypes)settingsLocalization.MeasurementType)
                 {
-                    case MeasurementTypes.Inches:
+                    case MeasurementTypes.InchesDecimal:
                         SetEdgingPricingPerInch(material, totalLength, resultsSummaryItem);
                         break;
 
-                    // Centimetres uses per-inch pricing, the same as Inches.
-                    case MeasurementTypes.Centimetres:
+                    // Inches in 32nds use per-inch pricing, the same as decimal inches.
+                    case MeasurementTypes.InchesBase32:
                         SetEdgingPricingPerInch(material, totalLength, resultsSummaryItem);
                         break;
 
-                    case MeasurementTypes.Millimetres:
+                    case MeasurementTypes.Millimeters:
                         SetEdgingPricingPerMillimetre(material, totalLength, resultsSummaryItem);
                         break;
 
-                    case MeasurementTypes.MetricK:
+                    case MeasurementTypes.Centimeters:
                         SetEdgingPricingPerMillimetre(material, totalLength, resultsSummaryItem);
                         break;
 
-                    case MeasurementTypes.Feet:
+                    case MeasurementTypes.FeetDecimal:
                         SetEdgingPricingPerFoot(material, totalLength, resultsSummaryItem);
                         break;
 
-                    case MeasurementTypes.FeetAndInches:
+                    case MeasurementTypes.FeetBase32:
                         SetEdgingPricingPerFoot(material, totalLength, resultsSummaryItem);
                         break;
 
-                    case MeasurementTypes.Units:
+                    case MeasurementTypes.Generic:
                         SetEdgingPricingPerUnit(material, totalLength, resultsSummaryItem);
                         break;
                 }
@@ -138,7 +138,7 @@ namespace LorlaLia.Domain.SummarizedResults
         }
 
         /// <summary>
-        /// Under Units the length with percentage wastage is the unit count, not converted from
+        /// Under Generic the length with percentage wastage is the unit count, not converted from
         /// millimetres.
         /// </summary>
         private void SetEdgingPricingPerUnit(IEdgingMaterial material, double totalLength, IResultsSummaryItem item)

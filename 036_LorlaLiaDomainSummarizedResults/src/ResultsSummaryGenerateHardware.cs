@@ -99,7 +99,7 @@ namespace LorlaLia.Domain.SummarizedResults
                 generatedHardwareItem.PricePerItem,
                 generatedHardwareItem.CostPerItem,
                 generatedHardwareItem.Quantity,
-                ResultSummaryItemType.HardwareUnit,
+                ResultSummaryItemType.Hardware,
                 Resources.PerUnit);
 
             return summaryItem;

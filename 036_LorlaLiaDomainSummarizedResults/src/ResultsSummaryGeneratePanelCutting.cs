@@ -129,7 +129,7 @@ namespace LorlaLia.Domain.SummarizedResults
                     // The cut count is turned into a decimal and rounded to four places to match
                     // the precision used for the length based quantities.
                     summaryItem.NumberUnits = Math.Round(Convert.ToDecimal(optimizationResult.UsageStatistics.CutCount), 4);
-                    summaryItem.ItemType = ResultSummaryItemType.CuttingCharge;
+                    summaryItem.ItemType = ResultSummaryItemType.MachineCuttingCharge;
                     summaryItem.UnitDescriptions = Resources.PerCut;
 
                     summaryItems.Add(summaryItem);
@@ -146,7 +146,7 @@ namespace LorlaLia.Domain.SummarizedResults
                     // layout that is cut 5 times and another cut 2 times give 7 sheets.
                     var usedSheets = optimizationResult.OptimizedUniqueLayouts.Sum(x => x.Occurances);
                     summaryItem.NumberUnits = Math.Round(Convert.ToDecimal(usedSheets), 4);
-                    summaryItem.ItemType = ResultSummaryItemType.CuttingCharge;
+                    summaryItem.ItemType = ResultSummaryItemType.MachineCuttingCharge;
                     summaryItem.UnitDescriptions = Resources.PerSheet;
 
                     summaryItems.Add(summaryItem);
@@ -167,31 +167,31 @@ namespace LorlaLia.Domain.SummarizedResults
                 // conversion are used for the cut length.
                 switch (_settingsLocalization.MeasurementType)
                     {
-                    case MeasurementTypes.Inch:
+                    case MeasurementTypes.InchesDecimal:
                         {
                         MeasurementChargesToResultSummaryItem(summaryItem, sheetMaterial, optimizationResult);
                         break;
                         }
 
-                    case MeasurementTypes.Foot:
+                    case MeasurementTypes.InchesBase32:
                         {
                         MeasurementChargesToResultSummaryItem(summaryItem, sheetMaterial, optimizationResult);
                         break;
                         }
 
-                    case MeasurementTypes.Fractions:
+                    case MeasurementTypes.FeetDecimal:
                         {
                         FractionMeasurementChargesToResultSummaryItem(summaryItem, sheetMaterial, optimizationResult);
                         break;
                         }
 
-                    case MeasurementTypes.FractionFoot:
+                    case MeasurementTypes.FeetBase32:
                         {
                         FractionMeasurementChargesToResultSummaryItem(summaryItem, sheetMaterial, optimizationResult);
                         break;
                         }
 
-                    case MeasurementTypes.Metric:
+                    case MeasurementTypes.Millimeters:
                         {
                         MetricMeasurementChargesToResultSummaryItem(summaryItem, sheetMaterial, optimizationResult);
                         // The metric helper does not set a unit description, so each metric case
@@ -200,14 +200,14 @@ namespace LorlaLia.Domain.SummarizedResults
                         break;
                         }
 
-                    case MeasurementTypes.MetricMillimeter:
+                    case MeasurementTypes.Centimeters:
                         {
                         MetricMeasurementChargesToResultSummaryItem(summaryItem, sheetMaterial, optimizationResult);
                         summaryItem.UnitDescriptions = Resources.PerMeter;
                         break;
                         }
 
-                    case MeasurementTypes.MetricMeter:
+                    case MeasurementTypes.Generic:
                         {
                         MetricMeasurementChargesToResultSummaryItem(summaryItem, sheetMaterial, optimizationResult);
                         // This case and the default fall through to the same metric pricing but
@@ -257,7 +257,7 @@ namespace LorlaLia.Domain.SummarizedResults
             // The base measure keeps the raw cut length in millimetres, which is the unit the
             // optimizer reports, rounded to four places.
             resultsSummaryItem.BaseMeasureNumberUnits = Math.Round((decimal)optimizedResults.UsageStatistics.CutLength, 4);
-            resultsSummaryItem.ItemType = ResultSummaryItemType.CuttingCharge;
+            resultsSummaryItem.ItemType = ResultSummaryItemType.MachineCuttingCharge;
             }
 
         /// <summary>
@@ -281,7 +281,7 @@ namespace LorlaLia.Domain.SummarizedResults
             // For example, 2540 mm of cuts gives a quantity of 100 inches.
             resultsSummaryItem.NumberUnits = Convert.ToDecimal(Math.Round(_measurementConverter.MillimeterToInch(optimizedResults.UsageStatistics.CutLength), 4));
             resultsSummaryItem.BaseMeasureNumberUnits = Math.Round((decimal)optimizedResults.UsageStatistics.CutLength, 4);
-            resultsSummaryItem.ItemType = ResultSummaryItemType.CuttingCharge;
+            resultsSummaryItem.ItemType = ResultSummaryItemType.MachineCuttingCharge;
             resultsSummaryItem.UnitDescriptions = Resources.PerInch;
             }
 
@@ -307,7 +307,7 @@ namespace LorlaLia.Domain.SummarizedResults
             // places.
             resultsSummaryItem.NumberUnits = Convert.ToDecimal(Math.Round(_measurementConverter.MillimeterToFoot(optimizedResults.UsageStatistics.CutLength), 4));
             resultsSummaryItem.BaseMeasureNumberUnits = Math.Round((decimal)optimizedResults.UsageStatistics.CutLength, 4);
-            resultsSummaryItem.ItemType = ResultSummaryItemType.CuttingCharge;
+            resultsSummaryItem.ItemType = ResultSummaryItemType.MachineCuttingCharge;
             resultsSummaryItem.UnitDescriptions = Resources.PerFoot;
             }
 

@@ -57,7 +57,7 @@ namespace LorlaLia.Domain.SummarizedResults
                 item.ApplyTax2 = sheetMaterial.Tax2Apply;
                 // Any pricing method other than PerArea is priced per sheet, one line per distinct
                 // sheet size, and skips the area switch below.
-                if (sheetMaterial.PriceMethod != SheetPricingMethod.PerArea)
+                if (sheetMaterial.PriceMethod != SheetPricingMethod.PerSqm)
                 {
                     var perUnitDictionary = new Dictionary<string, IResultsSummaryItem>();
                     foreach (var uniqueLayout in optimizerResults.OptimizedUniqueLayouts)
@@ -109,27 +109,27 @@ namespace LorlaLia.Domain.SummarizedResults
                 // unit paths set their own unit description here.
                 switch (_settingsLocalization.MeasurementType)
                 {
-                    case Measurements.Interfaces.MeasurementTypes.Inch:
+                    case Measurements.Interfaces.MeasurementTypes.InchesDecimal:
                         PopulateSummaryItemBySquareInch(item, sheetMaterial, optimizerResults);
                         break;
-                    case Measurements.Interfaces.MeasurementTypes.InchFraction:
+                    case Measurements.Interfaces.MeasurementTypes.InchesBase32:
                         PopulateSummaryItemBySquareInch(item, sheetMaterial, optimizerResults);
                         break;
-                    case Measurements.Interfaces.MeasurementTypes.Foot:
+                    case Measurements.Interfaces.MeasurementTypes.FeetDecimal:
                         PopulateSummaryItemBySquareFoot(item, sheetMaterial, optimizerResults);
                         break;
-                    case Measurements.Interfaces.MeasurementTypes.FootInch:
+                    case Measurements.Interfaces.MeasurementTypes.FeetBase32:
                         PopulateSummaryItemBySquareFoot(item, sheetMaterial, optimizerResults);
                         break;
-                    case Measurements.Interfaces.MeasurementTypes.Millimeter:
+                    case Measurements.Interfaces.MeasurementTypes.Millimeters:
                         PopulateSummaryItemByDefaultSquareMeter(item, sheetMaterial, optimizerResults);
                         item.UnitDescriptions = Languages.Properties.Resources.PerSquareMeter;
                         break;
-                    case Measurements.Interfaces.MeasurementTypes.Meter:
+                    case Measurements.Interfaces.MeasurementTypes.Centimeters:
                         PopulateSummaryItemByDefaultSquareMeter(item, sheetMaterial, optimizerResults);
                         item.UnitDescriptions = Languages.Properties.Resources.PerSquareMeter;
                         break;
-                    case Measurements.Interfaces.MeasurementTypes.Centimeter:
+                    case Measurements.Interfaces.MeasurementTypes.Generic:
                         PopulateSummaryItemBySquareIncheSquareFootSquareCentimeter(item, sheetMaterial, optimizerResults);
                         item.UnitDescriptions = Languages.Properties.Resources.PerUnit;
                         break;
@@ -139,14 +139,14 @@ namespace LorlaLia.Domain.SummarizedResults
                         break;
 
                 }
-                item.ItemType = ResultSummaryItemType.Normal;
+                item.ItemType = ResultSummaryItemType.Sheet;
                 results.Add(item);
             }
             return results;
         }
 
         /// <summary>
-        /// Used for centimeters and any unlisted measurement type; the area stays in square meters
+        /// Used for Generic and any unlisted measurement type; the area stays in square meters
         /// but is priced with the generic per square unit rate.
         /// </summary>
         private void PopulateSummaryItemBySquareIncheSquareFootSquareCentimeter(IResultsSummaryItem item, ISheetMaterial material, IOptimizerResultsForMaterial optimizerResults)

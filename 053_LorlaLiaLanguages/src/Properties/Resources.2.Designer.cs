@@ -1300,6 +1300,12 @@ namespace LorlaLia.Languages.Properties {
             }
         }
         
+        public static string Ellipsis {
+            get {
+                return ResourceManager.GetString("Ellipsis", resourceCulture);
+            }
+        }
+        
         /// <summary>
         ///   Looks up a localized string similar to Email.
         /// </summary>

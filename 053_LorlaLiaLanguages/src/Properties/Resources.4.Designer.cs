@@ -619,6 +619,12 @@ namespace LorlaLia.Languages.Properties {
             }
         }
         
+        public static string LengthWidthString {
+            get {
+                return ResourceManager.GetString("LengthWidthString", resourceCulture);
+            }
+        }
+        
         public static string LetsGetStarted {
             get {
                 return ResourceManager.GetString(Embedded.EncodedStringTable.ReadString(19353), resourceCulture);

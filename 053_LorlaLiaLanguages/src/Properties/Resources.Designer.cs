@@ -406,6 +406,12 @@ namespace LorlaLia.Languages.Properties {
             }
         }
         
+        public static string Arrow {
+            get {
+                return ResourceManager.GetString("Arrow", resourceCulture);
+            }
+        }
+        
         public static string AtSameLevelAsSelectedGroup {
             get {
                 return ResourceManager.GetString(Embedded.EncodedStringTable.ReadString(4261), resourceCulture);

@@ -32,13 +32,10 @@ namespace LorlaLia.Infrastructure.ExtensionMethods
         /// <returns>The rounded number</returns>
         public static decimal RoundUp(this decimal number, int digits)
         {
-            var dbl = (double)number;
-            // Goes through double, so a decimal beyond about 15 significant digits loses precision
-            // before rounding.
-            var roundedDbl = Math.Ceiling(dbl * Math.Pow(10, digits)) / Math.Pow(10, digits);
-            // Casting back to decimal throws OverflowException for results outside the decimal
-            // range.
-            return (decimal)roundedDbl;
+            // Scales in decimal, so an exact amount such as 4.40 stays 4.40 instead of being pushed
+            // up a step by binary rounding.
+            var scale = (decimal)Math.Pow(10, digits);
+            return Math.Ceiling(number * scale) / scale;
         }
     }
 }
