@@ -1,6 +1,6 @@
 /*
  * Converts loosely typed values to int, long, double, decimal, bool and string under
- * invariant-culture rules. Numeric methods first replace dots with commas in string input, then
+ * invariant-culture rules. Numeric methods first replace commas with dots in string input, then
  * call System.Convert. If that throws, the one-argument forms parse the value's invariant text
  * with a lenient TryParse and fall back to zero or false. The overloads that take a default return
  * it on any exception. No state is shared between calls.
@@ -126,7 +126,7 @@ namespace LorlaLia.Services
         private static object ReplaceDotsByComma(object value)
         {
             if (value is string)
-                value = value.ToString().Replace(".", ",");
+                value = value.ToString().Replace(",", ".");
             return value;
         }
 

@@ -21,7 +21,7 @@ namespace LorlaLia.Measurements.Maths
         public SimpleFraction CreateSimpleFraction(string input)
         {
             // The input must hold a slash; a space before it at an index above 0 marks a whole
-            // number, so "1 3/4" goes through Fraction and "3/4" does not.
+            // number, so "1 3/4" goes through Fraction and "3/4" or "3 / 4" does not.
             if (StringContainsWholeNumber(input))
             {
                 Fraction fraction = GetFractionFromInput(input);
@@ -51,7 +51,7 @@ namespace LorlaLia.Measurements.Maths
         private bool StringContainsWholeNumber(string input)
         {
             string inputWithoutDivisionSymbol = GetFirstPartOfStringUntilSlash(input);
-            return inputWithoutDivisionSymbol.IndexOf(" ", StringComparison.Ordinal) > 0;
+            return inputWithoutDivisionSymbol.TrimEnd().IndexOf(" ", StringComparison.Ordinal) > 0;
         }
 
         private static string GetFirstPartOfStringUntilSlash(string input)

@@ -43,7 +43,7 @@ namespace LorlaLia.Measurements.Types
         {
             var feet = GetFeetText(measurementText);
             feet.ContainsOnlyTheFollowingCharactersMultipleTimes(new[] { inch, ' ', decimalPoint, imperialSeparator }.Concat(GetNumeric()));
-            feet.ContainsOnlyTheFollowingCharactersAtMostOnce(new[] { inch, decimalPoint, imperialSeparator }, GetNumeric());
+            feet.ContainsOnlyTheFollowingCharactersAtMostOnce(new[] { inch, decimalPoint, imperialSeparator }, GetNumeric().Concat(new[] { ' ' }));
         }
 
         /// <summary>

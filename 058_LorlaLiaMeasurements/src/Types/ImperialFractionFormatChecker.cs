@@ -31,13 +31,14 @@ namespace LorlaLia.Measurements.Types
         }
 
         /// <summary>
-        /// After the slash only digits and the inch mark may appear.
+        /// After the slash only digits, spaces and the inch mark may appear, so the written form
+        /// "1 / 2" reads back.
         /// </summary>
         private void EnsureGoodFractionsText(string measurementText)
         {
             var fractionsText = GetFractionsText(measurementText);
 
-            fractionsText.ContainsOnlyTheFollowingCharactersMultipleTimes(new[] { inch }.Concat(GetNumeric()));
+            fractionsText.ContainsOnlyTheFollowingCharactersMultipleTimes(new[] { inch, ' ' }.Concat(GetNumeric()));
         }
 
         private IEnumerable<char> GetNumeric()
@@ -53,7 +54,7 @@ namespace LorlaLia.Measurements.Types
         {
             var feet = GetFeetText(measurementText);
             feet.ContainsOnlyTheFollowingCharactersMultipleTimes(new[] { fraction, inch, ' ' }.Concat(GetNumeric()));
-            feet.ContainsOnlyTheFollowingCharactersAtMostOnce(new[] { fraction, inch }, GetNumeric());
+            feet.ContainsOnlyTheFollowingCharactersAtMostOnce(new[] { fraction, inch }, GetNumeric().Concat(new[] { ' ' }));
         }
 
         private string GetFeetText(string measurementText)
