@@ -13,7 +13,7 @@ namespace LorlaLia.Services
     public static class LorlaLiaConversion
     {
         // System.Convert.ToInt32(123.456) return 123 as Banker's rounding
-        public static int ToInt32(object value)
+        public static int ToInt32(this object value)
         {
             value = ReplaceDotsByComma(value);
             try
@@ -54,7 +54,7 @@ namespace LorlaLia.Services
         /// <summary>
         /// Follows the ToInt32 flow with a wider range, so 5e9 converts directly to 5000000000.
         /// </summary>
-        public static long ToInt64(object value)
+        public static long ToInt64(this object value)
         {
             value = ReplaceDotsByComma(value);
             try
@@ -86,7 +86,7 @@ namespace LorlaLia.Services
             }
         }
 
-        public static double ToDouble(object value)
+        public static double ToDouble(this object value)
         {
             value = ReplaceDotsByComma(value);
             try
@@ -130,7 +130,7 @@ namespace LorlaLia.Services
             return value;
         }
 
-        public static bool ToBoolean(object value)
+        public static bool ToBoolean(this object value)
         {
             try
             {
@@ -178,7 +178,7 @@ namespace LorlaLia.Services
             }
         }
 
-        public static decimal ToDecimal(object value)
+        public static decimal ToDecimal(this object value)
         {
             value = ReplaceDotsByComma(value);
             try

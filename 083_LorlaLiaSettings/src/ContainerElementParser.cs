@@ -66,12 +66,12 @@ namespace LorlaLia.Settings
         /// stored value equal to MinValue is treated the same as a missing one. Parsing follows the
         /// current culture.
         /// </summary>
-        public DateTime GetValue(XContainer xmlItem, string elementName, DateTime defaultValue)
+        public System.DateTime GetValue(XContainer xmlItem, string elementName, System.DateTime defaultValue)
         {
             if (xmlItem == null) throw new ArgumentNullException("xmlItem");
-            var result = DateTime.MinValue;
-            DateTime.TryParse(((string)xmlItem.Element(elementName)), out result);
-            if (DateTime.Equals(result, DateTime.MinValue))
+            var result = System.DateTime.MinValue;
+            System.DateTime.TryParse(((string)xmlItem.Element(elementName)), out result);
+            if (System.DateTime.Equals(result, System.DateTime.MinValue))
             {
                 return defaultValue;
             }

@@ -28,43 +28,43 @@ namespace LorlaLia.Settings
     public ImportColumns()
     {
       Clear();
-      // One entry per field, in the order that SetDefaultColumnIndexes numbers them, so Code gets
-      // "1" and the final QuantityXEL4 gets "35".
-      Add(new ImportColumn(ImportColumnType.Code, "code", "code"));
-      Add(new ImportColumn(ImportColumnType.Description, "description", "description"));
-      Add(new ImportColumn(ImportColumnType.Quantity, "qty", "qty"));
-      Add(new ImportColumn(ImportColumnType.Length, "length", "length"));
-      Add(new ImportColumn(ImportColumnType.Width, "width", "width"));
-      Add(new ImportColumn(ImportColumnType.Thickness, "thickness", "thickness"));
-      Add(new ImportColumn(ImportColumnType.NominalThickness, "nthickness", "nthickness"));
-      Add(new ImportColumn(ImportColumnType.Area, "area", "area"));
-      Add(new ImportColumn(ImportColumnType.Weight, "weight", "weight"));
-      Add(new ImportColumn(ImportColumnType.Note, "note", "note"));
-      Add(new ImportColumn(ImportColumnType.Units, "units", "units"));
-      Add(new ImportColumn(ImportColumnType.Cost, "cost", "cost"));
-      Add(new ImportColumn(ImportColumnType.Price, "price", "price"));
-      Add(new ImportColumn(ImportColumnType.EL1, "el1", "el1"));
-      Add(new ImportColumn(ImportColumnType.EL2, "el2", "el2"));
-      Add(new ImportColumn(ImportColumnType.EL3, "el3", "el3"));
-      Add(new ImportColumn(ImportColumnType.EL4, "el4", "el4"));
-      Add(new ImportColumn(ImportColumnType.EL1_Profit, "el1_profit", "el1_profit"));
-      Add(new ImportColumn(ImportColumnType.EL1_Markup, "el1_markup", "el1_markup"));
-      Add(new ImportColumn(ImportColumnType.EL1_TotalWithMarkup, "el1_total_markup", "el1_total_markup"));
-      Add(new ImportColumn(ImportColumnType.EL2_Profit, "el2_profit", "el2_profit"));
-      Add(new ImportColumn(ImportColumnType.EL2_Markup, "el2_markup", "el2_markup"));
-      Add(new ImportColumn(ImportColumnType.EL2_TotalWithMarkup, "el2_total_markup", "el2_total_markup"));
-      Add(new ImportColumn(ImportColumnType.EL3_Profit, "el3_profit", "el3_profit"));
-      Add(new ImportColumn(ImportColumnType.EL3_Markup, "el3_markup", "el3_markup"));
-      Add(new ImportColumn(ImportColumnType.EL3_TotalWithMarkup, "el3_total_markup", "el3_total_markup"));
-      Add(new ImportColumn(ImportColumnType.EL4_Profit, "el4_profit", "el4_profit"));
-      Add(new ImportColumn(ImportColumnType.EL4_Markup, "el4_markup", "el4_markup"));
-      Add(new ImportColumn(ImportColumnType.EL4_TotalWithMarkup, "el4_total_markup", "el4_total_markup"));
-      Add(new ImportColumn(ImportColumnType.CubicMeters, "cubic_meters", "cubic_meters"));
-      Add(new ImportColumn(ImportColumnType.Quantity2, "qty2", "qty2"));
-      Add(new ImportColumn(ImportColumnType.QuantityXEL1, "qty_x_el1", "qty_x_el1"));
-      Add(new ImportColumn(ImportColumnType.QuantityXEL2, "qty_x_el2", "qty_x_el2"));
-      Add(new ImportColumn(ImportColumnType.QuantityXEL3, "qty_x_el3", "qty_x_el3"));
-      Add(new ImportColumn(ImportColumnType.QuantityXEL4, "qty_x_el4", "qty_x_el4"));
+      // One entry per field, in the order that SetDefaultColumnIndexes numbers them, so Type gets
+      // "1" and the final EdgingWidth2Tag gets "35".
+      Add(new ImportColumn(ImportColumnType.Type, "type"));
+      Add(new ImportColumn(ImportColumnType.Name, "name"));
+      Add(new ImportColumn(ImportColumnType.Length, "length"));
+      Add(new ImportColumn(ImportColumnType.Width, "width"));
+      Add(new ImportColumn(ImportColumnType.Quantity, "quantity"));
+      Add(new ImportColumn(ImportColumnType.Notes, "notes"));
+      Add(new ImportColumn(ImportColumnType.CanRotate, "canrotate"));
+      Add(new ImportColumn(ImportColumnType.Material, "material"));
+      Add(new ImportColumn(ImportColumnType.EdgingLength1, "edginglength1"));
+      Add(new ImportColumn(ImportColumnType.EdgingLength2, "edginglength2"));
+      Add(new ImportColumn(ImportColumnType.EdgingWidth1, "edgingwidth1"));
+      Add(new ImportColumn(ImportColumnType.EdgingWidth2, "edgingwidth2"));
+      Add(new ImportColumn(ImportColumnType.IncludeEdgingThickness, "includeedgingthickness"));
+      Add(new ImportColumn(ImportColumnType.Note1, "note1"));
+      Add(new ImportColumn(ImportColumnType.Note2, "note2"));
+      Add(new ImportColumn(ImportColumnType.Note3, "note3"));
+      Add(new ImportColumn(ImportColumnType.Note4, "note4"));
+      Add(new ImportColumn(ImportColumnType.Group, "group"));
+      Add(new ImportColumn(ImportColumnType.ReportTags, "reporttags"));
+      Add(new ImportColumn(ImportColumnType.ImportId, "importid"));
+      Add(new ImportColumn(ImportColumnType.ParentId, "parentid"));
+      Add(new ImportColumn(ImportColumnType.LibraryItemName, "libraryitemname"));
+      Add(new ImportColumn(ImportColumnType.HolesLength1, "holeslength1"));
+      Add(new ImportColumn(ImportColumnType.HolesLength2, "holeslength2"));
+      Add(new ImportColumn(ImportColumnType.HolesWidth1, "holeswidth1"));
+      Add(new ImportColumn(ImportColumnType.HolesWidth2, "holeswidth2"));
+      Add(new ImportColumn(ImportColumnType.GroovingLength1, "groovinglength1"));
+      Add(new ImportColumn(ImportColumnType.GroovingLength2, "groovinglength2"));
+      Add(new ImportColumn(ImportColumnType.GroovingWidth1, "groovingwidth1"));
+      Add(new ImportColumn(ImportColumnType.GroovingWidth2, "groovingwidth2"));
+      Add(new ImportColumn(ImportColumnType.MaterialTag, "materialtag"));
+      Add(new ImportColumn(ImportColumnType.EdgingLength1Tag, "edginglength1tag"));
+      Add(new ImportColumn(ImportColumnType.EdgingLength2Tag, "edginglength2tag"));
+      Add(new ImportColumn(ImportColumnType.EdgingWidth1Tag, "edgingwidth1tag"));
+      Add(new ImportColumn(ImportColumnType.EdgingWidth2Tag, "edgingwidth2tag"));
     }
 
     /// <summary>

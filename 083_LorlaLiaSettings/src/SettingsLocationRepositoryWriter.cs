@@ -29,9 +29,9 @@ namespace LorlaLia.Settings
          var root = new XElement("SettingsLocation");
 
          // LINQ to XML writes the bool as "true" or "false", and a null path gives an empty
-         // FilePath element.
-         root.Add(new XElement("UseExtendedPath", settingsLocationWrapper.UseCustomSettingsLocation));
-         root.Add(new XElement("FilePath", settingsLocationWrapper.CustomSettingsFileLocation));
+         // CustomSettingsFileLocation element.
+         root.Add(new XElement("UseCustomSettingsLocation", settingsLocationWrapper.UseCustomSettingsLocation));
+         root.Add(new XElement("CustomSettingsFileLocation", settingsLocationWrapper.CustomSettingsFileLocation));
 
          lorlaLiaXElement.Save(root, environment.ApplicationSettingsLocationPath);
       }

@@ -17,7 +17,7 @@ namespace LorlaLia.Settings
         private readonly IRecentFilesOrganizer _recentFilesOrganizer;
         private readonly List<string> _recentFiles;
         private bool _firstTimeRun;
-        private DateTime _lastRunDate;
+        private System.DateTime _lastRunDate;
         private string _versionOfLorlaLiaWhenSettingsWereSetLast;
 
         private string _updateLastCheckedVersion;
@@ -70,13 +70,14 @@ namespace LorlaLia.Settings
         /// </summary>
         public IEnumerable<string> RecentFiles { get { return _recentFiles; } }
         public bool FirstTimeRun { get { return _firstTimeRun; } set { _firstTimeRun = value; } }
-        public DateTime LastRunDate { get { return _lastRunDate; } set { _lastRunDate = value; } }
+        public System.DateTime LastRunDate { get { return _lastRunDate; } set { _lastRunDate = value; } }
         public string VersionOfLorlaLiaWhenSettingsWereSetLast { get { return _versionOfLorlaLiaWhenSettingsWereSetLast; } set { _versionOfLorlaLiaWhenSettingsWereSetLast = value; } }
         public string UpdateLastCheckedVersion { get { return _updateLastCheckedVersion; } set { _updateLastCheckedVersion = value; } }
         public string LastPrintedReport { get { return _lastPrintedReport; } set { _lastPrintedReport = value; } }
         public string LastPrintedLabel { get { return _lastPrintedLabel; } set { _lastPrintedLabel = value; } }
         public string DefaultAddInputItemType { get { return _defaultAddInputItemType; } set { _defaultAddInputItemType = value; } }
         public bool DataSettingsServer { get { return _dataSettingsServer; } set { _dataSettingsServer = value; } }
+        public bool CheckForUpdatesOnStartup { get; set; }
         public string DataLocation { get { return _dataLocation; } set { _dataLocation = value; } }
     }
 }

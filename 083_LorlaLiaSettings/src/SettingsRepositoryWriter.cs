@@ -183,7 +183,7 @@ namespace LorlaLia.Settings
             // The directory is derived from the configured file path and created if needed before
             // the stream opens, because opening a file inside a missing folder fails.
             var settingsPath = _fileBase.GetDirectoryName(_environment.ApplicationSettingsPath);
-            _directoryServices.EnsureFileParentDirectoryExists(settingsPath);
+            _directoryServices.EnsureDirectoryExists(settingsPath);
 
             // FileMode.Create empties an existing file or makes a new one, so the previous
             // settings are gone as soon as the stream opens. FileShare.ReadWrite lets other

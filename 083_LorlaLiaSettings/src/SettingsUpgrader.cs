@@ -25,7 +25,7 @@ namespace LorlaLia.Settings
 
         /// <summary>
         /// Callers are expected to run this before relying on
-        /// VersionOfLorlaLiaWhenSettingsWereSetLastOld.
+        /// VersionOfLorlaLiaWhenSettingsWereSetLast.
         /// </summary>
         public void EnsureLatestVersion()
         {
@@ -38,7 +38,7 @@ namespace LorlaLia.Settings
             // When the value is absent, the entry assembly's version text is used, so settings
             // with no recorded version count as written by this build. A value stored as anything
             // other than text makes the cast throw InvalidCastException.
-            this._settingsMiscWrapper.VersionOfLorlaLiaWhenSettingsWereSetLastOld = (String)reg.GetValue("VersionOfLorlaLiaWhenSettingsWereSetLast", Assembly.GetEntryAssembly().GetName().Version.ToString());
+            this._settingsMiscWrapper.VersionOfLorlaLiaWhenSettingsWereSetLast = (String)reg.GetValue("VersionOfLorlaLiaWhenSettingsWereSetLast", Assembly.GetEntryAssembly().GetName().Version.ToString());
         }
     }
 }

@@ -2,6 +2,7 @@ namespace LorlaLia.Settings.Annotations
 {
     using System;
     using System.Diagnostics.CodeAnalysis;
+    using JetBrains.Annotations;
 
     /// <summary>
     ///     Indicates that marked element should not be localized or internationalized

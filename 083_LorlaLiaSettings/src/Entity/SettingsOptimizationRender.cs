@@ -1,6 +1,7 @@
 using LorlaLia.Settings.Interfaces;
 using LorlaLia.Infrastructure.OptimizationRenderSettings.Interfaces;
 using System;
+using LorlaLia.Core.Interfaces;
 
 namespace LorlaLia.Settings.Entity
 {
@@ -71,7 +72,7 @@ namespace LorlaLia.Settings.Entity
         /// Starts as the optimizer's screen choice and is not taken from any render setting. If a
         /// render-settings value is applied after construction, it replaces the copied value.
         /// </summary>
-        public int DrawingScreenPieceSymbolOption { get; set; }
+        public DrawingPieceSymbolOption DrawingScreenPieceSymbolOption { get; set; }
         public bool DrawingScreenDisplayCutLines { get; set; }
         public bool DrawingScreenDisplayGrooveLines { get; set; }
         public bool DrawingScreenDisplayHoles { get; set; }
@@ -103,7 +104,7 @@ namespace LorlaLia.Settings.Entity
         /// Starts as the optimizer's print choice. It follows the same rule as the screen option:
         /// whatever is assigned last wins.
         /// </summary>
-        public int DrawingPrintPieceSymbolOption { get; set; }
+        public DrawingPieceSymbolOption DrawingPrintPieceSymbolOption { get; set; }
         public bool DrawingPrintDisplayCutLines { get; set; }
         public bool DrawingPrintDisplayGrooveLines { get; set; }
         public bool DrawingPrintDisplayHoles { get; set; }

@@ -12,6 +12,11 @@ namespace LorlaLia.Settings.Entity
 {
     public class SettingsOptimizer : ISettingsOptimizer
     {
+        /// <summary>
+        /// The level used when a stored one cannot be read; the same level the optimization
+        /// settings dialog resets to.
+        /// </summary>
+        public const OptimizationLevels DefaultOptimizationLevels = OptimizationLevels.Good;
 
         /// <summary>
         /// Kept as a double, like the four sheet trims, so fractional widths are allowed; no range

@@ -4,6 +4,7 @@
  * computed member; it reads the two switches each time it is asked, so no stored value has to be
  * kept in step with them.
  */
+using LorlaLia.Domain.SummarizedResults.Interfaces;
 using LorlaLia.Settings.Interfaces;
 
 namespace LorlaLia.Settings.Entity
@@ -12,7 +13,7 @@ namespace LorlaLia.Settings.Entity
     /// Percentages are decimals and are not range-checked, so values of zero, over 100 or below
     /// zero are all kept as given.
     /// </summary>
-    public class SettingsTax : ISettingsTax
+    public class SettingsTax : ISettingsTax, IResultsSummaryPricingSettings
     {
         /// <summary>
         /// Gets or sets the tax number.
@@ -77,6 +78,16 @@ namespace LorlaLia.Settings.Entity
         ///   <c>true</c> if [tax2 charge on tax1]; otherwise, <c>false</c>.
         /// </value>
         public bool Tax2CompoundTax1 { get; set; }
+
+        bool IResultsSummaryPricingSettings.Tax1ChargeApply
+        {
+            get { return TaxChargeApply; }
+        }
+
+        bool IResultsSummaryPricingSettings.Tax2ChargeApply
+        {
+            get { return TaxSecondChargeApply; }
+        }
 
         /// <summary>
         /// True when at least one of the two taxes is switched on. For example, TaxChargeApply

@@ -3,7 +3,7 @@
  * application's registry key into an ISettingsLocalization. Language and theme fall back to the
  * NotSet resource text. The currency symbol falls back to the current thread culture's symbol, so
  * an unset symbol follows the running culture. The measurement unit is parsed into
- * MeasurementTypes, with Inch used when parsing fails, and errors are tracked in analytics and
+ * MeasurementTypes, with InchesBase32 used when parsing fails, and errors are tracked in analytics and
  * rethrown as SettingsLoadException.
  */
 using LorlaLia.Infrastructure.Interfaces;
@@ -53,13 +53,13 @@ namespace LorlaLia.Settings.Registry
                 MeasurementTypes measurement;
                 // The stored value, or 0 when absent, is turned into text and matched
                 // case-insensitively against MeasurementTypes. Member names and numeric text both
-                // parse, so an empty key yields the enum value 0 rather than Inch.
+                // parse, so an empty key yields the enum value 0 rather than InchesBase32.
                 bool success = Enum.TryParse(rkApp.GetValue("MeasurementType", 0).ToString(), true, out measurement);
                 if (!success)
                 {
                     // Reached only for text that matches no member name and is not numeric, such
                     // as an empty string.
-                    measurement = MeasurementTypes.Inch;
+                    measurement = MeasurementTypes.InchesBase32;
                 }
                 settings.MeasurementType = measurement;
             }

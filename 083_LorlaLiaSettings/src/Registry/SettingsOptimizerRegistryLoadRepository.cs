@@ -8,7 +8,9 @@
  */
 using System;
 using System.Reflection;
+using LorlaLia.Core.Interfaces;
 using LorlaLia.Infrastructure.Interfaces;
+using LorlaLia.Settings.Entity;
 using LorlaLia.Settings.Interfaces;
 using LorlaLia.Services;
 
@@ -62,8 +64,8 @@ namespace LorlaLia.Settings.Registry
                 settingsOptimizer.GroupByGrooving = registryKey.GetValue("GroupByGrooving", true).ToBoolean();
                 settingsOptimizer.OptimizationNoStages = registryKey.GetValue("OptimizationNoStages", 2).ToInt32();
                 settingsOptimizer.WastagePlacementType = registryKey.GetValue("WastagePlacementType", 0).ToInt32();
-                settingsOptimizer.DrawingPrintPieceSymbolOption = registryKey.GetValue("DrawingPrintPieceSymbolOption", 0).ToInt32();
-                settingsOptimizer.DrawingScreenPieceSymbolOption = registryKey.GetValue("DrawingScreenPieceSymbolOption", 0).ToInt32();
+                settingsOptimizer.DrawingPrintPieceSymbolOption = (DrawingPieceSymbolOption)registryKey.GetValue("DrawingPrintPieceSymbolOption", 0).ToInt32();
+                settingsOptimizer.DrawingScreenPieceSymbolOption = (DrawingPieceSymbolOption)registryKey.GetValue("DrawingScreenPieceSymbolOption", 0).ToInt32();
                 // The fallback is the default enum cast to int. Either that fallback or the stored
                 // value is turned into text and parsed by ConversionOptimizationLevels.
                 settingsOptimizer.OptimizationLevel = ConversionOptimizationLevels(registryKey.GetValue("OptimizationLevel", (int)SettingsOptimizer.DefaultOptimizationLevels).ToString());
@@ -73,7 +75,7 @@ namespace LorlaLia.Settings.Registry
                 settingsOptimizer.DefaultGroovingWidth = LorlaLiaConversion.ToString(registryKey.GetValue("DefaultGroovingWidth", "20"));
                 settingsOptimizer.DefaultGroovingOffset = LorlaLiaConversion.ToString(registryKey.GetValue("DefaultGroovingOffset", "0.5"));
                 settingsOptimizer.DefaultHoleDepth = LorlaLiaConversion.ToString(registryKey.GetValue("DefaultHoleDepth", "20"));
-                settingsOptimizer.DefaultHoleDiameter = LorlaLiaConversion.ToString(registryKey.GetValue("DefaultGroovingOffset", "5"));
+                settingsOptimizer.DefaultHoleDiameter = LorlaLiaConversion.ToString(registryKey.GetValue("DefaultHoleDiameter", "5"));
 		    }
 
             catch (Exception ex)

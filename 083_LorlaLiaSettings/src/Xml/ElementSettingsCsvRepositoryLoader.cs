@@ -73,16 +73,15 @@ namespace LorlaLia.Settings.Xml
             // value was saved.
             _settingsCsv.UpdateLastPieceImportExportDetails(_containerElementParser.GetValue(
                 xmlItem, 
-                "UpdateLastPieceImportExportDetails", 
+                "Path", 
                 _lorlaLiaEnvironment.UserMyDocumentsPath));
             _settingsCsv.QuoteChar = _containerElementParser.GetValue(xmlItem, "QuoteChar", "\"");
-            // Both delimiter properties read the same DelimiterChar element; only their defaults
-            // differ. With the element missing, the export delimiter becomes the culture's list
-            // separator (for example a comma in en-US, a semicolon in many European cultures)
-            // while DelimiterChar becomes empty.
+            // With its element missing, the export delimiter becomes the culture's list separator
+            // (for example a comma in en-US, a semicolon in many European cultures) while
+            // DelimiterChar becomes empty.
             _settingsCsv.ExportDelimeterChar = _containerElementParser.GetValue(
                 xmlItem, 
-                "DelimiterChar", 
+                "ExportDelimeterChar", 
                 CultureInfo.CurrentCulture.TextInfo.ListSeparator);
             _settingsCsv.DelimiterChar = _containerElementParser.GetValue(xmlItem, "DelimiterChar", string.Empty);
             _settingsCsv.IncludeHeader = _containerElementParser.GetValue(xmlItem, "IncludeHeader", true);
@@ -119,9 +118,8 @@ namespace LorlaLia.Settings.Xml
             var importColumns = xmlItem.Descendants("ImportColumns");
             if (importColumns.Any())
             {
-                // Descendants of ImportColumns at every depth are visited, so any child element
-                // inside a mapping entry is also treated as a mapping.
-                foreach (var descendant in importColumns.Descendants())
+                // Only the ImportColumn entries directly below ImportColumns are mappings.
+                foreach (var descendant in importColumns.Elements())
                 {
                     // A missing type reads as 0 and is cast straight to ImportColumnType, so that
                     // entry updates the column whose type has value 0.

@@ -102,11 +102,11 @@ namespace LorlaLia.Settings.Xml
             _settingsIndustryTypes.Kitchens = _containerElementParser.GetValue(element, "Kitchens", false);
             _settingsIndustryTypes.ShopFitting = _containerElementParser.GetValue(element, "ShopFitting", false);
             // The business size default comes from the localised resources, so a file without this
-            // element gets the Small label in the current language rather than a fixed string.
+            // element gets the JustMe label in the current language rather than a fixed string.
             _settingsIndustryTypes.SizeOfBusiness = _containerElementParser.GetValue(
                 element, 
                 "SizeOfBusiness", 
-                Resources.Small);
+                Resources.JustMe);
         }
     }
 }

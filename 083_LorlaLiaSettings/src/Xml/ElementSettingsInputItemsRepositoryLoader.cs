@@ -29,7 +29,7 @@ namespace LorlaLia.Settings.Xml
             _settingsInputItems.ShowInputItemTypePromptDialogOnAdd = _containerElementParser.GetValue(xmlItem, "ShowInputItemTypePromptDialogOnAdd", false);
             // Type defaults come from the localised resources, so on a fresh file the stored value
             // depends on the UI language in use.
-            _settingsInputItems.LastSelectedAddInputItemType = _containerElementParser.GetValue(xmlItem, "LastSelectedAddInputItemType", Resources.Rectangle);
+            _settingsInputItems.LastSelectedAddInputItemType = _containerElementParser.GetValue(xmlItem, "LastSelectedAddInputItemType", Resources.InputPanel);
             _settingsInputItems.LastSelectedDefaultImportItemType = _containerElementParser.GetValue(xmlItem, "LastSelectedDefaultImportItemType", Resources.InputPanel);
             // By default mass size changes filter by name and not by tag.
             _settingsInputItems.FilterMassChangeSizesByName = _containerElementParser.GetValue(xmlItem, "FilterMassChangeSizesByName", true);

@@ -33,8 +33,8 @@ namespace LorlaLia.Settings.Xml
 			settingsLocalization.Theme = containerElementParser.GetValue( xmlItem, "Theme", Languages.Properties.Resources.NotSet );
 			settingsLocalization.DimensionsDisplayLengthFirst = containerElementParser.GetValue( xmlItem, "DimensionsDisplayLengthFirst", true );
 			// A missing element falls back to millimetres, but a stored value that does not parse
-			// falls back to sixteenth inch instead.
-			settingsLocalization.MeasurementType = ParseMeasurementTypes( containerElementParser.GetValue( xmlItem, "MeasurementType", "MetricMillimeter" ) );
+			// falls back to generic units instead.
+			settingsLocalization.MeasurementType = ParseMeasurementTypes( containerElementParser.GetValue( xmlItem, "MeasurementType", "Millimeters" ) );
 
 			// With no saved symbol, the default is taken from the culture of the calling thread,
 			// so it depends on the thread running the load.
@@ -58,30 +58,30 @@ namespace LorlaLia.Settings.Xml
 			string localizedMeasurement;
 			switch( settingsLocalization.MeasurementType )
 			{
-				case MeasurementTypes.EnglishFractionalInch:
-					localizedMeasurement = Resources.ImperialFractional;
+				case MeasurementTypes.InchesBase32:
+					localizedMeasurement = Resources.InchesSlashFeetPrecision;
 					break;
-				case MeasurementTypes.EnglishFractionalFoot:
+				case MeasurementTypes.FeetBase32:
 					{
-						localizedMeasurement = Resources.ImperialFractionalFeet;
+						localizedMeasurement = Resources.FeetPrecision;
 						break;
 					}
-				case MeasurementTypes.EnglishFractionalHalfInch:
+				case MeasurementTypes.FeetDecimal:
 					{
-						localizedMeasurement = Resources.ImperialFractionalHalfInch;
+						localizedMeasurement = Resources.FeetDecimalPrecision;
 						break;
 					}
-				case MeasurementTypes.EnglishThousedth:
-					localizedMeasurement = Resources.ImperialThousandInch;
+				case MeasurementTypes.InchesDecimal:
+					localizedMeasurement = Resources.InchesFeetDecimalPrecision;
 					break;
-				case MeasurementTypes.EnglishSixteenthInch:
-					localizedMeasurement = Resources.ImperialSixteen;
+				case MeasurementTypes.Generic:
+					localizedMeasurement = Resources.Generic;
 					break;
-				case MeasurementTypes.MetricCentimeter:
-					localizedMeasurement = Resources.MetricCentimeters;
+				case MeasurementTypes.Centimeters:
+					localizedMeasurement = Resources.Centimeters;
 					break;
-				case MeasurementTypes.MetricMillimeter:
-					localizedMeasurement = Resources.MetricMillimeters;
+				case MeasurementTypes.Millimeters:
+					localizedMeasurement = Resources.Millimeters;
 					break;
 				default:
 					localizedMeasurement = settingsLocalization.MeasurementType.ToString();
@@ -92,11 +92,11 @@ namespace LorlaLia.Settings.Xml
 		static MeasurementTypes ParseMeasurementTypes( string measurement )
 		{
 			MeasurementTypes measurementTypes;
-			// Parsing ignores case, so "metricmillimeter" is accepted as well as
-			// "MetricMillimeter".
+			// Parsing ignores case, so "millimeters" is accepted as well as
+			// "Millimeters".
 			if( !Enum.TryParse( measurement, true, out measurementTypes ) )
 			{
-				measurementTypes = MeasurementTypes.EnglishSixteenthInch;
+				measurementTypes = MeasurementTypes.Generic;
 			}
 			return measurementTypes;
 		}

@@ -1,5 +1,7 @@
 using System;
 using System.Xml.Linq;
+using LorlaLia.Core.Interfaces;
+using LorlaLia.Settings.Entity;
 using LorlaLia.Settings.Interfaces;
 
 namespace LorlaLia.Settings.Xml
@@ -51,7 +53,7 @@ namespace LorlaLia.Settings.Xml
 
             settingsOptimizer.OptimizationNoStages = containerElementParser.GetValue(xmlItem, "OptimizationNoStages", 2);
             // The level is stored as text and turned into the enum by GetOptimisationLevel; an
-            // empty default falls through to NoPreference.
+            // empty default falls through to SettingsOptimizer.DefaultOptimizationLevels.
             settingsOptimizer.OptimizationLevel = GetOptimisationLevel(containerElementParser.GetValue(xmlItem, "OptimizationLevel", string.Empty));
 
             // Grooving and hole defaults are kept as strings, e.g. "0.35" and "20.5", so any
@@ -62,13 +64,13 @@ namespace LorlaLia.Settings.Xml
             settingsOptimizer.DefaultHoleDepth = containerElementParser.GetValue(xmlItem, "DefaultHoleDepth", "13");
             settingsOptimizer.DefaultHoleDiameter = containerElementParser.GetValue(xmlItem, "DefaultHoleDiameter", "20.5");
             
-            settingsOptimizer.DrawingScreenPieceSymbolOption = containerElementParser.GetValue(xmlItem, "DrawingScreenPieceSymbolOption", 0);
-            settingsOptimizer.DrawingPrintPieceSymbolOption = containerElementParser.GetValue(xmlItem, "DrawingPrintPieceSymbolOption", 0);
+            settingsOptimizer.DrawingScreenPieceSymbolOption = (DrawingPieceSymbolOption)containerElementParser.GetValue(xmlItem, "DrawingScreenPieceSymbolOption", 0);
+            settingsOptimizer.DrawingPrintPieceSymbolOption = (DrawingPieceSymbolOption)containerElementParser.GetValue(xmlItem, "DrawingPrintPieceSymbolOption", 0);
         }
 
         /// <summary>
         /// Case-insensitive name match, so "high" and "High" parse alike. Empty, null or unknown
-        /// text gives NoPreference instead of throwing. Enum.TryParse also accepts numeric strings,
+        /// text gives SettingsOptimizer.DefaultOptimizationLevels instead of throwing. Enum.TryParse also accepts numeric strings,
         /// so a value like "7" parses even if no member has that value.
         /// </summary>
         private static OptimizationLevels GetOptimisationLevel(string value)
@@ -76,7 +78,7 @@ namespace LorlaLia.Settings.Xml
             OptimizationLevels optimizationLevel;
             if (!Enum.TryParse(value, true, out optimizationLevel))
             {
-                optimizationLevel = OptimizationLevels.NoPreference;
+                optimizationLevel = SettingsOptimizer.DefaultOptimizationLevels;
             }
             return optimizationLevel;
         }

@@ -59,7 +59,7 @@ namespace LorlaLia.Settings.Xml
                                    new XElement("CompanyBankBranch", _settingsCompany.CompanyBankBranch),
                                    new XElement("CompanyBankBranchCode", _settingsCompany.CompanyBankBranchCode),
                                    new XElement("CompanyBankName", _settingsCompany.CompanyBankName),
-                                new XElement("CompanyBankSwiftCode", _settingsCompany.CompanyBankSwiftCode),
+                                new XElement("CompanySwiftCode", _settingsCompany.CompanyBankSwiftCode),
                                 };
             return list;
         }

@@ -53,6 +53,8 @@ namespace LorlaLia.Settings.Xml
                                    new XElement("LastDxfSavePath", _settingsExportDiagram.LastDxfSavePath),
                                    new XElement("LastCixSaveFileName", _settingsExportDiagram.LastCixSaveFileName),
                                    new XElement("LastCixSavePath", _settingsExportDiagram.LastCixSavePath),
+                                   new XElement("LastArdisSaveFileName", _settingsExportDiagram.LastArdisSaveFileName),
+                                   new XElement("LastArdisSavePath", _settingsExportDiagram.LastArdisSavePath),
                                 };
             return list;
         }

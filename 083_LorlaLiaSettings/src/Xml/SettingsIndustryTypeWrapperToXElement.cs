@@ -21,7 +21,7 @@ namespace LorlaLia.Settings.Xml
 
         public IEnumerable<XElement> CreateElements()
         {
-            var formElements = new XElement("IndustryType");
+            var formElements = new XElement("SettingsIndustryTypes");
 
             // Child names match the property names one to one. XElement turns each value into text
             // as the element is built, so later changes to the settings do not alter this list.

@@ -26,9 +26,9 @@ namespace LorlaLia.Settings.Xml
                 new XElement("AutoIncrement", _settingsJobDefaults.AutoIncrement),
                 new XElement("StartupJobReference", _settingsJobDefaults.StartupJobReference),
                 new XElement("AutoIncrement", _settingsJobDefaults.AutoIncrement),
-                new XElement("JobPrefix", _settingsJobDefaults.Prefix),
-                new XElement("JobSuffix", _settingsJobDefaults.Suffix),
-                new XElement("JobCounter", _settingsJobDefaults.Counter)
+                new XElement("Prefix", _settingsJobDefaults.Prefix),
+                new XElement("Suffix", _settingsJobDefaults.Suffix),
+                new XElement("Counter", _settingsJobDefaults.Counter)
             };
 
             return settingsElements;

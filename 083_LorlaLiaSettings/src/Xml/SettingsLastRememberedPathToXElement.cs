@@ -24,17 +24,16 @@ namespace LorlaLia.Settings.Xml
         /// </summary>
         public IEnumerable<XElement> CreateElements()
         {
-            // The first five element names drop the Last prefix that their properties carry, while
-            // the rest keep it, and for pieces the file name comes before the path. Any code that
-            // reads these values back must use exactly these names, or the saved value goes
-            // unread.
+            // Each element is named after its property, and for pieces the file name comes before
+            // the path. Any code that reads these values back must use exactly these names, or the
+            // saved value goes unread.
             var settingElements = new List<XElement>()
             {
-                new XElement("MaterialsBackupPath", _settingsLastRememberedPath.LastMaterialsBackupPath),
-                new XElement("MaterialsBackupFileName", _settingsLastRememberedPath.LastMaterialsBackupFileName),
-                new XElement("OpenSavePath", _settingsLastRememberedPath.LastOpenSavePath),
-                new XElement("OpenSaveFileName", _settingsLastRememberedPath.LastOpenSaveFileName),
-                new XElement("PieceImportExportFileName", _settingsLastRememberedPath.LastPieceImportExportFileName),
+                new XElement("LastMaterialsBackupPath", _settingsLastRememberedPath.LastMaterialsBackupPath),
+                new XElement("LastMaterialsBackupFileName", _settingsLastRememberedPath.LastMaterialsBackupFileName),
+                new XElement("LastOpenSavePath", _settingsLastRememberedPath.LastOpenSavePath),
+                new XElement("LastOpenSaveFileName", _settingsLastRememberedPath.LastOpenSaveFileName),
+                new XElement("LastPieceImportExportFileName", _settingsLastRememberedPath.LastPieceImportExportFileName),
                 new XElement("LastPieceImportExportPath", _settingsLastRememberedPath.LastPieceImportExportPath),
                 new XElement("LastEdgingImportExportPath", _settingsLastRememberedPath.LastEdgingImportExportPath),
                 new XElement("LastEdgingImportExportFileName", _settingsLastRememberedPath.LastEdgingImportExportFileName),
@@ -42,6 +41,8 @@ namespace LorlaLia.Settings.Xml
                 new XElement("LastSheetImportExportFileName", _settingsLastRememberedPath.LastSheetImportExportFileName),
                 new XElement("LastHardwareImportExportPath", _settingsLastRememberedPath.LastHardwareImportExportPath),
                 new XElement("LastHardwareImportExportFileName", _settingsLastRememberedPath.LastHardwareImportExportFileName),
+                new XElement("LastLibraryBackupPath", _settingsLastRememberedPath.LastLibraryBackupPath),
+                new XElement("LastLibraryBackupFileName", _settingsLastRememberedPath.LastLibraryBackupFileName),
             };
 
             return settingElements;

@@ -22,25 +22,25 @@ namespace LorlaLia.Settings.Xml
         /// </summary>
         public IEnumerable<XElement> CreateElements()
         {
-            // Recent files are joined into one string, with "#" after each entry. For example,
-            // a.xml and b.xml become "a.xml#b.xml#". An empty list gives an empty string.
+            // Recent files are joined into one string, with "|" after each entry. For example,
+            // a.xml and b.xml become "a.xml|b.xml|". An empty list gives an empty string.
             var recentFiles = string.Empty;
 
             foreach (var recentFile in _settingsMiscWrapper.RecentFiles)
             {
-                recentFiles += recentFile + "#";
+                recentFiles += recentFile + "|";
             }
 
             // The version comes from the entry assembly, so it reflects the program that started
             // the process, not this library.
             var settingsElements = new List<XElement>
             {
-                new XElement("Version", Assembly.GetEntryAssembly().GetName().Version.ToString()),
+                new XElement("VersionSettingsSaved", Assembly.GetEntryAssembly().GetName().Version.ToString()),
                 new XElement("FirstTimeRun", _settingsMiscWrapper.FirstTimeRun),
-                new XElement("LastUpdatedSettings", System.DateTime.Today.ToShortDateString()),
+                new XElement("LastRunDate", System.DateTime.Today.ToShortDateString()),
                 new XElement("DataLocation", _settingsMiscWrapper.DataLocation),
                 new XElement("DataSettingsServer", _settingsMiscWrapper.DataSettingsServer),
-                new XElement("RecentFiles", recentFiles),
+                new XElement("RecentlyOpenedFilesArray", recentFiles),
                 new XElement("LastPrintedReport", _settingsMiscWrapper.LastPrintedReport),
                 new XElement("LastPrintedLabel", _settingsMiscWrapper.LastPrintedLabel),
                 new XElement("UpdateLastCheckedVersion", _settingsMiscWrapper.UpdateLastCheckedVersion),

@@ -59,8 +59,8 @@ namespace LorlaLia.Settings.Xml
                                        new XElement(Tags.ExcludeTrimFromCuttingPrice, _settingsOptimizer.ExcludeTrimFromCuttingPrice),
                                        new XElement(Tags.SheetTrimRight, _settingsOptimizer.SheetTrimRight),
 
-                                       new XElement(Tags.DrawingScreenPieceSymbolOption, _settingsOptimizer.DrawingScreenPieceSymbolOption),
-                                       new XElement(Tags.DrawingPrintPieceSymbolOption, _settingsOptimizer.DrawingPrintPieceSymbolOption),
+                                       new XElement(Tags.DrawingScreenPieceSymbolOption, (int)_settingsOptimizer.DrawingScreenPieceSymbolOption),
+                                       new XElement(Tags.DrawingPrintPieceSymbolOption, (int)_settingsOptimizer.DrawingPrintPieceSymbolOption),
                                        new XElement(Tags.DefaultGroovingDepth, _settingsOptimizer.DefaultGroovingDepth),
                                        new XElement(Tags.DefaultHoleDepth, _settingsOptimizer.DefaultHoleDepth),
                                        new XElement(Tags.DefaultHoleDiameter, _settingsOptimizer.DefaultHoleDiameter),

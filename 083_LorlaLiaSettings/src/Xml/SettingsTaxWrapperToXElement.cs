@@ -29,7 +29,7 @@ namespace LorlaLia.Settings.Xml
                         {
                             new XElement("Tax2Percentage", _settingsTax.Tax2Percentage),
                             new XElement("Tax2Name", _settingsTax.Tax2Name),
-                            new XElement("TaxSecondChargeApply", _settingsTax.TaxSecondChargeApply),
+                            new XElement("Tax2ChargeApply", _settingsTax.TaxSecondChargeApply),
                             new XElement("Tax2CompoundTax1", _settingsTax.Tax2CompoundTax1),
                             new XElement("Tax1Percentage", _settingsTax.Tax1Percentage),
                             new XElement("TaxNumber", _settingsTax.TaxNumber),

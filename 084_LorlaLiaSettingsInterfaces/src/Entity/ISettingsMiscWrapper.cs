@@ -28,6 +28,8 @@ namespace LorlaLia.Settings.Interfaces.Entity
 
         bool DataSettingsServer { get; set; }
 
+        bool CheckForUpdatesOnStartup { get; set; }
+
         string UpdateLastCheckedVersion { get; set; }
 
         string LastPrintedReport { get; set; }

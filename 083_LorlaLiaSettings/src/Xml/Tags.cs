@@ -1,0 +1,106 @@
+namespace LorlaLia.Settings.Xml
+{
+    /// <summary>
+    /// Element names of the settings file, shared by the writers and the loaders that read them back.
+    /// </summary>
+    public static class Tags
+    {
+        public const string PieceEdgingType = "PieceEdgingType";
+        public const string PieceRotationType = "PieceRotationType";
+        public const string MinPieceLength = "MinPieceLength";
+        public const string MinPieceWidth = "MinPieceWidth";
+        public const string PanelShowGroovingFields = "PanelShowGroovingFields";
+        public const string PanelShowEdgingFields = "PanelShowEdgingFields";
+        public const string PanelShowHolesFields = "PanelShowHolesFields";
+        public const string BladeWidth = "BladeWidth";
+        public const string OptimizationRandomSeed = "OptimizationRandomSeed";
+        public const string OptimizationType = "OptimizationType";
+        public const string GroupByEdging = "GroupByEdging";
+        public const string GroupByLabeling = "GroupByLabeling";
+        public const string GroupByHoles = "GroupByHoles";
+        public const string GroupByGrooving = "GroupByGrooving";
+        public const string GroupBySize = "GroupBySize";
+        public const string WastePlacementType = "WastagePlacementType";
+        public const string OptimizationNoStages = "OptimizationNoStages";
+        public const string OptimizationLevel = "OptimizationLevel";
+        public const string SheetTrimTop = "SheetTrimTop";
+        public const string SheetTrimLeft = "SheetTrimLeft";
+        public const string SheetTrimBottom = "SheetTrimBottom";
+        public const string ExcludeTrimFromCuttingPrice = "ExcludeTrimFromCuttingPrice";
+        public const string SheetTrimRight = "SheetTrimRight";
+        public const string DrawingScreenPieceSymbolOption = "DrawingScreenPieceSymbolOption";
+        public const string DrawingPrintPieceSymbolOption = "DrawingPrintPieceSymbolOption";
+        public const string DefaultGroovingDepth = "DefaultGroovingDepth";
+        public const string DefaultHoleDepth = "DefaultHoleDepth";
+        public const string DefaultHoleDiameter = "DefaultHoleDiameter";
+        public const string DefaultGroovingWidth = "DefaultGroovingWidth";
+        public const string DefaultGroovingOffset = "DefaultGroovingOffset";
+        public const string DrawingPrintDisplayLabelSheetDimensionSide = "DrawingPrintDisplayLabelSheetDimensionSide";
+        public const string DrawingPrintDisplayLabelPieceDimensionSide = "DrawingPrintDisplayLabelPieceDimensionSide";
+        public const string DrawingPrintDisplayLabelPieceDimensionTop = "DrawingPrintDisplayLabelPieceDimensionTop";
+        public const string DrawingPrintDisplayLabelSheetDimensionTop = "DrawingPrintDisplayLabelSheetDimensionTop";
+        public const string DrawingPrintDisplayLabelPiece = "DrawingPrintDisplayLabelPiece";
+        public const string DrawingScreenDisplayLabelSheetDimensionSide = "DrawingScreenDisplayLabelSheetDimensionSide";
+        public const string DrawingScreenDisplayLabelPieceDimensionSide = "DrawingScreenDisplayLabelPieceDimensionSide";
+        public const string DrawingScreenDisplayLabelPieceDimensionTop = "DrawingScreenDisplayLabelPieceDimensionTop";
+        public const string DrawingScreenDisplayLabelSheetDimensionTop = "DrawingScreenDisplayLabelSheetDimensionTop";
+        public const string DrawingScreenDisplayLabelPiece = "DrawingScreenDisplayLabelPiece";
+        public const string DrawingScreenDisplayCutLines = "DrawingScreenDisplayCutLines";
+        public const string DrawingScreenDisplayGrooveLines = "DrawingScreenDisplayGrooveLines";
+        public const string DrawingScreenDisplayHoles = "DrawingScreenDisplayHoles";
+        public const string DrawingPrintDisplayCutLines = "DrawingPrintDisplayCutLines";
+        public const string DrawingPrintDisplayGrooveLines = "DrawingPrintDisplayGrooveLines";
+        public const string DrawingPrintDisplayHoles = "DrawingPrintDisplayHoles";
+        public const string DrawingScreenLineThicknessSheet = "DrawingScreenLineThicknessSheet";
+        public const string DrawingScreenLineThicknessPiece = "DrawingScreenLineThicknessPiece";
+        public const string DrawingScreenLineThicknessEdging = "DrawingScreenLineThicknessEdging";
+        public const string DrawingScreenFontSizeLabelPiece = "DrawingScreenFontSizeLabelPiece";
+        public const string DrawingScreenFontSizeLabelSheetDimensionTop = "DrawingScreenFontSizeLabelSheetDimensionTop";
+        public const string DrawingScreenFontSizeLabelSheetDimensionSide = "DrawingScreenFontSizeLabelSheetDimensionSide";
+        public const string DrawingScreenFontSizeLabelPieceDimensionTop = "DrawingScreenFontSizeLabelPieceDimensionTop";
+        public const string DrawingScreenFontSizeLabelPieceDimensionSide = "DrawingScreenFontSizeLabelPieceDimensionSide";
+        public const string DrawingScreenLineColourEdging = "DrawingScreenLineColourEdging";
+        public const string DrawingScreenLineColourGrooving = "DrawingScreenLineColourGrooving";
+        public const string DrawingScreenLineColourHoles = "DrawingScreenLineColourHoles";
+        public const string DrawingPrintLineColourEdging = "DrawingPrintLineColourEdging";
+        public const string DrawingPrintLineColourGrooving = "DrawingPrintLineColourGrooving";
+        public const string DrawingPrintLineColourHoles = "DrawingPrintLineColourHoles";
+        public const string DrawingScreenLineColourCut = "DrawingScreenLineColourCut";
+        public const string DrawingPrintLineColourCut = "DrawingPrintLineColourCut";
+        public const string DrawingScreenLineThicknessCut = "DrawingScreenLineThicknessCut";
+        public const string DrawingPrintLineThicknessCut = "DrawingPrintLineThicknessCut";
+        public const string DrawingScreenLineColourSheet = "DrawingScreenLineColourSheet";
+        public const string DrawingScreenLineColourPiece = "DrawingScreenLineColourPiece";
+        public const string DrawingScreenFillColourSheet = "DrawingScreenFillColourSheet";
+        public const string DrawingScreenFillColourPiece = "DrawingScreenFillColourPiece";
+        public const string DrawingScreenFontColourLabelPiece = "DrawingScreenFontColourLabelPiece";
+        public const string DrawingScreenFontColourLabelSheetDimensionTop = "DrawingScreenFontColourLabelSheetDimensionTop";
+        public const string DrawingScreenFontColourLabelSheetDimensionSide = "DrawingScreenFontColourLabelSheetDimensionSide";
+        public const string DrawingScreenFontColourLabelPieceDimensionTop = "DrawingScreenFontColourLabelPieceDimensionTop";
+        public const string DrawingScreenFontColourLabelPieceDimensionSide = "DrawingScreenFontColourLabelPieceDimensionSide";
+        public const string DrawingPrintLineThicknessSheet = "DrawingPrintLineThicknessSheet";
+        public const string DrawingPrintLineThicknessPiece = "DrawingPrintLineThicknessPiece";
+        public const string DrawingPrintLineThicknessEdging = "DrawingPrintLineThicknessEdging";
+        public const string DrawingPrintFontSizeLabelPiece = "DrawingPrintFontSizeLabelPiece";
+        public const string DrawingPrintFontSizeLabelSheetDimensionTop = "DrawingPrintFontSizeLabelSheetDimensionTop";
+        public const string DrawingPrintFontSizeLabelSheetDimensionSide = "DrawingPrintFontSizeLabelSheetDimensionSide";
+        public const string DrawingPrintFontSizeLabelPieceDimensionTop = "DrawingPrintFontSizeLabelPieceDimensionTop";
+        public const string DrawingPrintFontSizeLabelPieceDimensionSide = "DrawingPrintFontSizeLabelPieceDimensionSide";
+        public const string DrawingPrintLineColourSheet = "DrawingPrintLineColourSheet";
+        public const string DrawingPrintLineColourPiece = "DrawingPrintLineColourPiece";
+        public const string DrawingPrintFillColourSheet = "DrawingPrintFillColourSheet";
+        public const string DrawingPrintFillColourPiece = "DrawingPrintFillColourPiece";
+        public const string DrawingPrintFontColourLabelPiece = "DrawingPrintFontColourLabelPiece";
+        public const string DrawingPrintFontColourLabelSheetDimensionTop = "DrawingPrintFontColourLabelSheetDimensionTop";
+        public const string DrawingPrintFontColourLabelSheetDimensionSide = "DrawingPrintFontColourLabelSheetDimensionSide";
+        public const string DrawingPrintFontColourLabelPieceDimensionTop = "DrawingPrintFontColourLabelPieceDimensionTop";
+        public const string DrawingPrintFontColourLabelPieceDimensionSide = "DrawingPrintFontColourLabelPieceDimensionSide";
+        public const string DrawingPrintPanelLabelShouldFollowLongestSide = "DrawingPrintPanelLabelShouldFollowLongestSide";
+        public const string DrawingScreenPanelLabelShouldFollowLongestSide = "DrawingScreenPanelLabelShouldFollowLongestSide";
+        public const string DrawingPrintHideDimensionsThatCanNotFit = "DrawingPrintHideDimensionsThatCanNotFit";
+        public const string DrawingScreenHideDimensionsThatCanNotFit = "DrawingScreenHideDimensionsThatCanNotFit";
+        public const string ShowProfit = "ShowProfit";
+        public const string ShowPricingGraph = "ShowPricingGraph";
+        public const string ShowSheetUtilizationGraph = "ShowSheetUtilizationGraph";
+    }
+}

@@ -1,0 +1,9 @@
+using System.Xml.Linq;
+
+namespace LorlaLia.Settings
+{
+    public interface IElementSettingsLastRememberedPathRepositoryLoader
+    {
+        void Load(XContainer xmlItem);
+    }
+}

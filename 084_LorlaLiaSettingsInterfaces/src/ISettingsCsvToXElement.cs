@@ -1,0 +1,6 @@
+namespace LorlaLia.Settings.Interfaces
+{
+    public interface ISettingsCsvToXElement : ISettingsWrapperToXElement
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace LorlaLia.Metrics.Interfaces
+{
+    public interface IIndustryTypesTracker
+    {
+        void Track();
+    }
+}

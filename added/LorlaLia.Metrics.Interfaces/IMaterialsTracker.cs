@@ -1,0 +1,7 @@
+namespace LorlaLia.Metrics.Interfaces
+{
+    public interface IMaterialsTracker
+    {
+        void Track();
+    }
+}

@@ -1,0 +1,7 @@
+namespace LorlaLia.Metrics.Interfaces
+{
+    public interface ISizeOfBusinessTracker
+    {
+        void Track();
+    }
+}
