@@ -85,6 +85,70 @@ namespace LorlaLia.Optimize
         }
 
         /// <summary>
+        /// Loads the settings, the sheets and the pieces of one material into the engine, lays the
+        /// pieces out with the method the settings choose and returns the sheets used. A run with
+        /// no sheets or no pieces returns no sheets.
+        /// </summary>
+        public IOptimizationForMaterialsResults RunOptimizerForMaterial(IOptimizationInputPieces piecesToOptimize, ISheetSizes availableSizes, IOptimizedSheetMaterial optimizedSheetMaterial)
+        {
+            lock (Locker)
+            {
+                if (_is_optimization_running)
+                {
+                    throw new DoubleOptimizationCallException();
+                }
+                _is_optimization_running = true;
+            }
+
+            _demandList = piecesToOptimize;
+            _sheetSizes = availableSizes;
+            _isGrainPositionSymmetrical = optimizedSheetMaterial.HasGrain;
+            _optimalFunctionality = optimizedSheetMaterial.MaterialUid;
+            _isSameOrientationOnlyPossible = optimizedSheetMaterial.OverrideBladeThickness;
+            _sheetTrim = optimizedSheetMaterial.BladeThickness;
+
+            _optimal2DxSettings.Update(_optimizerSettings);
+            _coreOptimizerSettingsSetup.From(_optimal2DxSettings, optimizedSheetMaterial);
+            _coreOptimizerRepositorySheetsSetup.From(_sheetSizes);
+            _processPieces();
+            _coreOptimizerInputPiecesSetup.From(_demandList, _isGrainPositionSymmetrical);
+
+            if (!_isPossibleToOptimize())
+            {
+                lock (Locker)
+                {
+                    _is_optimization_running = false;
+                }
+                // Nothing is placed, so every piece is placed only when none was asked for.
+                return _optimizationForMaterialsResultsFactory.Create(_optimizedSheets, _numberOfRawPiecesInDemand == 0);
+            }
+
+            // The engine reports the end of its run through OnFinish, which reads the results.
+            _optimizer2DX.OnFinish += _startOptimizationInternal;
+            try
+            {
+                switch (_optimal2DxSettings.OptimizationType)
+                {
+                    case 0:
+                        _optimizer2DX.StartGuillotine();
+                        break;
+                    case 1:
+                    case 2:
+                        _optimizer2DX.StartMultiStages();
+                        break;
+                    default:
+                        throw new OptimizertionTypeNotRecognizedException();
+                }
+            }
+            finally
+            {
+                _optimizer2DX.OnFinish -= _startOptimizationInternal;
+            }
+
+            return _optimizationForMaterialsResultsFactory.Create(_optimizedSheets, _isAllPiecesPartOfOptimization);
+        }
+
+        /// <summary>
         /// One static lock for all instances guards the running flag, matching the shared static
         /// optimizer.
         /// </summary>
@@ -164,7 +228,7 @@ namespace LorlaLia.Optimize
         private static void _setupRandomNumberGeneration()
         {
             // Passes the result mask together with a 20-bit all-ones value.
-            Optimal2DxWrapper.RandomNumberGenerator.Randomize(RESULT_MASK, 0x000FFFFF);
+            A.FloatingPointControl.ControlFp(RESULT_MASK, 0x000FFFFF);
         }
 
         /// <summary>

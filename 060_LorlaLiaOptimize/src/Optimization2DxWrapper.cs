@@ -1,8 +1,9 @@
+using LorlaLia.Optimize.Interfaces;
 using optimal2dx;
 
 namespace LorlaLia.Optimize
 {
-    public class Optimization2DxWrapper
+    public class Optimization2DxWrapper : IOptimization2DxWrapper
     {
         public Optimization2DxWrapper()
         {

@@ -19,7 +19,8 @@ namespace LorlaLia.Optimize
             double widthBeforeEdging, int quantity, int priority, CanRotateOptions overrideMaterialGrainRotation, string name,
             string edgeLength1MaterialUid, string edgeLength2MaterialUid, string edgeWidth1MaterialUid,
             string edgeWidth2MaterialUid, int symbolIndex, string materialUid, string inputItemUID, string notes, string holesWidth1, string holesWidth2,
-            string holesLength1, string holesLength2, string groovingWidth1, string groovingWidth2, string groovingLength1, string groovingLength2)
+            string holesLength1, string holesLength2, string groovingWidth1, string groovingWidth2, string groovingLength1, string groovingLength2,
+            string rootParentUID)
         {
             InputItemUID = inputItemUID;
             GeneratedPanelUID = generatedPanelUID;
@@ -34,6 +35,7 @@ namespace LorlaLia.Optimize
             SymbolIndex = symbolIndex;
             MaterialUid = materialUid;
             Notes = notes;
+            RootParentUID = rootParentUID;
             // The hole strings are stored twice, here as flat properties and again inside Holes,
             // and the two copies must be kept consistent.
             HolesLength1 = holesLength1;
@@ -70,6 +72,7 @@ namespace LorlaLia.Optimize
         public string MaterialUid { get; private set; }
         public string GeneratedPanelUID { get; private set; }
         public string InputItemUID { get; private set; }
+        public string RootParentUID { get; private set; }
         public double WidthBeforeEdging { get; private set; }
         public double Width { get; private set; }
         public double Length { get; private set; }

@@ -4,10 +4,10 @@ namespace LorlaLia.Domain.Grooving.Interfaces
     {
         double Depth { get; }
 
-        double Length { get; }
+        double Length { get; set; }
 
-        double Offset { get; }
+        double Offset { get; set; }
 
-        double Width { get; }
+        double Width { get; set; }
     }
 }

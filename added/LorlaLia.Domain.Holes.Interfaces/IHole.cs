@@ -2,12 +2,12 @@ namespace LorlaLia.Domain.Holes.Interfaces
 {
     public interface IHole
     {
-        double X { get; }
+        double X { get; set; }
 
-        double Y { get; }
+        double Y { get; set; }
 
-        double Z { get; }
+        double Z { get; set; }
 
-        double Diameter { get; }
+        double Diameter { get; set; }
     }
 }

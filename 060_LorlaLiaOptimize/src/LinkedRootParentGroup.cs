@@ -1,0 +1,14 @@
+using LorlaLia.Optimize.Interfaces;
+
+namespace LorlaLia.Optimize
+{
+    public class LinkedRootParentGroup : ILinkedRootParentGroup
+    {
+        public LinkedRootParentGroup(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; private set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace LorlaLia.Csv.Interfaces
+{
+    public static class CsvQuoteHelper
+    {
+        public const char DefaultQuote = '"';
+    }
+}

@@ -1,0 +1,9 @@
+namespace LorlaLia.Csv.Interfaces
+{
+    public interface IUnrecognisedCsvColumnSelectorViewModel
+    {
+        bool DialogResult { get; }
+
+        UnmappedColumnsData ResolvedUnmappedData { get; }
+    }
+}
