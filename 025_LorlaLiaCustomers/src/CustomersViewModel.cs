@@ -399,7 +399,7 @@ namespace LorlaLia.Customers
         // while the list was cleared and refilled.
         SelectedCustomer = currentSelected;
         _onSortOrFilterChanged = false;
-        OnPropertyChanged("Customers");
+        OnPropertyChanged("FilteredCustomers");
         DeactivateIsBusy();
       }
       

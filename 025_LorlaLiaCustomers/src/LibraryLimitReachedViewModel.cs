@@ -2,6 +2,7 @@
  * Backs the library-limit notice with two commands: close sets the inherited CloseWindow flag, and
  * the other opens the professional-edition link through the browser service.
  */
+using JetBrains.Annotations;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.InfraStructure.Xaml;
 using LorlaLia.Services.Interfaces;

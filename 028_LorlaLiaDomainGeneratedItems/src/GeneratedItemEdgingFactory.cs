@@ -34,7 +34,7 @@ namespace LorlaLia.Domain.GeneratedItems
             // routes construction through the item's constructor so the copy gets its
             // dependencies.
             Mapper.Reset();
-            Mapper.CreateMap<IGeneratedEdgingItem, IGeneratedEdgingItem>().ConstructUsing(context => new GeneratedEdgingItem(_materials, _selectEdgingMaterial, _convert));
+            Mapper.CreateMap<IGeneratedEdgingItem, IGeneratedEdgingItem>().ConstructUsing((ResolutionContext context) => new GeneratedEdgingItem(_materials, _selectEdgingMaterial, _convert));
             // The cast throws InvalidCastException unless original is an IGeneratedEdgingItem.
             var copy = Mapper.Map<IGeneratedEdgingItem, IGeneratedEdgingItem>((IGeneratedEdgingItem)original);
             return copy;

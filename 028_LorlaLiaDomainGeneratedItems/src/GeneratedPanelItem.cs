@@ -74,6 +74,9 @@ namespace LorlaLia.Domain.GeneratedItems
         private string jobInputItemUid;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
+        private string rootParentUid;
+
+        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private string group;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -280,6 +283,12 @@ namespace LorlaLia.Domain.GeneratedItems
         {
             get => this.jobInputItemUid;
             set => this.jobInputItemUid = value;
+        }
+
+        public string RootParentUID
+        {
+            get => this.rootParentUid;
+            set => this.rootParentUid = value;
         }
 
         /// <summary>
@@ -833,7 +842,8 @@ namespace LorlaLia.Domain.GeneratedItems
             string groovingWidth1,
             string groovingWidth2,
             string groovingLength1,
-            string groovingLength2)
+            string groovingLength2,
+            string rootParentUID)
         {
             // Each UID goes through its property setter, so every material name fallback is
             // refreshed here as well.
@@ -861,6 +871,7 @@ namespace LorlaLia.Domain.GeneratedItems
             this.GroovingWidth2 = groovingWidth2;
             this.GroovingLength1 = groovingLength1;
             this.GroovingLength2 = groovingLength2;
+            this.RootParentUID = rootParentUID;
         }
 
         /// <summary>

@@ -85,16 +85,16 @@ namespace LorlaLia.Domain.GeneratedItems
 
             // Any rotation setting outside these three values leaves CanRotate at whatever the
             // GeneratedPanelItem constructor gave it.
-            switch ((PieceRotationTypes)_inputItemPanelSettings.PieceRotationType)
+            switch ((Optimize.Interfaces.CanRotateOptions)_inputItemPanelSettings.PieceRotationType)
             {
-                case PieceRotationTypes.USE_DEFAULT:
-                    result.CanRotate = Optimize.Interfaces.CanRotateOptions.USE_PANEL_DEFAULT;
+                case Optimize.Interfaces.CanRotateOptions.IfNoGrain:
+                    result.CanRotate = Optimize.Interfaces.CanRotateOptions.IfNoGrain;
                     break;
-                case PieceRotationTypes.ROTATE:
-                    result.CanRotate = Optimize.Interfaces.CanRotateOptions.ALLOW_90_DEGREE;
+                case Optimize.Interfaces.CanRotateOptions.Yes:
+                    result.CanRotate = Optimize.Interfaces.CanRotateOptions.Yes;
                     break;
-                case PieceRotationTypes.NO_ROTATE:
-                    result.CanRotate = Optimize.Interfaces.CanRotateOptions.DISALLOW;
+                case Optimize.Interfaces.CanRotateOptions.No:
+                    result.CanRotate = Optimize.Interfaces.CanRotateOptions.No;
                     break;
             }
 
@@ -134,6 +134,13 @@ namespace LorlaLia.Domain.GeneratedItems
             return newExisting;
         }
 
+        public IGeneratedItem Create(IMaterial material)
+        {
+            IGeneratedItem generatedItem = this.CreateBlank();
+            generatedItem.MaterialUID = material.UID;
+            return generatedItem;
+        }
+
         public IGeneratedItem Create(
             string materialUID,
             string edgeLength1MaterialUID,
@@ -156,7 +163,8 @@ namespace LorlaLia.Domain.GeneratedItems
             string groovingWidth1,
             string groovingWidth2,
             string groovingLength1,
-            string groovingLength2)
+            string groovingLength2,
+            string rootParentUID)
         {
             // Starting from a blank gives the panel a fresh UID and the settings-based defaults
             // before the supplied material details are applied over them.
@@ -183,7 +191,8 @@ namespace LorlaLia.Domain.GeneratedItems
                 groovingWidth1,
                 groovingWidth2,
                 groovingLength1,
-                groovingLength2);
+                groovingLength2,
+                rootParentUID);
             return newGeneratedItem;
         }
     }

@@ -416,11 +416,11 @@ namespace LorlaLia.Domain.Materials
                         // e.g. 12.5 on a 50000 mm roll reads "(625,000.00 ...)" under a culture
                         // using commas for thousands.
                         return string.Format("({0} {1})", this.PricePerFullRoll.ToString("n2"), Resources.PerRoll);
-                    case EdgingPricingMethod.PerMillimeter:
+                    case EdgingPricingMethod.PerUnitMeasure:
                         return string.Format("({0} {1})", this.PricePerMillimeter.ToString("n2"), Resources.perMMMeasure);
                 }
 
-                return Resources.DefaultPricerMethod;
+                return Resources.PriceMethod;
             }
         }
 

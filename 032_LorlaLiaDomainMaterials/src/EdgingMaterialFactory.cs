@@ -56,7 +56,7 @@ namespace LorlaLia.Domain.Materials
             Mapper.Reset();
             // New copies are constructed with this factory's measurement converters, because the
             // copy needs them and the map only fills the remaining members from the original.
-            Mapper.CreateMap<IEdgingMaterial, IEdgingMaterial>().ConstructUsing(x => new EdgingMaterial(ConvertMeasurementToText, MeasurementConverter));
+            Mapper.CreateMap<IEdgingMaterial, IEdgingMaterial>().ConstructUsing((ResolutionContext x) => new EdgingMaterial(ConvertMeasurementToText, MeasurementConverter));
             // Returns a new instance whose UID still equals the original's, so it cannot be added
             // next to the original in a UID-keyed collection without being given a new UID.
             return Mapper.Map<IEdgingMaterial, IEdgingMaterial>( original );
@@ -132,7 +132,7 @@ namespace LorlaLia.Domain.Materials
 
                     MachiningChargeApply = (bool?)rootEdgingMaterialEl.Element("MachiningChargeApply") ?? false,
                     
-                    PriceMethod = EdgingPricingMethod.PerMillimeter,
+                    PriceMethod = EdgingPricingMethod.PerUnitMeasure,
                     ThicknessDisplay = (double?)rootEdgingMaterialEl.Element("ThicknessDisplay") ?? 0,
                     ReportTags = (string)rootEdgingMaterialEl.Element("ReportTags") ?? "" ,
                     Tax1Apply = (bool?)rootEdgingMaterialEl.Element("Tax1Apply") ?? true,

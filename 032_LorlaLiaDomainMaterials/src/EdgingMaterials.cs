@@ -5,13 +5,15 @@
  * placeholder materials for names that are not found. All add, update and remove calls change the
  * one shared dictionary.
  */
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using LorlaLia.Domain.Materials.Interfaces;
+using LorlaLia.Languages.Properties;
 
 namespace LorlaLia.Domain.Materials
 {
-    public class EdgingMaterials : IModifyableMaterials<IEdgingMaterial>
+    public class EdgingMaterials : IMaterials<IEdgingMaterial>
     {
         private readonly IMaterialFactory<IEdgingMaterial> _edgingMaterialFactory;
         /// <summary>
@@ -50,7 +52,7 @@ namespace LorlaLia.Domain.Materials
         public string GetMaterialNameByUID(string uid)
         {
             return
-                !CanGetMaterialByUID(uid) ? Properties.Resources.No_Edging_Label :
+                !CanGetMaterialByUID(uid) ? Resources.NoEdging :
                     GetMaterialByUID(uid).Name;
         }
 
@@ -105,7 +107,7 @@ namespace LorlaLia.Domain.Materials
         public IEdgingMaterial GetMaterialByName(string materialName)
         {
             // Empty names and the no-edging label resolve to null without a search.
-            if (string.IsNullOrEmpty(materialName) || materialName == Properties.Resources.No_Edging_Label)
+            if (string.IsNullOrEmpty(materialName) || materialName == Resources.NoEdging)
                 return null;
 
             string uid = GetUIDByMaterialName(materialName);
@@ -135,6 +137,35 @@ namespace LorlaLia.Domain.Materials
                 material.UID = newUID;
             }
            return material;
+        }
+
+        public string GetUIDByTypeName(string typeName)
+        {
+            return GetUIDByMaterialName(typeName);
+        }
+
+        /// <summary>
+        /// An unknown name is recorded once in lower case with a numbered UID, and a new material
+        /// carrying that UID is returned without being added.
+        /// </summary>
+        public IEdgingMaterial GetTypeByName(string typeName, ref Dictionary<string, string> missingTypes)
+        {
+            if (typeName.Trim() == string.Empty)
+                throw new ApplicationException("Type name cannot be blank.");
+
+            var uid = GetUIDByTypeName(typeName);
+            if (uid != null)
+                return _edgingMaterials[uid];
+
+            string missingUID;
+            if (!missingTypes.TryGetValue(typeName.ToLower(), out missingUID))
+            {
+                missingUID = missingTypes.Count.ToString();
+                missingTypes.Add(typeName.ToLower(), missingUID);
+            }
+            var material = _edgingMaterialFactory.Create();
+            material.UID = missingUID;
+            return material;
         }
 
         public bool CanGetMaterialByUID(string uid)

@@ -44,6 +44,17 @@ namespace LorlaLia.Domain.Materials
             return null;
         }
 
+        public IHardwareMaterial GetMaterialByName(string materialName, IList<string> missingMaterials)
+        {
+            var uid = GetUIDByMaterialName(materialName);
+            if (uid != null)
+                return _dictionary[uid];
+
+            if (!missingMaterials.Contains(materialName.ToLower()))
+                missingMaterials.Add(materialName.ToLower());
+            return _materialFactory.Create();
+        }
+
         public string GetUIDByMaterialName(string materialName)
         {
             return _dictionary.Values.Where(c => c.Name.ToUpper().Trim() == materialName.ToUpper().Trim()).Select(c => c.UID).FirstOrDefault();
@@ -65,7 +76,7 @@ namespace LorlaLia.Domain.Materials
             _dictionary.Add(uid, value);
         }
 
-        public string GetUIDByHardwareTypeName(string hardwareTypeName)
+        public string GetUIDByTypeName(string hardwareTypeName)
         {
             return _dictionary.Values.Where(c => c.Name.ToUpper() == hardwareTypeName.ToUpper()).Select(c => c.UID).FirstOrDefault();
         }
@@ -76,7 +87,7 @@ namespace LorlaLia.Domain.Materials
                 throw new ApplicationException("Type name cannot be blank.");
 
             IHardwareMaterial retVal;
-            var uid = GetUIDByHardwareTypeName(typeName);
+            var uid = GetUIDByTypeName(typeName);
             if (uid != null)
                 retVal = _dictionary[uid];
             else

@@ -77,7 +77,7 @@ namespace LorlaLia.Domain.Materials
             Tax2Apply = true;
             PricePerSquareMillimeter = 0.0M;
             CostPerSquareMillimeter = 0.0M;
-            PriceMethod = SheetPricingMethod.SquareMeters;
+            PriceMethod = SheetPricingMethod.PerSqm;
             WasteagePercent = 0.0;
             ReportTags = String.Empty;
             // A zero-sized sheet makes PricePerFullSheet and CostPerFullSheet read as 0 and ignore
@@ -120,7 +120,7 @@ namespace LorlaLia.Domain.Materials
             Tax2Apply = true;
             PricePerSquareMillimeter = 0.0M;
             CostPerSquareMillimeter = 0.0M;
-            PriceMethod = SheetPricingMethod.SquareMeters;
+            PriceMethod = SheetPricingMethod.PerSqm;
             WasteagePercent = 0.0;
             ReportTags = "";
             Size = new SheetSize(0, 0, 0, 0, null);
@@ -946,7 +946,7 @@ namespace LorlaLia.Domain.Materials
             get
             {
                 StringWriter sw = new StringWriter();
-                if (HasGrain) sw.Write(Strings.HasGrainCheckBoxText);
+                if (HasGrain) sw.Write(Resources.HasGrain);
                 if (sw.ToString() == "") sw.Write("-");
 
                 return sw.ToString();
@@ -955,8 +955,8 @@ namespace LorlaLia.Domain.Materials
 
         /// <summary>
         /// Formats with "F", the fixed-point format of the current culture. For example, 29.768
-        /// shows as "29.77" where the culture uses two decimals. Any method other than FullSheet or
-        /// SquareMeters shows "N/A".
+        /// shows as "29.77" where the culture uses two decimals. Any method other than PerFullSheet or
+        /// PerSqm shows "N/A".
         /// </summary>
         public string PricingDescription
         {
@@ -964,9 +964,9 @@ namespace LorlaLia.Domain.Materials
             {
                 switch (PriceMethod)
                 {
-                    case SheetPricingMethod.FullSheet:
+                    case SheetPricingMethod.PerFullSheet:
                         return PricePerFullSheet.ToString("F") + "/" + Resources.PerFullSheet;
-                    case SheetPricingMethod.SquareMeters:
+                    case SheetPricingMethod.PerSqm:
                         return PricePerSquareMeter.ToString("F") + "/" + Resources.perSQM;
                     default:
                         return "N/A";

@@ -6,6 +6,7 @@
  * CreateNewBasedOffExisting calls CopyExisting and then replaces the UID, so the duplicate can sit
  * beside its source in a collection keyed by UID.
  */
+using System.Collections.Generic;
 using System.Xml.Linq;
 using AutoMapper;
 using LorlaLia.Domain.Materials.Interfaces;
@@ -46,7 +47,7 @@ namespace LorlaLia.Domain.Materials
             // The target is built through SheetMaterial's own constructor, given the source's
             // sub-sheet entries and sized from the source; Mapper.Map then fills the remaining
             // matching properties, so the result is a new object whose UID equals the original's.
-            Mapper.CreateMap<ISheetMaterial, ISheetMaterial>().ConstructUsing(e =>
+            Mapper.CreateMap<ISheetMaterial, ISheetMaterial>().ConstructUsing((ResolutionContext e) =>
             {
                 var m = new SheetMaterial(_convertMeasurementToText, _settings, _materialValueCalculator);
 
@@ -70,6 +71,13 @@ namespace LorlaLia.Domain.Materials
             // throws when the key is already present.
             newMaterial.UID = _uidFactory.Create();
 
+            return newMaterial;
+        }
+
+        public ISheetMaterial CreateNewBasedOffExistingWithUniqueName(ISheetMaterial original, IEnumerable<ISheetMaterial> materials)
+        {
+            ISheetMaterial newMaterial = CreateNewBasedOffExisting(original);
+            newMaterial.Name = new UniqueMaterialNameGenerator<ISheetMaterial>().GenerateUniqueName(original.Name, materials);
             return newMaterial;
         }
 

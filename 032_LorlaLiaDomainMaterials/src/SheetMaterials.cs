@@ -164,6 +164,19 @@ namespace LorlaLia.Domain.Materials
             }
             return sheetMaterial;
         }
+        public ISheetMaterial Duplicate(ISheetMaterial selectedMaterial)
+        {
+            throw new NotImplementedException();
+        }
+
+        public string GetUIDByTypeName(string typeName)
+        { throw new NotImplementedException(); }
+
+        public ISheetMaterial GetTypeByName(string typeName, ref Dictionary<string, string> missingTypes)
+        {
+            throw new NotImplementedException();
+        }
+
         public IEnumerator<ISheetMaterial> GetEnumerator()
         {
             return _sheetMaterials.Values.GetEnumerator();

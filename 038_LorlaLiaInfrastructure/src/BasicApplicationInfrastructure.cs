@@ -1,7 +1,6 @@
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Settings.Interfaces;
 using LorlaLia.Settings.Interfaces.Entity;
-using LorlaLia.Settings.Interfaces.Identifiers;
 using Microsoft.Practices.Prism.Events;
 using System.Diagnostics;
 

@@ -16,7 +16,7 @@ namespace LorlaLia.Infrastructure
 
         public IEnumerator<string> GetEnumerator()
         {
-            var quotationStatus = QuotationStatus.None;
+            var quotationStatus = QuotationStatus.Closed;
             var sb = new StringBuilder();
 
             LineToken lastToken = null;
@@ -26,9 +26,9 @@ namespace LorlaLia.Infrastructure
 
                 if (currentToken.Type == LineTokenTypes.Delimiter)
                 {
-                    if (quotationStatus != QuotationStatus.Quote)
+                    if (quotationStatus != QuotationStatus.Open)
                     {
-                        quotationStatus = QuotationStatus.None;
+                        quotationStatus = QuotationStatus.Closed;
                         yield return sb.ToString();
                         sb.Length = 0;
                     }
@@ -42,22 +42,22 @@ namespace LorlaLia.Infrastructure
                     switch (currentToken.Type)
                     {
                         case LineTokenTypes.Quote:
-                            if (quotationStatus == QuotationStatus.Quote)
+                            if (quotationStatus == QuotationStatus.Open)
                             {
-                                quotationStatus = QuotationStatus.QuoteInsideQuote;
+                                quotationStatus = QuotationStatus.ClosedOrOpen;
                             }
-                            else if (quotationStatus == QuotationStatus.None)
+                            else if (quotationStatus == QuotationStatus.Closed)
                             {
-                                quotationStatus = QuotationStatus.Quote;
+                                quotationStatus = QuotationStatus.Open;
                             }
-                            else if (quotationStatus == QuotationStatus.QuoteInsideQuote)
+                            else if (quotationStatus == QuotationStatus.ClosedOrOpen)
                             {
-                                quotationStatus = QuotationStatus.Quote;
+                                quotationStatus = QuotationStatus.Open;
                                 sb.Append(currentToken.Value);
                             }
 
                             break;
-                        case LineTokenTypes.Regular:
+                        case LineTokenTypes.Value:
                             sb.Append(currentToken.Value);
                             break;
                         default:

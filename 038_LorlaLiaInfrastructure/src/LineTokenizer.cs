@@ -45,7 +45,7 @@ namespace LorlaLia.Infrastructure
                         // If we have some data, yield return it
                         if (token.Length > 0)
                         {
-                            yield return new LineToken(LineTokenTypes.Data, token.ToString());
+                            yield return new LineToken(LineTokenTypes.Value, token.ToString());
                             // Clears the builder for reuse without allocating a new one.
                             token.Length = 0;
                         }
@@ -65,7 +65,7 @@ namespace LorlaLia.Infrastructure
                     {
                         // Delimiters inside quotes still split here. Two adjacent delimiters give
                         // two Delimiter tokens and no empty Data token between them.
-                        yield return new LineToken(LineTokenTypes.Data, token.ToString());
+                        yield return new LineToken(LineTokenTypes.Value, token.ToString());
                         token.Length = 0;
                     }
 
@@ -82,7 +82,7 @@ namespace LorlaLia.Infrastructure
             if (token.Length > 0)
             {
                 // return this little chunk
-                yield return new LineToken(LineTokenTypes.Data, token.ToString());
+                yield return new LineToken(LineTokenTypes.Value, token.ToString());
             }
         }
 

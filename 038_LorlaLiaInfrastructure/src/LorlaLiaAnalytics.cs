@@ -5,6 +5,7 @@
  * them.
  */
 using System;
+using System.Collections.Generic;
 using EQATEC.Analytics.Monitor;
 using LorlaLia.Infrastructure.Interfaces;
 
@@ -50,6 +51,28 @@ namespace LorlaLia.Infrastructure
         public void TrackFeatureStop(string featureName)
         {
             var time = _analyticsMonitorLorlaLia.TrackFeatureStop(featureName);
+        }
+        /// <summary>
+        /// Events map onto features named "event.value", the monitor's category form.
+        /// </summary>
+        public void TrackEvent(string eventName, string value = null)
+        {
+            _analyticsMonitorLorlaLia.TrackFeature(value == null ? eventName : eventName + "." + value);
+        }
+        public void TrackEvent(string eventName, long value)
+        {
+            _analyticsMonitorLorlaLia.TrackFeatureValue(eventName, value);
+        }
+        public void TrackEvent(string eventName, IDictionary<string, string> properties, string value)
+        {
+            foreach (var property in properties)
+            {
+                TrackEvent(eventName + "." + property.Key, property.Value);
+            }
+        }
+        public void TrackPageView(string page)
+        {
+            _analyticsMonitorLorlaLia.TrackFeature(page);
         }
     }
 }

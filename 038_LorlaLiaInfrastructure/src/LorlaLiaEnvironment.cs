@@ -2,10 +2,11 @@ using System;
 using System.IO;
 using LorlaLia.FileSystem.Interfaces;
 using LorlaLia.Infrastructure.Interfaces;
-using LorlaLia.Licensing;
+using LorlaLia.Licensing.Interfaces;
 using LorlaLia.Services.Interfaces;
 using LorlaLia.Settings.Interfaces;
 using LorlaLia.Settings.Interfaces.Entity;
+using Microsoft.Win32;
 
 namespace LorlaLia.Infrastructure
 {
@@ -19,7 +20,7 @@ namespace LorlaLia.Infrastructure
         private readonly ILorlaLiaFileSystem _lorlaLiaFileSystem;
         private readonly IDirectoryServices _directoryServices;
         private readonly ISettingsLocationWrapper _settingsLocationWrapper;
-        private readonly LicenseInformation _licenseInformation;
+        private readonly ILicenseInformation _licenseInformation;
 
         public LorlaLiaEnvironment(ISettingsMiscWrapper settingsMiscWrapper, ICryptoLicenseManager cryptoLicenseManager,
             ILorlaLiaFileSystem lorlaLiaFileSystem, IDirectoryServices directoryServices, ISettingsLocationWrapper settingsLocationWrapper)
@@ -167,6 +168,8 @@ namespace LorlaLia.Infrastructure
             _settingsLocationWrapper.CustomSettingsLocationApplicationStart : DefaultApplicationSettingsPath;
 
         public string DefaultApplicationSettingsPath => Path.Combine(DefaultApplicationDataPath, "settings.xml");
+
+        public RegistryKey ApplicationRegistryPath => Registry.CurrentUser.CreateSubKey(@"Software\Northwind Apps\LorlaLia Pro");
 
         /// <summary>
         /// Returns the path whether or not creation succeeded. The result of EnsureDirectoryExists

@@ -1,6 +1,6 @@
-using LorlaLia.DataFiles.Interfaces;
 using LorlaLia.Infrastructure.Interfaces;
-using LorlaLia.Infrastructure.Xaml.Interfaces;
+using LorlaLia.Settings.Interfaces;
+using LorlaLia.Settings.Interfaces.Entity;
 using Microsoft.Practices.Prism.Events;
 
 

@@ -1,9 +1,12 @@
 using LorlaLia.Infrastructure.Interfaces;
 using System;
 using System.Diagnostics.CodeAnalysis;
-using LorlaLia.OSEnvironment.Interfaces;
 using LorlaLia.DataFiles.Interfaces;
+using LorlaLia.FileSystem.Interfaces;
 using LorlaLia.Licensing.Interfaces;
+using LorlaLia.Services.Interfaces;
+using LorlaLia.Settings.Interfaces.Entity;
+using Microsoft.Win32;
 
 
 [assembly: SuppressMessage("Microsoft.Reliability", "CA2000:DisposeObjectsBeforeLosingScope",
@@ -31,7 +34,7 @@ public class LorlaLiaEnvironment : ILorlaLiaEnvironment
 		setMiscData = settingsMiscWrapper;
 		this.lorlaLiaFileSystem = lorlaLiaFileSystem;
 		this.directoryServices = directoryServices;
-		lInfo = cryptoLicenseManager.GetLicenseInformation(false);
+		lInfo = cryptoLicenseManager.GetLicenseInformation();
 		this.settingsLocationWrapper = settingsLocationWrapper;
 		featureSettings = settingsFeatures;
 		this.isForcedCommunityEdition = isForcedCommunityEdition;
@@ -44,16 +47,16 @@ public class LorlaLiaEnvironment : ILorlaLiaEnvironment
 
 	public string ApplicationDataPath {
 		get {
-			return setMiscData.PhysicalLocationActive && lorlaLiaFileSystem.DirectoryExists(setMiscData.PhysicalLocation)
-				? setMiscData.PhysicalLocation
+			return setMiscData.DataSettingsServer && lorlaLiaFileSystem.DirectoryExists(setMiscData.DataLocation)
+				? setMiscData.DataLocation
 				: ApplicationPath;
 		}
 	}
 
 	public bool IsDataReadOnly {
 		get {
-			return setMiscData.PhysicalLocationActive
-				? !directoryServices.WritingPermission(ApplicationResourcesPath)
+			return setMiscData.DataSettingsServer
+				? !directoryServices.IsDirectoryWritable(ApplicationResourcesPath)
 				: false;
 		}
 	}
@@ -113,56 +116,64 @@ public class LorlaLiaEnvironment : ILorlaLiaEnvironment
 		get { return System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal); }
 	}
 
-	public string HttpLinkToLorlaLiaProUri {
+	public string LinkToLorlaLiaProUri {
 		get { return "https://www.lorlalia.com/Products"; }
 	}
 
-	public string HttpLinkToReportABugPage {
+	public string LinkToReportABugPage {
 		get { return "https://groups.google.com/group/lorlalia/msg/66b231087d2b63a8"; }
 	}
 
-	public string HttpLinkToSuggestAFeaturePage {
+	public string LinkToSuggestAFeaturePage {
 		get { return "https://groups.google.com/forum/#!category-topic/lorlalia/lorlalia-general/Q1C2sWCXR_U"; }
 	}
 
-	public string HttpLinkToHowDoIPage {
+	public string LinkToHowDoIPage {
 		get { return "https://groups.google.com/group/lorlalia/msg/92e97630b3beb2e"; }
 	}
 
-	public string HttpLinkToLorlaLiaBusinessFeatures {
+	public string LinkToLorlaLiaBusinessFeatures {
 		get { return "https://www.lorlalia.com/Products?page_id=65"; }
 	}
 
-	public string HttpLinkToUpdateWebsite {
+	public string LinkToUpdateWebsite {
 		get { return "https://www.lorlalia.com/News?page_id=309"; }
 	}
 
-	public string HttpLinkToContactWebsite {
+	public string LinkToContactWebsite {
 		get { return "http://lorlalia.com/Contact?page_id=356"; }
 	}
 
-	public string HttpLinkToSetupWizardTutorials {
+	public string LinkToSetupWizardTutorials {
 		get { return "http://www.lorlalia.com/News?page_id=315"; }
 	}
 
-	public string HttpLinkToTutorialsWebsite {
+	public string LinkToTutorialsWebsite {
 		get { return "http://www.lorlalia.com/News?page_id=107"; }
 	}
 
-	public string HttpLinkToReleaseNotesWebsite {
+	public string LinkToReleaseNotesWebsite {
 		get { return "http://www.lorlalia.com/News?page_id=119"; }
 	}
 
-	public string HttpLinkToCommunityEditionFaq {
+	public string LinkToCommunityEditionFAQ {
 		get { return "https://www.lorlalia.com/Products?page_id=151"; }
 	}
 
-	public string HttpLinkToBusinessSubscriptionFaq {
+	public string LinkToBusinessSubscriptionFAQ {
 		get { return "https://www.lorlalia.com/Products?page_id=413"; }
 	}
 
-	public string HttpLinkToFacebookPage {
+	public string LinkToFacebookPage {
 		get { return "https://www.facebook.com/LorlaLia-Software-716742458395076/"; }
+	}
+
+	public string LinkToLorlaLiaSubscribeUri {
+		get { return "http://www.northwind-apps.example/purchase/maxcutproid.php"; }
+	}
+
+	public string LinkToHolesAndGroovingExplination {
+		get { return "http://www.northwind-apps.example/support/holesandgrooving.php?product=maxcutpro&version=3.18"; }
 	}
 
 	public string ApplicationSheetMaterialPath {
@@ -206,11 +217,15 @@ public class LorlaLiaEnvironment : ILorlaLiaEnvironment
 	}
 
 	public string ApplicationSettingsPath {
-		get { return settingsLocationWrapper.SettingsLocationActive ? settingsLocationWrapper.SettingsLocation : ApplicationDataPath; }
+		get { return settingsLocationWrapper.UseCustomSettingsLocationApplicationStart ? settingsLocationWrapper.CustomSettingsLocationApplicationStart : ApplicationDataPath; }
 	}
 
 	public string DefaultApplicationSettingsPath {
 		get { return System.IO.Path.Combine(ApplicationPath, "Settings"); }
+	}
+
+	public RegistryKey ApplicationRegistryPath {
+		get { return Registry.CurrentUser.CreateSubKey(@"Software\LorlaLia Software\LorlaLia Pro"); }
 	}
 
 	public string AutoUpdateSettingsPath {
@@ -230,7 +245,7 @@ public class LorlaLiaEnvironment : ILorlaLiaEnvironment
 	}
 
 	public string MachineCode {
-		get { return lInfo?.GetMachineCode(); }
+		get { return lInfo?.MachineCode; }
 	}
 
 	public bool IsAlphaActive
@@ -254,7 +269,7 @@ public class LorlaLiaEnvironment : ILorlaLiaEnvironment
 
 	string Ensure(string dp) {
 		string path = System.IO.Path.Combine(ApplicationDataPath, dp);
-		bool exists = directoryServices.DirectoryExists(path);
+		bool exists = directoryServices.EnsureDirectoryExists(path);
 		return path;
 	}
 }

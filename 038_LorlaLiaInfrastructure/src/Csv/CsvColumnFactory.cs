@@ -32,7 +32,7 @@ namespace LorlaLia.Infrastructure.Csv
                 }
 
                 // Default label for a column that no import field is mapped to yet.
-                var csvColumn = new CsvColumn(index, Resources.Csv_Column + Resources.Separator + Resources.Select + Resources.Ellipsis);
+                var csvColumn = new CsvColumn(index, Resources.Column + Resources.Separator + Resources.Select + Resources.Ellipsis);
                 var isSelected = importColumns.Any(importColumn => importColumn.CsvColumnIndex == index);
                 if (isSelected)
                 {

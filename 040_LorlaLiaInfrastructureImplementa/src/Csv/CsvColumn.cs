@@ -1,4 +1,4 @@
-using LorlaLia.Infrastructure.Xaml.Interfaces.Csv;
+using LorlaLia.Infrastructure.Interfaces.Csv;
 
 namespace LorlaLia.Infrastructure.Implementations.Csv
 {

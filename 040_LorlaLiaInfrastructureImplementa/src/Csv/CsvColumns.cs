@@ -1,5 +1,5 @@
 using System.Collections.ObjectModel;
-using LorlaLia.Infrastructure.Xaml.Interfaces.Csv;
+using LorlaLia.Infrastructure.Interfaces.Csv;
 
 namespace LorlaLia.Infrastructure.Implementations.Csv
 {

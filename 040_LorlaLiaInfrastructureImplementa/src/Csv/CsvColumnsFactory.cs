@@ -1,11 +1,11 @@
-using LorlaLia.DataFiles.Interfaces;
-using LorlaLia.Infrastructure.Xaml.Interfaces.Csv;
+using LorlaLia.Settings.Interfaces;
+using LorlaLia.Infrastructure.Interfaces.Csv;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace LorlaLia.Infrastructure.Implementations.Csv
 {
-    public class CsvColumnsFactory : ICsvColumnsFactory
+    public class CsvColumnsFactory : ICsvColumnFactory
     {
         private readonly ICsvColumns csvColumns;
 
@@ -14,7 +14,7 @@ namespace LorlaLia.Infrastructure.Implementations.Csv
             this.csvColumns = csvColumns;
         }
 
-        public ICsvColumns GenerateCsvColumns(ICsvImportColumns csvImportColumns, IEnumerable<string> indexes)
+        public ICsvColumns GenerateCsvColumns(IImportColumns csvImportColumns, IEnumerable<string> indexes)
         {
             this.csvColumns.Clear();
             foreach (var index in indexes)
@@ -22,9 +22,9 @@ namespace LorlaLia.Infrastructure.Implementations.Csv
                 if (index != CsvIndexes.NotSet)
                 {
                     this.csvColumns.Add(
-                        csvImportColumns.Any(x => x.Index == index)
-                            ? new CsvColumn(index, csvImportColumns.First(x => x.Index == index).Name)
-                            : new CsvColumn(index, "Column " + (index + 1)));
+                        csvImportColumns.Any(x => x.CsvColumnIndex == index)
+                            ? new CsvColumn(index, csvImportColumns.First(x => x.CsvColumnIndex == index).Name)
+                            : new CsvColumn(index, "Column " + index));
                 }
             }
 

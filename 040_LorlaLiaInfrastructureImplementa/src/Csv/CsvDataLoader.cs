@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using LorlaLia.DataFiles.Interfaces;
-using LorlaLia.Infrastructure.Xaml.Interfaces;
-using LorlaLia.Infrastructure.Xaml.Interfaces.Csv;
+using LorlaLia.Settings.Interfaces;
+using LorlaLia.Infrastructure.Interfaces;
+using LorlaLia.Infrastructure.Interfaces.Csv;
 
 // ReSharper disable LoopCanBeConvertedToQuery
 
@@ -26,9 +26,9 @@ namespace LorlaLia.Infrastructure.Implementations.Csv
             _settingsCsv = settingsCsv;
         }
 
-        public ICsvImportColumns GetImportColumns(IEnumerable<string> availableIndexes)
+        public IImportColumns GetImportColumns(IEnumerable<string> availableIndexes)
         {
-            _settingsCsv.ImportColumns.CustomizeDefaults(availableIndexes);
+            _settingsCsv.ImportColumns.SetAvailableIndexes(availableIndexes);
             return _settingsCsv.ImportColumns;
         }
 
@@ -49,13 +49,13 @@ namespace LorlaLia.Infrastructure.Implementations.Csv
 
         public IEnumerable<string> GetRowCells(string row)
         {
-            var cellSplitter = _cellSplitterCsvFactory.GetCellSplitter();
-            return cellSplitter.GetRowCells(row);
+            var cellSplitter = _cellSplitterCsvFactory.Create();
+            return cellSplitter.Split(row);
         }
 
         public IEnumerable<string> GetDataRows(string data)
         {
-            return _rowSplitter.GetDataRows(data);
+            return _rowSplitter.Split(data);
         }
 
         public string GetHeaderRow(string data)
@@ -65,7 +65,7 @@ namespace LorlaLia.Infrastructure.Implementations.Csv
 
         public string Load(IDataSourceImportInputItems dataSource)
         {
-            _data = dataSource.FileName;
+            _data = dataSource.GetData();
             return _data;
         }
     }

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using LorlaLia.Infrastructure.Xaml.Interfaces.Csv;
+using LorlaLia.Infrastructure.Interfaces.Csv;
 
 namespace LorlaLia.Infrastructure.Implementations.Csv
 {

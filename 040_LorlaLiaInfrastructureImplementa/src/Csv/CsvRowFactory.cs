@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using LorlaLia.Infrastructure.Xaml.Interfaces.Csv;
+using LorlaLia.Infrastructure.Interfaces.Csv;
 
 namespace LorlaLia.Infrastructure.Implementations.Csv
 {

@@ -28,7 +28,7 @@ namespace LorlaLia.Domain.Customers
             // needed because the target type is an interface.
             Mapper.Reset();
             Mapper.CreateMap<ICustomer, ICustomer>()
-                  .ConstructUsing(resolutionContext => new Customer());
+                  .ConstructUsing((ResolutionContext resolutionContext) => new Customer());
             return Mapper.Map<ICustomer, ICustomer>(original);
         }
 
@@ -60,7 +60,6 @@ namespace LorlaLia.Domain.Customers
                                  Cell = (string) x.Element("cell") ?? "",
                                  AreaCode = (string) x.Element("PCode") ?? "",
                                  Country = (string) x.Element("country") ?? "",
-                                 Address = (string) x.Element("address") ?? "",
                                  DeliveryAddress1 = (string) x.Element("altaddress") ?? "",
                                  DeliveryAddress2 = (string) x.Element("PAddr3") ?? "",
                                  Email = (string) x.Element("email") ?? "",

@@ -5,13 +5,13 @@
 using LorlaLia.Domain.Customers.Interfaces;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Metrics.Interfaces;
-using Resources;
+using LorlaLia.Languages.Properties;
 
 namespace LorlaLia.Domain.Customers
 {
     public class CustomerRepository : ICustomerRepository
     {
-        private readonly LorlaLia.Metrics.Interfaces.ILorlaLiaAnalytics analytics;
+        private readonly ILorlaLiaAnalytics analytics;
         private readonly ICustomerRepositorySource customerRepositorySource;
         private readonly ILorlaLiaEnvironment lorlaLiaEnvironment;
 
@@ -40,7 +40,7 @@ namespace LorlaLia.Domain.Customers
             foreach (ICustomer customer in repositoryCustomers)
                 customers.Add(customer);
             // The count is taken after the cap, so it is the number kept, not the number read.
-            analytics.TrackEvent(Resources.Strings.Metrics_Customers, customers.Count);
+            analytics.TrackEvent(Resources.Customers, customers.Count);
             
         }
 

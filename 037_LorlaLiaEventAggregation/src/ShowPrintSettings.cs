@@ -1,0 +1,8 @@
+using Microsoft.Practices.Prism.Events;
+
+namespace LorlaLia.EventAggregation
+{
+    public class ShowPrintSettings : CompositePresentationEvent<object>
+    {
+    }
+}

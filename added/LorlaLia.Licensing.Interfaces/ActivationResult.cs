@@ -1,0 +1,8 @@
+namespace LorlaLia.Licensing.Interfaces
+{
+    public enum ActivationResult
+    {
+        Invalid,
+        ExpiredLicense
+    }
+}

@@ -1,0 +1,7 @@
+namespace LorlaLia.Licensing.Interfaces
+{
+    public interface IActivationSite
+    {
+        string Url { get; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace LorlaLia.Licensing.Interfaces
+{
+    public interface IApplicationWrapper
+    {
+    }
+}

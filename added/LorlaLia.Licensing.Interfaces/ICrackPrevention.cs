@@ -1,0 +1,9 @@
+namespace LorlaLia.Licensing.Interfaces
+{
+    public interface ICrackPrevention
+    {
+        ICryptoLicenseManager CryptoLicenseManager { get; set; }
+
+        void Run();
+    }
+}

@@ -1,0 +1,7 @@
+namespace LorlaLia.Licensing.Interfaces
+{
+    public interface ILicenseNotifier
+    {
+        void NotifyUsersIfAnyLicensingProblems();
+    }
+}

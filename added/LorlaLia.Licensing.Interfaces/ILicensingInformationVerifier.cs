@@ -1,0 +1,7 @@
+namespace LorlaLia.Licensing.Interfaces
+{
+    public interface ILicensingInformationVerifier
+    {
+        bool IsValid(ILicenseInformation licenseInformation);
+    }
+}

@@ -1,0 +1,7 @@
+namespace LorlaLia.Licensing.Interfaces
+{
+    public interface ISignatureVerifier
+    {
+        bool IsValid();
+    }
+}

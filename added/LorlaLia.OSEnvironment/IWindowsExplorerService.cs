@@ -1,0 +1,7 @@
+namespace LorlaLia.OSEnvironment.Interfaces
+{
+    public interface IWindowsExplorerService
+    {
+        void OpenWindowsExplorerAt(string path);
+    }
+}
