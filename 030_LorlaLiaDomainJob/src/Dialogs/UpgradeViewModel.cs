@@ -3,6 +3,7 @@ using LorlaLia.Infrastructure;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.InfraStructure.Xaml;
 using LorlaLia.Languages;
+using LorlaLia.Metrics.Constants;
 using LorlaLia.Metrics.Interfaces;
 using LorlaLia.Optimize.Interfaces;
 using LorlaLia.Services.Interfaces;
@@ -38,7 +39,7 @@ namespace LorlaLia.Domain.Job.Dialogs
         {
             // The event is recorded before the browser opens, so it is logged even if opening the
             // page fails.
-            analytics.TrackEvent(LorlaLiaLanguage.LocalstaticLinktomaxcut, source);
+            analytics.TrackEvent(Events.LinkToLorlaLiaPro, source);
             webBrowserService.OpenWebBrowserTo(lorlaLiaEnvironment.LinkToLorlaLiaProUri);
         }
 

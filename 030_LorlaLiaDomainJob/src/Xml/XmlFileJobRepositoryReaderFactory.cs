@@ -50,7 +50,7 @@ namespace LorlaLia.Domain.Job.Xml
                                   let deliveryProvince = _containerElementParser.GetValue(element, "deliveryProvince", "")
                                   let deliveryCountry = _containerElementParser.GetValue(element, "deliveryCountry", "")
                                   let deliveryGPSCoord = _containerElementParser.GetValue(element, "deliveryGPSCoord", "")
-                                  let deliveryCharge = _containerElementParser.GetValue(element, "deliveryCharge", 0)
+                                  let deliveryCharge = _containerElementParser.GetValue(element, "deliveryCharge", 0m)
                                   let isOptimizationDirty = _containerElementParser.GetValue(element, "isOptimizationDirty", true)
                                   let seed = _containerElementParser.GetValue(element, "seed", 0)
                                   select new

@@ -19,12 +19,12 @@ namespace LorlaLia.Domain.Job.Xml
       }
 
       /// <summary>
-      /// Expects the root element to be named LorlaLia with an InputItems child; the result is null
-      /// if that child is missing.
+      /// Expects the root element to be named account, as XmlFileJobRepositoryWriter writes it, with an
+      /// InputItems child; the result is null if that child is missing.
       /// </summary>
       public XElement GetXmlItems(XDocument xmlDoc)
       {
-         XElement xElement = xmlDoc.Element("LorlaLia");
+         XElement xElement = xmlDoc.Element("account");
          return xElement.Element("InputItems");
       }
 
@@ -49,9 +49,9 @@ namespace LorlaLia.Domain.Job.Xml
       {
          var xElement = XElement.Parse(element.ToString());
          string type = element.Attribute("Identity").Value;
-         // "GroupStart" entries become groups and get their children loaded. Every other identity
+         // "GroupInputItem" entries become groups and get their children loaded. Every other identity
          // goes to its plugin.
-         if (type == "GroupStart")
+         if (type == "GroupInputItem")
          {
             return CreateGroupInputItem(xElement, parent);
          }
@@ -66,15 +66,15 @@ namespace LorlaLia.Domain.Job.Xml
 
       private IDisplayItem CreateGroupInputItem(XElement element, IDisplayItem parent)
       {
-         // The group's settings sit in its first descendant. Name and Colour are required;
-         // DistributionType defaults to empty and Iterations to 1.
+         // The group's settings sit in its first descendant. Name and UID are required;
+         // Notes defaults to empty and Quantity to 1.
          XElement StoreElement = element.Descendants().FirstOrDefault();
          string name = StoreElement.Element("Name").Value;
-         string colour = StoreElement.Element("Colour").Value;
-         string distributionType = TryGetElementValue(StoreElement, "DistributionType", "");
-         int iterations = System.Convert.ToInt32(TryGetElementValue(StoreElement, "Iterations", "1"));
+         string uid = StoreElement.Element("UID").Value;
+         string notes = TryGetElementValue(StoreElement, "Notes", "");
+         int quantity = System.Convert.ToInt32(TryGetElementValue(StoreElement, "Quantity", "1"));
          XElement itemStore = element.Element("ItemStore");
-         IGroupInputItem groupInputItem = _groupInputItemGenerator.CreateGroup(name, colour, iterations, distributionType, parent);
+         IGroupInputItem groupInputItem = _groupInputItemGenerator.CreateGroup(name, uid, quantity, notes, parent);
 
          // A group saved with no ItemStore loads as an empty group.
          if (itemStore == null)

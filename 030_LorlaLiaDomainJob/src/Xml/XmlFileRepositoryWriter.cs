@@ -37,9 +37,9 @@ namespace LorlaLia.Domain.Job.Xml
             new XAttribute("Identity", jobItemTemp.InputItemTypeIdentifier),
             new XElement(XElement.Parse(details.StringSerializer.Serialize(jobItemTemp))));
 
-         // Group and branching items are expected to implement IGroupInputItem; their children are
+         // Parent and parent-child items are expected to implement IGroupInputItem; their children are
          // written recursively, so nesting of any depth is kept.
-         if (jobItemTemp.Level == Level.Group || jobItemTemp.Level == Level.Branching)
+         if (jobItemTemp.Level == Level.Parent || jobItemTemp.Level == Level.ParentChild)
          {
             IGroupInputItem temp = jobItemTemp as IGroupInputItem;
             XElement storeElement = new XElement("ItemStore");

@@ -142,7 +142,7 @@ namespace LorlaLia.Domain.Job.Xml
 
                 // The old format only stores yes or no, so true maps to rotation both ways and
                 // false to no rotation.
-                newPanelItem.CanRotate = part.CanRotate ? CanRotateOptions.Both : CanRotateOptions.Neither;
+                newPanelItem.CanRotate = part.CanRotate ? CanRotateOptions.Yes : CanRotateOptions.No;
                 newPanelItem.HolesWidth1 = part.HolesWidth1;
                 newPanelItem.HolesWidth2 = part.HolesWidth2;
                 newPanelItem.HolesLength1 = part.HolesLength1;

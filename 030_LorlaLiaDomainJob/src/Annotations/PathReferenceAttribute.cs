@@ -1,0 +1,7 @@
+namespace LorlaLia.Domain.Job.Annotations
+{
+    [System.AttributeUsage(System.AttributeTargets.Parameter)]
+    public class PathReferenceAttribute : System.Attribute
+    {
+    }
+}

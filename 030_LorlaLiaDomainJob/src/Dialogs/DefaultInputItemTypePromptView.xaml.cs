@@ -1,0 +1,12 @@
+using LorlaLia.InfraStructure.Xaml;
+
+namespace LorlaLia.Domain.Job.Dialogs
+{
+    public partial class DefaultInputItemTypePromptView : WindowBase
+    {
+        public DefaultInputItemTypePromptView()
+        {
+            InitializeComponent();
+        }
+    }
+}
