@@ -1,6 +1,6 @@
 using System.Reflection;
 using log4net;
-using LorlaLia.Core.Interfaces;
+using LorlaLia.Dialog.Interfaces;
 using LorlaLia.Infrastructure.Implementations;
 using LorlaLia.Licensing.Interfaces;
 using Microsoft.Practices.Prism.Events;
@@ -49,9 +49,9 @@ namespace Licensing
                 return;
             }
 
-            var info = LicenseInformationReader.Invoke(LicenseSourceFactory.Invoke(this));
+            var info = CryptoLicenseManager.GetLicenseInformation();
 
-            if (!_licensingInformationVerifier.Verify(info))
+            if (!_licensingInformationVerifier.IsValid(info))
             {
                 _log.Debug(ResourceStore.GetString(167));
 
@@ -62,7 +62,7 @@ namespace Licensing
                 return;
             }
 
-            if (!_licensingLibraryVerifier.Verify(ResourceStore.GetString(305), ResourceStore.GetString(360)))
+            if (!_licensingLibraryVerifier.IsValid(ResourceStore.GetString(305), ResourceStore.GetString(360)))
             {
                 _log.Debug(ResourceStore.GetString(490));
 
@@ -73,7 +73,7 @@ namespace Licensing
                 return;
             }
 
-            if (!_signatureVerifier.Verify())
+            if (!_signatureVerifier.IsValid())
             {
                 _log.Debug(ResourceStore.GetString(620));
 

@@ -9,7 +9,7 @@ using LorlaLia.Licensing.Interfaces.LorlaLiaShared;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
 using LorlaLia.Core.Interfaces;
-using LorlaLia.DataFiles.Interfaces;
+using LorlaLia.Settings.Interfaces.Entity;
 using LorlaLia.Licensing.Interfaces;
 
 namespace Licensing

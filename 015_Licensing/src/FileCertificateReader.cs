@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
 using LorlaLia.Licensing.Interfaces;
 
@@ -8,13 +9,13 @@ namespace Licensing
     {
         public string GetCertificateSubject(string filePath)
         {
-            X509Certificate certificate = CertificateLoader.Invoke(SharedInstanceHolderEmber.Invoke(AssemblyFileLoader.Invoke(filePath)).First());
+            X509Certificate certificate = Assembly.LoadFile(filePath).GetModules().First().GetSignerCertificate();
             if (certificate == null)
             {
                 return null;
             }
 
-            return CertificateSubjectReader.Invoke(certificate);
+            return certificate.Subject;
         }
     }
 }

@@ -1,5 +1,5 @@
 using LorlaLia.Core.Interfaces;
-using LorlaLia.DataFiles.Interfaces;
+using LorlaLia.Settings.Interfaces.Entity;
 using LorlaLia.Licensing.Interfaces;
 
 namespace Licensing

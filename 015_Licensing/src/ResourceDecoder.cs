@@ -13,13 +13,13 @@ namespace Licensing
 
         static ResourceDecoder()
         {
-            InputStream = MemoryStreamHolder.Stream;
-            OutputStream = MemoryStreamHolder.Stream;
+            InputStream = new MemoryStream();
+            OutputStream = new MemoryStream();
             UpperBound = int.MaxValue;
             LowerBound = int.MinValue;
-            InputStream = StreamFactory.Invoke(0);
-            OutputStream = StreamFactory.Invoke(0);
-            SyncRoot = SyncLockFactory.Invoke();
+            InputStream = new MemoryStream(0);
+            OutputStream = new MemoryStream(0);
+            SyncRoot = new object();
         }
     }
 }

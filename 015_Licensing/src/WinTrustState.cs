@@ -40,9 +40,9 @@ namespace Licensing
             WinTrustFileInfo fileInfo = default(WinTrustFileInfo);
             if ((int) Flags == EmbeddedPayload.GetValue(28))
             {
-                WinTrustInitializer.Invoke(ref fileInfo);
+                fileInfo = default(WinTrustFileInfo);
                 fileInfo = Marshal.PtrToStructure<WinTrustFileInfo>(DataPointer);
-                WinTrustCloser.Invoke(ref fileInfo);
+                fileInfo.Dispose();
                 Marshal.DestroyStructure(DataPointer, typeof (WinTrustFileInfo));
             }
 

@@ -25,34 +25,34 @@ namespace Licensing.Core
         /// </summary>
         protected override void Load(ContainerBuilder builder)
         {
-            var markerRegistration = builder.RegisterType<LicensingMarkerImpl>()
+            var markerRegistration = builder.RegisterType<LicensingMarker>()
                             .As<ILicensingMarker>()
                             .SingleInstance();
             RegisterDependencies(builder,licensingMode);
-            var authenticodeToolsRegistration = builder.RegisterType<AuthenticodeToolsImpl>()
+            var authenticodeToolsRegistration = builder.RegisterType<AuthenticodeTools>()
                             .As<LorlaLia.Licensing.Interfaces.IAuthenticodeTools>();
-            var libraryVerifierRegistration = builder.RegisterType<LicensingLibraryVerifierImpl>()
+            var libraryVerifierRegistration = builder.RegisterType<LicensingLibraryVerifier>()
                             .As<LorlaLia.Licensing.Interfaces.ILicensingLibraryVerifier>()
                             .SingleInstance();
-            var certificateReaderRegistration = builder.RegisterType<FileCertificateReaderImpl>()
+            var certificateReaderRegistration = builder.RegisterType<FileCertificateReader>()
                             .As<LorlaLia.Licensing.Interfaces.IFileCertificateReader>();
-            var fileSignatureVerifierRegistration = builder.RegisterType<FileSignatureVerifierImpl>()
+            var fileSignatureVerifierRegistration = builder.RegisterType<FileSignatureVerifier>()
                            .As<LorlaLia.Licensing.Implementations.IFileSignatureVerifier>();
-            var signatureVerifierRegistration = builder.RegisterType<SignatureVerifierImpl>()
+            var signatureVerifierRegistration = builder.RegisterType<SignatureVerifier>()
                             .As<LorlaLia.Licensing.Interfaces.ISignatureVerifier>();
-            var crackPreventionRegistration = builder.RegisterType<CrackPreventionImpl>()
+            var crackPreventionRegistration = builder.RegisterType<CrackPreventionGuard>()
                             .As<LorlaLia.Licensing.Interfaces.ICrackPrevention>()
                             .SingleInstance();
-            var activationSiteRegistration = builder.RegisterType<ActivationSiteImpl>()
+            var activationSiteRegistration = builder.RegisterType<ActivationSite>()
                             .As<LorlaLia.Licensing.Interfaces.IActivationSite>()
                             .SingleInstance();
-            var licenseInformationRegistration = builder.RegisterType<LicenseInformationImpl>()
+            var licenseInformationRegistration = builder.RegisterType<LorlaLia.Licensing.LicenseInformation>()
                             .As<LorlaLia.Licensing.Interfaces.ILicenseInformation>()
                             .SingleInstance();
-            var licenseNotifierRegistration = builder.RegisterType<LicenseNotifierImpl>()
+            var licenseNotifierRegistration = builder.RegisterType<LorlaLia.Licensing.LicenseNotifier>()
                             .As<LorlaLia.Licensing.Interfaces.ILicenseNotifier>()
                             .SingleInstance();
-            var informationVerifierRegistration = builder.RegisterType<LicensingInformationVerifierImpl>()
+            var informationVerifierRegistration = builder.RegisterType<LicensingInformationVerifier>()
                             .As<LorlaLia.Licensing.Interfaces.ILicensingInformationVerifier>()
                             .SingleInstance();
         }

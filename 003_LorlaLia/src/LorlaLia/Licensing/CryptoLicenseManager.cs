@@ -14,6 +14,7 @@ using System.Net;
 using System.Windows.Media;
 using LogicNP.CryptoLicensing;
 using LorlaLia.Languages.Properties;
+using LorlaLia.Licensing.Interfaces;
 using Support;
 
 namespace LorlaLia.Licensing
@@ -53,7 +54,7 @@ namespace LorlaLia.Licensing
 			this.BuildLicenseInformation();
 		}
 
-		public LicenseInformation GetLicenseInformation()
+		public ILicenseInformation GetLicenseInformation()
 		{
 			// Loading from the file first replaces any code set earlier in memory, so the snapshot
 			// reflects the stored licence.

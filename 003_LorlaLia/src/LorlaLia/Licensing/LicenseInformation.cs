@@ -8,10 +8,11 @@ using System.Diagnostics;
 using System.Windows;
 using System.Windows.Media;
 using LogicNP.CryptoLicensing;
+using LorlaLia.Licensing.Interfaces;
 
 namespace LorlaLia.Licensing
 {
-	public class LicenseInformation
+	public class LicenseInformation : ILicenseInformation
 	{
 		/// <summary>
 		/// Stores the arguments as given, without checks. For the community edition

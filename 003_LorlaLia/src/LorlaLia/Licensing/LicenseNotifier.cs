@@ -8,6 +8,7 @@ using System;
 using LogicNP.CryptoLicensing;
 using LorlaLia.Dialog.Interfaces;
 using LorlaLia.Languages.Properties;
+using LorlaLia.Licensing.Interfaces;
 using LorlaLia.Settings.Interfaces.Entity;
 using Support;
 
@@ -25,13 +26,13 @@ namespace LorlaLia.Licensing
 
 		public void NotifyUsersIfAnyLicensingProblems()
 		{
-			LicenseInformation licenseInformation = this.cryptoLicenseManager.GetLicenseInformation();
+			ILicenseInformation licenseInformation = this.cryptoLicenseManager.GetLicenseInformation();
 			this.NotifyIfLicenseExpiresSoon(licenseInformation);
 			this.NotifyIfDateRolledBack(licenseInformation);
 			this.NotifyIfLicenseExpired(licenseInformation);
 		}
 
-		private void NotifyIfLicenseExpired(LicenseInformation licenseInformation)
+		private void NotifyIfLicenseExpired(ILicenseInformation licenseInformation)
 		{
 			// TimeSpan.Days truncates toward zero, so it turns negative only after a full day past
 			// expiry. Half a day past still counts as 0 and gets the expires-soon warning instead.
@@ -45,7 +46,7 @@ namespace LorlaLia.Licensing
 			}
 		}
 
-		private void NotifyIfDateRolledBack(LicenseInformation licenseInformation)
+		private void NotifyIfDateRolledBack(ILicenseInformation licenseInformation)
 		{
 			if ( licenseInformation.ActivationStatus == LicenseStatus.DateRollbackDetected )
 			{
@@ -53,7 +54,7 @@ namespace LorlaLia.Licensing
 			}
 		}
 
-		private void NotifyIfLicenseExpiresSoon(LicenseInformation licenseInformation)
+		private void NotifyIfLicenseExpiresSoon(ILicenseInformation licenseInformation)
 		{
 			TimeSpan timeSpan = LicenseNotifier.GetTimeUntilExpiry(licenseInformation);
 			// Covers 0 to 5 whole days: 5.9 days left gives 5 and warns, while 6.1 gives 6 and
@@ -67,7 +68,7 @@ namespace LorlaLia.Licensing
 			}
 		}
 
-		private static TimeSpan GetTimeUntilExpiry(LicenseInformation licenseInformation)
+		private static TimeSpan GetTimeUntilExpiry(ILicenseInformation licenseInformation)
 		{
 			return licenseInformation.ExpiryDate - DateTime.Now;
 		}

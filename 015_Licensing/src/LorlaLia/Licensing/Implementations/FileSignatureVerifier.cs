@@ -32,13 +32,13 @@ namespace Licensing
         {
             var fullPath = Path.Combine(Constants.GetRootDirectory(), file);
             
-            if (!_authenticodeTools.FileHasValidSignature(fullPath))
+            if (!_authenticodeTools.IsTrusted(fullPath))
             {
                 _log.Warn($"File {fullPath} has an invalid signature");
                 return false;
             }
 
-            var commonName = _fileCertificateReader.GetCommonName(fullPath);
+            var commonName = _fileCertificateReader.GetCertificateSubject(fullPath);
 
             if (commonName != CommonName)
             {

@@ -1,0 +1,10 @@
+namespace Licensing
+{
+    public interface ILicensingMarker
+    {
+    }
+
+    public sealed class LicensingMarker : ILicensingMarker
+    {
+    }
+}

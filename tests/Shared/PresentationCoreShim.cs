@@ -1,0 +1,61 @@
+using System;
+using System.Reflection;
+using System.Reflection.Emit;
+
+/// <summary>
+/// Mono has no PresentationCore, so a type whose members name a WPF media type (an input item's
+/// ImageSource, a render colour, the licence snapshot's SolidColorBrush, the render RotateTransform)
+/// cannot be loaded there. For the test run only, this answers the load of PresentationCore with empty
+/// types of those names; the tested paths hand such values on but never make or read them.
+/// </summary>
+public static class PresentationCoreShim
+{
+    private static Assembly _assembly;
+
+    static PresentationCoreShim()
+    {
+        if (Type.GetType("Mono.Runtime") == null) return;
+        AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
+        {
+            if (!args.Name.StartsWith("PresentationCore,")) return null;
+            if (_assembly != null) return _assembly;
+            var builder = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName(args.Name), AssemblyBuilderAccess.Run);
+            var module = builder.DefineDynamicModule("PresentationCore");
+            module.DefineType("System.Windows.Media.ImageSource", TypeAttributes.Public | TypeAttributes.Abstract).CreateType();
+            module.DefineType("System.Windows.Media.SolidColorBrush", TypeAttributes.Public | TypeAttributes.Sealed).CreateType();
+            module.DefineType("System.Windows.Media.Color", TypeAttributes.Public | TypeAttributes.Sealed | TypeAttributes.SequentialLayout, typeof(ValueType))
+                .CreateType();
+            DefineRotateTransform(module);
+            return _assembly = builder;
+        };
+    }
+
+    /// <summary>
+    /// The render point normaliser names a RotateTransform on its rotated branch, so it can't be compiled
+    /// without one; the tested paths draw unrotated, and Transform throws if it is ever reached.
+    /// </summary>
+    private static void DefineRotateTransform(ModuleBuilder module)
+    {
+        var generalTransform = module.DefineType("System.Windows.Media.GeneralTransform", TypeAttributes.Public | TypeAttributes.Abstract);
+        var il = generalTransform.DefineMethod("Transform", MethodAttributes.Public | MethodAttributes.Virtual, typeof(System.Windows.Point), new[] { typeof(System.Windows.Point) })
+            .GetILGenerator();
+        il.Emit(OpCodes.Newobj, typeof(NotSupportedException).GetConstructor(Type.EmptyTypes));
+        il.Emit(OpCodes.Throw);
+        var baseConstructor = generalTransform.DefineDefaultConstructor(MethodAttributes.Family);
+        generalTransform.CreateType();
+
+        var rotateTransform = module.DefineType("System.Windows.Media.RotateTransform", TypeAttributes.Public, generalTransform);
+        il = rotateTransform.DefineConstructor(MethodAttributes.Public, CallingConventions.Standard, new[] { typeof(double) }).GetILGenerator();
+        il.Emit(OpCodes.Ldarg_0);
+        il.Emit(OpCodes.Call, baseConstructor);
+        il.Emit(OpCodes.Ret);
+        rotateTransform.CreateType();
+    }
+
+    /// <summary>
+    /// Runs the static constructor once, before the first type that names a WPF media type is loaded.
+    /// </summary>
+    public static void Install()
+    {
+    }
+}
