@@ -68,7 +68,7 @@ namespace LorlaLia.OptimizationRender
             // An edge whose material has no registered dash pattern is skipped instead of failing
             // on the dictionary lookup.
             if (edgingDashPatterns.Keys.All(key => key != edgingMaterialUid)) return;
-            _renderer.DrawDashLine(point.Start, point.End, insertPoint, renderLine, edgingDashPatterns[edgingMaterialUid].Dashes, RenderLinePlacement.Centred, false);
+            _renderer.DrawDashLine(point.Start, point.End, insertPoint, renderLine, edgingDashPatterns[edgingMaterialUid].Dashes, RenderLinePlacement.Middle, false);
         }
 
         private RenderingPoints GetHorizontalPoints(RenderingPoints point, double move)

@@ -61,7 +61,7 @@ namespace LorlaLia.OptimizationRender
 
         /// <summary>
         /// Hands the renderer the end points together with the half-thickness vector and
-        /// RenderLinePlacement.Offset; the thickness vector is always perpendicular to the line
+        /// RenderLinePlacement.Middle; the thickness vector is always perpendicular to the line
         /// direction.
         /// </summary>
         private void DrawGrooveLine(RenderingPoints points,
@@ -73,7 +73,7 @@ namespace LorlaLia.OptimizationRender
                                    points.End,
                                    thicknessOffset,
                                    renderLine,
-                                   RenderLinePlacement.Offset,
+                                   RenderLinePlacement.Middle,
                                    sheetSize,
                                    new netDxf.Tables.Layer(layerName));
         }

@@ -11,20 +11,11 @@ namespace LorlaLia.OptimizationRender
     using LorlaLia.Measurements.Interfaces;
     using LorlaLia.Optimize.Interfaces;
 
-    public class OptimizationRender : IOptimizationRender
+    public partial class OptimizationRender : IOptimizationRender
     {
-        private readonly IBaseRenderer renderer;
-
-        private readonly ILorlaLiaEnvironment lorlaLiaEnvironment;
-
-        private readonly IConvertMeasurementToText convertMeasurementToText;
-
-        private readonly SheetPanelsFactory sheetPanelsFactory;
-
-        private readonly RenderRectFactory renderRectFactory;
-
-        private readonly PanelLabelTextDeterminer panelLabelTextDeterminer;
-
+        /// <summary>
+        /// The render settings that the interface's Draw uses are the renderer's own.
+        /// </summary>
         public OptimizationRender(
             IBaseRenderer renderer,
             IConvertMeasurementToText convertMeasurementToText,
@@ -32,13 +23,8 @@ namespace LorlaLia.OptimizationRender
             RenderRectFactory renderRectFactory,
             PanelLabelTextDeterminer panelLabelTextDeterminer,
             ILorlaLiaEnvironment lorlaLiaEnvironment)
+            : this(renderer, convertMeasurementToText, sheetPanelsFactory, renderRectFactory, panelLabelTextDeterminer, lorlaLiaEnvironment, renderer.OptimizationRenderSettings)
         {
-            this.renderer = renderer;
-            this.convertMeasurementToText = convertMeasurementToText;
-            this.sheetPanelsFactory = sheetPanelsFactory;
-            this.renderRectFactory = renderRectFactory;
-            this.panelLabelTextDeterminer = panelLabelTextDeterminer;
-            this.lorlaLiaEnvironment = lorlaLiaEnvironment;
         }
 
         /// <summary>
@@ -57,14 +43,14 @@ namespace LorlaLia.OptimizationRender
             SheetRender sheetRender = new SheetRender(
                 this.convertMeasurementToText,
                 optimizationRenderSettings,
-                this.renderer,
+                this.baseRenderer,
                 optimizationRenderSettingsGeneral,
                 this.renderRectFactory);
             // Panel rendering is built through the factory per call, bound to this renderer.
-            SheetPanelsRender sheetPanelsRender = this.sheetPanelsFactory.Create(this.renderer);
-            CutLinesRender cutLinesRender = new CutLinesRender(this.renderer,this.lorlaLiaEnvironment);
+            SheetPanelsRender sheetPanelsRender = this.sheetPanelsFactory.Create(this.baseRenderer);
+            CutLinesRender cutLinesRender = new CutLinesRender(this.baseRenderer,this.lorlaLiaEnvironment);
            
-            EdgingOffsetCalculator edgingOffsetCalculator = new EdgingOffsetCalculator(this.renderer);
+            EdgingOffsetCalculator edgingOffsetCalculator = new EdgingOffsetCalculator(this.baseRenderer);
             // The edging offset depends on the renderer and the edging line thickness, and is
             // computed once per sheet and shared by all panels through the edging settings.
             double edgeingOffset = edgingOffsetCalculator.CalculateEdgingOffset(optimizationRenderSettingsGeneral.LineThicknessEdging);

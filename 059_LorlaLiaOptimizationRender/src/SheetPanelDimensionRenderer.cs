@@ -104,8 +104,8 @@ namespace LorlaLia.OptimizationRender
 				topText,
 				optimizationRenderSettingsGeneral.FontSizeLabelPieceDimensionTop,
 				RenderOrientation.Horizontal,
-				RenderTextHorizontalBehavior.CentreMiddle,
-				RenderTextVerticalBehavior.Below,
+				RenderTextHorizontalBehavior.GrowEquallyLeftAndRight,
+				RenderTextVerticalBehavior.GrowDown,
 				ColourExtensionMethods.ColourFromHex(optimizationRenderSettingsGeneral.FontColourLabelPieceDimensionTop, Colors.Black));
 		}
 
@@ -128,10 +128,10 @@ namespace LorlaLia.OptimizationRender
 				sideText,
 				optimizationRenderSettingsGeneral.FontSizeLabelPieceDimensionSide,
 				RenderOrientation.Vertical, 
-                    RenderTextHorizontalBehavior.CentreMiddle,
+                    RenderTextHorizontalBehavior.GrowEquallyLeftAndRight,
                     _renderer.OptimizationRenderSettings.Orientation == RenderOrientation.Vertical
-					? RenderTextVerticalBehavior.Below
-					: RenderTextVerticalBehavior.Left,
+					? RenderTextVerticalBehavior.GrowDown
+					: RenderTextVerticalBehavior.GrowUp,
 				   ColourExtensionMethods.ColourFromHex(optimizationRenderSettingsGeneral.FontColourLabelPieceDimensionSide, Colors.Black)
 				);
 		}
@@ -142,9 +142,9 @@ namespace LorlaLia.OptimizationRender
 		/// </summary>
 		private double calculatePieceLineThicknessOffset(double trueLineThickness, RenderLinePlacement renderLinePlacement)
 		{
-			if (renderLinePlacement == RenderLinePlacement.OutSide) { return trueLineThickness; }
-			if (renderLinePlacement == RenderLinePlacement.Centre) { return trueLineThickness/2; }
-			if (renderLinePlacement == RenderLinePlacement.InSide) { return 0;}
+			if (renderLinePlacement == RenderLinePlacement.Outside) { return trueLineThickness; }
+			if (renderLinePlacement == RenderLinePlacement.Middle) { return trueLineThickness/2; }
+			if (renderLinePlacement == RenderLinePlacement.Inside) { return 0;}
 			return 0;
 		}
 

@@ -44,7 +44,7 @@ namespace LorlaLia.OptimizationRender
 
             // The label is centred on the placed rectangle, and black is used when the colour
             // setting cannot be read as hex.
-            this.baseRenderer.DrawCentralizedLabel(new RenderPoint(panel.Position.Middle), orientation, text, fontsize: optimizationRenderSettingsGeneral.FontSizeLabelPiece, fontColour: optimizationRenderSettingsGeneral.FontColourLabelPiece.ColourFromHex(Colors.Black));
+            this.baseRenderer.DrawCentralizedLabel(new RenderPoint(panel.Position.Middle), orientation, text, fontSize: optimizationRenderSettingsGeneral.FontSizeLabelPiece, fillColour: optimizationRenderSettingsGeneral.FontColourLabelPiece.ColourFromHex(Colors.Black));
         }
     }
 }

@@ -38,14 +38,14 @@ namespace LorlaLia.OptimizationRender
             // negated so the label sits above the sheet.
             double ry = -GetSheetAdjustment(_optimizationRenderSettingsGeneral.LineThicknessSheet*
                                             _optimizationRenderSettings.LineThicknessScale,
-                            RenderLinePlacement.OutSide) -
+                            RenderLinePlacement.Outside) -
                         _optimizationRenderSettings.SheetTopDinemsionOffset;
             double left = sheet.Position.Left + sheet.Position.Width/2;
             double top = sheet.Position.Top;
             _renderer.DrawLabel(new RenderPoint(left, top), new RenderPoint(0, ry), text,
                 _optimizationRenderSettingsGeneral.FontSizeLabelSheetDimensionTop,
-                RenderOrientation.Horizontal, RenderTextHorizontalBehavior.Centered,
-                RenderTextVerticalBehavior.Top,
+                RenderOrientation.Horizontal, RenderTextHorizontalBehavior.GrowEquallyLeftAndRight,
+                RenderTextVerticalBehavior.GrowUp,
                 _optimizationRenderSettingsGeneral.FontColourLabelSheetDimensionTop.ColourFromHex(
                     Colors.Black));
         }
@@ -55,7 +55,7 @@ namespace LorlaLia.OptimizationRender
             string text = _convertMeasurementToText.ConvertBaseMeasureToString(sheet.Position.Height);
             double rx = GetSheetAdjustment(_optimizationRenderSettingsGeneral.LineThicknessSheet*
                                            _optimizationRenderSettings.LineThicknessScale,
-                RenderLinePlacement.OutSide);
+                RenderLinePlacement.Outside);
             // In vertical orientation the side label goes to the left of the sheet, so the
             // thickness shift and the side offset both become negative.
             rx = rx*(_optimizationRenderSettings.Orientation == RenderOrientation.Vertical ? -1 : +1);
@@ -71,8 +71,8 @@ namespace LorlaLia.OptimizationRender
             double top = sheet.Position.Top + sheet.Position.Height/2;
             _renderer.DrawLabel(new RenderPoint(left, top), new RenderPoint(rx, 0), text,
                 _optimizationRenderSettingsGeneral.FontSizeLabelSheetDimensionSide,
-                RenderOrientation.Vertical, RenderTextHorizontalBehavior.Centered,
-                RenderTextVerticalBehavior.Top,
+                RenderOrientation.Vertical, RenderTextHorizontalBehavior.GrowEquallyLeftAndRight,
+                RenderTextVerticalBehavior.GrowUp,
                 _optimizationRenderSettingsGeneral.FontColourLabelSheetDimensionSide.ColourFromHex(
                     Colors.Black));
         }
@@ -87,7 +87,7 @@ namespace LorlaLia.OptimizationRender
             var linePlacement = _optimizationRenderSettings.LinePlacement; //store original value
             // LinePlacement is shared settings state; it must be restored after drawing the
             // container, or later lines and rectangles would be placed outside too.
-            _optimizationRenderSettings.LinePlacement = RenderLinePlacement.OutSide;
+            _optimizationRenderSettings.LinePlacement = RenderLinePlacement.Outside;
             _renderer.DrawContainerRectangle(
                 _renderRectFactory.Create(sheet.Position),
                 sheetRenderSettings.RenderLine,
@@ -107,15 +107,15 @@ namespace LorlaLia.OptimizationRender
         /// </summary>
         private double GetSheetAdjustment(double lineThickness, RenderLinePlacement linePlacement)
         {
-            if (linePlacement == RenderLinePlacement.InSide)
+            if (linePlacement == RenderLinePlacement.Inside)
             {
                 return 0;
             }
-            if (linePlacement == RenderLinePlacement.Centre)
+            if (linePlacement == RenderLinePlacement.Middle)
             {
                 return lineThickness/2;
             }
-            if (linePlacement == RenderLinePlacement.OutSide)
+            if (linePlacement == RenderLinePlacement.Outside)
             {
                 return lineThickness;
             }

@@ -41,7 +41,7 @@ namespace LorlaLia.OptimizationRender
     /// Holds the collaborators injected once and reuses them on every Draw call; no drawing state
     /// carries over between calls.
     /// </summary>
-    public class OptimizationRender:IOptimizationRender
+    public partial class OptimizationRender:IOptimizationRender
     {
         private readonly IBaseRenderer baseRenderer;         
         private readonly ILorlaLiaEnvironment lorlaLiaEnvironment;

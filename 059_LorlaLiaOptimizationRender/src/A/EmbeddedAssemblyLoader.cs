@@ -8,6 +8,7 @@
  */
 using System;
 using System.Reflection;
+using LorlaLia.OptimizationRender.Protection;
 
 
 namespace A
@@ -36,7 +37,7 @@ namespace A
             if (args.Name.StartsWith(resourceName))
             {
                 var stream = executingAssembly.GetManifestResourceStream(resourceName);
-                var assemblyBytes = c836d5a37927ec1bac15daec53f8ce309.c6a994730611b788a557393cfba3eb00f(97L, stream);
+                var assemblyBytes = ResourceStreamDecoder.Decode(97L, stream);
                 return Assembly.Load(assemblyBytes);
             }
             return null;

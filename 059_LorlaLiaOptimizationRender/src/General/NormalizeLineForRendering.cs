@@ -23,16 +23,16 @@ namespace LorlaLia.OptimizationRender.General
             var end = _normalizePointForRendering.Normalize(grid.End, offset, optimizationRender);
             var newRenderGrid = new RenderGrid(start, end);
             var ct = lineThickness/2;
-            if (optimizationRender.LinePlacement == RenderLinePlacement.InSide)
+            if (optimizationRender.LinePlacement == RenderLinePlacement.Inside)
             {
                 return LinePlacementInSide(grid, lineThickness, optimizationRender, newRenderGrid, ct);
             }
-            if (optimizationRender.LinePlacement == RenderLinePlacement.OutSide)
+            if (optimizationRender.LinePlacement == RenderLinePlacement.Outside)
             {
                 return LinePlacementOutSide(newRenderGrid, ct);
             }
 
-            if (optimizationRender.LinePlacement == RenderLinePlacement.Centre)
+            if (optimizationRender.LinePlacement == RenderLinePlacement.Middle)
             {
                 // Centre needs no shift because the stroke is already centred on the line.
                 return new RenderGrid(newRenderGrid);

@@ -19,9 +19,9 @@ namespace LorlaLia.OptimizationRender.General
             IBaseRenderer baseRendererBase)
         {
             var renderRect1 = _normalizeRect.Normalize(renderRect, baseRendererBase);
-            if (baseRendererBase.OptimizationRenderSettings.LinePlacement == RenderLinePlacement.InSide)
+            if (baseRendererBase.OptimizationRenderSettings.LinePlacement == RenderLinePlacement.Inside)
                 renderRect1.Shrink(lineThickness);
-            if (baseRendererBase.OptimizationRenderSettings.LinePlacement == RenderLinePlacement.OutSide)
+            if (baseRendererBase.OptimizationRenderSettings.LinePlacement == RenderLinePlacement.Outside)
                 renderRect1.Expand(lineThickness);
             return renderRect1;
         }

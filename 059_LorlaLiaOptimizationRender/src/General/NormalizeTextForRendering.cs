@@ -31,7 +31,7 @@ namespace LorlaLia.OptimizationRender.General
 			x += unscaledOffsetX;
 			y += unscaledOffsetY;
 
-			if (optimizationRender.Orientation == RenderOrientation.Portrait)
+			if (optimizationRender.Orientation == RenderOrientation.Horizontal)
 			{
                 // A portrait sheet is drawn as the landscape layout turned -90 degrees about the
                 // origin, which maps (x, y) to (y, -x); adding the scaled sheet width moves the
@@ -70,35 +70,35 @@ namespace LorlaLia.OptimizationRender.General
 			var width = actualHeight;
 			var height = actualWidth;
 
-			if (optimizationRender.Orientation == RenderOrientation.Landscape &&
-			    textOrientation == RenderOrientation.Portrait)
+			if (optimizationRender.Orientation == RenderOrientation.Vertical &&
+			    textOrientation == RenderOrientation.Horizontal)
 			{
 				angle = 0;
-				if (horizontalBehavior == RenderTextHorizontalBehavior.Left)
+				if (horizontalBehavior == RenderTextHorizontalBehavior.GrowRight)
 				{
 				}
-				else if (horizontalBehavior == RenderTextHorizontalBehavior.Right)
+				else if (horizontalBehavior == RenderTextHorizontalBehavior.GrowLeft)
 				{
 					normalizedX -= height;
 				}
-				else if (horizontalBehavior == RenderTextHorizontalBehavior.Center)
+				else if (horizontalBehavior == RenderTextHorizontalBehavior.GrowEquallyLeftAndRight)
 				{
 					normalizedX -= height/2;
 				}
-				if (verticalBehavior == RenderTextVerticalBehavior.Top)
+				if (verticalBehavior == RenderTextVerticalBehavior.GrowUp)
 				{
 				}
-				else if (verticalBehavior == RenderTextVerticalBehavior.Bottom)
+				else if (verticalBehavior == RenderTextVerticalBehavior.GrowDown)
 				{
 					normalizedY -= width;
 				}
-				else if (verticalBehavior == RenderTextVerticalBehavior.Center)
+				else if (verticalBehavior == RenderTextVerticalBehavior.GrowEquallyUpAndDown)
 				{
 					normalizedY -= width/2;
 				}
 			}
-			else if (optimizationRender.Orientation == RenderOrientation.Landscape &&
-			         textOrientation == RenderOrientation.Landscape)
+			else if (optimizationRender.Orientation == RenderOrientation.Vertical &&
+			         textOrientation == RenderOrientation.Vertical)
 			{
 				// The rotation sign follows InvertY. After turning by -90 degrees the text runs
 				// upward, and after +90 it runs downward, so each shift along the text's length
@@ -106,84 +106,84 @@ namespace LorlaLia.OptimizationRender.General
 				angle = optimizationRender.InvertY ? 90 : -90;
 				width = actualWidth;
 				height = actualHeight;
-				if (horizontalBehavior == RenderTextHorizontalBehavior.Left)
+				if (horizontalBehavior == RenderTextHorizontalBehavior.GrowRight)
 				{
 				}
-				else if (horizontalBehavior == RenderTextHorizontalBehavior.Right)
+				else if (horizontalBehavior == RenderTextHorizontalBehavior.GrowLeft)
 				{
 					normalizedY += width*(optimizationRender.InvertY ? -1 : 1);
 				}
-				else if (horizontalBehavior == RenderTextHorizontalBehavior.Center)
+				else if (horizontalBehavior == RenderTextHorizontalBehavior.GrowEquallyLeftAndRight)
 				{
 					normalizedY += (width/2)*(optimizationRender.InvertY ? -1 : 1);
 				}
-				if (verticalBehavior == RenderTextVerticalBehavior.Top)
+				if (verticalBehavior == RenderTextVerticalBehavior.GrowUp)
 				{
 					normalizedX += optimizationRender.InvertY ? height : 0;
 				}
-				else if (verticalBehavior == RenderTextVerticalBehavior.Bottom)
+				else if (verticalBehavior == RenderTextVerticalBehavior.GrowDown)
 				{
 					normalizedX -= optimizationRender.InvertY ? 0 : height;
 
 				}
-				else if (verticalBehavior == RenderTextVerticalBehavior.Center)
+				else if (verticalBehavior == RenderTextVerticalBehavior.GrowEquallyUpAndDown)
 				{
 					normalizedX -= (height / 2) * (optimizationRender.InvertY ? -1 : 1);
 				}
 			}
-			else if (optimizationRender.Orientation == RenderOrientation.Portrait &&
-			         textOrientation == RenderOrientation.Landscape)
+			else if (optimizationRender.Orientation == RenderOrientation.Horizontal &&
+			         textOrientation == RenderOrientation.Vertical)
 			{
 				angle = 0;
-				if (horizontalBehavior == RenderTextHorizontalBehavior.Left)
+				if (horizontalBehavior == RenderTextHorizontalBehavior.GrowRight)
 				{
 				}
-				else if (horizontalBehavior == RenderTextHorizontalBehavior.Right)
+				else if (horizontalBehavior == RenderTextHorizontalBehavior.GrowLeft)
 				{
 					normalizedX -= height;
 				}
-				else if (horizontalBehavior == RenderTextHorizontalBehavior.Center)
+				else if (horizontalBehavior == RenderTextHorizontalBehavior.GrowEquallyLeftAndRight)
 				{
 					normalizedX -= height/2;
 				}
-				if (verticalBehavior == RenderTextVerticalBehavior.Top)
+				if (verticalBehavior == RenderTextVerticalBehavior.GrowUp)
 				{
 				}
-				else if (verticalBehavior == RenderTextVerticalBehavior.Bottom)
+				else if (verticalBehavior == RenderTextVerticalBehavior.GrowDown)
 				{
 					normalizedY -= width;
 				}
-				else if (verticalBehavior == RenderTextVerticalBehavior.Center)
+				else if (verticalBehavior == RenderTextVerticalBehavior.GrowEquallyUpAndDown)
 				{
 					normalizedY -= width/2;
 				}
 			}
-			else if (optimizationRender.Orientation == RenderOrientation.Portrait &&
-			         textOrientation == RenderOrientation.Portrait)
+			else if (optimizationRender.Orientation == RenderOrientation.Horizontal &&
+			         textOrientation == RenderOrientation.Horizontal)
 			{
 				angle = optimizationRender.InvertY ? 90 : -90;
 				width = actualWidth;
 				height = actualHeight;
-				if (horizontalBehavior == RenderTextHorizontalBehavior.Left)
+				if (horizontalBehavior == RenderTextHorizontalBehavior.GrowRight)
 				{
 				}
-				else if (horizontalBehavior == RenderTextHorizontalBehavior.Right)
+				else if (horizontalBehavior == RenderTextHorizontalBehavior.GrowLeft)
 				{
 					normalizedY += width*(optimizationRender.InvertY ? -1 : 1);
 				}
-				else if (horizontalBehavior == RenderTextHorizontalBehavior.Center)
+				else if (horizontalBehavior == RenderTextHorizontalBehavior.GrowEquallyLeftAndRight)
 				{
 					normalizedY += (width/2)*(optimizationRender.InvertY ? -1 : 1);
 				}
-				if (verticalBehavior == RenderTextVerticalBehavior.Top)
+				if (verticalBehavior == RenderTextVerticalBehavior.GrowUp)
 				{
 					normalizedX += optimizationRender.InvertY ? height : 0;
 				}
-				else if (verticalBehavior == RenderTextVerticalBehavior.Bottom)
+				else if (verticalBehavior == RenderTextVerticalBehavior.GrowDown)
 				{
 					normalizedX -= optimizationRender.InvertY ? 0 : height;
 				}
-				else if (verticalBehavior == RenderTextVerticalBehavior.Center)
+				else if (verticalBehavior == RenderTextVerticalBehavior.GrowEquallyUpAndDown)
 				{
 					normalizedX -= (height/2)*(optimizationRender.InvertY ? -1 : 1);
 				}
@@ -194,23 +194,23 @@ namespace LorlaLia.OptimizationRender.General
 			// Center alignment.
 			if (optimizationRender.InvertY)
 			{
-				if (optimizationRender.Orientation == RenderOrientation.Landscape)
+				if (optimizationRender.Orientation == RenderOrientation.Vertical)
 				{
-					if((textOrientation == RenderOrientation.Portrait &&
-					    verticalBehavior == RenderTextVerticalBehavior.Top)) normalizedY -= actualHeight;
-					if ((textOrientation == RenderOrientation.Portrait &&
-						verticalBehavior == RenderTextVerticalBehavior.Bottom)) normalizedY += actualHeight;
-					if ((textOrientation == RenderOrientation.Portrait &&
-						verticalBehavior == RenderTextVerticalBehavior.Center)) normalizedY += actualHeight / 2;
+					if((textOrientation == RenderOrientation.Horizontal &&
+					    verticalBehavior == RenderTextVerticalBehavior.GrowUp)) normalizedY -= actualHeight;
+					if ((textOrientation == RenderOrientation.Horizontal &&
+						verticalBehavior == RenderTextVerticalBehavior.GrowDown)) normalizedY += actualHeight;
+					if ((textOrientation == RenderOrientation.Horizontal &&
+						verticalBehavior == RenderTextVerticalBehavior.GrowEquallyUpAndDown)) normalizedY += actualHeight / 2;
 				}
 				else
 				{
-					if ((textOrientation == RenderOrientation.Landscape &&
-						verticalBehavior == RenderTextVerticalBehavior.Top)) normalizedY -= actualHeight;
-					if ((textOrientation == RenderOrientation.Landscape &&
-						verticalBehavior == RenderTextVerticalBehavior.Bottom)) normalizedY += actualHeight;
-					if ((textOrientation == RenderOrientation.Landscape &&
-						verticalBehavior == RenderTextVerticalBehavior.Center)) normalizedY += actualHeight/2;
+					if ((textOrientation == RenderOrientation.Vertical &&
+						verticalBehavior == RenderTextVerticalBehavior.GrowUp)) normalizedY -= actualHeight;
+					if ((textOrientation == RenderOrientation.Vertical &&
+						verticalBehavior == RenderTextVerticalBehavior.GrowDown)) normalizedY += actualHeight;
+					if ((textOrientation == RenderOrientation.Vertical &&
+						verticalBehavior == RenderTextVerticalBehavior.GrowEquallyUpAndDown)) normalizedY += actualHeight/2;
 				}
 			}
 

@@ -53,8 +53,8 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Ardis
             _settings.ContainerHeight = 0;
             _settings.SheetWidth = sheetWidth;
             _settings.Scale = scale;
-            _settings.Orientation = RenderOrientation.Right;
-            _settings.LinePlacement = RenderLinePlacement.Centre;
+            _settings.Orientation = RenderOrientation.Vertical;
+            _settings.LinePlacement = RenderLinePlacement.Middle;
             _iteration = 0;
 
         }
@@ -66,8 +66,8 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Ardis
         public void DrawCentralizedLabel(IRenderPoint start, RenderOrientation textOrientation, string text, double fontSize,
             System.Windows.Media.Color fillColour)
         {
-            DrawLabel(start, new RenderPoint(0, 0), text, fontSize, textOrientation, RenderTextHorizontalBehavior.Center,
-                RenderTextVerticalBehavior.Middle, fillColour);
+            DrawLabel(start, new RenderPoint(0, 0), text, fontSize, textOrientation, RenderTextHorizontalBehavior.GrowEquallyLeftAndRight,
+                RenderTextVerticalBehavior.GrowEquallyUpAndDown, fillColour);
         }
 
         /// <summary>

@@ -20,13 +20,13 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Cix
     public class CixBaseRenderer : IBaseRenderer
     {
         private readonly CixDocument _document;
-        private readonly OptimizationRenderSettings.OptimizationRenderSettings _optimizationRenderSettings;
+        private readonly OptimizationRenderSettings _optimizationRenderSettings;
 
         public CixBaseRenderer(CixDocument document, double offsetTop, double offsetLeft, double scale, double sheetWidth)
         {
             // The settings are created here rather than injected, so these values stay private to
             // this renderer instance.
-            _optimizationRenderSettings = new OptimizationRenderSettings.OptimizationRenderSettings();
+            _optimizationRenderSettings = new OptimizationRenderSettings();
             _document = document;
             // The point is built as (left, top), so offsetLeft is the X offset and offsetTop is
             // the Y offset.
@@ -35,8 +35,8 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Cix
             _optimizationRenderSettings.ContainerHeight = 0;
             _optimizationRenderSettings.SheetWidth = sheetWidth;
             _optimizationRenderSettings.Scale = scale;
-            _optimizationRenderSettings.Orientation = RenderOrientation.North;
-            _optimizationRenderSettings.LinePlacement = RenderLinePlacement.Bottom;
+            _optimizationRenderSettings.Orientation = RenderOrientation.Vertical;
+            _optimizationRenderSettings.LinePlacement = RenderLinePlacement.Middle;
         }
 
         public IOptimizationRenderSettings OptimizationRenderSettings
@@ -52,8 +52,8 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Cix
         public void DrawCentralizedLabel(IRenderPoint start, RenderOrientation textOrientation, string text, double fontSize,
                                          Color fillColour)
         {
-            DrawLabel(start, new RenderPoint(0, 0), text, fontSize, textOrientation, RenderTextHorizontalBehavior.Center,
-                      RenderTextVerticalBehavior.Center, fillColour);
+            DrawLabel(start, new RenderPoint(0, 0), text, fontSize, textOrientation, RenderTextHorizontalBehavior.GrowEquallyLeftAndRight,
+                      RenderTextVerticalBehavior.GrowEquallyUpAndDown, fillColour);
         }
 
         public double GetTextHeight(string text, double fontSize)

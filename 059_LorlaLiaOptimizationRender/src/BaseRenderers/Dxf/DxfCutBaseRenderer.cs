@@ -51,7 +51,7 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Dxf
             // This toggles rather than sets, so two renderers built over one settings instance
             // leave InvertY at its starting value.
             _optimizationRenderSettings.InvertY = !_optimizationRenderSettings.InvertY;
-            _optimizationRenderSettings.Orientation = RenderOrientation.North;
+            _optimizationRenderSettings.Orientation = RenderOrientation.Vertical;
             _optimizationRenderSettings.Offset = new RenderPoint(0, 0);
             _optimizationRenderSettings.Scale = 1;
             this._normalizePointForRendering = normalizePointForRendering;
@@ -71,8 +71,8 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Dxf
         public void DrawCentralizedLabel(IRenderPoint start, RenderOrientation textOrientation, string text, double fontSize,
                                          Color fillColour)
         {
-            DrawLabel(start, new RenderPoint(0, 0), text, fontSize, textOrientation, RenderTextHorizontalBehavior.Center,
-                      RenderTextVerticalBehavior.Center, fillColour);
+            DrawLabel(start, new RenderPoint(0, 0), text, fontSize, textOrientation, RenderTextHorizontalBehavior.GrowEquallyLeftAndRight,
+                      RenderTextVerticalBehavior.GrowEquallyUpAndDown, fillColour);
         }
 
         public double GetTextHeight(string text, double fontSize)

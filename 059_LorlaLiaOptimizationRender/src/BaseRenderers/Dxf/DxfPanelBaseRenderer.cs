@@ -18,15 +18,9 @@ using netDxf;
 using netDxf.Entities;
 using LorlaLia.OptimizationRender;
 using LorlaLia.OptimizationRender.Interfaces;
-using LorlaLia.OptimizationRender.RenderArrowSetter.Dxf;
-using LorlaLia.OptimizationRender.RenderSegmentSetter.Dxf;
-using LorlaLia.OptimizationRender.RenderSegmentSetter.Interfaces;
-using LorlaLia.OptimizationRender.Render;
 using LorlaLia.Optimize.Interfaces;
-using RenderText = LorlaLia.OptimizationRender.Render.RenderText;
 using netDxf.Tables;
 using netDxf.Header;
-using Font = LorlaLia.Infrastructure.Interfaces.Font;
 using LorlaLia.Measurements.Interfaces;
 using LorlaLia.Infrastructure.OptimizationRenderSettings.Interfaces;
 
@@ -58,7 +52,7 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Dxf
 
             _optimizationRenderSettings.ContainerHeight = containerHeight;
             _optimizationRenderSettings.InvertY = !_optimizationRenderSettings.InvertY;
-            _optimizationRenderSettings.Orientation = RenderOrientation.Horizontal;
+            _optimizationRenderSettings.Orientation = RenderOrientation.Vertical;
             _optimizationRenderSettings.Offset = new RenderPoint(0, 0);
             _optimizationRenderSettings.Scale = 1;
 
@@ -92,8 +86,8 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Dxf
         public void DrawCentralizedLabel(IRenderPoint start, RenderOrientation textOrientation, string text,
             double fontSize, Color fillColour)
         {
-            DrawLabel(start, new RenderPoint(0, 0), text, fontSize, textOrientation, RenderTextHorizontalBehavior.Center,
-                RenderTextVerticalBehavior.Center, fillColour);
+            DrawLabel(start, new RenderPoint(0, 0), text, fontSize, textOrientation, RenderTextHorizontalBehavior.GrowEquallyLeftAndRight,
+                RenderTextVerticalBehavior.GrowEquallyUpAndDown, fillColour);
         }
 
         public double GetTextHeight(string text, double fontSize)

@@ -1,7 +1,7 @@
 /*
  * Renders sheet layouts onto a PDF content stream through iTextSharp. Every drawing call converts
  * layout coordinates to page points the same way: it scales them first. When the orientation is
- * vertical it rotates them by -90 degrees and lifts them by the scaled sheet width. It then flips
+ * horizontal it rotates them by -90 degrees and lifts them by the scaled sheet width. It then flips
  * Y against the container height and adds the page offset. Line thicknesses are multiplied by a
  * fixed 0.19 and font sizes by 0.3, and the text-measuring methods use the same factors, so labels
  * can be sized before they are drawn. Stroke colour, fill colour and dash pattern live on the
@@ -20,9 +20,6 @@ using LorlaLia.Interfaces;
 using LorlaLia.Measurements.Numbers;
 using LorlaLia.OptimizationRender.General;
 using LorlaLia.OptimizationRender.Interfaces;
-using LorlaLia.OptimizationRender.RenderArrowSetter.Pdf;
-using LorlaLia.OptimizationRender.RenderSegmentSetter.Interfaces;
-using LorlaLia.OptimizationRender.Render;
 using LorlaLia.Optimize.Interfaces;
 using netDxf.Tables;
 using Font = iTextSharp.text.Font;
@@ -61,7 +58,7 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Pdf
             _optimizationRenderSettings.SheetHeight = sheetHeight;
             _optimizationRenderSettings.SheetWidth = sheetWidth;
             _optimizationRenderSettings.Scale = scale;
-            _optimizationRenderSettings.Orientation = RenderOrientation.Horizontal;
+            _optimizationRenderSettings.Orientation = RenderOrientation.Vertical;
             // Default placement exposed through OptimizationRenderSettings; the line methods use
             // the placement passed to them instead.
             _optimizationRenderSettings.LinePlacement = RenderLinePlacement.Middle;
@@ -180,7 +177,7 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Pdf
             // half-thickness shift, unlike line ends.
             var normalizedPoint = NormalizePoint(x, y);
 
-            _content.Circle(normalizedPoint.X, normalizedPoint.Y, normalizedRadius);
+            _content.Circle((float) normalizedPoint.X, (float) normalizedPoint.Y, (float) normalizedRadius);
             _content.SetLineWidth(thickness);
             _content.SetColorStroke(new BaseColor(renderLine.LineColour.ScR, renderLine.LineColour.ScG,
                 renderLine.LineColour.ScB, renderLine.LineColour.ScA));
@@ -189,7 +186,7 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Pdf
 
         /// <summary>
         /// Maps one layout point to page space. Example with Scale 0.5, ContainerHeight 800 and
-        /// Offset (10, 20): horizontal (100, 50) scales to (50, 25), flips to 800 - 40 - 25 = 735,
+        /// Offset (10, 20): vertical (100, 50) scales to (50, 25), flips to 800 - 40 - 25 = 735,
         /// then offsets to (60, 755).
         /// </summary>
         private IRenderPoint NormalizePoint(float x, float y)
@@ -202,7 +199,7 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Pdf
             X = X*OptimizationRenderSettings.Scale;
             Y = Y*OptimizationRenderSettings.Scale;
 
-            if (OptimizationRenderSettings.Orientation == RenderOrientation.Vertical)
+            if (OptimizationRenderSettings.Orientation == RenderOrientation.Horizontal)
             {
                 var point = new Point(X, Y);
 
@@ -256,7 +253,7 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Pdf
             startX = startX + offsetX;
             startY = startY + offsetY;
 
-            if (OptimizationRenderSettings.Orientation == RenderOrientation.Vertical)
+            if (OptimizationRenderSettings.Orientation == RenderOrientation.Horizontal)
             {
                 var point = new Point(startX, startY);
 
@@ -293,7 +290,7 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Pdf
             endX = endX + offsetX;
             endY = endY + offsetY;
 
-            if (OptimizationRenderSettings.Orientation == RenderOrientation.Vertical)
+            if (OptimizationRenderSettings.Orientation == RenderOrientation.Horizontal)
             {
                 var point = new Point(endX, endY);
 
@@ -323,7 +320,7 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Pdf
             var computedEndY = end.Y;
 
             // Middle placement moves both ends up and right by half the stroke width. In
-            // horizontal orientation, the shift is then partly undone, judged on the raw input
+            // vertical orientation, the shift is then partly undone, judged on the raw input
             // coordinates. With thickness 0.19, a line with equal X ends keeps its X shift of
             // 0.095 and loses its Y shift. A line with equal Y ends loses its X shift and ends
             // 0.095 lower.
@@ -335,7 +332,7 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Pdf
                 computedEndY = computedEndY + (thickness/2);
 
                 //adjust for the missing halves of the lines at the top and right edge of the sheet.
-                if (OptimizationRenderSettings.Orientation == RenderOrientation.Horizontal)
+                if (OptimizationRenderSettings.Orientation == RenderOrientation.Vertical)
                 {
                     // Equal X ends mean a line running along Y, so only its Y shift is removed.
                     if ((startFromX - endAtX).IsAboutZero())
@@ -432,8 +429,8 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Pdf
             double fontSize, Color fillColour)
         {
             // Centres the text on start both horizontally and vertically, with no offset.
-            DrawLabel(start, new RenderPoint(0, 0), text, fontSize, textOrientation, RenderTextHorizontalBehavior.Center,
-                RenderTextVerticalBehavior.Center, fillColour);
+            DrawLabel(start, new RenderPoint(0, 0), text, fontSize, textOrientation, RenderTextHorizontalBehavior.GrowEquallyLeftAndRight,
+                RenderTextVerticalBehavior.GrowEquallyUpAndDown, fillColour);
         }
 
         /// <summary>

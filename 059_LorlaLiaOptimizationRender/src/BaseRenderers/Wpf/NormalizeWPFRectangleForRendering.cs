@@ -21,7 +21,7 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Wpf
 
             // With any other placement the rectangle keeps its normalized size, and the stroke
             // falls inside the edge.
-            if (baseRendererBase.OptimizationRenderSettings.LinePlacement == RenderLinePlacement.Center)
+            if (baseRendererBase.OptimizationRenderSettings.LinePlacement == RenderLinePlacement.Middle)
                 rect.Expand(lineThickness);
             if (baseRendererBase.OptimizationRenderSettings.LinePlacement == RenderLinePlacement.Outside)
                 rect.Expand2(lineThickness);

@@ -120,7 +120,7 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Wpf
             float ax = x - radius;
             float ay = y - radius;
             
-            if (_optimizationRenderSettings.Orientation == RenderOrientation.Portrait)
+            if (_optimizationRenderSettings.Orientation == RenderOrientation.Horizontal)
             {
                 ax = x + radius;
                 ay = y - radius;             
@@ -193,7 +193,7 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Wpf
         /// </summary>
         public void DrawCentralizedLabel(IRenderPoint start, RenderOrientation textOrientation, string text, double fontSize, Color fillColour)
         {
-            DrawLabel(start, new RenderPoint(0, 0), text, fontSize, textOrientation, RenderTextHorizontalBehavior.Center, RenderTextVerticalBehavior.Center, fillColour);
+            DrawLabel(start, new RenderPoint(0, 0), text, fontSize, textOrientation, RenderTextHorizontalBehavior.GrowEquallyLeftAndRight, RenderTextVerticalBehavior.GrowEquallyUpAndDown, fillColour);
         }
 
         private static TextBlock CreateTextBlock(string text, double fontSize, Color fillColour)
