@@ -42,6 +42,12 @@ namespace LorlaLia.Domain.Materials.Interfaces
         /// </summary>
         bool UseAnyAvailableSubSheets { get; set; }
         bool OverrideBladeThickness { get; set; }
+        double SheetTrimTop { get; set; }
+        double SheetTrimLeft { get; set; }
+        double SheetTrimBottom { get; set; }
+        double SheetTrimRight { get; set; }
+        bool ExcludeTrimFromCuttingPrice { get; set; }
+        bool OverrideGlobalSheetTrim { get; set; }
         decimal PricePerSquareInch { get; set; }
         decimal PricePerSquareFoot { get; set; }
         decimal PricePerSquareYard { get; set; }

@@ -1,6 +1,6 @@
 /*
- * Maps a rotate option to a rotation-override flag: only Rotate90Degrees gives true, while
- * DoNotRotate and any other value give false.
+ * Maps a rotate option to a rotation-override flag: only Yes gives true, while
+ * No and any other value give false.
  */
 using LorlaLia.Optimize.Interfaces;
 
@@ -14,10 +14,10 @@ namespace LorlaLia.Domain.Optimizer
 
         public bool OverrideRotation(CanRotateOptions canRotate)
         {
-            if (canRotate == CanRotateOptions.Rotate90Degrees)
+            if (canRotate == CanRotateOptions.Yes)
                 return true;
 
-            if (canRotate == CanRotateOptions.DoNotRotate)
+            if (canRotate == CanRotateOptions.No)
                 return false;
 
             return false;

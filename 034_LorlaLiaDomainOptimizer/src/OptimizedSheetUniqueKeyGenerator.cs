@@ -6,7 +6,7 @@ namespace LorlaLia.Domain.Optimizer
     /// <summary>
     /// Keys a sheet purely by its layout description, so sheets with equal layouts share a key.
     /// </summary>
-    public class OptimizedSheetUniqueKeyGenerator 
+    public class OptimizedSheetUniqueKeyGenerator : IOptimizedSheetUniqueKeyGenerator
     {
         private readonly IOptimizedSheetLayoutDescriptionGenerator optimizedSheetLayoutDescriptionGenerator;
 

@@ -1,3 +1,4 @@
+using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Optimize.Interfaces;
 using LorlaLia.Settings.Interfaces;
 
@@ -6,20 +7,22 @@ namespace LorlaLia.Optimize
     public class SheetSizesFactory : ISheetSizesFactory
     {
         private readonly ISettingsOptimizer _settingsOptimizer;
+        private readonly ILorlaLiaEnvironment _lorlaLiaEnvironment;
 
-        public SheetSizesFactory(ISettingsOptimizer settingsOptimizer)
+        public SheetSizesFactory(ISettingsOptimizer settingsOptimizer, ILorlaLiaEnvironment lorlaLiaEnvironment)
         {
             _settingsOptimizer = settingsOptimizer;
+            _lorlaLiaEnvironment = lorlaLiaEnvironment;
         }
 
         /// <summary>
         /// The sub sheets keep their quantities; the full sheet is offered once per piece, so every
         /// piece that fits has a sheet. All sizes take the material's trim when it overrides the
-        /// global trim of the settings, else that global trim.
+        /// global trim of the settings and the business edition is active, else that global trim.
         /// </summary>
         public ISheetSizes Create(IOptimizationInputPieces inputPiecesForMaterial, ISheetSize sheetSize, ISheetSizes subSheetSizes, bool overrideGlobalSheetTrim, ITrim sheetMaterialTrim)
         {
-            var trim = overrideGlobalSheetTrim
+            var trim = overrideGlobalSheetTrim && _lorlaLiaEnvironment.IsBusinessEditionActive
                 ? sheetMaterialTrim
                 : new Trim(_settingsOptimizer.SheetTrimTop, _settingsOptimizer.SheetTrimLeft, _settingsOptimizer.SheetTrimBottom, _settingsOptimizer.SheetTrimRight);
 

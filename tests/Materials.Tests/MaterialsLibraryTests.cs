@@ -53,7 +53,7 @@ namespace Materials.Tests
 
         private SheetMaterialFactory SheetFactory()
         {
-            return new SheetMaterialFactory(_text, _uidFactory, new SheetSizesFactory(Fake.Of<ISettingsOptimizer>(new { })), _settings, _calculator);
+            return new SheetMaterialFactory(_text, _uidFactory, new SheetSizesFactory(Fake.Of<ISettingsOptimizer>(new { }), _environment), _settings, _calculator);
         }
 
         private SheetMaterials Sheets()
