@@ -6,6 +6,7 @@
  */
 using LorlaLia.Interfaces;
 using LorlaLia.Metrics.Interfaces;
+using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.InputItems.Interfaces;
 using System.Windows;
 using System.Collections.Generic;

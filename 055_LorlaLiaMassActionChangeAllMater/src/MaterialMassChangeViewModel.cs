@@ -206,7 +206,7 @@ namespace LorlaLia.MassAction.ChangeAllMaterials
 		private void ShowEdgingMaterialReplacementSelection(IReplacementMaterialWrapper replacementMaterialWrapper)
 		{
 			// Only the edging selector also receives the materials group's Edging.
-			IEdgingMaterialSelectorViewModel dialogViewModel = _edgingMaterialSelectorViewDialogFactory.Create(replacementMaterialWrapper, edging: _materialsGroup.Edging);
+			IEdgingMaterialSelectorViewModel dialogViewModel = _edgingMaterialSelectorViewDialogFactory.Create(replacementMaterialWrapper, _materialsGroup.Edging);
 
 			if (dialogViewModel.DialogResult)
 			{

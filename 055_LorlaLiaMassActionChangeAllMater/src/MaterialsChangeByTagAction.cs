@@ -12,6 +12,7 @@ using LorlaLia.InputItems.Interfaces;
 using LorlaLia.Interfaces;
 using LorlaLia.Languages.Properties;
 using LorlaLia.Metrics.Interfaces;
+using LorlaLia.Infrastructure.Interfaces;
 
 namespace LorlaLia.MassAction.ChangeAllMaterials
 {
