@@ -16,11 +16,12 @@ using LorlaLia.Measurements.Numbers;
 using LorlaLia.Services.Interfaces;
 using LorlaLia.Settings.Interfaces;
 using LorlaLia.Settings.Interfaces.Entity;
-using Languages = LorlaLia.Languages.Properties.Resources;
 using Microsoft.Practices.Prism.Commands;
 
 namespace LorlaLia.Presentation.Settings
 {
+    using Languages = LorlaLia.Languages.Properties.Resources;
+
     public class OptimizationSettingsBladeThicknessSelectorViewModel : DialogViewModelBase
     {
         private readonly ISettingsOptimizer _settingsOptimizer;

@@ -7,10 +7,11 @@
 using LorlaLia.Dialog.Interfaces;
 using LorlaLia.Interfaces.Jobs;
 using LorlaLia.Infrastructure.OptimizationRenderSettings.Interfaces;
+using LorlaLia.Presentation.Settings.Interfaces;
 
 namespace LorlaLia.Presentation.Settings
 {
-    public class OptimizationSettingsFontSelectorFactory
+    public class OptimizationSettingsFontSelectorFactory : IOptimizationSettingsFontSelectorFactory
     {
         private readonly IOptimizationSettingsChangedNotification _optimizationSettingsChangedNotification;
         private readonly IPromptDialog _promptDialog;

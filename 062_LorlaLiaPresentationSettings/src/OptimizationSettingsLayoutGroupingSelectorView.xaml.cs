@@ -5,7 +5,6 @@ namespace LorlaLia.Presentation.Settings
 {
 using System.Windows.Controls;
 using InfraStructure.Xaml;
-using Microsoft.Practices.Prism.Regions;
 
 /// <summary>
 /// Interaction logic for OptimizationSettingsLayoutGroupingSelectorView.xaml

@@ -66,10 +66,10 @@ namespace LorlaLia.Presentation.Settings
     /// Single shared instances, reused by every PieceSymbolOptions collection and by both
     /// selections, so the reference comparisons in the selection setters match them.
     /// </summary>
-    private readonly ComboGraphicItem numeric = new ComboGraphicItem(Resources.Numbers, DrawingPieceSymbolOption.Numeric);
-    private readonly ComboGraphicItem alphabetical = new ComboGraphicItem(Resources.Letters, DrawingPieceSymbolOption.Alphabetical);
-    private readonly ComboGraphicItem panelName = new ComboGraphicItem(Resources.PanelName, DrawingPieceSymbolOption.PanelName);
-    private readonly ComboGraphicItem panelNameAndGroupName = new ComboGraphicItem(Resources.PanelNameAndGroupName, DrawingPieceSymbolOption.PanelNameAndGroupName);
+    private readonly ComboGraphicItem numeric = new ComboGraphicItem(Resources.Numbers, DrawingPieceSymbolOption.Numeric.ToString());
+    private readonly ComboGraphicItem alphabetical = new ComboGraphicItem(Resources.Letters, DrawingPieceSymbolOption.Alphabetical.ToString());
+    private readonly ComboGraphicItem panelName = new ComboGraphicItem(Resources.PanelName, DrawingPieceSymbolOption.PanelName.ToString());
+    private readonly ComboGraphicItem panelNameAndGroupName = new ComboGraphicItem(Resources.PanelNameAndGroupName, DrawingPieceSymbolOption.PanelNameAndGroupName.ToString());
 
     public OptimizationSettingsLayoutGroupingSelectorViewModel(ISettingsOptimizer settingsOptimizer, IOptimizationSettingsChangedNotification optimizationSettingsChangedNotification, IPromptDialog promptDialog, ISettingsMiscWrapper settingsMiscWrapper, IWebBrowserService webBrowserService, ILorlaLiaEnvironment lorlaLiaEnvironment)
     {

@@ -80,7 +80,7 @@ namespace LorlaLia.Presentation.Settings
         }
 
         /// <summary>
-        /// Reads the stored level and selects its matching item, for example Levels.Normal selects
+        /// Reads the stored level and selects its matching item, for example Levels.Good selects
         /// _good. The selection setter then maps back to the same level, which OptimizationLevel
         /// ignores because the value is unchanged. A stored level outside these four cases leaves
         /// SelectedOptimizationLevel null while OptimizationLevel keeps the stored value.
@@ -97,10 +97,10 @@ namespace LorlaLia.Presentation.Settings
                 case Levels.Low:
                     SelectedOptimizationLevel = _bestSpeed;
                     break;
-                case Levels.Normal:
+                case Levels.Good:
                     SelectedOptimizationLevel = _good;
                     break;
-                case Levels.High:
+                case Levels.Best:
                     SelectedOptimizationLevel = _better;
                     break;
             }
@@ -155,12 +155,12 @@ namespace LorlaLia.Presentation.Settings
         }
 
         /// <summary>
-        /// Sets both properties so the level and the combo selection agree on Levels.Normal and its
+        /// Sets both properties so the level and the combo selection agree on Levels.Good and its
         /// _good item.
         /// </summary>
         private void ResetOptimizationSettings()
         {
-            OptimizationLevel = Levels.Normal;
+            OptimizationLevel = Levels.Good;
             SelectedOptimizationLevel = _good;
         }
 
@@ -210,9 +210,9 @@ namespace LorlaLia.Presentation.Settings
                 else if (ReferenceEquals(_selectedOptimizationLevel, _bestSpeed))
                     OptimizationLevel = Levels.Low;
                 else if (ReferenceEquals(_selectedOptimizationLevel, _good))
-                    OptimizationLevel = Levels.Normal;
+                    OptimizationLevel = Levels.Good;
                 else if (ReferenceEquals(_selectedOptimizationLevel, _better))
-                    OptimizationLevel = Levels.High;
+                    OptimizationLevel = Levels.Best;
                 OnPropertyChanged("SelectedOptimizationLevel");
             }
         }

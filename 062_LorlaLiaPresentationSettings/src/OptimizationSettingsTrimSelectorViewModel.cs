@@ -15,7 +15,6 @@ using LorlaLia.Settings.Interfaces;
 using LorlaLia.Settings.Interfaces.Entity;
 using Microsoft.Practices.Prism.Commands;
 
-using Microsoft.Practices.Prism.ViewModel;
 
 
 

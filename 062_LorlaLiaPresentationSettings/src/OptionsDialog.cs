@@ -6,6 +6,7 @@
  * returned, so the caller can read what it holds once ShowDialogModal has returned.
  */
 using Microsoft.Practices.Prism.Events;
+using LorlaLia.Dialog;
 using LorlaLia.Settings.Interfaces;
 using LorlaLia.Settings.Interfaces.Entity;
 using LorlaLia.Infrastrucutre.Xaml.Interfaces;
@@ -101,10 +102,10 @@ namespace LorlaLia.Presentation.Settings
             var optionsView = new OptionsView();
 
             // Arguments are positional and follow OptionsViewModel's constructor order.
-            // OptionsTab.Items fixes the tab shown first, whereas the factory's Create takes the
+            // OptionsTab.Piece fixes the tab shown first, whereas the factory's Create takes the
             // tab from its caller.
             var optionsViewModel = new OptionsViewModel(
-                OptionsTab.Items
+                OptionsTab.Piece
                 ,_settingsMiscWrapper
                 ,_eventAggregator
                 ,_settingsRepositoryWriter

@@ -5,6 +5,7 @@
  * context of a new OptionsView and opens the view through ShowDialogModal. Create returns nothing,
  * so unlike OptionsDialog.ShowDialog the caller never gets a reference to the view model.
  */
+using LorlaLia.Dialog;
 using LorlaLia.Settings.Interfaces;
 using LorlaLia.Settings.Interfaces.Entity;
 using Microsoft.Practices.Prism.Events;

@@ -18,15 +18,14 @@ using LorlaLia.EventAggregation;
 using LorlaLia.Infrastructure;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.InfraStructure.Xaml;
-using LorlaLia.InfraStructure.Xaml.CommandWrapper;
 using LorlaLia.Interfaces.Jobs;
 using LorlaLia.Languages.Properties;
 using LorlaLia.Presentation.Settings.Interfaces;
+using LorlaLia.Dialog;
 using LorlaLia.Settings.Interfaces;
 using LorlaLia.Settings.Interfaces.Entity;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.Prism.Logging;
 using LorlaLia.Domain.Materials.Interfaces;
 using LorlaLia.Infrastructure.OptimizationRenderSettings.Interfaces;
 using LorlaLia.Infrastrucutre.Xaml.Interfaces;
@@ -525,7 +524,7 @@ namespace LorlaLia.Presentation.Settings
         /// </summary>
         public bool IsProVersion
         {
-            get { return _lorlaLiaEnvironment.IsBusinessEdition; }
+            get { return _lorlaLiaEnvironment.IsBusinessEditionActive; }
         }
 
         public string StartupDeliveryProvince
@@ -818,7 +817,7 @@ namespace LorlaLia.Presentation.Settings
         /// </summary>
         public string DataLocationLocal
         {
-            get { return _lorlaLiaEnvironment.LocalApplicationDataPath; }
+            get { return _lorlaLiaEnvironment.DefaultApplicationDataPath; }
         }
 
         /// <summary>

@@ -99,13 +99,13 @@ namespace LorlaLia.Presentation.Settings
             // unchanged.
             switch (PieceRotationType)
             {
-                case CanRotateOptions.None:
+                case CanRotateOptions.No:
                     SelectedPieceRotationOption = _noRotationComboGraphicItem;
                     break;
-                case CanRotateOptions.Any:
+                case CanRotateOptions.Yes:
                     SelectedPieceRotationOption = _rotateRegardlessOfGrainComboGraphicItem;
                     break;
-                case CanRotateOptions.WithMaterialGrain:
+                case CanRotateOptions.IfNoGrain:
                     SelectedPieceRotationOption = _rotateIfNoGrainComboGraphicItem;
                     break;
             }
@@ -153,15 +153,15 @@ namespace LorlaLia.Presentation.Settings
                 // PieceRotationType as it was.
                 if (_selectedPieceRotationOption == _noRotationComboGraphicItem)
                 {
-                    PieceRotationType = CanRotateOptions.None;
+                    PieceRotationType = CanRotateOptions.No;
                 } 
                 else if (_selectedPieceRotationOption == _rotateRegardlessOfGrainComboGraphicItem)
                 {
-                    PieceRotationType = CanRotateOptions.Any;
+                    PieceRotationType = CanRotateOptions.Yes;
                 }
                 else if (_selectedPieceRotationOption == _rotateIfNoGrainComboGraphicItem)
                 {
-                    PieceRotationType = CanRotateOptions.WithMaterialGrain;
+                    PieceRotationType = CanRotateOptions.IfNoGrain;
                 }
 
                 OnPropertyChanged(@"SelectedPieceRotationOption");

@@ -6,13 +6,14 @@
  * window closes.
  */
 using LorlaLia.Infrastructure.Interfaces;
+using LorlaLia.Presentation.Settings.Interfaces;
 using LorlaLia.Services.Interfaces;
 using LorlaLia.Settings.Interfaces;
 using LorlaLia.Settings.Interfaces.Entity;
 
 namespace LorlaLia.Presentation.Settings
 {
-    public class PanelItemDefaultsViewModelFactory
+    public class PanelItemDefaultsViewModelFactory : IPanelItemDefaultsViewModelFactory
     {
         private readonly IInputItemPanelSettings _inputItemPanelSettings;
         private readonly ISettingsMiscWrapper _settingsMiscWrapper;

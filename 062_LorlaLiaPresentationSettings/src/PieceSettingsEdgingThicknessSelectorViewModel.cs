@@ -24,6 +24,7 @@ namespace LorlaLia.Presentation.Settings
     using LorlaLia.Languages.Properties;
     using LorlaLia.Presentation.Settings.Interfaces;
     using LorlaLia.Services.Interfaces;
+    using LorlaLia.Dialog;
     using LorlaLia.Settings.Interfaces;
     using LorlaLia.Settings.Interfaces.Entity;
     using Microsoft.Practices.Prism.Commands;
@@ -166,7 +167,7 @@ namespace LorlaLia.Presentation.Settings
                         // PieceSettings tab.
                         var view = new OptionsView();
                         var viewModel = new OptionsViewModel(
-                                                            OptionsTab.PieceSettings,
+                                                            OptionsTab.Piece,
                                                             _settingsMiscWrapper, _eventAggregator,
                                                             _settingsRepositoryWriter, _sheetMaterials, _notificationDialog,
                                                             _sheetMaterialRepository, _settingsJobDefaults, _settingsJobClient,

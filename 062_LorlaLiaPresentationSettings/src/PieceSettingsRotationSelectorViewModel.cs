@@ -21,6 +21,7 @@ namespace LorlaLia.Presentation.Settings
     using LorlaLia.InfraStructure.Xaml;
     using LorlaLia.Languages.Properties;
     using LorlaLia.Optimize.Interfaces;
+    using LorlaLia.Dialog;
     using LorlaLia.Settings.Interfaces;
     using LorlaLia.Settings.Interfaces.Entity;
 
@@ -284,7 +285,7 @@ namespace LorlaLia.Presentation.Settings
             // with this dialog's services, and then shows it with ShowDialogModal.
             OptionsView view = new OptionsView();
             view.DataContext = new OptionsViewModel(
-                OptionsTab.Optimization,
+                OptionsTab.Optimizer,
                 settingsMiscWrapper,
                 eventAggregator,
                 settingsRepositoryWriter,
@@ -420,15 +421,15 @@ namespace LorlaLia.Presentation.Settings
                     this.selectedPieceRotationOption = value;
                     if (this.selectedPieceRotationOption == this.noPieceRotationOption)
                     {
-                        this.PieceRotationType = CanRotateOptions.NoRotation;
+                        this.PieceRotationType = CanRotateOptions.No;
                     }
                     else if (this.selectedPieceRotationOption == this.ignorePofPieceRotationOption)
                     {
-                        this.PieceRotationType = CanRotateOptions.IgnorePof;
+                        this.PieceRotationType = CanRotateOptions.Yes;
                     }
                     else if (this.selectedPieceRotationOption == this.obeyPofPieceRotationOption)
                     {
-                        this.PieceRotationType = CanRotateOptions.ObeyPof;
+                        this.PieceRotationType = CanRotateOptions.IfNoGrain;
                     }
                     this.OnPropertyChanged("SelectedPieceRotationOption");
                 }

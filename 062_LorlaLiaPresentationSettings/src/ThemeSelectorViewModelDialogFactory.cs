@@ -7,8 +7,8 @@
 namespace LorlaLia.Presentation.Settings
 {
     using Themes;
-    using Settings.Interfaces;
-    using Settings.Interfaces.Entity;
+    using LorlaLia.Settings.Interfaces;
+    using LorlaLia.Settings.Interfaces.Entity;
     using Services.Interfaces;
     using Infrastructure.Interfaces;
 

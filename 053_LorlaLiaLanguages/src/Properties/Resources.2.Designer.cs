@@ -1350,5 +1350,41 @@ namespace LorlaLia.Languages.Properties {
                 return ResourceManager.GetString(global::Embedded.EncodedStringTable.ReadString(11285), resourceCulture);
             }
         }
+        
+        public static string AllFileExtension {
+            get {
+                return ResourceManager.GetString("AllFileExtension", resourceCulture);
+            }
+        }
+        
+        public static string CultureInfoShortName {
+            get {
+                return ResourceManager.GetString("CultureInfoShortName", resourceCulture);
+            }
+        }
+        
+        public static string LorlaLiaFileExtension {
+            get {
+                return ResourceManager.GetString("LorlaLiaFileExtension", resourceCulture);
+            }
+        }
+        
+        public static string OpenPleaseType {
+            get {
+                return ResourceManager.GetString("OpenPleaseType", resourceCulture);
+            }
+        }
+        
+        public static string PieceEdgingExcludeImage_ImageName {
+            get {
+                return ResourceManager.GetString("PieceEdgingExcludeImage_ImageName", resourceCulture);
+            }
+        }
+        
+        public static string PieceEdgingIncludeImage_ImageName {
+            get {
+                return ResourceManager.GetString("PieceEdgingIncludeImage_ImageName", resourceCulture);
+            }
+        }
     }
 }

@@ -162,8 +162,7 @@ namespace LorlaLia.Presentation.Settings.General
         _locationRepositoryWriter,
         _openDialogFactory,
         _industryTypesViewModelFactory,
-        _settingsCompanyLogo,
-        _settingsTermsAndConditions);
+        _settingsCompanyLogo);
 
       // The object initializer sets DataContext, so the view is bound to the new view model before
       // the dialog is shown.

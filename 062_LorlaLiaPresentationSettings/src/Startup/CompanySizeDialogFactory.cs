@@ -5,7 +5,7 @@
  */
 namespace LorlaLia.Presentation.Settings.Startup
 {
-    using Settings.Interfaces.Entity;
+    using LorlaLia.Settings.Interfaces.Entity;
     using General;
 
     public class CompanySizeDialogFactory

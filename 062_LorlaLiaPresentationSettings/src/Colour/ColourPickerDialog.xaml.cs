@@ -2,7 +2,7 @@
  * Wraps the MaxColourPicker in a window with OK and Cancel buttons, and Colour reads and writes
  * the picker's colour directly.
  */
-namespace LorlaLia.Controls.Colour {
+namespace LorlaLia.Presentation.Settings.Colour {
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Media;

@@ -1,0 +1,7 @@
+namespace LorlaLia.Presentation.Settings.Interfaces
+{
+    public interface IOptimizationSettingsGroovingSelectorFactory
+    {
+        void ShowDialog();
+    }
+}

@@ -1,0 +1,9 @@
+using LorlaLia.Infrastructure;
+
+namespace LorlaLia.Presentation.Settings.Interfaces
+{
+    public interface IOptionsSettingsViewDialogFactory
+    {
+        void Create(OptionsTab tabIndex);
+    }
+}

@@ -1,0 +1,7 @@
+namespace LorlaLia.Presentation.Settings.Interfaces
+{
+    public interface IPanelItemDefaultsViewModelFactory
+    {
+        void ShowDialog();
+    }
+}

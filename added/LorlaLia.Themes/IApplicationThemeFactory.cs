@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace LorlaLia.Themes
+{
+    public interface IApplicationThemeFactory
+    {
+        IEnumerable<ITheme> InitializeThemes();
+    }
+}

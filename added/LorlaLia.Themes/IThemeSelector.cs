@@ -1,0 +1,7 @@
+namespace LorlaLia.Themes
+{
+    public interface IThemeSelector
+    {
+        void SwtichVisualTheme(ITheme theme);
+    }
+}
