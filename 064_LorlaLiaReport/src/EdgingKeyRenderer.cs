@@ -60,7 +60,7 @@ namespace LorlaLia.Report
 
                     pdfContentByte.SetLineWidth(0.75f);
                     pdfContentByte.SetLineDash(resultSize, 0);
-                    pdfContentByte.SetColorStroke(BaseColor.BLACK);
+                    pdfContentByte.SetColorStroke(BaseColor.Black);
 
                     // The sample line sits 5 points below the material name's baseline.
                     pdfContentByte.MoveTo(y + 5f, 30f + x + (float)footer.Height);
@@ -70,7 +70,7 @@ namespace LorlaLia.Report
                     // Resets the dash to solid so later strokes on the same content byte are not
                     // dashed.
                     pdfContentByte.SetLineDash(0);
-                    pdfContentByte.SetColorStroke(BaseColor.BLACK);
+                    pdfContentByte.SetColorStroke(BaseColor.Black);
                     // Each material takes a 15-point row.
                     x = x + 15f;
                 }

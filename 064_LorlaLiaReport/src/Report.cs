@@ -37,7 +37,7 @@ namespace LorlaLia.Report
 			IReportSettings settings2 = Settings;
 			bool showFooter = true;
 			settings2.ShowFooter = showFooter;
-			Settings.Orientation = PageOrientation.Vertical;
+			Settings.Orientation = PageOrientation.Portrait;
 			Settings.Margin = pageMarginFactory.Create();
 			Settings.PageSize = pageSizeFactory.CreateA4();
 			IsAvailable = true;
@@ -66,7 +66,7 @@ namespace LorlaLia.Report
 		{
 			// Rotation is zero only for the unrotated page. The size is rotated only when it
 			// differs from the requested orientation, so calling this twice never flips it back.
-			if ((Settings.Orientation == PageOrientation.Horizontal && document.PageSize.Rotation == 0) || (Settings.Orientation == PageOrientation.Vertical && document.PageSize.Rotation != 0))
+			if ((Settings.Orientation == PageOrientation.Landscape && document.PageSize.Rotation == 0) || (Settings.Orientation == PageOrientation.Portrait && document.PageSize.Rotation != 0))
 			{
 				document.SetPageSize(document.PageSize.Rotate());
 			}

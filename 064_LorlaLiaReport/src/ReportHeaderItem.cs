@@ -6,6 +6,8 @@ namespace LorlaLia.Report
 {
     #region
 
+    using System.Diagnostics;
+
     #endregion
 
     /// <summary>
@@ -13,20 +15,41 @@ namespace LorlaLia.Report
     /// </summary>
     public class ReportHeaderItem
     {
+        #region Private Fields
+
+        /// <summary>
+        /// Hidden from the debugger so watch windows show the Title and Value properties instead of
+        /// duplicate backing fields.
+        /// </summary>
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private readonly string titleField;
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private readonly string valueField;
+
+        #endregion
+
         #region Constructors
 
         public ReportHeaderItem(string title, string value)
         {
-            Title = title;
-            Value = value;
+            titleField = title;
+            valueField = value;
         }
 
         #endregion
 
         #region Properties
 
-        public string Title { get; }
-        public string Value { get; }
+        public string Title
+        {
+            get { return titleField; }
+        }
+
+        public string Value
+        {
+            get { return valueField; }
+        }
 
         #endregion
     }

@@ -427,7 +427,7 @@ namespace LorlaLia.Report
 		private static void RenderGroovingInfo(PdfContentByte cb, float placeFrom_x, float placeFrom_y, float startAt_x, float startAt_y)
 		{
 			cb.MoveTo(placeFrom_x, placeFrom_y);
-			cb.SetLineDash(new double[] { 2f }, 0f);
+			cb.SetLineDash(new float[] { 2f }, 0f);
 			cb.LineTo(startAt_x, startAt_y);
 			cb.Stroke();
 			cb.SetLineDash(1f); // reset to simple no dashes

@@ -15,6 +15,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Security.Principal;
+using JetBrains.Annotations;
 using LorlaLia.Dialog.Interfaces;
 using LorlaLia.FileSystem.Interfaces;
 using LorlaLia.Infrastructure.Interfaces;
@@ -115,9 +116,9 @@ namespace LorlaLia.Report
             DirectoryCatalog directoryCatalog, 
             ComposablePartCatalog aggregateCatalog)
         {
-            // Despite its name, this holds the catalog's full path with double backslashes
-            // removed, used to strip the directory prefix from assembly locations.
-            var pathLength = directoryCatalog.FullPath.Replace(@"\\", "");
+            // Despite its name, this holds the catalog's full path, uppercased like the locations
+            // and with double backslashes removed, used to strip the directory prefix from them.
+            var pathLength = directoryCatalog.FullPath.ToUpper().Replace(@"\\", "");
 
             // Each part's assembly location is uppercased, then stripped of the directory prefix
             // and backslashes, leaving one name per contributing assembly.
@@ -131,7 +132,7 @@ namespace LorlaLia.Report
             {
                 // The same stripping is applied to each matched file; when no part name matches,
                 // the file's full path, not the stripped name, is reported.
-                var dllName = dll.Replace(directoryCatalog.FullPath, "").Replace(@"\", "");
+                var dllName = dll.ToUpper().Replace(pathLength, "").Replace(@"\", "");
 
                 if (!loadedTypes.Contains(dllName))
                 {

@@ -12,6 +12,7 @@ using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.ComponentModel.Composition.Primitives;
 using System.Reflection;
+using JetBrains.Annotations;
 using LorlaLia.Handlers;
 using LorlaLia.Report.Interfaces;
 

@@ -58,7 +58,7 @@ namespace LorlaLia.Report.FontFactories
             {
                 // A missing file falls back to built-in Helvetica, so reports still render, though
                 // without this font's glyphs.
-                Font = _reportBaseFont.Create("Helvetica", "WinAnsiEncoding", false);
+                Font = _reportBaseFont.Create("Helvetica", BaseFont.WINANSI, false);
                 return false;
             }
 

@@ -59,7 +59,7 @@ namespace LorlaLia.Report.FontFactories
             {
                 // When the file is missing, a built-in font is used instead, so Get never returns
                 // null once Load has run.
-                Font = _reportBaseFont.Create("Helvetica", "WinAnsiEncoding", false);
+                Font = _reportBaseFont.Create("Helvetica", BaseFont.WINANSI, false);
                 return false;
             }
 

@@ -94,7 +94,7 @@ namespace LorlaLia.Report.FontFactories
         /// <summary>
         /// Both records the name for the message and raises the flag that triggers publishing it.
         /// </summary>
-        private void AddFontNotLoaded(IReportFontFactory reportFontFactory)
+        private void AddFontNotLoaded(LorlaLia.Report.Interfaces.FontFactories.IReportFontFactory reportFontFactory)
         {
             _fontsNotLoaded.Add(reportFontFactory.FontName);
             _fontMissing = true;

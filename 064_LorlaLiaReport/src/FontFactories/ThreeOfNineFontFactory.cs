@@ -58,7 +58,7 @@ namespace LorlaLia.Report.FontFactories
             {
                 // The fallback keeps Get non-null, but the false result lets the loader report the
                 // file as missing.
-                Font = _reportBaseFont.Create("Helvetica", "WinAnsiEncoding", false);
+                Font = _reportBaseFont.Create("Helvetica", BaseFont.WINANSI, false);
                 return false;
             }
 

@@ -1,0 +1,9 @@
+namespace LorlaLia.Report.Interfaces.FontFactories
+{
+    /// <summary>
+    /// The Arial report font.
+    /// </summary>
+    public interface IArialFontFactory : IReportFontFactory
+    {
+    }
+}
