@@ -17,6 +17,12 @@ namespace LorlaLia.InputItems
 {
     public class GroupingObservableCollection : ObservableCollection<IDisplayItem>, IGroupingObservableCollection
     {
+        public void AddRange(IEnumerable<IDisplayItem> items)
+        {
+            foreach (var item in items)
+                Add(item);
+        }
+
         public void MoveDown(IEnumerable<IDisplayItem> items)
         {
             // Works bottom-up so adjacent selected items keep their order. With selected indices 2

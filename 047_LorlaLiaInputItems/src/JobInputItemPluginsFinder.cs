@@ -14,6 +14,7 @@ using System.Linq;
 using System.Reflection;
 using LorlaLia.Domain.Job.Interfaces;
 using LorlaLia.Handlers;
+using LorlaLia.InputItems.Annotations;
 using LorlaLia.InputItems.Interfaces;
 
 namespace LorlaLia.InputItems

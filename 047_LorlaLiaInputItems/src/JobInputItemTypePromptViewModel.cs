@@ -83,7 +83,7 @@ namespace LorlaLia.InputItems
 
         private void CreateCommands()
         {
-            SelectCommand = new DelegateCommand<object>(SelectCommandExec, p => { return true; });
+            SelectCommand = new DelegateCommand<object>(SelectCommandExec, p => SelectedPromptItem != null);
             InputItemAddCommand = new DelegateCommand<object>(p => InputItemAddCommandExec(p),
                                                               p => { return true; });
         }

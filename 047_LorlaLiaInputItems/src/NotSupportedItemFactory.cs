@@ -32,7 +32,7 @@ namespace LorlaLia.InputItems
             // InvalidCastException if original is not a NullInputItem.
             Mapper.Reset();
             Mapper.CreateMap<NullInputItem, NullInputItem>()
-                .ConstructUsing(c => new NullInputItem());
+                .ConstructUsing((ResolutionContext c) => new NullInputItem());
             Mapper.CreateMap<IJobInputItemOptimizationsDetails, IJobInputItemOptimizationsDetails>();
             return Mapper.Map<NullInputItem, NullInputItem>((NullInputItem)original);
         }

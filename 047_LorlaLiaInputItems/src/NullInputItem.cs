@@ -95,7 +95,7 @@ namespace LorlaLia.InputItems
 
         #endregion
 
-        public string InputItemTypeIdentifier { get { return Constants.Null_InputItemIdentifier; } }
+        public string InputItemTypeIdentifier { get { return NotSupportedItemDetails.InputUniqueKey; } }
 
         public IGeneratedItems CreateRawMaterialsList() { return new GeneratedItems(); }
 
@@ -146,6 +146,10 @@ namespace LorlaLia.InputItems
         {
         }
 
+        public void Refresh()
+        {
+        }
+
         public object Clone()
         {
             // Shallow copy: the clone shares Parent, LayoutInfo and the factory with this item.
@@ -156,12 +160,14 @@ namespace LorlaLia.InputItems
 
         public string ImportParentID { get; set; }
 
+        public string RootParentUID { get; set; }
+
         public IDisplayItem Parent { get; private set; }
 
         /// <summary>
-        /// An item with no parent counts as a cut piece; once SetParent gives it a parent, it is
-        /// reported as edgework.
+        /// An item with no parent counts as ungrouped; once SetParent gives it a parent, it is
+        /// reported as a child.
         /// </summary>
-        public Level Level { get { return Parent == null ? Level.CutPiece : Level.Edgework; } }
+        public Level Level { get { return Parent == null ? Level.Ungrouped : Level.Child; } }
     }
 }

@@ -7,6 +7,7 @@ namespace LorlaLia.InputItems.Interfaces
     public interface IJobInputItemDetails
     {
         string UniqueKey { get; }
+        string LegacyUniqueKey { get; }
         string Name { get; }
         string ImagePath { get; }
         char ShortCutKey { get; }

@@ -11,14 +11,12 @@ using System.Reflection.Emit;
 public static class PresentationCoreShim
 {
     private static Assembly _assembly;
-    private static Assembly _framework;
 
     static PresentationCoreShim()
     {
         if (Type.GetType("Mono.Runtime") == null) return;
         AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
         {
-            if (args.Name.StartsWith("PresentationFramework,")) return _framework ?? (_framework = DefineFramework(args.Name));
             if (!args.Name.StartsWith("PresentationCore,")) return null;
             if (_assembly != null) return _assembly;
             var builder = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName(args.Name), AssemblyBuilderAccess.Run);
@@ -52,17 +50,6 @@ public static class PresentationCoreShim
         il.Emit(OpCodes.Call, baseConstructor);
         il.Emit(OpCodes.Ret);
         rotateTransform.CreateType();
-    }
-
-    /// <summary>
-    /// A plug-in catalog reads every type of the assembly it covers, and a view there derives from
-    /// WPF's Window; the tested paths never make a view.
-    /// </summary>
-    private static Assembly DefineFramework(string name)
-    {
-        var builder = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName(name), AssemblyBuilderAccess.Run);
-        builder.DefineDynamicModule("PresentationFramework").DefineType("System.Windows.Window", TypeAttributes.Public).CreateType();
-        return builder;
     }
 
     /// <summary>

@@ -1,0 +1,7 @@
+namespace LorlaLia.InputItems.Annotations
+{
+    [System.AttributeUsage(System.AttributeTargets.Parameter)]
+    public class PathReferenceAttribute : System.Attribute
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace LorlaLia.InputItems.Annotations
+{
+    [System.AttributeUsage(System.AttributeTargets.All)]
+    public sealed class UsedImplicitlyAttribute : System.Attribute
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace LorlaLia.Materials
+{
+    public class EdgingMaterialHiddenkNone
+    {
+        public static void SetSettingsWrapper()
+        {
+        }
+    }
+}
