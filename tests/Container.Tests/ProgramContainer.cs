@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autofac;
+using Infrastructure.Tests;
+using Licensing.Core;
+using log4net;
+using LorlaLia.Analytics.ContainerBindings;
+using LorlaLia.Core.ContainerBindings;
+using LorlaLia.DataFiles.ContainerBindings;
+using LorlaLia.Dialog;
+using LorlaLia.Dialog.Interfaces;
+using LorlaLia.Domain.ContainerBindings;
+using LorlaLia.Domain.Job.Interfaces;
+using LorlaLia.Domain.Library.Interfaces;
+using LorlaLia.Infrastructure.ContainerBindings;
+using LorlaLia.InputItems.Interfaces;
+using LorlaLia.Interfaces;
+using LorlaLia.Licensing.Interfaces;
+using LorlaLia.Optimize.ContainerBindings;
+using LorlaLia.OSEnvironment.ContainerBindings;
+using LorlaLia.Settings.Interfaces.Entity;
+using Microsoft.Practices.Prism.Events;
+
+namespace Container.Tests
+{
+    /// <summary>
+    /// The program's container as ContainerFactory builds it: the logger and event hub it registers
+    /// itself, then the modules in its order. What it registers from the main program (022, not in
+    /// the build), from the library (031, not in the build) or by names nobody has written stands
+    /// in: 026's dialogs as they are, test fakes for the zip dialogs, the library restore, the job's
+    /// item collection, plug-ins and missing-materials check, and the version (022's, which nothing
+    /// registers). The data folder and the settings file are the program's own settings pointed at
+    /// a temp folder.
+    /// </summary>
+    public class ProgramContainer : IDisposable
+    {
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "Container.Tests." + Guid.NewGuid().ToString("N"));
+        public readonly Fake<IZipSaveDialogFactory> ZipSaveDialog = new Fake<IZipSaveDialogFactory>();
+
+        static ProgramContainer()
+        {
+            PresentationCoreShim.Install();
+        }
+
+        public ProgramContainer()
+        {
+            Directory.CreateDirectory(DataFolder);
+        }
+
+        public string DataFolder => Path.Combine(Folder, "data");
+
+        public string SettingsFile => Path.Combine(Folder, "custom", "settings.xml");
+
+        /// <summary>
+        /// Builds the container. Without the real licence manager, the licence reads as the
+        /// unlicensed (community) snapshot: the real one stops at its hidden string table when it is
+        /// made, before any licence is read, so the jobs' tests begin behind that check.
+        /// </summary>
+        public IContainer Start(bool enableAlpha = false, bool realLicenceManager = false, Action<ContainerBuilder> standIns = null)
+        {
+            var builder = new ContainerBuilder();
+            builder.Register(context => LogManager.GetLogger(typeof(ProgramContainer))).As<ILog>().SingleInstance();
+            builder.RegisterType<EventAggregator>().As<IEventAggregator>().SingleInstance();
+            foreach (var module in Modules(enableAlpha))
+            {
+                builder.RegisterModule(module);
+            }
+
+            builder.RegisterType<NotificationDialogWithoutLogging>().AsSelf();
+            builder.RegisterType<PromptDialog>().As<IPromptDialog>().SingleInstance();
+            builder.RegisterInstance(ZipSaveDialog.Object).As<IZipSaveDialogFactory>();
+            builder.RegisterInstance(new Fake<IZipOpenDialogFactory>().Object).As<IZipOpenDialogFactory>();
+            builder.RegisterInstance(new Fake<ILibraryRestoreService>().Object).As<ILibraryRestoreService>();
+            builder.RegisterInstance(new Fake<IInputItemsMissingMaterials>().Object).As<IInputItemsMissingMaterials>();
+            builder.RegisterInstance(new Fake<IAvailableInputItemPlugins>().Object).As<IAvailableInputItemPlugins>();
+            builder.RegisterInstance(new Fake<IVersion>().On("ToString", "4.0.0.0").Object).As<IVersion>();
+            builder.RegisterInstance(ItemCollection()).As<IInputItemCollection>();
+            if (!realLicenceManager)
+            {
+                var community = new Fake<ICryptoLicenseManager>().On("GetLicenseInformation", new Fake<ILicenseInformation>().Object);
+                builder.RegisterInstance(community.Object).As<ICryptoLicenseManager>();
+            }
+
+            standIns?.Invoke(builder);
+            var container = builder.Build();
+            var misc = container.Resolve<ISettingsMiscWrapper>();
+            misc.DataSettingsServer = true;
+            misc.DataLocation = DataFolder;
+            var location = container.Resolve<ISettingsLocationWrapper>();
+            location.UseCustomSettingsLocationApplicationStart = true;
+            location.CustomSettingsLocationApplicationStart = SettingsFile;
+            return container;
+        }
+
+        /// <summary>
+        /// The modules written for ContainerFactory, in its order, with the licensing module it
+        /// points at.
+        /// </summary>
+        public static IEnumerable<Module> Modules(bool enableAlpha = false)
+        {
+            yield return new OsEnvironmentContainerBindings();
+            yield return new CoreContainerBindings();
+            yield return new InfrastructureContainerBindings(enableAlpha, false);
+            yield return new AnalyticsContainerBindings();
+            yield return new LicensingModule(0);
+            yield return new OptimizeContainerBindings();
+            yield return new DomainContainerBindings();
+            yield return new DataFilesContainerBindings();
+        }
+
+        /// <summary>
+        /// The job's item collection (InputItemCollection, which ContainerFactory registers and
+        /// nobody has written; its items come from the input item plug-ins, not in the build): empty.
+        /// </summary>
+        private static IInputItemCollection ItemCollection()
+        {
+            return new Fake<IInputItemCollection>()
+                .On("GetEnumerator", a => Enumerable.Empty<IDisplayItem>().GetEnumerator())
+                .On("GetJobInputItems", a => Enumerable.Empty<IJobInputItem>()).Object;
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(Folder)) Directory.Delete(Folder, true);
+        }
+    }
+}
