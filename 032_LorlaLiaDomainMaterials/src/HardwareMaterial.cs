@@ -22,6 +22,20 @@ namespace LorlaLia.Domain.Materials
 
         public event PropertyChangedEventHandler PropertyChanged;
 
+        public HardwareMaterial()
+        {
+        }
+
+        /// <summary>
+        /// Only UID, Name and SupplierWebsite are taken from the material, as for edging.
+        /// </summary>
+        public HardwareMaterial(IMaterial material)
+        {
+            UID = material.UID;
+            Name = material.Name;
+            SupplierWebsite = material.SupplierWebsite;
+        }
+
         public string UID { get { return _uid; } set { Set(ref _uid, value, "UID"); } }
         public string Name { get { return _name; } set { Set(ref _name, value, "Name"); } }
         public string ShortName { get { return _shortName; } set { Set(ref _shortName, value, "ShortName"); } }

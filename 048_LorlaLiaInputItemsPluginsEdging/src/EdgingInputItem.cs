@@ -1,7 +1,6 @@
 using LorlaLia.Domain.GeneratedItems.Interfaces;
 using LorlaLia.Domain.Materials.Interfaces;
 using LorlaLia.InputItems.Interfaces;
-using LorlaLia.InputItems.Plugins.Abstract;
 using LorlaLia.Languages.Properties;
 using LorlaLia.Measurements.Interfaces;
 using LorlaLia.Domain.Materials;
@@ -295,7 +294,7 @@ namespace LorlaLia.InputItems.Plugins.Edging
 
         public string InputItemTypeIdentifier
         {
-            get { return "Edging"; }
+            get { return EdgingInputItemDetails.InputUniqueKey; }
         }
 
         public IGeneratedItems CreateRawMaterialsList()
@@ -313,7 +312,7 @@ namespace LorlaLia.InputItems.Plugins.Edging
         public void SetParent(IDisplayItem parent)
         {
             // Attaching to a parent revalidates it straight away, so its state includes this item.
-            // A null parent is allowed and makes Level report Job.
+            // A null parent is allowed and makes Level report Ungrouped.
             Parent = parent;
             Parent?.Validate();
         }
@@ -427,8 +426,8 @@ namespace LorlaLia.InputItems.Plugins.Edging
         
         public Level Level
         {
-            // An item with no parent is treated as job-level.
-            get { return Parent == null ? Level.Job : Level.Item; }
+            // An item with no parent is treated as ungrouped.
+            get { return Parent == null ? Level.Ungrouped : Level.Child; }
         }
 
         public string MaterialTag { get; set; }

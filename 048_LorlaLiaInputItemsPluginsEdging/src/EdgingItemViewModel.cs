@@ -1,7 +1,6 @@
 using AutoMapper;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.Prism.Regions;
 using LorlaLia.Domain.GeneratedItems.Interfaces;
 using LorlaLia.Domain.Materials.Interfaces;
 using LorlaLia.EventAggregation;
@@ -14,7 +13,6 @@ using LorlaLia.Infrastructure;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Materials.Interfaces;
 using LorlaLia.Settings.Interfaces;
-using LorlaLia.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -114,7 +112,7 @@ namespace LorlaLia.InputItems.Plugins.Edging
                 }
 
                 EdgingInputItem.MaterialUID = processedValue;
-                OnPropertyChanged(PropertyRef.From(x => x.EdgeMaterial));
+                this.OnThePropertyChanged(x => x.EdgeMaterial);
 
                 // Revalidation is published after the UID changes so input boxes check against the
                 // new material.
@@ -179,7 +177,7 @@ namespace LorlaLia.InputItems.Plugins.Edging
             // The text is lower-cased before removal, so removal matches only entries stored in
             // lower case.
             _autoCompleteItems.Remove(autoCompleteItemString.ToLower());
-            OnPropertyChanged(PropertyRef.From(x => x.PieceNameAutoCompleteItems));
+            this.OnThePropertyChanged(x => x.PieceNameAutoCompleteItems);
         }
 
         /// <summary>
@@ -217,8 +215,8 @@ namespace LorlaLia.InputItems.Plugins.Edging
             if (viewModel.DialogResult)
             {
                 EdgingInputItem.MaterialUID = viewModel.SelectedMaterial.UID;
-                OnPropertyChanged(PropertyRef.From(x => x.EdgingInputItem));
-                OnPropertyChanged(PropertyRef.From(x => x.EdgeMaterial));
+                this.OnThePropertyChanged(x => x.EdgingInputItem);
+                this.OnThePropertyChanged(x => x.EdgeMaterial);
                 _eventAggregator.GetEvent<InputBoxRevalidateEvent>().Publish(this);
                 // Focus moves on only after a material is chosen.
                 FocusNextElement(null);
@@ -240,8 +238,8 @@ namespace LorlaLia.InputItems.Plugins.Edging
             // and the view shows any tag the dialog changed.
             var edgingMaterialTags = _edgingItemViewModelFactory.CreateMaterialTagsViewDialog(_edgingInputItem);
 
-            OnPropertyChanged(PropertyRef.From(x => x.ShowMaterialTagIndicator));
-            OnPropertyChanged(PropertyRef.From(x => x.MaterialTagTooltip));
+            this.OnThePropertyChanged(x => x.ShowMaterialTagIndicator);
+            this.OnThePropertyChanged(x => x.MaterialTagTooltip);
         }
         
 

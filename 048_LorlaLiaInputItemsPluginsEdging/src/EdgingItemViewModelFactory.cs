@@ -5,7 +5,6 @@ using LorlaLia.InputItems.Interfaces;
 using LorlaLia.Languages;
 using LorlaLia.Infrastrucutre.Xaml.Interfaces.AutoComplete;
 using LorlaLia.Infrastructure.Interfaces;
-using LorlaLia.Infrastructure.Interfaces.Properties;
 using LorlaLia.Materials.Interfaces;
 using Microsoft.Practices.Prism.Events;
 using System.Linq;

@@ -144,7 +144,7 @@ namespace LorlaLia.InputItems.Plugins.Edging
             // with a new GUID and this factory's services, instead of needing a parameterless
             // constructor; mapping then copies the original's property values onto it.
             Mapper.CreateMap<EdgingInputItem, EdgingInputItem>().ConstructUsing(
-                o =>
+                (ResolutionContext o) =>
                 new EdgingInputItem(
                     Guid.NewGuid().ToString(),
                     this.edgingMaterials,
@@ -331,7 +331,7 @@ namespace LorlaLia.InputItems.Plugins.Edging
             // Missing or unconfigured columns fall back to the default passed in: empty text for
             // names, notes, tags and IDs, "0" for quantity and length.
             item.Name = LorlaLiaConversion.ToString(
-                this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.Part_Name, inputItems, ""));
+                this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.Name, inputItems, ""));
 
             // Quantity is parsed here but only assigned to the item at the end of the method.
             var quantity = LorlaLiaConversion.ToInt32(
@@ -344,22 +344,22 @@ namespace LorlaLia.InputItems.Plugins.Edging
             // known material name.
             item.MaterialUID =
                 this.edgingMaterials.GetUIDByMaterialName(
-                    this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.Material_Code, inputItems, ""));
+                    this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.Material, inputItems, ""));
             item.SetLastKnownMaterialName(
-                this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.Material_Code, inputItems, ""));
+                this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.Material, inputItems, ""));
 
-            item.Note1 = LorlaLiaConversion.ToString(this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.Note_1, inputItems, ""));
-            item.Note2 = LorlaLiaConversion.ToString(this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.Note_2, inputItems, ""));
-            item.Note3 = LorlaLiaConversion.ToString(this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.Note_3, inputItems, ""));
-            item.Note4 = LorlaLiaConversion.ToString(this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.Note_4, inputItems, ""));
+            item.Note1 = LorlaLiaConversion.ToString(this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.Note1, inputItems, ""));
+            item.Note2 = LorlaLiaConversion.ToString(this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.Note2, inputItems, ""));
+            item.Note3 = LorlaLiaConversion.ToString(this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.Note3, inputItems, ""));
+            item.Note4 = LorlaLiaConversion.ToString(this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.Note4, inputItems, ""));
 
             item.Group = LorlaLiaConversion.ToString(this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.Group, inputItems, ""));
 
             // Report tags are the only value with quote characters trimmed from both ends.
             item.ReportTags = LorlaLiaConversion.ToString(this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.ReportTags, inputItems, "")).Trim(new[] { targetQuoteChar });
 
-            item.ImportID = LorlaLiaConversion.ToString(this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.ImportID, inputItems, ""));
-            item.ImportParentID = LorlaLiaConversion.ToString(this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.ImportParentID, inputItems, ""));
+            item.ImportID = LorlaLiaConversion.ToString(this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.ImportId, inputItems, ""));
+            item.ImportParentID = LorlaLiaConversion.ToString(this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.ParentId, inputItems, ""));
 
             item.MaterialTag = LorlaLiaConversion.ToString(this.GetValueOrDefaultIfIndexOutOfRange(ImportColumnType.MaterialTag, inputItems, ""));
 
@@ -416,9 +416,9 @@ namespace LorlaLia.InputItems.Plugins.Edging
             // element read this way must exist.
             edgingInputItem.UID = doc.Element(XmlElementName.UniqueID).Value;
             edgingInputItem.Name = doc.Element(XmlElementName.Name).Value;
-            // Length goes through ConvertTextToBaseMeasure rather than the Convert used for
-            // clipboard and CSV text.
-            edgingInputItem.Length = this.measurementParser.ConvertTextToBaseMeasure(doc.Element(XmlElementName.Length).Value);
+            // The serializer writes the length as a plain number in the base unit, so it is read
+            // back as that number whatever unit is active.
+            edgingInputItem.Length = LorlaLiaConversion.ToDouble(doc.Element(XmlElementName.Length).Value);
             edgingInputItem.Notes = doc.Element(XmlElementName.Notes).Value;
             edgingInputItem.Note1 = doc.Element(XmlElementName.Note1).Value;
             edgingInputItem.Note2 = doc.Element(XmlElementName.Note2).Value;

@@ -25,9 +25,8 @@ namespace LorlaLia.InputItems.Plugins.Edging
             var generatedItems = generatedItemsFactory.Create();
             var edgingMaterial = edgingMaterials.GetMaterialByUID(edgingInputItem.MaterialUID);
             if (edgingMaterial == null) return generatedItems;
-            // Width is passed as 0, since edging is cut by length only; the quantity and the root
-            // parent UID are carried over unchanged.
-            var generatedEdgingItem = generatedEdgingItemFactory.Create(edgingMaterial, edgingInputItem.Length, 0, edgingInputItem.Quantity, edgingInputItem.RootParentUID);
+            // The name, quantity and root parent UID are carried over unchanged.
+            var generatedEdgingItem = generatedEdgingItemFactory.Create(edgingMaterial, edgingInputItem.Length, edgingInputItem.Name, edgingInputItem.Quantity, edgingInputItem.RootParentUID);
             generatedItems.Add(generatedEdgingItem);
             return generatedItems;
         }

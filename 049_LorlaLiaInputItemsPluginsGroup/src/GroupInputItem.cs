@@ -379,9 +379,9 @@ namespace LorlaLia.InputItems.Plugins.Group
 
         /// <summary>
         /// Returns this group's row followed by the rows of all descendants, numbered with
-        /// consecutive import ids. Only a Level3 group passes its own id to its children as their
-        /// parent id; otherwise the children inherit the importParentId the group received.
-        /// Example: a Level3 group called with (5, 2) emits (5, 2). A first child with one row gets
+        /// consecutive import ids. Only a ParentChild group passes its own id to its children as
+        /// their parent id; otherwise the children inherit the importParentId the group received.
+        /// Example: a ParentChild group called with (5, 2) emits (5, 2). A first child with one row gets
         /// (6, 5), and a second child group producing three rows starts at 7 and moves importId to
         /// 9, so the next child starts at 10.
         /// </summary>
@@ -391,7 +391,7 @@ namespace LorlaLia.InputItems.Plugins.Group
 
             exportItems.Add(this.groupJobItemCsvText.Create(importId, importParentId).ToList());
 
-            if (this.Level == Level.Level3)
+            if (this.Level == Level.ParentChild)
             {
                 importParentId = importId;
             }
@@ -424,7 +424,10 @@ namespace LorlaLia.InputItems.Plugins.Group
 
         public void Refresh()
         {
-
+            foreach (var item in this.Items)
+            {
+                item.Refresh();
+            }
         }
 
         /// <summary>
@@ -437,8 +440,8 @@ namespace LorlaLia.InputItems.Plugins.Group
         }
 
         /// <summary>
-        /// Whatever the item count, the branches reduce to one test: Level3 when the parent is a
-        /// GroupInputItem, and Level2 otherwise, including when there is no parent.
+        /// Whatever the item count, the branches reduce to one test: ParentChild when the parent is
+        /// a GroupInputItem, and Parent otherwise, including when there is no parent.
         /// </summary>
         public Level Level
         {
@@ -447,16 +450,16 @@ namespace LorlaLia.InputItems.Plugins.Group
                 var thisConverted = this.Parent as GroupInputItem;
 
                 if (thisConverted != null && this.ShouldRemoveAllItems)
-                    return Level.Level3;
+                    return Level.ParentChild;
 
                 else if (thisConverted == null && this.ShouldRemoveAllItems)
-                    return Level.Level2;
+                    return Level.Parent;
 
                 else if (thisConverted != null && this.ShouldRemoveAllItems == false)
-                    return Level.Level3;
+                    return Level.ParentChild;
 
                 else
-                    return Level.Level2;
+                    return Level.Parent;
             }
         }
     }

@@ -109,7 +109,7 @@ namespace LorlaLia.InputItems.Plugins.Group
             // lookup do not re-enumerate a lazy sequence.
             IList<string> list = text as IList<string> ?? text.ToList();
 
-            inputItem.ImportID = LorlaLiaConversion.ToString(GetImportValueForColumnType(ImportColumnType.Id, list));
+            inputItem.ImportID = LorlaLiaConversion.ToString(GetImportValueForColumnType(ImportColumnType.ImportId, list));
 
             var quantity = GetImportValueForColumnType(ImportColumnType.Quantity, list, "1");
             // A missing or unmapped quantity column yields "1", and an empty cell is also treated
@@ -117,7 +117,7 @@ namespace LorlaLia.InputItems.Plugins.Group
             inputItem.Quantity = string.IsNullOrEmpty(quantity) ? 1 : LorlaLiaConversion.ToInt32(quantity);
             
             inputItem.ImportParentID = LorlaLiaConversion.ToString(GetImportValueForColumnType(ImportColumnType.ParentId, list));
-            inputItem.Name = LorlaLiaConversion.ToString(GetImportValueForColumnType(ImportColumnType.Description, list));
+            inputItem.Name = LorlaLiaConversion.ToString(GetImportValueForColumnType(ImportColumnType.Name, list));
             inputItem.Notes = LorlaLiaConversion.ToString(GetImportValueForColumnType(ImportColumnType.Notes, list));
 
             return inputItem;
@@ -157,7 +157,9 @@ namespace LorlaLia.InputItems.Plugins.Group
 
         public IDisplayItem CreateFromXmlString(string xmlString, IDisplayItem parent)
         {
-            return null;
+            GroupInputItem item = this.ReadXmlString(XElement.Parse(xmlString));
+            item.SetParent(parent);
+            return item;
         }
 
         /// <summary>

@@ -56,10 +56,10 @@ namespace LorlaLia.InputItems.Plugins.Group
             // Appends the default char, NUL, which ends this row before the child rows follow.
             output += new char();
 
-            if (inputGroupInputItem.Level == Level.Item)
+            if (inputGroupInputItem.Level == Level.ParentChild)
             {
-                // Item-level groups become the parent of their children, and otherwise the
-                // children keep the incoming parent id. For importId 5 with Level.Item, two
+                // Nested groups become the parent of their children, and otherwise the children
+                // keep the incoming parent id. For importId 5 with Level.ParentChild, two
                 // children get ids 6 and 7 with parent 5.
                 importParentId = importId;
             }

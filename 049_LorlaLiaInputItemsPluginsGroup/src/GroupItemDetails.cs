@@ -56,7 +56,7 @@ namespace LorlaLia.InputItems.Plugins.Group
         /// <summary>
         /// Gets the UniqueKey
         /// </summary>
-        public string UniqueKey => "Input Group";
+        public string UniqueKey => "GroupInputItem";
 
         /// <summary>
         /// Gets the LegacyUniqueKey

@@ -345,7 +345,7 @@ namespace LorlaLia.InputItems.Plugins.Hardware
         public string NormalizedName { get { return _NameNormalizer.Normalize(Name); } }
         public string RootParentUID { get; set; }
         public IDisplayItem Parent { get; private set; }
-        public Level Level { get { return Parent == null ? Level.RootLevel : Level.ChildLevel; } }
+        public Level Level { get { return Parent == null ? Level.Ungrouped : Level.Child; } }
         public string MaterialTag { get; set; }
         public void SetParent(IDisplayItem parent)
         {

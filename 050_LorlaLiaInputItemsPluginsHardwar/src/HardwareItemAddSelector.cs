@@ -28,7 +28,7 @@ namespace LorlaLia.InputItems.Plugins.Hardware
 		public IAddedInputItemResult AddItem(IDisplayItem jobInputItem)
 		{
 			var unique = _hardwareJobInputItemFactory.CreateNewItemOffExisting(jobInputItem);
-			// Keeps the selected item's quantity, since a hardware original gets a blank item from
+			// Keeps the selected item's quantity, also when the factory gives a blank item from
 			// Create.
 			unique.Quantity = jobInputItem.Quantity;
 			var jobItemViewModel = _jobItemViewModelFactory.CreateJobItemViewDialog((HardwareInputItem)unique);

@@ -54,7 +54,7 @@ namespace LorlaLia.InputItems.Plugins.Hardware
 			Mapper.Reset();
 
 			Mapper.CreateMap<HardwareInputItem, HardwareInputItem>()
-				.ConstructUsing(o => new HardwareInputItem(
+				.ConstructUsing((ResolutionContext o) => new HardwareInputItem(
 											original.UID,
 											_hardwareMaterials,
 											_hardwareItemClipboardClipboardText,
@@ -136,18 +136,18 @@ namespace LorlaLia.InputItems.Plugins.Hardware
 			displayItem.Name = LorlaLiaConversion.ToString(GetInfo(ImportColumnType.Name, splitClipboardString, ""));
 			// Quantity defaults to "1" when its column is unmapped or missing from the row, and is
 			// only assigned after the other fields.
-			var quantity = GetInfo(ImportColumnType.Qty, splitClipboardString, "1").ToInt32();
+			var quantity = GetInfo(ImportColumnType.Quantity, splitClipboardString, "1").ToInt32();
 			displayItem.Notes = LorlaLiaConversion.ToString(GetInfo(ImportColumnType.Notes, splitClipboardString, ""));
-			displayItem.MaterialUID = _hardwareMaterials.GetUIDByMaterialName(GetInfo(ImportColumnType.Materials, splitClipboardString, ""));
-			displayItem.SetLastKnownMaterialName(GetInfo(ImportColumnType.Materials, splitClipboardString, ""));
+			displayItem.MaterialUID = _hardwareMaterials.GetUIDByMaterialName(GetInfo(ImportColumnType.Material, splitClipboardString, ""));
+			displayItem.SetLastKnownMaterialName(GetInfo(ImportColumnType.Material, splitClipboardString, ""));
 			displayItem.Note1 = LorlaLiaConversion.ToString(GetInfo(ImportColumnType.Note1, splitClipboardString, ""));
 			displayItem.Note2 = LorlaLiaConversion.ToString(GetInfo(ImportColumnType.Note2, splitClipboardString, ""));
 			displayItem.Note3 = LorlaLiaConversion.ToString(GetInfo(ImportColumnType.Note3, splitClipboardString, ""));
 			displayItem.Note4 = LorlaLiaConversion.ToString(GetInfo(ImportColumnType.Note4, splitClipboardString, ""));
 			displayItem.Group = LorlaLiaConversion.ToString(GetInfo(ImportColumnType.Group, splitClipboardString, ""));
-			displayItem.ReportTags = GetInfo(ImportColumnType.Tags, splitClipboardString, "" ).Trim(quoteChar);
-			displayItem.ImportID = LorlaLiaConversion.ToString(GetInfo(ImportColumnType.ID, splitClipboardString, ""));
-			displayItem.ImportParentID = LorlaLiaConversion.ToString(GetInfo(ImportColumnType.ParentID, splitClipboardString, ""));
+			displayItem.ReportTags = GetInfo(ImportColumnType.ReportTags, splitClipboardString, "" ).Trim(quoteChar);
+			displayItem.ImportID = LorlaLiaConversion.ToString(GetInfo(ImportColumnType.ImportId, splitClipboardString, ""));
+			displayItem.ImportParentID = LorlaLiaConversion.ToString(GetInfo(ImportColumnType.ParentId, splitClipboardString, ""));
 			displayItem.MaterialTag = GetInfo(ImportColumnType.MaterialTag, splitClipboardString, "");
 			displayItem.Quantity = quantity;
 
@@ -215,8 +215,8 @@ namespace LorlaLia.InputItems.Plugins.Hardware
 			displayItem.MaterialUID = xml.Element("MaterialUID").Value;
 			displayItem.MaterialTag = TryGetElementValue(xml, "MaterialTag", "");
 			displayItem.Quantity = xml.Element("Quantity").Value.ToInt32();
-			// LastKnownMatName is only required when a MaterialUID is set.
-			var lastKnownMatName = (!string.IsNullOrEmpty(displayItem.MaterialUID)) ? xml.Element("LastKnownMatName").Value : "";
+			// MaterialName, the last known name, is only required when a MaterialUID is set.
+			var lastKnownMatName = (!string.IsNullOrEmpty(displayItem.MaterialUID)) ? xml.Element("MaterialName").Value : "";
 			displayItem.SetLastKnownMaterialName(lastKnownMatName);
 			// Unlike the legacy reader, this attaches the item to the given parent.
 			displayItem.SetParent(parent);
@@ -261,7 +261,7 @@ namespace LorlaLia.InputItems.Plugins.Hardware
 			displayItem.ReportTags = xml.Element("ReportTags").Value;
 			displayItem.MaterialUID = xml.Element("MaterialUID").Value;
 			displayItem.Quantity = xml.Element("Quantity").Value.ToInt32();
-			// Legacy XML names this element LastKnownMaterialName, not LastKnownMatName as in the
+			// Legacy XML names this element LastKnownMaterialName, not MaterialName as in the
 			// current format.
 			var lastKnownMatName = (!string.IsNullOrEmpty(displayItem.MaterialUID)) ? xml.Element("LastKnownMaterialName").Value : "";
 			displayItem.SetLastKnownMaterialName(lastKnownMatName);
@@ -275,8 +275,8 @@ namespace LorlaLia.InputItems.Plugins.Hardware
 
 		public IDisplayItem CreateNewItemOffExisting(IDisplayItem original)
 		{
-			// A hardware original yields a blank new item; any other type is copied with a fresh
-			// UID, and the copy still needs a HardwareInputItem or CopyExisting throws.
+			// An item named by the plug-in's type name yields a blank new item; any other is copied
+			// with a fresh UID, and the copy still needs a HardwareInputItem or CopyExisting throws.
 			if (IsMyItem(original))
 				return this.Create();
 

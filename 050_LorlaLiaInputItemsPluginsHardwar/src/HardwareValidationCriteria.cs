@@ -1,4 +1,3 @@
-using Microsoft.Practices.Prism.Modularity;
 
 namespace LorlaLia.InputItems.Plugins.Hardware
 {

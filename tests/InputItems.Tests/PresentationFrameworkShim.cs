@@ -5,9 +5,11 @@ using System.Reflection.Emit;
 namespace InputItems.Tests
 {
     /// <summary>
-    /// Mono has no PresentationFramework either. The plug-in finder's catalog of the host assembly
-    /// reads all its types, and the host's one view derives from WPF's Window; for the test run only,
-    /// this answers that load with an empty Window. The tested paths never make a view.
+    /// Mono has no PresentationFramework either. The plug-in finder's catalogs read all the types of
+    /// the host and of the plug-ins, whose views derive from WPF's Window and hold named grids,
+    /// borders and combo boxes, and whose input checks derive from its ValidationRule; for the test
+    /// run only, this answers that load with empty types of those names. The tested paths never make
+    /// a view or a check; a panel's own validation reads a ValidationResult (below).
     /// </summary>
     public static class PresentationFrameworkShim
     {
@@ -21,9 +23,38 @@ namespace InputItems.Tests
                 if (!args.Name.StartsWith("PresentationFramework,")) return null;
                 if (_assembly != null) return _assembly;
                 var builder = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName(args.Name), AssemblyBuilderAccess.Run);
-                builder.DefineDynamicModule("PresentationFramework").DefineType("System.Windows.Window", TypeAttributes.Public).CreateType();
+                var module = builder.DefineDynamicModule("PresentationFramework");
+                module.DefineType("System.Windows.Window", TypeAttributes.Public).CreateType();
+                module.DefineType("System.Windows.Controls.ValidationRule", TypeAttributes.Public | TypeAttributes.Abstract).CreateType();
+                foreach (var control in new[] { "Grid", "Border", "ComboBox", "UserControl", "Canvas" })
+                    module.DefineType("System.Windows.Controls." + control, TypeAttributes.Public).CreateType();
+                DefineValidationResult(module);
                 return _assembly = builder;
             };
+        }
+
+        /// <summary>
+        /// The panel's dimension check answers with a ValidationResult, which the item's own
+        /// validation reads: this one keeps what it was made with.
+        /// </summary>
+        private static void DefineValidationResult(ModuleBuilder module)
+        {
+            var type = module.DefineType("System.Windows.Controls.ValidationResult", TypeAttributes.Public);
+            var isValid = type.DefineField("_isValid", typeof(bool), FieldAttributes.Private);
+            var il = type.DefineConstructor(MethodAttributes.Public, CallingConventions.Standard, new[] { typeof(bool), typeof(object) }).GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Call, typeof(object).GetConstructor(Type.EmptyTypes));
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Ldarg_1);
+            il.Emit(OpCodes.Stfld, isValid);
+            il.Emit(OpCodes.Ret);
+            var getter = type.DefineMethod("get_IsValid", MethodAttributes.Public | MethodAttributes.SpecialName | MethodAttributes.HideBySig, typeof(bool), Type.EmptyTypes);
+            il = getter.GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Ldfld, isValid);
+            il.Emit(OpCodes.Ret);
+            type.DefineProperty("IsValid", PropertyAttributes.None, typeof(bool), null).SetGetMethod(getter);
+            type.CreateType();
         }
 
         /// <summary>

@@ -1386,5 +1386,41 @@ namespace LorlaLia.Languages.Properties {
                 return ResourceManager.GetString("PieceEdgingIncludeImage_ImageName", resourceCulture);
             }
         }
+        
+        public static string JobInputItemIconBlank {
+            get {
+                return ResourceManager.GetString("JobInputItemIconBlank", resourceCulture);
+            }
+        }
+        
+        public static string JobLayoutSimplifiedReportName {
+            get {
+                return ResourceManager.GetString("JobLayoutSimplifiedReportName", resourceCulture);
+            }
+        }
+        
+        public static string NoRotationRotationExample {
+            get {
+                return ResourceManager.GetString("NoRotationRotationExample", resourceCulture);
+            }
+        }
+        
+        public static string RotateRegardlessofGrainRotationExample {
+            get {
+                return ResourceManager.GetString("RotateRegardlessofGrainRotationExample", resourceCulture);
+            }
+        }
+        
+        public static string RotateIfNotGrainedRotationExample {
+            get {
+                return ResourceManager.GetString("RotateIfNotGrainedRotationExample", resourceCulture);
+            }
+        }
+        
+        public static string PanelSizeDescription {
+            get {
+                return ResourceManager.GetString("PanelSizeDescription", resourceCulture);
+            }
+        }
     }
 }
