@@ -1,10 +1,15 @@
+using LorlaLia.Dialog.Interfaces;
 using LorlaLia.Domain.GeneratedItems.Interfaces;
 using LorlaLia.Domain.Materials.Interfaces;
+using LorlaLia.Handlers;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Infrastrucutre.Xaml.Interfaces.AutoComplete;
 using LorlaLia.InputItems.Interfaces;
 using LorlaLia.Materials.Interfaces;
 using LorlaLia.Measurements.Interfaces;
+using LorlaLia.OptimizationRender.Interfaces;
+using LorlaLia.Presentation.Settings.Interfaces;
+using LorlaLia.Services.Interfaces;
 using LorlaLia.Settings.Interfaces;
 
 namespace LorlaLia.Domain.Job.Interfaces
@@ -29,5 +34,18 @@ namespace LorlaLia.Domain.Job.Interfaces
         IAutoCompleteItems AutoCompleteItems { get; }
         IImportColumns ImportColumns { get; }
         IXmlGenerator XmlGenerator { get; }
+        IMissingSheetMaterialsIdentifier MissingSheetMaterialsIdentifier { get; }
+        IEdgingMaterialsWithNoneFactory EdgingMaterialsWithNoneFactory { get; }
+        IInputItemPanelSettings InputItemPanelSettings { get; }
+        IMaterialValueCalculator MaterialValueCalculator { get; }
+        ILorlaLiaEnvironment LorlaLiaEnvironment { get; }
+        ISettingsInputItems SettingsInputItems { get; }
+        IPanelPreviewGroovingRenderer PanelPreviewGroovingRenderer { get; }
+        IPanelPreviewHoleRenderer PanelPreviewHolesRenderer { get; }
+        IWebBrowserService WebBrowserService { get; }
+        IOptimizationSettingsGroovingSelectorFactory OptimizationSettingsGroovingSelectorFactory { get; }
+        IOptimizationSettingsHolesSelectorFactory OptimizationSettingsHolesSelectorFactory { get; }
+        INotificationDialog NotificationDialog { get; }
+        IExceptionHandler ExceptionHandler { get; }
     }
 }

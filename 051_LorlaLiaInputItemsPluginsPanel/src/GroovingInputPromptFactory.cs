@@ -4,7 +4,6 @@
  * GroovingInputPromptView owned by the first open PanelItemView and returns that view model for
  * the caller to read.
  */
-using LorlaLia.InputItems.ValueTypes.Enums;
 using LorlaLia.Presentation.Settings.Interfaces;
 using LorlaLia.Settings.Interfaces;
 using System.Windows;

@@ -1,9 +1,10 @@
 /*
  * Collects one hole's position, depth and diameter in a modal prompt and turns them into a
- * semicolon-separated string. The factory builds a view model whose Depth and Diameter start from
- * the optimizer settings defaults. It shows the window owned by the open panel window and then
- * returns the same view model. The caller reads IsSaved and HoleString from it once the dialog has
- * closed. Save and Cancel both set CloseWindow, and only Save fills HoleString.
+ * comma-separated string, the field separator of the holes parser. The factory builds a view model
+ * whose Depth and Diameter start from the optimizer settings defaults. It shows the window owned by
+ * the open panel window and then returns the same view model. The caller reads IsSaved and
+ * HoleString from it once the dialog has closed. Save and Cancel both set CloseWindow, and only
+ * Save fills HoleString.
  */
 using LorlaLia.Dialog;
 using LorlaLia.InfraStructure.Xaml;
@@ -63,12 +64,12 @@ namespace LorlaLia.InputItems.Plugins.Panel
                 a => {
                     IsSaved = true;
                     // Without a converter, the values are joined as text: X=100, Y=50, Depth "10"
-                    // and Diameter "8" give "100;50;10;8". Depth and Diameter are strings, so they
+                    // and Diameter "8" give "100,50,10,8". Depth and Diameter are strings, so they
                     // go through exactly as entered.
                     if (this.convertMeasurementToText == null)
                     {
-                        HoleString = XMeasurement.ToString(CultureInfo.InvariantCulture) + ";"
-                            + YMeasurement.ToString(CultureInfo.InvariantCulture) + ";" + Depth.ToString(CultureInfo.InvariantCulture) + ";" + Diameter.ToString(CultureInfo.InvariantCulture);
+                        HoleString = XMeasurement.ToString(CultureInfo.InvariantCulture) + ","
+                            + YMeasurement.ToString(CultureInfo.InvariantCulture) + "," + Depth.ToString(CultureInfo.InvariantCulture) + "," + Diameter.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -84,7 +85,7 @@ namespace LorlaLia.InputItems.Plugins.Panel
                         // current culture returns the same value, for example 12.5.
                         double.TryParse(XMeasurement.ToString(), out x);
                         double.TryParse(YMeasurement.ToString(), out y);
-                        HoleString = this.convertMeasurementToText.ConvertBaseMeasureToString(x) + ";" + this.convertMeasurementToText.ConvertBaseMeasureToString(y) + ";" + this.convertMeasurementToText.ConvertBaseMeasureToString(depth) + ";" + this.convertMeasurementToText.ConvertBaseMeasureToString(diameter);
+                        HoleString = this.convertMeasurementToText.ConvertBaseMeasureToString(x) + "," + this.convertMeasurementToText.ConvertBaseMeasureToString(y) + "," + this.convertMeasurementToText.ConvertBaseMeasureToString(depth) + "," + this.convertMeasurementToText.ConvertBaseMeasureToString(diameter);
                     }
                     // Set only after HoleString is built, so the caller never sees a closed, saved
                     // dialog without its string.

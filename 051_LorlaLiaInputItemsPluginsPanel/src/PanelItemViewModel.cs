@@ -42,8 +42,8 @@ namespace LorlaLia.InputItems.Plugins.Panel
         readonly ComboGraphicItem pieceRotationOptionNoRotate = new ComboGraphicItem(Resources.NoRotation, Resources.NoRotationRotationExample);
         readonly ComboGraphicItem pieceRotationOptionRotateRegardlessOfTheGrain = new ComboGraphicItem(Resources.RotateRegardlessofGrain, Resources.RotateRegardlessofGrainRotationExample);
         readonly ComboGraphicItem pieceRotationOptionRotateIfNotGrained = new ComboGraphicItem(Resources.RotateIfNoGrain, Resources.RotateIfNotGrainedRotationExample);
-        readonly ComboGraphicItem pieceEdgingOptionIncludeEdgingThickness = new ComboGraphicItem(Resources.IncludeEdgingThickness, Resources.IncludeEdgingThicknessImageSource);
-        readonly ComboGraphicItem pieceEdgingOptionExcludeEdgingThickness = new ComboGraphicItem(Resources.ExcludeEdgingThickness, Resources.ExcludeEdgingThicknessImageSource);
+        readonly ComboGraphicItem pieceEdgingOptionIncludeEdgingThickness = new ComboGraphicItem(Resources.IncludeEdgingThickness, Resources.PieceEdgingIncludeImage_ImageName);
+        readonly ComboGraphicItem pieceEdgingOptionExcludeEdgingThickness = new ComboGraphicItem(Resources.ExcludeEdgingThickness, Resources.PieceEdgingExcludeImage_ImageName);
         readonly ObservableCollection<string> reportTags = new ObservableCollection<string>();
         ComboGraphicItem selectedPieceRotationOption;
         ComboGraphicItem selectedPieceEdgingOption;
@@ -284,13 +284,13 @@ namespace LorlaLia.InputItems.Plugins.Panel
             // writes the same value back to the item through the setter, which is harmless.
             switch (this.PanelInputItem.CanRotate)
             {
-                case CanRotateOptions.None:
+                case CanRotateOptions.No:
                     SelectedPieceRotationOption = pieceRotationOptionNoRotate;
                     break;
-                case CanRotateOptions.FreeRotate:
+                case CanRotateOptions.Yes:
                     SelectedPieceRotationOption = pieceRotationOptionRotateRegardlessOfTheGrain;
                     break;
-                case CanRotateOptions.GrainRotate:
+                case CanRotateOptions.IfNoGrain:
                     SelectedPieceRotationOption = pieceRotationOptionRotateIfNotGrained;
                     break;
             }
@@ -403,15 +403,15 @@ namespace LorlaLia.InputItems.Plugins.Panel
 
                 if (selectedPieceRotationOption == pieceRotationOptionNoRotate)
                 {
-                    this.PanelInputItem.CanRotate = CanRotateOptions.None;
+                    this.PanelInputItem.CanRotate = CanRotateOptions.No;
                 }
                 else if (selectedPieceRotationOption == pieceRotationOptionRotateRegardlessOfTheGrain)
                 {
-                    this.PanelInputItem.CanRotate = CanRotateOptions.FreeRotate;
+                    this.PanelInputItem.CanRotate = CanRotateOptions.Yes;
                 }
                 else if (selectedPieceRotationOption == pieceRotationOptionRotateIfNotGrained)
                 {
-                    this.PanelInputItem.CanRotate = CanRotateOptions.GrainRotate;
+                    this.PanelInputItem.CanRotate = CanRotateOptions.IfNoGrain;
                 }
             }
         }
@@ -825,8 +825,8 @@ namespace LorlaLia.InputItems.Plugins.Panel
         /// <summary>
         /// This is the holes counterpart of GetStringWithLengthValue, with no length limit passed
         /// to the prompt. If the prompt is cancelled, the existing text comes back unchanged.
-        /// Otherwise the new hole string is appended after a comma, or stands alone when the
-        /// existing text is null or empty.
+        /// Otherwise the new hole string is appended after a semicolon, the separator between holes
+        /// that the holes parser splits on, or stands alone when the existing text is null or empty.
         /// </summary>
         string GetHolesStringWithLengthValue(string partialOrEmptyResult, string promptMessage)
         {
@@ -839,16 +839,17 @@ namespace LorlaLia.InputItems.Plugins.Panel
             }
             else
             {
-                var returnString = partialOrEmptyResult + "," + newString.HoleString;
+                var returnString = partialOrEmptyResult + ";" + newString.HoleString;
                 return returnString;
             }
         }
         
         /// <summary>
         /// This shows the grooving prompt, limited to maxLength, and appends its result to the
-        /// existing comma-separated grooving text. If the prompt is cancelled, the text comes back
-        /// unchanged. Empty or null text is replaced rather than appended to, so there is no
-        /// leading comma: "" plus "A" gives "A", and "A" plus "B" gives "A,B".
+        /// existing semicolon-separated grooving text, the separator between grooves that the
+        /// grooving parser splits on. If the prompt is cancelled, the text comes back unchanged.
+        /// Empty or null text is replaced rather than appended to, so there is no leading
+        /// semicolon: "" plus "A" gives "A", and "A" plus "B" gives "A;B".
         /// </summary>
         string GetStringWithLengthValue(string partialOrEmptyResult, double maxLength, string promptMessage)
         {
@@ -861,7 +862,7 @@ namespace LorlaLia.InputItems.Plugins.Panel
             }
             else
             {
-                var returnString = partialOrEmptyResult + "," + newString.GroovingString;
+                var returnString = partialOrEmptyResult + ";" + newString.GroovingString;
                 return returnString;
             }
         }

@@ -80,7 +80,7 @@ namespace LorlaLia.InputItems.Plugins.Panel
             // a new GUID and this factory's services, before it copies properties onto it.
             Mapper.CreateMap<PanelInputItem, PanelInputItem>()
                 .ConstructUsing(
-                    c => new PanelInputItem(Guid.NewGuid().ToString(), _sheetMaterials, _clipboardText, _generatedMaterialsBuilder,
+                    (ResolutionContext c) => new PanelInputItem(Guid.NewGuid().ToString(), _sheetMaterials, _clipboardText, _generatedMaterialsBuilder,
                         _convertMeasurementToText, _edgingMaterials, _reportColumns, _settings, _settingsOptimizer,
                         _missingEdgingMaterialsIdentifier, _missingSheetMaterialsIdentifier, _panelSettings, _materialValueCalculator,
                         this, _settingsInputItems, _settingsCsv, _panelDimensionValidator));
@@ -159,8 +159,8 @@ namespace LorlaLia.InputItems.Plugins.Panel
         {
             var item = (PanelInputItem) Create();
             var values = text as IList<string> ?? text.ToList();
-            item.Name = LorlaLiaConversion.ToString(GetImportValue(ImportColumnType.PanelName, values));
-            item.Height = _convertTextToMeasurement.Convert(GetImportValue(ImportColumnType.Height, values));
+            item.Name = LorlaLiaConversion.ToString(GetImportValue(ImportColumnType.Name, values));
+            item.Height = _convertTextToMeasurement.Convert(GetImportValue(ImportColumnType.Length, values));
             item.Width = _convertTextToMeasurement.Convert(GetImportValue(ImportColumnType.Width, values));
             // Quantity is read here but assigned only at the end, after every other property has
             // been set.
@@ -198,7 +198,7 @@ namespace LorlaLia.InputItems.Plugins.Panel
 
             // When the IncludeEdging column is unmapped or past the end of the row, the panel
             // setting's PieceEdgingType, formatted with the invariant culture, is parsed instead.
-            item.IncludeEdgingThickness = LorlaLiaConversion.ToBoolean(GetImportValue(ImportColumnType.IncludeEdging, values, _panelSettings.PieceEdgingType.ToString(CultureInfo.InvariantCulture)));
+            item.IncludeEdgingThickness = LorlaLiaConversion.ToBoolean(GetImportValue(ImportColumnType.IncludeEdgingThickness, values, _panelSettings.PieceEdgingType.ToString(CultureInfo.InvariantCulture)));
             item.Note1 = LorlaLiaConversion.ToString(GetImportValue(ImportColumnType.Note1, values));
             item.Note2 = LorlaLiaConversion.ToString(GetImportValue(ImportColumnType.Note2, values));
             item.Note3 = LorlaLiaConversion.ToString(GetImportValue(ImportColumnType.Note3, values));
@@ -212,8 +212,8 @@ namespace LorlaLia.InputItems.Plugins.Panel
             {
                 item.CanRotate = (CanRotateOptions)Enum.Parse(typeof(CanRotateOptions), GetImportValue(ImportColumnType.CanRotate, values, _panelSettings.PieceRotationType.ToString(CultureInfo.InvariantCulture)), true);
             }
-            item.ImportID = LorlaLiaConversion.ToString(GetImportValue(ImportColumnType.ImportID, values));
-            item.ImportParentID = LorlaLiaConversion.ToString(GetImportValue(ImportColumnType.ImportParentID, values));
+            item.ImportID = LorlaLiaConversion.ToString(GetImportValue(ImportColumnType.ImportId, values));
+            item.ImportParentID = LorlaLiaConversion.ToString(GetImportValue(ImportColumnType.ParentId, values));
 
             // This is the last property assigned, matching the XML path, where quantity is also
             // set last.
@@ -287,8 +287,10 @@ namespace LorlaLia.InputItems.Plugins.Panel
             //Order of properties is important here to reconstruct property dependencies in correct order
             item.UID = xe.Element(ElementNames.UID)?.Value;
             item.Name = xe.Element(ElementNames.PANEL_NAME)?.Value;
-            item.Width = _convertTextToMeasurement.ConvertTextToBaseMeasure(xe.Element(ElementNames.PANEL_WIDTH)?.Value);
-            item.Height = _convertTextToMeasurement.ConvertTextToBaseMeasure(xe.Element(ElementNames.PANEL_HEIGHT)?.Value);
+            // The serializer writes the sizes as plain numbers in the base unit, so they are read
+            // back as those numbers whatever unit is active.
+            item.Width = LorlaLiaConversion.ToDouble(xe.Element(ElementNames.PANEL_WIDTH)?.Value);
+            item.Height = LorlaLiaConversion.ToDouble(xe.Element(ElementNames.PANEL_HEIGHT)?.Value);
             // Unlike the other elements, CanRotate is required. A missing element throws
             // NullReferenceException, and a name that is not a CanRotateOptions value throws
             // ArgumentException.

@@ -6,7 +6,8 @@ using System.Reflection.Emit;
 /// Mono has no PresentationCore, so a type whose members name a WPF media type (an input item's
 /// ImageSource, a render colour, the licence snapshot's SolidColorBrush, the render RotateTransform)
 /// cannot be loaded there. For the test run only, this answers the load of PresentationCore with empty
-/// types of those names; the tested paths hand such values on but never make or read them.
+/// types of those names (and the Visibility values a panel dialog's view model names); the tested
+/// paths hand such values on but never make or read them.
 /// </summary>
 public static class PresentationCoreShim
 {
@@ -26,6 +27,11 @@ public static class PresentationCoreShim
             module.DefineType("System.Windows.Media.Color", TypeAttributes.Public | TypeAttributes.Sealed | TypeAttributes.SequentialLayout, typeof(ValueType))
                 .CreateType();
             DefineRotateTransform(module);
+            var visibility = module.DefineEnum("System.Windows.Visibility", TypeAttributes.Public, typeof(int));
+            visibility.DefineLiteral("Visible", 0);
+            visibility.DefineLiteral("Hidden", 1);
+            visibility.DefineLiteral("Collapsed", 2);
+            visibility.CreateType();
             return _assembly = builder;
         };
     }

@@ -1422,5 +1422,11 @@ namespace LorlaLia.Languages.Properties {
                 return ResourceManager.GetString("PanelSizeDescription", resourceCulture);
             }
         }
+        
+        public static string ListOfLinkedParcels {
+            get {
+                return ResourceManager.GetString("ListOfLinkedParcels", resourceCulture);
+            }
+        }
     }
 }

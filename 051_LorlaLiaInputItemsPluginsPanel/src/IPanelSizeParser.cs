@@ -1,0 +1,8 @@
+using LorlaLia.InputItems.Interfaces;
+
+namespace LorlaLia.InputItems.Plugins.Panel
+{
+    public interface IPanelSizeParser : ISizeParser
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace LorlaLia.InputItems.Plugins.Panel
+{
+    public interface IPanelValidationCriteria
+    {
+        bool IsValid();
+    }
+}
