@@ -55,7 +55,7 @@ namespace LorlaLia.Reports.HardwareReport {
             this.SetPageSize();
             this.SetPageMargins(ResourceBlob.ReadSingle(384), ResourceBlob.ReadSingle(388));
             this.SetPageOrientation();
-            SharedHolder026.c6e571da7cb6d67c4643b71fc566d2931(InternalInstanceHolder12.c5b06b491aeeaae94dc44edcd6a979ef5(this), ResourceBlob.ReadInt32(392) != 0);
+            this.Settings.StartOnNewPage = ResourceBlob.ReadInt32(392) != 0;
             this.pdfCellExtensions = pdfCellExtensions;
             this.dataGenerator = dataGenerator;
             // The builder takes this.pdfCellExtensions, so it must be created after that field is
@@ -64,7 +64,7 @@ namespace LorlaLia.Reports.HardwareReport {
         }
 
         private void SetPageOrientation() {
-            SharedHolder005.c6e571da7cb6d67c4643b71fc566d2931(InternalInstanceHolder12.c5b06b491aeeaae94dc44edcd6a979ef5(this), (PageOrientation)ResourceBlob.ReadInt32(0));
+            this.Settings.Orientation = (PageOrientation)ResourceBlob.ReadInt32(0);
         }
 
         /// <summary>
@@ -72,14 +72,14 @@ namespace LorlaLia.Reports.HardwareReport {
         /// differ from the other sides.
         /// </summary>
         private void SetPageMargins(float margin, float topMargin) {
-            SharedHolder141.c6e571da7cb6d67c4643b71fc566d2931(SharedHolder113.c6e571da7cb6d67c4643b71fc566d2931(InternalInstanceHolder12.c5b06b491aeeaae94dc44edcd6a979ef5(this)), topMargin);
-            SharedHolder137.c6e571da7cb6d67c4643b71fc566d2931(SharedHolder113.c6e571da7cb6d67c4643b71fc566d2931(InternalInstanceHolder12.c5b06b491aeeaae94dc44edcd6a979ef5(this)), margin);
-            SharedHolder031.c6e571da7cb6d67c4643b71fc566d2931(SharedHolder113.c6e571da7cb6d67c4643b71fc566d2931(InternalInstanceHolder12.c5b06b491aeeaae94dc44edcd6a979ef5(this)), margin);
-            SharedHolder077.c6e571da7cb6d67c4643b71fc566d2931(SharedHolder113.c6e571da7cb6d67c4643b71fc566d2931(InternalInstanceHolder12.c5b06b491aeeaae94dc44edcd6a979ef5(this)), margin);
+            this.Settings.Margin.Top = topMargin;
+            this.Settings.Margin.Bottom = margin;
+            this.Settings.Margin.Left = margin;
+            this.Settings.Margin.Right = margin;
         }
 
         private void SetPageSize() {
-            c0f418968f552606499f308a46b392eb8.c6e571da7cb6d67c4643b71fc566d2931(InternalInstanceHolder12.c5b06b491aeeaae94dc44edcd6a979ef5(this), SharedHolder017.c6e571da7cb6d67c4643b71fc566d2931(this.pageSizeFactory));
+            this.Settings.PageSize = this.pageSizeFactory.CreateA4();
         }
 
         /// <summary>
@@ -91,25 +91,25 @@ namespace LorlaLia.Reports.HardwareReport {
             // This guard must stay before rows.First() below, which throws on an empty sequence.
             // Empty input returns the table made here and never reaches the layout code.
             if ((rows.Any() ? 1 : 0) == ResourceBlob.ReadInt32(4)) {
-                return c0aae6054f05d5e3f15cd03ae93641a88.c5b06b491aeeaae94dc44edcd6a979ef5(ResourceBlob.ReadInt32(8));
+                return new PdfPTable(ResourceBlob.ReadInt32(8));
             }
 
             // rows is enumerated several times here, so a lazy sequence runs again on each pass.
             var firstRow = rows.First();
-            var widths = SharedHolder013.c6e571da7cb6d67c4643b71fc566d2931(firstRow);
-            var columns = BothHolder110.c6e571da7cb6d67c4643b71fc566d2931(firstRow);
+            var widths = firstRow.GetHeaderWidths();
+            var columns = firstRow.GetOrderedColumns();
             var columnCount = columns.Count();
             // One blank cell spans all columns, so each add below fills one whole table row. The
             // same instance is added four times.
             var blankCell = this.CreateBlankCell(columnCount);
-            var table = SharedHolder124.c6e571da7cb6d67c4643b71fc566d2931(this.pdfTableFactory, columnCount, this.CreateDefaultCell(), SharedHolder060.c6e571da7cb6d67c4643b71fc566d2931(this.rightToLeftText), widths);
-            TableSpacing.c6e571da7cb6d67c4643b71fc566d2931(table, ResourceBlob.ReadSingle(12));
-            ProtectedInstanceHolder02.c6e571da7cb6d67c4643b71fc566d2931(table, columnCount);
-            SharedHolder022.c6e571da7cb6d67c4643b71fc566d2931(CellCollection.c6e571da7cb6d67c4643b71fc566d2931(table), ResourceBlob.ReadInt32(16));
-            SharedHolder006.c6e571da7cb6d67c4643b71fc566d2931(table, blankCell);
-            SharedHolder006.c6e571da7cb6d67c4643b71fc566d2931(table, blankCell);
-            SharedHolder006.c6e571da7cb6d67c4643b71fc566d2931(table, blankCell);
-            SharedHolder006.c6e571da7cb6d67c4643b71fc566d2931(table, blankCell);
+            var table = this.pdfTableFactory.Create(columnCount, this.CreateDefaultCell(), this.rightToLeftText.TextLeftToRight, widths);
+            table.SpacingBefore = ResourceBlob.ReadSingle(12);
+            table.HeaderRows = columnCount;
+            table.DefaultCell.Border = ResourceBlob.ReadInt32(16);
+            table.AddCell(blankCell);
+            table.AddCell(blankCell);
+            table.AddCell(blankCell);
+            table.AddCell(blankCell);
 
             foreach (var column in columns) {
                 // First and last are matched by reference, and columns.First() is evaluated again
@@ -120,43 +120,43 @@ namespace LorlaLia.Reports.HardwareReport {
                     // The first and last headings get their own cell settings and two sets of four
                     // values from pdfCellExtensions. The middle headings go in as bare phrases
                     // that take the table's default cell.
-                    var firstCell = InstanceHolder027.c5b06b491aeeaae94dc44edcd6a979ef5(SharedHolder093.c6e571da7cb6d67c4643b71fc566d2931(this.phraseFactory, ProtectedInstanceHolder11.c6e571da7cb6d67c4643b71fc566d2931(column), columnFont));
-                    SharedHolder144.c6e571da7cb6d67c4643b71fc566d2931(firstCell, ResourceBlob.ReadInt32(20));
-                    SharedHolder022.c6e571da7cb6d67c4643b71fc566d2931(firstCell, ResourceBlob.ReadInt32(24));
-                    SharedHolder116.c6e571da7cb6d67c4643b71fc566d2931(firstCell, ResourceBlob.ReadInt32(28) != 0);
-                    ProtectedInstanceHolder08.c6e571da7cb6d67c4643b71fc566d2931(this.pdfCellExtensions, firstCell, ResourceBlob.ReadSingle(32), ResourceBlob.ReadSingle(36), ResourceBlob.ReadSingle(40), ResourceBlob.ReadSingle(44));
-                    SharedHolder004.c6e571da7cb6d67c4643b71fc566d2931(this.pdfCellExtensions, firstCell, ResourceBlob.ReadSingle(48), ResourceBlob.ReadSingle(52), ResourceBlob.ReadSingle(56), ResourceBlob.ReadSingle(60));
-                    SharedHolder006.c6e571da7cb6d67c4643b71fc566d2931(table, firstCell);
+                    var firstCell = new PdfPCell(this.phraseFactory.Create(column.ColumnHeader, columnFont));
+                    firstCell.Colspan = ResourceBlob.ReadInt32(20);
+                    firstCell.Border = ResourceBlob.ReadInt32(24);
+                    firstCell.UseAscender = ResourceBlob.ReadInt32(28) != 0;
+                    this.pdfCellExtensions.SetPadding(firstCell, ResourceBlob.ReadSingle(32), ResourceBlob.ReadSingle(36), ResourceBlob.ReadSingle(40), ResourceBlob.ReadSingle(44));
+                    this.pdfCellExtensions.SetBorderWidth(firstCell, ResourceBlob.ReadSingle(48), ResourceBlob.ReadSingle(52), ResourceBlob.ReadSingle(56), ResourceBlob.ReadSingle(60));
+                    table.AddCell(firstCell);
                 }
                 else if (ReferenceEquals(column, columns.Last())) {
-                    var lastCell = InstanceHolder027.c5b06b491aeeaae94dc44edcd6a979ef5(SharedHolder093.c6e571da7cb6d67c4643b71fc566d2931(this.phraseFactory, ProtectedInstanceHolder11.c6e571da7cb6d67c4643b71fc566d2931(column), columnFont));
-                    SharedHolder144.c6e571da7cb6d67c4643b71fc566d2931(lastCell, ResourceBlob.ReadInt32(64));
-                    SharedHolder022.c6e571da7cb6d67c4643b71fc566d2931(lastCell, ResourceBlob.ReadInt32(68));
-                    SharedHolder116.c6e571da7cb6d67c4643b71fc566d2931(lastCell, ResourceBlob.ReadInt32(72) != 0);
-                    ProtectedInstanceHolder08.c6e571da7cb6d67c4643b71fc566d2931(this.pdfCellExtensions, lastCell, ResourceBlob.ReadSingle(76), ResourceBlob.ReadSingle(80), ResourceBlob.ReadSingle(84), ResourceBlob.ReadSingle(88));
-                    SharedHolder004.c6e571da7cb6d67c4643b71fc566d2931(this.pdfCellExtensions, lastCell, ResourceBlob.ReadSingle(92), ResourceBlob.ReadSingle(96), ResourceBlob.ReadSingle(100), ResourceBlob.ReadSingle(104));
-                    SharedHolder006.c6e571da7cb6d67c4643b71fc566d2931(table, lastCell);
+                    var lastCell = new PdfPCell(this.phraseFactory.Create(column.ColumnHeader, columnFont));
+                    lastCell.Colspan = ResourceBlob.ReadInt32(64);
+                    lastCell.Border = ResourceBlob.ReadInt32(68);
+                    lastCell.UseAscender = ResourceBlob.ReadInt32(72) != 0;
+                    this.pdfCellExtensions.SetPadding(lastCell, ResourceBlob.ReadSingle(76), ResourceBlob.ReadSingle(80), ResourceBlob.ReadSingle(84), ResourceBlob.ReadSingle(88));
+                    this.pdfCellExtensions.SetBorderWidth(lastCell, ResourceBlob.ReadSingle(92), ResourceBlob.ReadSingle(96), ResourceBlob.ReadSingle(100), ResourceBlob.ReadSingle(104));
+                    table.AddCell(lastCell);
                 }
                 else {
-                    SharedHolder076.c6e571da7cb6d67c4643b71fc566d2931(table, SharedHolder093.c6e571da7cb6d67c4643b71fc566d2931(this.phraseFactory, ProtectedInstanceHolder11.c6e571da7cb6d67c4643b71fc566d2931(column), columnFont));
+                    table.AddCell(this.phraseFactory.Create(column.ColumnHeader, columnFont));
                 }
             }
 
             // Applied after the heading cells are in, so these settings act on a table that
             // already holds the blank rows and headings.
-            ProtectedInstanceHolder02.c6e571da7cb6d67c4643b71fc566d2931(table, ResourceBlob.ReadInt32(108));
-            SharedHolder128.c6e571da7cb6d67c4643b71fc566d2931(table, ResourceBlob.ReadInt32(112));
+            table.HeaderRows = ResourceBlob.ReadInt32(108);
+            table.HorizontalAlignment = ResourceBlob.ReadInt32(112);
 
             foreach (var row in rows) {
                 // ToList gives AddRow one fixed list, so its First and Last checks compare against
                 // the same instances the loop visits.
-                this.AddRow(BothHolder110.c6e571da7cb6d67c4643b71fc566d2931(row).ToList(), rowFont, table);
+                this.AddRow(row.GetOrderedColumns().ToList(), rowFont, table);
             }
 
             // The footer span comes from a stored value, not columnCount. If the two differ, the
             // footer does not cover exactly one full row.
             var footerCell = this.CreateFooterCell(ResourceBlob.ReadInt32(116));
-            SharedHolder006.c6e571da7cb6d67c4643b71fc566d2931(table, footerCell);
+            table.AddCell(footerCell);
             return table;
         }
 
@@ -169,25 +169,25 @@ namespace LorlaLia.Reports.HardwareReport {
         private void AddRow(List<IReportColumn> columns, Font font, PdfPTable table) {
             foreach (var column in columns) {
                 if (ReferenceEquals(column, columns.First())) {
-                    var firstCell = InstanceHolder027.c5b06b491aeeaae94dc44edcd6a979ef5(SharedHolder093.c6e571da7cb6d67c4643b71fc566d2931(this.phraseFactory, c0d23b4cb8c163bb3febd4aa7e75ee5af.c6e571da7cb6d67c4643b71fc566d2931(column), font));
-                    SharedHolder144.c6e571da7cb6d67c4643b71fc566d2931(firstCell, ResourceBlob.ReadInt32(120));
-                    SharedHolder022.c6e571da7cb6d67c4643b71fc566d2931(firstCell, ResourceBlob.ReadInt32(124));
-                    SharedHolder116.c6e571da7cb6d67c4643b71fc566d2931(firstCell, ResourceBlob.ReadInt32(128) != 0);
-                    ProtectedInstanceHolder08.c6e571da7cb6d67c4643b71fc566d2931(this.pdfCellExtensions, firstCell, ResourceBlob.ReadSingle(132), ResourceBlob.ReadSingle(136), ResourceBlob.ReadSingle(140), ResourceBlob.ReadSingle(144));
-                    SharedHolder004.c6e571da7cb6d67c4643b71fc566d2931(this.pdfCellExtensions, firstCell, ResourceBlob.ReadSingle(148), ResourceBlob.ReadSingle(152), ResourceBlob.ReadSingle(156), ResourceBlob.ReadSingle(160));
-                    SharedHolder006.c6e571da7cb6d67c4643b71fc566d2931(table, firstCell);
+                    var firstCell = new PdfPCell(this.phraseFactory.Create(column.Value, font));
+                    firstCell.Colspan = ResourceBlob.ReadInt32(120);
+                    firstCell.Border = ResourceBlob.ReadInt32(124);
+                    firstCell.UseAscender = ResourceBlob.ReadInt32(128) != 0;
+                    this.pdfCellExtensions.SetPadding(firstCell, ResourceBlob.ReadSingle(132), ResourceBlob.ReadSingle(136), ResourceBlob.ReadSingle(140), ResourceBlob.ReadSingle(144));
+                    this.pdfCellExtensions.SetBorderWidth(firstCell, ResourceBlob.ReadSingle(148), ResourceBlob.ReadSingle(152), ResourceBlob.ReadSingle(156), ResourceBlob.ReadSingle(160));
+                    table.AddCell(firstCell);
                 }
                 else if (ReferenceEquals(column, columns.Last())) {
-                    var lastCell = InstanceHolder027.c5b06b491aeeaae94dc44edcd6a979ef5(SharedHolder093.c6e571da7cb6d67c4643b71fc566d2931(this.phraseFactory, c0d23b4cb8c163bb3febd4aa7e75ee5af.c6e571da7cb6d67c4643b71fc566d2931(column), font));
-                    SharedHolder144.c6e571da7cb6d67c4643b71fc566d2931(lastCell, ResourceBlob.ReadInt32(164));
-                    SharedHolder022.c6e571da7cb6d67c4643b71fc566d2931(lastCell, ResourceBlob.ReadInt32(168));
-                    SharedHolder116.c6e571da7cb6d67c4643b71fc566d2931(lastCell, ResourceBlob.ReadInt32(172) != 0);
-                    ProtectedInstanceHolder08.c6e571da7cb6d67c4643b71fc566d2931(this.pdfCellExtensions, lastCell, ResourceBlob.ReadSingle(176), ResourceBlob.ReadSingle(180), ResourceBlob.ReadSingle(184), ResourceBlob.ReadSingle(188));
-                    SharedHolder004.c6e571da7cb6d67c4643b71fc566d2931(this.pdfCellExtensions, lastCell, ResourceBlob.ReadSingle(192), ResourceBlob.ReadSingle(196), ResourceBlob.ReadSingle(200), ResourceBlob.ReadSingle(204));
-                    SharedHolder006.c6e571da7cb6d67c4643b71fc566d2931(table, lastCell);
+                    var lastCell = new PdfPCell(this.phraseFactory.Create(column.Value, font));
+                    lastCell.Colspan = ResourceBlob.ReadInt32(164);
+                    lastCell.Border = ResourceBlob.ReadInt32(168);
+                    lastCell.UseAscender = ResourceBlob.ReadInt32(172) != 0;
+                    this.pdfCellExtensions.SetPadding(lastCell, ResourceBlob.ReadSingle(176), ResourceBlob.ReadSingle(180), ResourceBlob.ReadSingle(184), ResourceBlob.ReadSingle(188));
+                    this.pdfCellExtensions.SetBorderWidth(lastCell, ResourceBlob.ReadSingle(192), ResourceBlob.ReadSingle(196), ResourceBlob.ReadSingle(200), ResourceBlob.ReadSingle(204));
+                    table.AddCell(lastCell);
                 }
                 else {
-                    SharedHolder076.c6e571da7cb6d67c4643b71fc566d2931(table, SharedHolder093.c6e571da7cb6d67c4643b71fc566d2931(this.phraseFactory, c0d23b4cb8c163bb3febd4aa7e75ee5af.c6e571da7cb6d67c4643b71fc566d2931(column), font));
+                    table.AddCell(this.phraseFactory.Create(column.Value, font));
                 }
             }
         }
@@ -200,22 +200,22 @@ namespace LorlaLia.Reports.HardwareReport {
         private PdfPTable CreateHeaderTable(Font titleFont, Font textFont, HeaderData headerData) {
             var tableFactory = this.pdfTableFactory;
             var columnCount = ResourceBlob.ReadInt32(208);
-            var defaultCell = ProtectedInstanceHolder13.c6e571da7cb6d67c4643b71fc566d2931(this.pdfCellFactory);
-            var rightToLeft = SharedHolder060.c6e571da7cb6d67c4643b71fc566d2931(this.rightToLeftText);
-            var widths = InstanceHolder080.c5b06b491aeeaae94dc44edcd6a979ef5();
+            var defaultCell = this.pdfCellFactory.CreateDefaultCell();
+            var rightToLeft = this.rightToLeftText.TextLeftToRight;
+            var widths = new List<float>();
             // The widths list gets one entry here. The column count read above has to agree with
             // it for the table factory to lay the cell out.
-            WidthListWriter.c6e571da7cb6d67c4643b71fc566d2931(widths, ResourceBlob.ReadSingle(212));
-            var table = SharedHolder124.c6e571da7cb6d67c4643b71fc566d2931(tableFactory, columnCount, defaultCell, rightToLeft, widths);
-            TableSpacing.c6e571da7cb6d67c4643b71fc566d2931(table, ResourceBlob.ReadSingle(216));
-            ProtectedInstanceHolder02.c6e571da7cb6d67c4643b71fc566d2931(table, ResourceBlob.ReadInt32(220));
-            c0a67879c2797f11f21d182c47e1f6c8c.c6e571da7cb6d67c4643b71fc566d2931(table, ResourceBlob.ReadSingle(224));
-            var infoCell = InstanceHolder033.c5b06b491aeeaae94dc44edcd6a979ef5(SharedHolder055.c6e571da7cb6d67c4643b71fc566d2931(this.infoBlockBuilder, headerData, titleFont, textFont));
-            SharedHolder144.c6e571da7cb6d67c4643b71fc566d2931(infoCell, ResourceBlob.ReadInt32(228));
-            SharedHolder022.c6e571da7cb6d67c4643b71fc566d2931(infoCell, ResourceBlob.ReadInt32(232));
-            ProtectedInstanceHolder08.c6e571da7cb6d67c4643b71fc566d2931(this.pdfCellExtensions, infoCell, ResourceBlob.ReadSingle(236), ResourceBlob.ReadSingle(240), ResourceBlob.ReadSingle(244), ResourceBlob.ReadSingle(248));
-            SharedHolder004.c6e571da7cb6d67c4643b71fc566d2931(this.pdfCellExtensions, infoCell, ResourceBlob.ReadSingle(252), ResourceBlob.ReadSingle(256), ResourceBlob.ReadSingle(260), ResourceBlob.ReadSingle(264));
-            SharedHolder006.c6e571da7cb6d67c4643b71fc566d2931(table, infoCell);
+            widths.Add(ResourceBlob.ReadSingle(212));
+            var table = tableFactory.Create(columnCount, defaultCell, rightToLeft, widths);
+            table.SpacingBefore = ResourceBlob.ReadSingle(216);
+            table.HeaderRows = ResourceBlob.ReadInt32(220);
+            table.SpacingAfter = ResourceBlob.ReadSingle(224);
+            var infoCell = new PdfPCell(this.infoBlockBuilder.BuildInfoBlockHeader(headerData, titleFont, textFont));
+            infoCell.Colspan = ResourceBlob.ReadInt32(228);
+            infoCell.Border = ResourceBlob.ReadInt32(232);
+            this.pdfCellExtensions.SetPadding(infoCell, ResourceBlob.ReadSingle(236), ResourceBlob.ReadSingle(240), ResourceBlob.ReadSingle(244), ResourceBlob.ReadSingle(248));
+            this.pdfCellExtensions.SetBorderWidth(infoCell, ResourceBlob.ReadSingle(252), ResourceBlob.ReadSingle(256), ResourceBlob.ReadSingle(260), ResourceBlob.ReadSingle(264));
+            table.AddCell(infoCell);
             return table;
         }
 
@@ -224,11 +224,11 @@ namespace LorlaLia.Reports.HardwareReport {
         /// close off the table width.
         /// </summary>
         private PdfPCell CreateFooterCell(int colspan) {
-            var cell = InstanceHolder027.c5b06b491aeeaae94dc44edcd6a979ef5(ProtectedInstanceHolder04.c6e571da7cb6d67c4643b71fc566d2931(this.phraseFactory, string.Empty));
-            ProtectedInstanceHolder08.c6e571da7cb6d67c4643b71fc566d2931(this.pdfCellExtensions, cell, ResourceBlob.ReadSingle(268), ResourceBlob.ReadSingle(272), ResourceBlob.ReadSingle(276), ResourceBlob.ReadSingle(280));
-            SharedHolder004.c6e571da7cb6d67c4643b71fc566d2931(this.pdfCellExtensions, cell, ResourceBlob.ReadSingle(284), ResourceBlob.ReadSingle(288), ResourceBlob.ReadSingle(292), ResourceBlob.ReadSingle(296));
-            SharedHolder144.c6e571da7cb6d67c4643b71fc566d2931(cell, colspan);
-            SharedHolder116.c6e571da7cb6d67c4643b71fc566d2931(cell, ResourceBlob.ReadInt32(300) != 0);
+            var cell = new PdfPCell(this.phraseFactory.Create(string.Empty));
+            this.pdfCellExtensions.SetPadding(cell, ResourceBlob.ReadSingle(268), ResourceBlob.ReadSingle(272), ResourceBlob.ReadSingle(276), ResourceBlob.ReadSingle(280));
+            this.pdfCellExtensions.SetBorderWidth(cell, ResourceBlob.ReadSingle(284), ResourceBlob.ReadSingle(288), ResourceBlob.ReadSingle(292), ResourceBlob.ReadSingle(296));
+            cell.Colspan = colspan;
+            cell.UseAscender = ResourceBlob.ReadInt32(300) != 0;
             return cell;
         }
 
@@ -237,10 +237,10 @@ namespace LorlaLia.Reports.HardwareReport {
         /// or the following cells start mid-row.
         /// </summary>
         private PdfPCell CreateBlankCell(int colspan) {
-            var cell = SharedHolder097.c6e571da7cb6d67c4643b71fc566d2931(this.pdfCellFactory, "");
-            SharedHolder144.c6e571da7cb6d67c4643b71fc566d2931(cell, colspan);
-            SharedHolder034.c6e571da7cb6d67c4643b71fc566d2931(cell, ResourceBlob.ReadInt32(304));
-            SharedHolder116.c6e571da7cb6d67c4643b71fc566d2931(cell, ResourceBlob.ReadInt32(308) != 0);
+            var cell = this.pdfCellFactory.Create("");
+            cell.Colspan = colspan;
+            cell.HorizontalAlignment = ResourceBlob.ReadInt32(304);
+            cell.UseAscender = ResourceBlob.ReadInt32(308) != 0;
             return cell;
         }
 
@@ -249,20 +249,20 @@ namespace LorlaLia.Reports.HardwareReport {
         /// alters every such cell in the main table.
         /// </summary>
         private PdfPCell CreateDefaultCell() {
-            var cell = c0af194e78181fe05c9d6b09e284cb3b3.c5b06b491aeeaae94dc44edcd6a979ef5();
+            var cell = new PdfPCell();
             // The same setter is called twice in a row, so only the second value is left in
             // effect.
-            ProtectedInstanceHolder21.c6e571da7cb6d67c4643b71fc566d2931(cell, ResourceBlob.ReadSingle(312));
-            ProtectedInstanceHolder21.c6e571da7cb6d67c4643b71fc566d2931(cell, ResourceBlob.ReadSingle(316));
-            SharedHolder022.c6e571da7cb6d67c4643b71fc566d2931(cell, ResourceBlob.ReadInt32(320));
-            ProtectedInstanceHolder05.c6e571da7cb6d67c4643b71fc566d2931(cell, ResourceBlob.ReadSingle(324));
-            ProtectedInstanceHolder06.c6e571da7cb6d67c4643b71fc566d2931(cell, ResourceBlob.ReadSingle(328));
-            ProtectedInstanceHolder15.c6e571da7cb6d67c4643b71fc566d2931(cell, ResourceBlob.ReadSingle(332));
-            SharedHolder101.c6e571da7cb6d67c4643b71fc566d2931(cell, ResourceBlob.ReadSingle(336));
-            SharedHolder118.c6e571da7cb6d67c4643b71fc566d2931(cell, ResourceBlob.ReadSingle(340));
-            SharedHolder100.c6e571da7cb6d67c4643b71fc566d2931(cell, ResourceBlob.ReadSingle(344));
-            SharedHolder115.c6e571da7cb6d67c4643b71fc566d2931(cell, InstanceHolder066.c5b06b491aeeaae94dc44edcd6a979ef5(ResourceBlob.ReadInt32(348), ResourceBlob.ReadInt32(352), ResourceBlob.ReadInt32(356)));
-            SharedHolder116.c6e571da7cb6d67c4643b71fc566d2931(cell, ResourceBlob.ReadInt32(360) != 0);
+            cell.MinimumHeight = ResourceBlob.ReadSingle(312);
+            cell.MinimumHeight = ResourceBlob.ReadSingle(316);
+            cell.Border = ResourceBlob.ReadInt32(320);
+            cell.BorderWidth = ResourceBlob.ReadSingle(324);
+            cell.PaddingTop = ResourceBlob.ReadSingle(328);
+            cell.PaddingRight = ResourceBlob.ReadSingle(332);
+            cell.PaddingBottom = ResourceBlob.ReadSingle(336);
+            cell.PaddingLeft = ResourceBlob.ReadSingle(340);
+            cell.ExtraParagraphSpace = ResourceBlob.ReadSingle(344);
+            cell.BorderColor = new BaseColor(ResourceBlob.ReadInt32(348), ResourceBlob.ReadInt32(352), ResourceBlob.ReadInt32(356));
+            cell.UseAscender = ResourceBlob.ReadInt32(360) != 0;
             return cell;
         }
 
@@ -272,16 +272,16 @@ namespace LorlaLia.Reports.HardwareReport {
         /// columnFont. infoFont is used only inside the header block.
         /// </summary>
         protected override void GenerateContents(Document document, PdfWriter writer) {
-            var baseFont = ProtectedInstanceHolder07.c6e571da7cb6d67c4643b71fc566d2931(this.arialFontFactory);
-            var headerFont = c151b6484ccbc6b714bb4818fc851d07d.c5b06b491aeeaae94dc44edcd6a979ef5(baseFont, ResourceBlob.ReadSingle(364));
-            var infoFont = InternalInstanceHolder07.c5b06b491aeeaae94dc44edcd6a979ef5(baseFont, ResourceBlob.ReadSingle(368), ResourceBlob.ReadInt32(372));
-            var columnFont = InternalInstanceHolder07.c5b06b491aeeaae94dc44edcd6a979ef5(baseFont, ResourceBlob.ReadSingle(376), ResourceBlob.ReadInt32(380));
+            var baseFont = this.arialFontFactory.Get();
+            var headerFont = new Font(baseFont, ResourceBlob.ReadSingle(364));
+            var infoFont = new Font(baseFont, ResourceBlob.ReadSingle(368), ResourceBlob.ReadInt32(372));
+            var columnFont = new Font(baseFont, ResourceBlob.ReadSingle(376), ResourceBlob.ReadInt32(380));
             // Both the rows and the header data come from dataGenerator each time contents are
             // generated, so the report reflects the data at render time.
-            var mainTableRows = ProtectedInstanceHolder16.c6e571da7cb6d67c4643b71fc566d2931(this.dataGenerator);
-            var headerData = SharedHolder041.c6e571da7cb6d67c4643b71fc566d2931(this.dataGenerator);
-            SharedHolder043.c6e571da7cb6d67c4643b71fc566d2931(document, this.CreateHeaderTable(headerFont, infoFont, headerData));
-            SharedHolder043.c6e571da7cb6d67c4643b71fc566d2931(document, this.CreateMainTable(headerFont, columnFont, mainTableRows));
+            var mainTableRows = this.dataGenerator.GetMainTableRows();
+            var headerData = this.dataGenerator.GetHeaderData();
+            document.Add(this.CreateHeaderTable(headerFont, infoFont, headerData));
+            document.Add(this.CreateMainTable(headerFont, columnFont, mainTableRows));
         }
     }
 }

@@ -1,9 +1,7 @@
 using System.ComponentModel.Composition;
 using LorlaLia.Report.Interfaces;
 using LorlaLia.Report.Interfaces.Enums;
-using LorlaLia.ReportsShared.ExportHelpers.DataGenerators;
-using LorlaLia.ReportsShared.ExportHelpers.DataGenerators.Items;
-using LorlaLia.Settings;
+using LorlaLia.Languages.Properties;
 
 namespace LorlaLia.Reports.HardwareReport
 {
@@ -22,25 +20,25 @@ namespace LorlaLia.Reports.HardwareReport
 		public HardwareReport(IReportDetails reportDetails)
 		{ 
 			Report = new Hardware(
-                    reportDetails.ApplicationInformationReportData,
-			        reportDetails.FinishingReportData,
-			        reportDetails.JobReportData,
-			        reportDetails.MachineReportData,
-			        reportDetails.MaterialPlacementReportData,
-			        reportDetails.NestReportData,
-			        reportDetails.NestingSummaryReportData,
-			        reportDetails.PartReportData,
-			        reportDetails.SheetReportData,
-			        new HardwareReportDataGenerator(reportDetails.ConsumableItemIterator));
+                    reportDetails.PageSizeFactory,
+                    reportDetails.PageMarginFactory,
+                    reportDetails.ReportSectionHeaderBuilder,
+                    reportDetails.ReportSectionFooterBuilder,
+                    reportDetails.RightToLeftText,
+                    reportDetails.ArialFontFactory,
+                    reportDetails.PhraseFactory,
+                    reportDetails.PdfCellFactory,
+                    reportDetails.PdfTableFactory,
+                    reportDetails.PdfCellExtensions,
+                    new HardwareReportDataGenerator(reportDetails.Job));
 		}
 
-        public string Name => HardwareReportResources.HardwareReport;
+        public string Name => Resources.Hardware;
         public string TrackingName { get { return ReportTrackingNameEnum.Hardware.ToString(); } }
 	    /// <summary>
-	    /// The report is offered in every edition except the one flagged by
-	    /// CommonSettings.IsGrainit.
+	    /// The report is offered in every edition.
 	    /// </summary>
-	    public bool IsAvailable => !CommonSettings.IsGrainit;
+	    public bool IsAvailable => true;
 
         public int Copies { get; set; }
         /// <summary>

@@ -1,12 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
 using LorlaLia.Domain.Job.Interfaces;
-using LorlaLia.InputItems;
 using LorlaLia.InputItems.Interfaces;
-using LorlaLia.Languages;
+using Bootstrap;
+using LorlaLia.InputItems;
+using LorlaLia.InputItems.Plugins.Hardware;
 using LorlaLia.Report;
 using IJob = LorlaLia.Domain.Job.Interfaces.IJob;
-using Resx = LorlaLia.Languages.Language;
+using Resx = LorlaLia.Languages.Properties.Resources;
 
 namespace LorlaLia.Reports.HardwareReport
 {
@@ -34,21 +35,21 @@ namespace LorlaLia.Reports.HardwareReport
         {
             var userName = GetUserNameString();
             // Null when the job returns no input item list, which prints as an empty value.
-            var inputItemsRead = _job.GetInputItems()?.Count(x => x.ItemType == Resx.ItemType_Hardware);
+            var inputItemsRead = _job.InputItems?.Count(x => x.InputItemTypeIdentifier == HardwareInputItemDetails.InputUniqueKey);
 
-            var labelSuffix = ReportConsts.LabelSuffix;
+            var labelSuffix = Resx.Separator;
 
-            var clientItem = new ReportHeaderItem(Resx.Job_Client + labelSuffix, _job.GetClientDetails()?.Name);
-            var projectItem = new ReportHeaderItem(Resx.Job_Project + labelSuffix, _job.GetClientDetails()?.Project);
-            var locationItem = new ReportHeaderItem(Resx.Job_Location + labelSuffix, _job.GetClientDetails()?.Location);
-            var adviserItem = new ReportHeaderItem(Resx.Job_Adviser + labelSuffix, _job.GetClientDetails()?.Adviser);
-            var callNumberItem = new ReportHeaderItem(Resx.Job_CallNumber + labelSuffix, _job.GetJobDetails()?.CallNumber);
-            var jobNumberItem = new ReportHeaderItem(Resx.Job_JobNumber + labelSuffix, _job.GetJobDetails()?.JobNumber);
+            var clientItem = new ReportHeaderItem(Resx.ClientName + labelSuffix, _job.Client?.Name);
+            var phoneItem = new ReportHeaderItem(Resx.PhoneNumber + labelSuffix, _job.Client?.Phone);
+            var faxItem = new ReportHeaderItem(Resx.FaxNumber + labelSuffix, _job.Client?.Fax);
+            var addressItem = new ReportHeaderItem(Resx.Address + labelSuffix, _job.Client?.Address);
+            var referenceItem = new ReportHeaderItem(Resx.JobReference + labelSuffix, _job.Details?.Reference);
+            var quoteNumberItem = new ReportHeaderItem(Resx.QuoteNumber + labelSuffix, _job.Details?.QuoteNumber);
             // A null JobDetails gives an empty date rather than an exception.
-            var dataOnItem = new ReportHeaderItem(Resx.Job_DataOn + labelSuffix, _job.GetJobDetails()?.JobTime.ToString());
-            var inputItemReadItem = new ReportHeaderItem(Resx.Job_InputItemRead + labelSuffix, inputItemsRead.ToString());
+            var dateRequiredItem = new ReportHeaderItem(Resx.DateRequired + labelSuffix, _job.Details?.DateRequired.ToString());
+            var totalHardwareItem = new ReportHeaderItem(Resx.TotalHardware + labelSuffix, inputItemsRead.ToString());
 
-            return new HeaderData(userName, locationItem, adviserItem, projectItem, clientItem, callNumberItem, jobNumberItem, dataOnItem, inputItemReadItem);
+            return new HeaderData(userName, clientItem, phoneItem, faxItem, addressItem, referenceItem, quoteNumberItem, dateRequiredItem, totalHardwareItem);
         }
 
         private IEnumerable<IJobInputItem> GetProcessedJobInputItems()
@@ -56,15 +57,15 @@ namespace LorlaLia.Reports.HardwareReport
             var itemsSeen = new List<IJobInputItem>();
             // Unlike the header count, GetInputItems is not null-checked here, so a null list
             // throws.
-            var tableItems = _job.GetInputItems().Where(x => x.ItemType == Resx.ItemType_Hardware);
+            var tableItems = _job.InputItems.Where(x => x.InputItemTypeIdentifier == HardwareInputItemDetails.InputUniqueKey);
             foreach (var inputItem in tableItems)
             {
                 // Items merge only when both Tag and TextToPrint match the first seen item with
                 // that tag; same tag with different text becomes its own row.
-                if (itemsSeen.Any(x => x.Tag == inputItem.Tag))
+                if (itemsSeen.Any(x => x.MaterialTag == inputItem.MaterialTag))
                 {
-                    var itemSeen = itemsSeen.First(x => x.Tag == inputItem.Tag);
-                    if (inputItem.TextToPrint == itemSeen.TextToPrint)
+                    var itemSeen = itemsSeen.First(x => x.MaterialTag == inputItem.MaterialTag);
+                    if (inputItem.Notes == itemSeen.Notes)
                     {
                         // Adds into the stored copy, so the job's own input items keep their
                         // original quantities.
@@ -75,7 +76,7 @@ namespace LorlaLia.Reports.HardwareReport
                 
                 // Rows keep the order in which each tag/text pair first appears; e.g. tags A, B, A
                 // with equal text give rows A (quantities summed) and B.
-                itemsSeen.Add(inputItem.ToJobInputItem());
+                itemsSeen.Add((IJobInputItem)inputItem.Copy());
             }
 
             return itemsSeen;
@@ -85,12 +86,12 @@ namespace LorlaLia.Reports.HardwareReport
         {
             var columns = new ReportColumns();
 
-            columns.Add(new ReportColumn(Resx.Main_Position, ReportConsts.TableColumnWidthInPoints(400), item.Position));
-            columns.Add(new ReportColumn(Resx.Main_Tag, ReportConsts.TableColumnWidthInPoints(404), item.Tag));
+            columns.Add(new ReportColumn(Resx.Code, ResourceBlob.ReadSingle(400), item.Name));
+            columns.Add(new ReportColumn(Resx.Tag, ResourceBlob.ReadSingle(404), item.MaterialTag));
 
             var quantity = item.Quantity;
-            columns.Add(new ReportColumn(Resx.Main_OriginalQuantity, ReportConsts.TableColumnWidthInPoints(408), quantity.ToString()));
-            columns.Add(new ReportColumn(Resx.Main_Text1, ReportConsts.TableColumnWidthInPoints(412), item.TextToPrint));
+            columns.Add(new ReportColumn(Resx.Quantity, ResourceBlob.ReadSingle(408), quantity.ToString()));
+            columns.Add(new ReportColumn(Resx.Notes, ResourceBlob.ReadSingle(412), item.Notes));
              
             return columns;
         }
@@ -100,10 +101,10 @@ namespace LorlaLia.Reports.HardwareReport
             var reportColumns = columns;
             // Columns are looked up by their localised name, so it must match the name used in
             // CreateColumns.
-            var positionColumn = reportColumns.First(X => X.ColumnName == Resx.Main_Position);
-            var tagColumn = reportColumns.First(X => X.ColumnName == Resx.Main_Tag);
-            var originalQuantityColumn = reportColumns.First(X => X.ColumnName == Resx.Main_OriginalQuantity);
-            var text1Column = reportColumns.First(X => X.ColumnName == Resx.Main_Text1);
+            var positionColumn = reportColumns.First(X => X.ColumnHeader == Resx.Code);
+            var tagColumn = reportColumns.First(X => X.ColumnHeader == Resx.Tag);
+            var originalQuantityColumn = reportColumns.First(X => X.ColumnHeader == Resx.Quantity);
+            var text1Column = reportColumns.First(X => X.ColumnHeader == Resx.Notes);
 
             var mainTableRow = new MainTableRow(positionColumn, tagColumn, originalQuantityColumn, text1Column);
             
@@ -112,11 +113,11 @@ namespace LorlaLia.Reports.HardwareReport
 
         private string GetUserNameString()
         {
-            var operatorName = _job.GetJobDetails()?.UserName;
-            var defaultName = Resx.Report_unknown;
-            // With an operator name the header reads the unknown label, " - " and the name; with a
-            // null or empty name it is the label alone.
-            return string.IsNullOrEmpty(operatorName) ? defaultName : defaultName + " - " + operatorName;
+            var jobCode = _job.Details?.Code;
+            var defaultName = Resx.Hardware;
+            // With a job code the heading reads the report name, " - " and the code; with a null or
+            // empty code it is the name alone.
+            return string.IsNullOrEmpty(jobCode) ? defaultName : defaultName + " - " + jobCode;
         }
     }
 }

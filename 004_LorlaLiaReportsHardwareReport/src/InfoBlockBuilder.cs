@@ -33,10 +33,10 @@ namespace LorlaLia.Reports.HardwareReport
         /// </summary>
         public PdfPTable BuildInfoBlockHeader(HeaderData headerData, Font defaultFont, Font headerFont)
         {
-            var defaultCell = this.pdfCellFactory.Create();
+            var defaultCell = this.pdfCellFactory.CreateDefaultCell();
             // Five equal relative widths of 35 give five columns, so every row takes exactly five
             // cells: caption, value, spacer, caption, value.
-            var infoBlockHeader = this.pdfTableFactory.Create(436, defaultCell, this.rightToLeftText.IsRTL, new List<float> { 35f, 35f, 35f, 35f, 35f });
+            var infoBlockHeader = this.pdfTableFactory.Create(5, defaultCell, this.rightToLeftText.TextLeftToRight, new List<float> { 35f, 35f, 35f, 35f, 35f });
             infoBlockHeader.SpacingBefore = 30;
             infoBlockHeader.SpacingAfter = 20;
             infoBlockHeader.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
@@ -47,10 +47,10 @@ namespace LorlaLia.Reports.HardwareReport
             // direction flips, so the first pair lands on the right.
             infoBlockHeader.RunDirection = this.rightToLeftText.RunDirection;
 
-            var infoBlockBorderRow = this.pdfCellFactory.Create();
+            var infoBlockBorderRow = this.pdfCellFactory.CreateDefaultCell();
             infoBlockBorderRow.Border = Rectangle.NO_BORDER;
 
-            var infoBlockRow2 = new PdfPCell(this.phraseFactory.Create(headerData.DocumentTitleTxt, headerFont));
+            var infoBlockRow2 = new PdfPCell(this.phraseFactory.Create(headerData.ReportHeading, headerFont));
             infoBlockRow2.Border = Rectangle.BOTTOM_BORDER;
             infoBlockRow2.Colspan = 5;
             infoBlockRow2.HorizontalAlignment = Element.ALIGN_CENTER;
@@ -70,31 +70,31 @@ namespace LorlaLia.Reports.HardwareReport
             infoBlockHeader.AddCell(infoBlockBorderRow);
             infoBlockHeader.AddCell(infoBlockBorderRow);
 
-            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.Job.Label, defaultFont));
-            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.Job.Value, defaultFont));
+            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.ClientName.Title, defaultFont));
+            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.ClientName.Value, defaultFont));
             // The middle empty cell separates the left caption/value pair from the right one; it
             // must stay in every data row to keep the five-cell count.
             infoBlockHeader.AddCell(infoBlockBorderRow);
-            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.Customer.Label, defaultFont));
-            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.Customer.Value, defaultFont));
+            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.ClientPhoneNumber.Title, defaultFont));
+            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.ClientPhoneNumber.Value, defaultFont));
 
-            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.Reference.Label, defaultFont));
-            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.Reference.Value, defaultFont));
+            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.ClientFaxNumber.Title, defaultFont));
+            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.ClientFaxNumber.Value, defaultFont));
             infoBlockHeader.AddCell(infoBlockBorderRow);
-            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.Date.Label, defaultFont));
-            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.Date.Value, defaultFont));
+            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.ClientAddress.Title, defaultFont));
+            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.ClientAddress.Value, defaultFont));
 
-            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.Order.Label, defaultFont));
-            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.Order.Value, defaultFont));
+            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.JobReference.Title, defaultFont));
+            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.JobReference.Value, defaultFont));
             infoBlockHeader.AddCell(infoBlockBorderRow);
-            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.Operator.Label, defaultFont));
-            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.Operator.Value, defaultFont));
+            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.JobQuoteNumber.Title, defaultFont));
+            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.JobQuoteNumber.Value, defaultFont));
 
-            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.Company.Label, defaultFont));
-            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.Company.Value, defaultFont));
+            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.JobDateRequired.Title, defaultFont));
+            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.JobDateRequired.Value, defaultFont));
             infoBlockHeader.AddCell(infoBlockBorderRow);
-            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.Notes.Label, defaultFont));
-            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.Notes.Value, defaultFont));
+            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.TotalHardwareCount.Title, defaultFont));
+            infoBlockHeader.AddCell(this.phraseFactory.Create(headerData.TotalHardwareCount.Value, defaultFont));
 
             return infoBlockHeader;
         }

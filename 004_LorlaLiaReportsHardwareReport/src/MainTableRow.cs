@@ -80,7 +80,7 @@ namespace LorlaLia.Reports.HardwareReport
         {
             var includedColumns = this.GetOrderedColumns();
 
-            return includedColumns.Select(c => c.Size);
+            return includedColumns.Select(c => c.HeaderWidth);
         }
     }
 }

@@ -9,15 +9,25 @@ using LorlaLia.Report;
 using LorlaLia.Report.Interfaces;
 using LorlaLia.Report.Interfaces.FontFactories;
 using LorlaLia.Settings.Interfaces;
+using System;
 using System.Collections.Generic;
 using System.Linq;
-using Optimize.Interfaces;
+using LorlaLia.Languages.Properties;
 using Rectangle = iTextSharp.text.Rectangle;
 
 namespace LorlaLia.Reports.CuttingListReport
 {
 	public partial class CuttingList : Report.Report
 	{
+		// Page margins in points: 25 mm and 20 mm at 72 points to the inch.
+		private const float WIDTH_25MM = 25f * 72f / 25.4f;
+		private const float WIDTH_20MM = 20f * 72f / 25.4f;
+
+		// Font sizes in points: the title, the header text, and the base of the table text.
+		private const float BoldFontSize = 14f;
+		private const float NormalFontSize = 10f;
+		private const float FontSize = 10f;
+
 		private readonly IJob _job;
 		private readonly IPageSizeFactory _pageSizeFactory;
 
@@ -56,12 +66,6 @@ namespace LorlaLia.Reports.CuttingListReport
 			SetPageMargin(WIDTH_25MM, WIDTH_20MM);
 			SetPageOrientation();
 
-			// Right-to-left is switched on here, in the constructor, before any content is
-			// generated. Tables built later read _rightToLeftText.IsEnabled() and pick up the
-			// mirrored direction.
-			if (_settingsLocalization.IsCurrentLanguageRtl())
-				_rightToLeftText.EnableRightToLeftInPdfDocument(this, true);
-
 			// The header builder gets the same right-to-left and cell helpers, so the header block
 			// follows the same direction and styling as the material tables.
 			_headerTableBuilder = new HeaderTableBuilder(_pdfTableFactory, _rightToLeftText, _pdfCellFactory,
@@ -70,7 +74,7 @@ namespace LorlaLia.Reports.CuttingListReport
 
 		private void SetPageOrientation()
 		{
-			PageOrientation = PageOrientation.Portrait;
+			Settings.Orientation = PageOrientation.Portrait;
 		}
 
 		/// <summary>
@@ -79,15 +83,15 @@ namespace LorlaLia.Reports.CuttingListReport
 		/// </summary>
 		private void SetPageMargin(float topMargin, float bottomMargin)
 		{
-			PageMargin.Bottom = bottomMargin;
-			PageMargin.Top = topMargin;
-			PageMargin.Left = topMargin;
-			PageMargin.Right = topMargin;
+			Settings.Margin.Bottom = bottomMargin;
+			Settings.Margin.Top = topMargin;
+			Settings.Margin.Left = topMargin;
+			Settings.Margin.Right = topMargin;
 		}
 
 		private void SetPageSize()
 		{
-			PageSize = _pageSizeFactory.Create();
+			Settings.PageSize = _pageSizeFactory.CreateA4();
 		}
 
 		/// <summary>
@@ -98,54 +102,54 @@ namespace LorlaLia.Reports.CuttingListReport
 		/// </summary>
 		private void AddCurrentCell(Font phraseFont, string title, int align, PdfPTable mainTable)
 		{
-			var output = _job.MaterialList.FirstOrDefault(x => StringExtensions.IsEqual(x.Name, title));
+			var output = _processedJobResultsHolder.UsedMaterials.UsedSheetMaterials.FirstOrDefault(x => string.Equals(x.Name, title, StringComparison.OrdinalIgnoreCase));
 			var text = (output != null) ? output.Name : "";
 
 			var phrase = _phraseFactory.Create(text, phraseFont);
-			var cell = _pdfCellFactory.Create(phrase);
-			_pdfCellFactory.SetHorizontalAlignment(cell, align);
-			_pdfCellFactory.SetLeft(cell, false);
-			_pdfCellFactory.SetBottom(cell, false);
-			_pdfCellFactory.SetUseVariableBorders(cell, true);
+			var cell = new PdfPCell(phrase);
+			cell.HorizontalAlignment = align;
+			cell.DisableBorderSide(Rectangle.LEFT_BORDER);
+			cell.DisableBorderSide(Rectangle.BOTTOM_BORDER);
+			cell.UseVariableBorders = true;
 			_pdfCellExtensions.SetBorderWidth(cell, 5f, 5f, 5f, 5f);
 
 			Phrase phrase1 = _phraseFactory.Create("#", phraseFont);
-			var cell1 = _pdfCellFactory.Create(phrase1);
-			_pdfCellFactory.SetHorizontalAlignment(cell1, PdfPCell.ALIGN_RIGHT);
-			_pdfCellFactory.SetLeft(cell1, false);
-			_pdfCellFactory.SetBottom(cell1, false);
-			_pdfCellFactory.SetUseVariableBorders(cell1, true);
+			var cell1 = new PdfPCell(phrase1);
+			cell1.HorizontalAlignment = PdfPCell.ALIGN_RIGHT;
+			cell1.DisableBorderSide(Rectangle.LEFT_BORDER);
+			cell1.DisableBorderSide(Rectangle.BOTTOM_BORDER);
+			cell1.UseVariableBorders = true;
 			_pdfCellExtensions.SetBorderWidth(cell1, 5f, 5f, 5f, 5f);
 
-			Phrase phrase2 = _phraseFactory.Create(_cuttingListReportDataGenerator.CountText, phraseFont);
-			var cell2 = _pdfCellFactory.Create(phrase2);
-			_pdfCellFactory.SetHorizontalAlignment(cell2, PdfPCell.ALIGN_LEFT);
-			_pdfCellFactory.SetLeft(cell2, false);
-			_pdfCellFactory.SetBottom(cell2, false);
-			_pdfCellFactory.SetUseVariableBorders(cell2, true);
+			Phrase phrase2 = _phraseFactory.Create(Resources.Qty, phraseFont);
+			var cell2 = new PdfPCell(phrase2);
+			cell2.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
+			cell2.DisableBorderSide(Rectangle.LEFT_BORDER);
+			cell2.DisableBorderSide(Rectangle.BOTTOM_BORDER);
+			cell2.UseVariableBorders = true;
 			_pdfCellExtensions.SetBorderWidth(cell2, 5f, 5f, 5f, 5f);
 
-			Phrase phrase3 = _phraseFactory.Create(_cuttingListReportDataGenerator.LengthPlaceHolderText, phraseFont);
-			var cell3 = _pdfCellFactory.Create(phrase3);
-			_pdfCellFactory.SetHorizontalAlignment(cell3, PdfPCell.ALIGN_RIGHT);
-			_pdfCellFactory.SetLeft(cell3, false);
-			_pdfCellFactory.SetBottom(cell3, false);
-			_pdfCellFactory.SetUseVariableBorders(cell3, true);
+			Phrase phrase3 = _phraseFactory.Create(Resources.Length, phraseFont);
+			var cell3 = new PdfPCell(phrase3);
+			cell3.HorizontalAlignment = PdfPCell.ALIGN_RIGHT;
+			cell3.DisableBorderSide(Rectangle.LEFT_BORDER);
+			cell3.DisableBorderSide(Rectangle.BOTTOM_BORDER);
+			cell3.UseVariableBorders = true;
 			_pdfCellExtensions.SetBorderWidth(cell3, 5f, 5f, 5f, 5f);
 
-			Phrase phrase4 = _phraseFactory.Create(_cuttingListReportDataGenerator.WidthPlaceHolderText, phraseFont);
-			var cell4 = _pdfCellFactory.Create(phrase4);
-			_pdfCellFactory.SetHorizontalAlignment(cell4, PdfPCell.ALIGN_RIGHT);
-			_pdfCellFactory.SetLeft(cell4, false);
-			_pdfCellFactory.SetBottom(cell4, false);
-			_pdfCellFactory.SetUseVariableBorders(cell4, true);
+			Phrase phrase4 = _phraseFactory.Create(Resources.Width, phraseFont);
+			var cell4 = new PdfPCell(phrase4);
+			cell4.HorizontalAlignment = PdfPCell.ALIGN_RIGHT;
+			cell4.DisableBorderSide(Rectangle.LEFT_BORDER);
+			cell4.DisableBorderSide(Rectangle.BOTTOM_BORDER);
+			cell4.UseVariableBorders = true;
 			_pdfCellExtensions.SetBorderWidth(cell4, 5f, 5f, 5f, 5f);
 
-			_pdfTableFactory.AddCell(mainTable, cell);
-			_pdfTableFactory.AddCell(mainTable, cell1);
-			_pdfTableFactory.AddCell(mainTable, cell2);
-			_pdfTableFactory.AddCell(mainTable, cell3);
-			_pdfTableFactory.AddCell(mainTable, cell4);
+			mainTable.AddCell(cell);
+			mainTable.AddCell(cell1);
+			mainTable.AddCell(cell2);
+			mainTable.AddCell(cell3);
+			mainTable.AddCell(cell4);
 		}
 
 		private void AddLabelAndValueCells(Font phraseFont, PdfPTable mainTable,
@@ -154,7 +158,7 @@ namespace LorlaLia.Reports.CuttingListReport
 			// Each call emits two cells. For right-to-left languages the label goes first and the
 			// value second. Otherwise the value goes first, so the pair reads in the expected
 			// order once the document mirrors columns.
-			if (_settingsLocalization.IsCurrentLanguageRtl())
+			if (!_rightToLeftText.TextLeftToRight)
 			{
 				mainTable.AddCell(_phraseFactory.Create(labelCellContent, phraseFont));
 				mainTable.AddCell(_phraseFactory.Create(valueCellContent, phraseFont));
@@ -174,49 +178,48 @@ namespace LorlaLia.Reports.CuttingListReport
 		private void AddMainTableRow(Font phraseFont, PdfPTable mainTable,
 			MainTableRow mainTableRow)
 		{
-			var valueCell = _pdfCellFactory.Create(_phraseFactory.Create(mainTableRow.NumberText, phraseFont));
-			_pdfCellFactory.SetHorizontalAlignment(valueCell, PdfPCell.ALIGN_RIGHT);
-			_pdfCellFactory.SetLeft(valueCell, false);
-			_pdfCellFactory.SetBottom(valueCell, true);
-			_pdfCellFactory.SetUseVariableBorders(valueCell, true);
+			var valueCell = new PdfPCell(_phraseFactory.Create(mainTableRow.PanelName, phraseFont));
+			valueCell.HorizontalAlignment = PdfPCell.ALIGN_RIGHT;
+			valueCell.DisableBorderSide(Rectangle.LEFT_BORDER);
+			valueCell.EnableBorderSide(Rectangle.BOTTOM_BORDER);
+			valueCell.UseVariableBorders = true;
 			_pdfCellExtensions.SetBorderWidth(valueCell, 5f, 5f, 5f, 5f);
 			_pdfCellExtensions.SetBorderWidth(valueCell, 5f, 5f, 5f, 5f);
 
-			var countCell = _pdfCellFactory.Create(_phraseFactory.Create(mainTableRow.CountText, phraseFont));
-			_pdfCellFactory.SetHorizontalAlignment(countCell, PdfPCell.ALIGN_LEFT);
-			_pdfCellFactory.SetLeft(countCell, false);
-			_pdfCellFactory.SetBottom(countCell, true);
-			_pdfCellFactory.SetUseVariableBorders(countCell, true);
+			var countCell = new PdfPCell(_phraseFactory.Create(mainTableRow.PanelQuantity.ToString(), phraseFont));
+			countCell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
+			countCell.DisableBorderSide(Rectangle.LEFT_BORDER);
+			countCell.EnableBorderSide(Rectangle.BOTTOM_BORDER);
+			countCell.UseVariableBorders = true;
 			_pdfCellExtensions.SetBorderWidth(countCell, 5f, 5f, 5f, 5f);
 			_pdfCellExtensions.SetBorderWidth(countCell, 5f, 5f, 5f, 5f);
 
-			var lengthCell = _pdfCellFactory
-				.Create(_phraseFactory.Create(mainTableRow.LengthText, phraseFont));
-			_pdfCellFactory.SetHorizontalAlignment(lengthCell, PdfPCell.ALIGN_RIGHT);
-			_pdfCellFactory.SetLeft(lengthCell, false);
-			_pdfCellFactory.SetBottom(lengthCell, true);
-			_pdfCellFactory.SetUseVariableBorders(lengthCell, true);
+			var lengthCell = new PdfPCell(_phraseFactory.Create(mainTableRow.ConvertedLength, phraseFont));
+			lengthCell.HorizontalAlignment = PdfPCell.ALIGN_RIGHT;
+			lengthCell.DisableBorderSide(Rectangle.LEFT_BORDER);
+			lengthCell.EnableBorderSide(Rectangle.BOTTOM_BORDER);
+			lengthCell.UseVariableBorders = true;
 			_pdfCellExtensions.SetBorderWidth(lengthCell, 5f, 5f, 5f, 5f);
 			_pdfCellExtensions.SetBorderWidth(lengthCell, 5f, 5f, 5f, 5f);
 
-			var widthCell = _pdfCellFactory.Create(_phraseFactory
-				.Create(mainTableRow.WidthText, phraseFont));
-			_pdfCellFactory.SetHorizontalAlignment(widthCell, PdfPCell.ALIGN_RIGHT);
-			_pdfCellFactory.SetLeft(widthCell, false);
-			_pdfCellFactory.SetBottom(widthCell, true);
-			_pdfCellFactory.SetUseVariableBorders(widthCell, true);
+			var widthCell = new PdfPCell(_phraseFactory
+				.Create(mainTableRow.ConvertedWidth, phraseFont));
+			widthCell.HorizontalAlignment = PdfPCell.ALIGN_RIGHT;
+			widthCell.DisableBorderSide(Rectangle.LEFT_BORDER);
+			widthCell.EnableBorderSide(Rectangle.BOTTOM_BORDER);
+			widthCell.UseVariableBorders = true;
 			_pdfCellExtensions.SetBorderWidth(widthCell, 5f, 5f, 5f, 5f);
 			_pdfCellExtensions.SetBorderWidth(widthCell, 5f, 5f, 5f, 5f);
 
 			// The column order comes from the order of these AddCell calls, not the order the
 			// cells are built in above: number, width, length, count.
-			_pdfTableFactory.AddCell(mainTable, valueCell);
-			_pdfTableFactory.AddCell(mainTable, widthCell);
-			_pdfTableFactory.AddCell(mainTable, lengthCell);
-			_pdfTableFactory.AddCell(mainTable, countCell);
+			mainTable.AddCell(valueCell);
+			mainTable.AddCell(widthCell);
+			mainTable.AddCell(lengthCell);
+			mainTable.AddCell(countCell);
 
-			AddLabelAndValueCells(phraseFont, mainTable, mainTableRow.LabelText, mainTableRow.ValueText);
-			AddLabelAndValueCells(phraseFont, mainTable, mainTableRow.LabelText2, mainTableRow.ValueText2);
+			AddLabelAndValueCells(phraseFont, mainTable, mainTableRow.ConvertedLengthBeforeEdging, mainTableRow.ConvertedWidthBeforeEdging);
+			AddLabelAndValueCells(phraseFont, mainTable, mainTableRow.EdgingDescription, mainTableRow.PanelNotes);
 		}
 
 		/// <summary>
@@ -226,7 +229,7 @@ namespace LorlaLia.Reports.CuttingListReport
 		private PdfPTable CreateMainTable(Font fontTitle, Font textFont)
 		{
 			var mainTable = _pdfTableFactory
-				.Create(1, _pdfCellFactory.Create(), _rightToLeftText.IsEnabled(), new List<float>
+				.Create(1, _pdfCellFactory.CreateDefaultCell(), _rightToLeftText.TextLeftToRight, new List<float>
 				{
 					100f
 				});
@@ -234,7 +237,7 @@ namespace LorlaLia.Reports.CuttingListReport
 			mainTable.HorizontalAlignment = Element.ALIGN_LEFT;
 			mainTable.SpacingAfter = 6f;
 
-			var headerHolderTable = _headerTableBuilder.Create(_job, _processedJobResultsHolder, fontTitle,
+			var headerHolderTable = _headerTableBuilder.BuildTable(_job, _processedJobResultsHolder, fontTitle,
 				textFont);
 			var headerHolderCell = new PdfPCell(headerHolderTable);
 			headerHolderCell.Colspan = 1;
@@ -253,20 +256,20 @@ namespace LorlaLia.Reports.CuttingListReport
 		/// </summary>
 		private PdfPCell CreateEmptyCell(int columnSpan)
 		{
-			var cell = _pdfCellFactory.Create(_phraseFactory.Create(string.Empty));
-			_pdfCellFactory.SetHorizontalAlignment(cell, Rectangle.ALIGN_RIGHT);
-			_pdfCellFactory.SetLeft(cell, false);
-			_pdfCellFactory.SetColspan(cell, columnSpan);
-			_pdfCellFactory.SetUseVariableBorders(cell, true);
+			var cell = new PdfPCell(_phraseFactory.Create(string.Empty));
+			cell.HorizontalAlignment = Rectangle.ALIGN_RIGHT;
+			cell.DisableBorderSide(Rectangle.LEFT_BORDER);
+			cell.Colspan = columnSpan;
+			cell.UseVariableBorders = true;
 			return cell;
 		}
 
 		private PdfPCell CreatePlaceholderCell(int columnSpan)
 		{
 			var cell = _pdfCellFactory.Create("");
-			_pdfCellFactory.SetColspan(cell, columnSpan);
-			_pdfCellFactory.SetLeft(cell, false);
-			_pdfCellFactory.SetUseVariableBorders(cell, true);
+			cell.Colspan = columnSpan;
+			cell.DisableBorderSide(Rectangle.LEFT_BORDER);
+			cell.UseVariableBorders = true;
 			return cell;
 		}
 
@@ -276,21 +279,47 @@ namespace LorlaLia.Reports.CuttingListReport
 		/// </summary>
 		private PdfPCell CreateQuantityFooterCell()
 		{
-			var cell = _pdfCellFactory.Create();
-			_pdfCellFactory.SetColspan(cell, 2);
-			_pdfCellFactory.SetHorizontalAlignment(cell, PdfPCell.ALIGN_LEFT);
-			_pdfCellFactory.SetUseVariableBorders(cell, true);
-			_pdfCellFactory.SetLeft(cell, false);
-			_pdfCellFactory.SetRight(cell, false);
-			_pdfCellFactory.SetBottom(cell, false);
+			var cell = _pdfCellFactory.CreateDefaultCell();
+			cell.Colspan = 2;
+			cell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
+			cell.UseVariableBorders = true;
+			cell.DisableBorderSide(Rectangle.LEFT_BORDER);
+			cell.DisableBorderSide(Rectangle.RIGHT_BORDER);
+			cell.DisableBorderSide(Rectangle.BOTTOM_BORDER);
 			return cell;
+		}
+
+		/// <summary>
+		/// One material's table: the material's name and the column captions, then a row for each
+		/// of its placed panels, closed by the quantity footer. Every row spans the eight columns
+		/// of a panel row.
+		/// </summary>
+		private PdfPTable GenerateRow(Font titleFont, Font phraseFont, IEnumerable<IOptimizedPanel> optimizedPanels, string materialUid)
+		{
+			var table = _pdfTableFactory.Create(8, _pdfCellFactory.CreateDefaultCell(), _rightToLeftText.TextLeftToRight,
+				new List<float> { 20f, 10f, 10f, 6f, 10f, 10f, 20f, 14f });
+			table.WidthPercentage = 100f;
+			table.SpacingAfter = 6f;
+
+			var material = _processedJobResultsHolder.UsedMaterials.UsedSheetMaterials.FirstOrDefault(x => x.UID == materialUid);
+			AddCurrentCell(titleFont, material == null ? "" : material.Name, PdfPCell.ALIGN_LEFT, table);
+			table.AddCell(CreateEmptyCell(3));
+
+			foreach (var mainTableRow in _cuttingListReportDataGenerator.GetMainTableRows(optimizedPanels, _processedJobResultsHolder))
+			{
+				AddMainTableRow(phraseFont, table, mainTableRow);
+			}
+
+			table.AddCell(CreateQuantityFooterCell());
+			table.AddCell(CreatePlaceholderCell(6));
+			return table;
 		}
 
 		protected override void GenerateContents(Document document, PdfWriter writer)
 		{
 			// All three fonts share one Arial base so glyph coverage stays the same across header
 			// and tables. The style value 0 means a normal, non-bold weight.
-			var baseFont = _arialFontFactory.Create();
+			var baseFont = _arialFontFactory.Get();
 			var fontTitle = new Font(baseFont, BoldFontSize);
 			var textFont = new Font(baseFont, NormalFontSize, 0);
 			// Table body text is two points below FontSize. For example, FontSize 10 gives 8-point
@@ -302,10 +331,10 @@ namespace LorlaLia.Reports.CuttingListReport
 			document.Add(mainTable);
 
 			// Produces one table per processed material result, in the holder's order.
-			foreach (var item in _processedJobResultsHolder.Results)
+			foreach (var item in _processedJobResultsHolder.OptimizationsPerMaterial)
 			{
-				var materialInfo = item.MaterialInfo;
-				var optimizedPanels = item.OptimizedPanels;
+				var materialInfo = item.MaterialUid;
+				var optimizedPanels = item.PlacedPieces;
 				var pdfPTable = GenerateRow(fontTitle, fontPhrase, optimizedPanels, materialInfo);
 				document.Add(pdfPTable);
 			}

@@ -39,24 +39,24 @@ namespace LorlaLia.Reports.CuttingListReport
         [ImportingConstructor]
         public CuttingListReport(IReportDetails reportDetails)
         {
-            // The right-to-left flag goes to both the report and its data generator, so the two
-            // always lay out in the same direction.
+            // The measurement converter goes to both the report and its data generator, so the
+            // two write sizes in the same units.
             Report = new CuttingList(
                 reportDetails.Job,
-                reportDetails.OptimizerResult,
-                reportDetails.MaterialsManager,
-                reportDetails.SettingsManager,
-                reportDetails.MachineUnitsConverter,
-                reportDetails.MeasurementsManager,
-                reportDetails.LinkedReports,
-                reportDetails.LogoImage,
-                reportDetails.Printer,
-                reportDetails.ReportSettings,
-                reportDetails.ReportFont,
-                reportDetails.RightToLeftReport,
-                reportDetails.DatabaseEditor,
-                reportDetails.ReportCulture,
-                new CuttingListReportDataGenerator(reportDetails.RightToLeftReport));
+                reportDetails.PageSizeFactory,
+                reportDetails.PageMarginFactory,
+                reportDetails.ReportSectionHeaderBuilder,
+                reportDetails.ReportSectionFooterBuilder,
+                reportDetails.RightToLeftText,
+                reportDetails.ArialFontFactory,
+                reportDetails.PhraseFactory,
+                reportDetails.PdfCellFactory,
+                reportDetails.PdfTableFactory,
+                reportDetails.ProcessedJobResultsHolder,
+                reportDetails.ConvertMeasurementToText,
+                reportDetails.SettingsLocalization,
+                reportDetails.PdfCellExtensions,
+                new CuttingListReportDataGenerator(reportDetails.ConvertMeasurementToText));
         }
 
         #endregion Constructors
@@ -65,7 +65,7 @@ namespace LorlaLia.Reports.CuttingListReport
 
         public string Name
         {
-            get { return Resources.cuttingListReport; }
+            get { return Resources.CuttingList; }
         }
 
         public string TrackingName

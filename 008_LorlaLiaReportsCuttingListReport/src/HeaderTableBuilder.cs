@@ -42,12 +42,12 @@ namespace LorlaLia.Reports.CuttingListReport
             Font defaultFont,
             Font headerFont)
         {
-            var headerTableFirstCell = _pdfCellFactory.CreateInstance();
+            var headerTableFirstCell = _pdfCellFactory.CreateDefaultCell();
 
             // Five relative column widths, in the order label, value, spacer, label, value. For
             // example, the weights 2, 3, 1, 2 and 1.5 add up to 9.5, so the first value column
             // gets 3/9.5 of the width, about 32%.
-            var headerPdfTable = _pdfTableFactory.CreateInstance(5, headerTableFirstCell, _rightToLeftText.IsRtl,
+            var headerPdfTable = _pdfTableFactory.Create(5, headerTableFirstCell, _rightToLeftText.TextLeftToRight,
                     new List<float>() {
                 2,
                 3.0f,
@@ -72,24 +72,24 @@ namespace LorlaLia.Reports.CuttingListReport
                     // This border applies only to cells that are added as phrases. Cells built as
                     // PdfPCell objects, such as the title and the spacers, keep their own border
                     // settings.
-                    _pdfCellExtensions.SetBorderWidths(headerPdfTable.DefaultCell, tableBorderWidth, tableBorderWidth, tableBorderWidth, tableBorderWidth);
+                    _pdfCellExtensions.SetBorderWidth(headerPdfTable.DefaultCell, tableBorderWidth, tableBorderWidth, tableBorderWidth, tableBorderWidth);
 
                     // One cell instance is reused for every blank slot. This only works while it
                     // is never changed after it is first added.
-                    var emptyCell = _pdfCellFactory.CreateInstance("");
+                    var emptyCell = _pdfCellFactory.Create("");
                     emptyCell.Border = PdfPCell.NO_BORDER;
 
-                    var headerData = _cuttingListReportDataGenerator.GenerateHeaderData(job, processedJobResultsHolder);
+                    var headerData = _cuttingListReportDataGenerator.GetHeaderData(job, processedJobResultsHolder);
                     // job name
-                    var titleCell = new PdfPCell(_phraseFactory.BuildPhrase(headerData.OptimizationName,
+                    var titleCell = new PdfPCell(_phraseFactory.Create(headerData.OptimizationName,
                        headerFont));
                     titleCell.Border = PdfPCell.NO_BORDER;
                     // The title spans all five columns so that it takes up a whole row by itself.
                     titleCell.Colspan = 5;
                     titleCell.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
                     
-                    _pdfCellExtensions.SetBorderWidths(titleCell, 1, 1, 1, 1);
-                    _pdfCellExtensions.SetPaddings(titleCell, 0, 1, 0, 0);
+                    _pdfCellExtensions.SetBorderWidth(titleCell, 1, 1, 1, 1);
+                    _pdfCellExtensions.SetPadding(titleCell, 0, 1, 0, 0);
 
                     headerPdfTable.AddCell(titleCell);
                     // After the 5-column title row, these five borderless empty cells make a full
@@ -103,35 +103,35 @@ namespace LorlaLia.Reports.CuttingListReport
                     // Each row holds exactly five cells: label, value, spacer, label, value.
                     // PdfPTable wraps to a new row only after five cells, so adding or removing
                     // one cell here shifts every later pair into the wrong column.
-                    headerPdfTable.AddCell(_phraseFactory.BuildPhrase(headerData.Section1.Label, defaultFont));
-                    headerPdfTable.AddCell(_phraseFactory.BuildPhrase(headerData.Section1.Value, defaultFont));
+                    headerPdfTable.AddCell(_phraseFactory.Create(headerData.Section1.Title, defaultFont));
+                    headerPdfTable.AddCell(_phraseFactory.Create(headerData.Section1.Value, defaultFont));
                     headerPdfTable.AddCell(emptyCell);
-                    headerPdfTable.AddCell(_phraseFactory.BuildPhrase(headerData.Section2.Label, defaultFont));
-                    headerPdfTable.AddCell(_phraseFactory.BuildPhrase(headerData.Section2.Value, defaultFont));
+                    headerPdfTable.AddCell(_phraseFactory.Create(headerData.Section2.Title, defaultFont));
+                    headerPdfTable.AddCell(_phraseFactory.Create(headerData.Section2.Value, defaultFont));
 
-                    headerPdfTable.AddCell(_phraseFactory.BuildPhrase(headerData.Section3.Label, defaultFont));
-                    headerPdfTable.AddCell(_phraseFactory.BuildPhrase(headerData.Section3.Value, defaultFont));
+                    headerPdfTable.AddCell(_phraseFactory.Create(headerData.Section3.Title, defaultFont));
+                    headerPdfTable.AddCell(_phraseFactory.Create(headerData.Section3.Value, defaultFont));
                     headerPdfTable.AddCell(emptyCell);
-                    headerPdfTable.AddCell(_phraseFactory.BuildPhrase(headerData.Section4.Label, defaultFont));
-                    headerPdfTable.AddCell(_phraseFactory.BuildPhrase(headerData.Section4.Value, defaultFont));
+                    headerPdfTable.AddCell(_phraseFactory.Create(headerData.Section4.Title, defaultFont));
+                    headerPdfTable.AddCell(_phraseFactory.Create(headerData.Section4.Value, defaultFont));
 
-                    headerPdfTable.AddCell(_phraseFactory.BuildPhrase(headerData.Section5.Label, defaultFont));
-                    headerPdfTable.AddCell(_phraseFactory.BuildPhrase(headerData.Section5.Value, defaultFont));
+                    headerPdfTable.AddCell(_phraseFactory.Create(headerData.Section5.Title, defaultFont));
+                    headerPdfTable.AddCell(_phraseFactory.Create(headerData.Section5.Value, defaultFont));
                     headerPdfTable.AddCell(emptyCell);
-                    headerPdfTable.AddCell(_phraseFactory.BuildPhrase(headerData.Section6.Label, defaultFont));
-                    headerPdfTable.AddCell(_phraseFactory.BuildPhrase(headerData.Section6.Value, defaultFont));
+                    headerPdfTable.AddCell(_phraseFactory.Create(headerData.Section6.Title, defaultFont));
+                    headerPdfTable.AddCell(_phraseFactory.Create(headerData.Section6.Value, defaultFont));
 
-                    headerPdfTable.AddCell(_phraseFactory.BuildPhrase(headerData.Section7.Label, defaultFont));
-                    headerPdfTable.AddCell(_phraseFactory.BuildPhrase(headerData.Section7.Value, defaultFont));
+                    headerPdfTable.AddCell(_phraseFactory.Create(headerData.Section7.Title, defaultFont));
+                    headerPdfTable.AddCell(_phraseFactory.Create(headerData.Section7.Value, defaultFont));
                     headerPdfTable.AddCell(emptyCell);
-                    headerPdfTable.AddCell(_phraseFactory.BuildPhrase(headerData.Section8.Label, defaultFont));
-                    headerPdfTable.AddCell(_phraseFactory.BuildPhrase(headerData.Section8.Value, defaultFont));
+                    headerPdfTable.AddCell(_phraseFactory.Create(headerData.Section8.Title, defaultFont));
+                    headerPdfTable.AddCell(_phraseFactory.Create(headerData.Section8.Value, defaultFont));
 
-                    headerPdfTable.AddCell(_phraseFactory.BuildPhrase(headerData.Section9.Label, defaultFont));
-                    headerPdfTable.AddCell(_phraseFactory.BuildPhrase(headerData.Section9.Value, defaultFont));
+                    headerPdfTable.AddCell(_phraseFactory.Create(headerData.Section9.Title, defaultFont));
+                    headerPdfTable.AddCell(_phraseFactory.Create(headerData.Section9.Value, defaultFont));
                     headerPdfTable.AddCell(emptyCell);
-                    headerPdfTable.AddCell(_phraseFactory.BuildPhrase(headerData.Section10.Label, defaultFont));
-                    headerPdfTable.AddCell(_phraseFactory.BuildPhrase(headerData.Section10.Value, defaultFont));
+                    headerPdfTable.AddCell(_phraseFactory.Create(headerData.Section10.Title, defaultFont));
+                    headerPdfTable.AddCell(_phraseFactory.Create(headerData.Section10.Value, defaultFont));
 
 
 

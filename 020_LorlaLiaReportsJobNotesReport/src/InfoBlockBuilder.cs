@@ -190,8 +190,8 @@ namespace LorlaLia.Reports.JobNotesReport
 
             // Without these two fillers the date would start a new row in the first column and
             // leave that row incomplete.
-            var c1 = table.AddCell(cellBlankS);
-            var c2 = table.AddCell(cellBlankS);
+            table.AddCell(cellBlankS);
+            table.AddCell(cellBlankS);
 
             tmp = Resources.DateRequired + Resources.Separator +
                 job.Details.DateRequired.ToShortDateString();

@@ -117,7 +117,7 @@ namespace LorlaLia.Reports.JobNotesReport
             // of each page when the notes run across pages.
             table.HeaderRows = colspan;
             table.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
-            var temp = table.AddCell(cell);
+            table.AddCell(cell);
             table.AddCell(
                 phraseFactory.Create(job.Details.Notes, font));
 
@@ -148,7 +148,7 @@ namespace LorlaLia.Reports.JobNotesReport
             infoBlock.HorizontalAlignment = Element.ALIGN_CENTER;
             pdfCellExtensions.SetPadding(infoBlock, 0, 0, 10f, 0f);
             pdfCellExtensions.SetBorderWidth(infoBlock, .5f, .5f, .5f, .5f);
-            var temp = table.AddCell(infoBlock);
+            table.AddCell(infoBlock);
 
             return table;
         }

@@ -3,6 +3,7 @@ namespace LorlaLia.Backup
     using System.Collections.Generic;
     using System.IO;
 
+    using LorlaLia.Core.Interfaces;
     using LorlaLia.Dialog.Interfaces;
     using LorlaLia.Infrastructure.Interfaces;
     using LorlaLia.Settings.Interfaces;
@@ -12,7 +13,7 @@ namespace LorlaLia.Backup
     /// Builds a zip of the application data folder, adding the settings file under a "Settings"
     /// folder only when a custom settings location was in use at start.
     /// </summary>
-    public class BackupService
+    public class BackupService : IBackupService
     {
         private readonly IZipSaveDialogFactory zipSaveDialogFactory;
 

@@ -2,6 +2,7 @@ namespace LorlaLia.Backup
 {
     using System.IO;
 
+    using LorlaLia.Core.Interfaces;
     using LorlaLia.Dialog.Interfaces;
     using LorlaLia.Domain.Library.Interfaces;
     using LorlaLia.Domain.Materials.Interfaces;
@@ -12,7 +13,7 @@ namespace LorlaLia.Backup
     /// <summary>
     /// Restores a backup chosen by the user, then reloads materials, settings and library items.
     /// </summary>
-    public class RestoreService
+    public class RestoreService : IRestoreService
     {
         private readonly IMaterials<ISheetMaterial> sheetMaterialGroup;
 

@@ -14,7 +14,7 @@ using LorlaLia.InputItems.Interfaces;
 
 namespace LorlaLia.Domain.Job
 {
-	public class Job : IJob 
+	public class Job : IJob, ILorlaLiaJob
     {
         // Public
 		public Job(
@@ -90,6 +90,8 @@ namespace LorlaLia.Domain.Job
 
 
 		public int Seed { get; set; }
+
+		public ISelectedTab SelectedTab { get; } = new SelectedTab();
 		public ISaveState SaveState { get; private set; }
 		public IOptimizationState OptimizationResultsState { get; private set; }
 

@@ -4,6 +4,7 @@
  * by the command's lambda rather than kept in a field. The environment is stored, so the link is
  * read when the command runs.
  */
+using JetBrains.Annotations;
 using LorlaLia.InfraStructure.Xaml;
 using Microsoft.Practices.Prism.Commands;
 using LorlaLia.Infrastructure.Interfaces;

@@ -65,6 +65,12 @@ namespace LorlaLia.Infrastructure
 
         public bool IsBusinessEditionActive => _licenseInformation.IsBusinessEditionActive;
 
+        public bool IsAlphaActive { get; }
+
+        public bool IsExperimentalFeaturesEnabled { get; }
+
+        public bool IsDataReadOnly { get; }
+
         public string ApplicationReportsPath => Path.Combine(ApplicationTempPath, "Reports");
 
         public string ApplicationTempPath

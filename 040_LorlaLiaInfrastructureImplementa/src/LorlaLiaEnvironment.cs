@@ -197,19 +197,19 @@ public class LorlaLiaEnvironment : ILorlaLiaEnvironment
 	}
 
 	public string DefaultSheetMaterialPath {
-		get { return System.IO.Path.Combine(this.ApplicationSettingsPath, "SheetMaterials"); }
+		get { return System.IO.Path.Combine(ApplicationDataPath, "SheetMaterials"); }
 	}
 
 	public string DefaultHardwareMaterialPath {
-		get { return System.IO.Path.Combine(this.ApplicationSettingsPath, "HardwareMaterials"); }
+		get { return System.IO.Path.Combine(ApplicationDataPath, "HardwareMaterials"); }
 	}
 
 	public string DefaultLabourResourcePath {
-		get { return System.IO.Path.Combine(this.ApplicationSettingsPath, "LabourResources"); }
+		get { return System.IO.Path.Combine(ApplicationDataPath, "LabourResources"); }
 	}
 
 	public string DefaultEdgingMaterialPath {
-		get { return System.IO.Path.Combine(this.ApplicationSettingsPath, "EdgingMaterials"); }
+		get { return System.IO.Path.Combine(ApplicationDataPath, "EdgingMaterials"); }
 	}
 
 	public string ApplicationDashPatternsPath {
@@ -217,11 +217,11 @@ public class LorlaLiaEnvironment : ILorlaLiaEnvironment
 	}
 
 	public string ApplicationSettingsPath {
-		get { return settingsLocationWrapper.UseCustomSettingsLocationApplicationStart ? settingsLocationWrapper.CustomSettingsLocationApplicationStart : ApplicationDataPath; }
+		get { return settingsLocationWrapper.UseCustomSettingsLocationApplicationStart ? settingsLocationWrapper.CustomSettingsLocationApplicationStart : DefaultApplicationSettingsPath; }
 	}
 
 	public string DefaultApplicationSettingsPath {
-		get { return System.IO.Path.Combine(ApplicationPath, "Settings"); }
+		get { return System.IO.Path.Combine(DefaultApplicationDataPath, "settings.xml"); }
 	}
 
 	public RegistryKey ApplicationRegistryPath {

@@ -1,6 +1,7 @@
 /*
  * Exposes, through read-only properties, the application's folder locations, default data
- * locations, web page links, the line separator text and whether the business edition is active.
+ * locations, web page links, the line separator text, whether the business edition is active and
+ * whether the preview features are on and the data is read-only.
  * Every member is a getter, so callers can read these values but never change them through this
  * contract. Nothing here says when or how the values are computed; each implementation decides
  * that.
@@ -114,10 +115,15 @@ namespace LorlaLia.Infrastructure.Interfaces
         string ApplicationSettingsLocationPath { get; }
 
         /// <summary>
-        /// The only boolean here; callers can branch on it to decide which edition's behaviour
-        /// applies.
+        /// Callers can branch on it to decide which edition's behaviour applies.
         /// </summary>
         bool IsBusinessEditionActive { get; }
+
+        bool IsAlphaActive { get; }
+
+        bool IsExperimentalFeaturesEnabled { get; }
+
+        bool IsDataReadOnly { get; }
 
         string LinkToHolesAndGroovingExplination { get; }
 

@@ -1,6 +1,6 @@
 /*
- * Holds five independent settable flags, each false unless set, naming which print or label
- * selectors to show and whether to switch tabs.
+ * Holds six independent settable flags, each false unless set, naming which print or label
+ * selectors to show, whether to switch tabs and whether the run follows a file load.
  */
 namespace LorlaLia.Infrastructure.Interfaces
 {
@@ -11,5 +11,6 @@ namespace LorlaLia.Infrastructure.Interfaces
         public bool ShowBatchPrintLabelSelector { get; set; }
         public bool ShowPrintLabelsSelector { get; set; }
         public bool SwitchToOptimizationTab { get; set; }
+        public bool LoadingFromFile { get; set; }
     }
 }

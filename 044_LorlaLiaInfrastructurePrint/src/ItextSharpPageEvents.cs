@@ -12,7 +12,6 @@ namespace LorlaLia.Infrastructure.Print
     using LorlaLia.Interfaces;
     using LorlaLia.Languages.Properties;
     using LorlaLia.Report.Interfaces;
-    using iTextSharp.text.pdf.parser;
 
     public class ItextSharpPageEvents : PdfPageEventHelper
     {

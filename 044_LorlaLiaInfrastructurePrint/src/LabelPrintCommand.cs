@@ -4,6 +4,7 @@
  */
 namespace LorlaLia.Infrastructure.Print
 {
+    using LorlaLia.Infrastructure.Print.Interfaces;
     using LorlaLia.Report;
     using LorlaLia.Report.Interfaces;
     using LorlaLia.Settings.Interfaces.Entity;

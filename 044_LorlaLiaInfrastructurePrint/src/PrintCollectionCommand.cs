@@ -7,6 +7,7 @@
 namespace LorlaLia.Infrastructure.Print
 {
     using LorlaLia.Handlers;
+    using LorlaLia.Infrastructure.Interfaces;
     using LorlaLia.Metrics.Interfaces;
     using LorlaLia.Report.Interfaces;
     using System;

@@ -29,7 +29,7 @@ namespace LorlaLia.Infrastructure.Print
 
 		private static string GetFileBaseName()
 		{
-			return Guid.NewGuid().ToString();
+			return System.Guid.NewGuid().ToString();
 		}
 	}
 }

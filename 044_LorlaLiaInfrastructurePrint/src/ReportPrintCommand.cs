@@ -2,6 +2,7 @@
  * Decorates another IPrintCommand: NullReport instances are dropped, and any other report has its
  * name saved as the last printed report before it is forwarded unchanged with its path.
  */
+using LorlaLia.Infrastructure.Print.Interfaces;
 using LorlaLia.Report.Interfaces;
 using LorlaLia.Settings.Interfaces.Entity;
 

@@ -128,12 +128,12 @@ namespace LorlaLia.Materials
         /// </summary>
         public bool PriceMethodPerFullRoll
         {
-            get { return _material.PriceMethod == EdgingPricingMethod.FullRoll; }
+            get { return _material.PriceMethod == EdgingPricingMethod.PerRoll; }
             set
             {
-                if (value && _material.PriceMethod != EdgingPricingMethod.FullRoll)
+                if (value && _material.PriceMethod != EdgingPricingMethod.PerRoll)
                 {
-                    _material.PriceMethod = EdgingPricingMethod.FullRoll;
+                    _material.PriceMethod = EdgingPricingMethod.PerRoll;
                     OnPropertyChanged("PriceMethodPerLength");
                     OnPropertyChanged("RollLength");
                 }
@@ -142,12 +142,12 @@ namespace LorlaLia.Materials
 
         public bool PriceMethodPerMM
         {
-            get { return _material.PriceMethod == EdgingPricingMethod.PerLength; }
+            get { return _material.PriceMethod == EdgingPricingMethod.PerUnitMeasure; }
             set
             {
-                if (value && _material.PriceMethod != EdgingPricingMethod.PerLength)
+                if (value && _material.PriceMethod != EdgingPricingMethod.PerUnitMeasure)
                 {
-                    _material.PriceMethod = EdgingPricingMethod.PerLength;
+                    _material.PriceMethod = EdgingPricingMethod.PerUnitMeasure;
                     OnPropertyChanged("PriceMethodPerLength");
                     OnPropertyChanged("RollLength");
                 }
@@ -184,19 +184,19 @@ namespace LorlaLia.Materials
             {
                 switch (_settingsLocalization.MeasurementType)
                 {
-                    case MeasurementTypes.Millimeter:
+                    case MeasurementTypes.InchesBase32:
                         return Resources.SellPerInch;
-                    case MeasurementTypes.Centimeter:
+                    case MeasurementTypes.FeetBase32:
                         return Resources.SellPerFoot;
-                    case MeasurementTypes.Inch:
+                    case MeasurementTypes.InchesDecimal:
                         return Resources.SellPerInch;
-                    case MeasurementTypes.Foot:
+                    case MeasurementTypes.FeetDecimal:
                         return Resources.SellPerFoot;
-                    case MeasurementTypes.Meter:
+                    case MeasurementTypes.Millimeters:
                         return Resources.SellPerMeter;
                     case MeasurementTypes.Generic:
                         return Resources.SellPerUnit;
-                    case MeasurementTypes.LegacyMillimeter:
+                    case MeasurementTypes.Centimeters:
                         return Resources.SellPerMeter;
                     default:
                         return Resources.Unknown;
@@ -208,9 +208,9 @@ namespace LorlaLia.Materials
         /// Each flag tests the current measurement type against its pair through the matcher, e.g.
         /// a Foot setting makes PricePerFootShow true.
         /// </summary>
-        public bool PricePerMeterShow { get { return _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.Meter) || _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.LegacyMillimeter); } }
-        public bool PricePerFootShow { get { return _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.Centimeter) || _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.Foot); } }
-        public bool PricePerInchShow { get { return _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.Millimeter) || _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.Inch); } }
+        public bool PricePerMeterShow { get { return _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.Millimeters) || _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.Centimeters); } }
+        public bool PricePerFootShow { get { return _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.FeetBase32) || _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.FeetDecimal); } }
+        public bool PricePerInchShow { get { return _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.InchesBase32) || _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.InchesDecimal); } }
 
         /// <summary>
         /// True only when the material charges machining and the business edition is active, so the

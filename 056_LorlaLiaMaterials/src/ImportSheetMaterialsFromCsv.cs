@@ -11,6 +11,7 @@ using System.Linq;
 using LorlaLia.Csv.Interfaces;
 using LorlaLia.Domain.Materials.Interfaces;
 using LorlaLia.Handlers;
+using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Interfaces.Jobs;
 using LorlaLia.Languages.Properties;
 using LorlaLia.Materials.Csv;

@@ -65,8 +65,8 @@ namespace LorlaLia.Materials
                     _value.SetWidth(value);
                     // The notification names come from resource strings, so bindings must use
                     // those same names.
-                    OnPropertyChanged(Resources.WidthLabel);
-                    OnPropertyChanged(Resources.SubMaterialWidthInDomainSingular);
+                    OnPropertyChanged(Resources.Width);
+                    OnPropertyChanged(Resources.Size);
                     this.SelectCommand.RaiseCanExecuteChanged();
                 }
             }
@@ -81,8 +81,8 @@ namespace LorlaLia.Materials
                 {
                     _value.SetQuantity(value);
                     OnPropertyChanged(Resources.Quantity);
-                    OnPropertyChanged(Resources.SubMaterialWidthInDomainSingular);
-                    OnPropertyChanged(Resources.SubMaterialQuantityInDomainSingular);
+                    OnPropertyChanged(Resources.Size);
+                    OnPropertyChanged(Resources.Unlimited);
                     this.SelectCommand.RaiseCanExecuteChanged();
                 }
             }
@@ -116,7 +116,7 @@ namespace LorlaLia.Materials
                 {
                     _value.SetLength(value);
                     OnPropertyChanged(Resources.Length);
-                    OnPropertyChanged(Resources.SubMaterialWidthInDomainSingular);
+                    OnPropertyChanged(Resources.Size);
                     this.SelectCommand.RaiseCanExecuteChanged();
                 }
             }

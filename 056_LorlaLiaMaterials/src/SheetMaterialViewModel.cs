@@ -338,19 +338,19 @@ namespace LorlaLia.Materials
         // square-meter text. Any type not listed falls back to Resources.Unknown.
         switch(_settingsLocalization.MeasurementType) {
 
-          case MeasurementTypes.SquareInch:
+          case MeasurementTypes.InchesDecimal:
             return Resources.SellPerSquareInch;
-          case MeasurementTypes.SquareFoot:
+          case MeasurementTypes.FeetDecimal:
             return Resources.SellPerSquareFoot;
-          case MeasurementTypes.ImperialSquareInch:
+          case MeasurementTypes.InchesBase32:
             return Resources.SellPerSquareInch;
-          case MeasurementTypes.ImperialSquareFoot:
+          case MeasurementTypes.FeetBase32:
             return Resources.SellPerSquareFoot;
-          case MeasurementTypes.SquareUnit:
+          case MeasurementTypes.Generic:
             return Resources.SellPerSquareUnit;
-          case MeasurementTypes.SquareMeter:
+          case MeasurementTypes.Millimeters:
             return Resources.SellPerSquareMeter;
-          case MeasurementTypes.PricePerMillimeter:
+          case MeasurementTypes.Centimeters:
             return Resources.SellPerSquareMeter;
           default:
             return Resources.Unknown;
@@ -365,8 +365,8 @@ namespace LorlaLia.Materials
     {
       // True for SquareMeter or PricePerMillimeter, the same test as
       // CuttingChargePricePerMeterShow.
-      get { return _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.SquareMeter)
-                   || _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.PricePerMillimeter); }
+      get { return _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.Millimeters)
+                   || _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.Centimeters); }
     }
 
     /// <summary>
@@ -383,7 +383,7 @@ namespace LorlaLia.Materials
     /// </summary>
     public bool PricePerSquareUnitShow
     {
-      get { return _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.SquareUnit); }
+      get { return _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.Generic); }
     }
 
     /// <summary>
@@ -411,17 +411,17 @@ namespace LorlaLia.Materials
     }
 
     private bool CuttingChargePricePerModularInchShow() {
-      if(_measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.ImperialSquareInch))
+      if(_measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.InchesBase32))
         return true;
-      if(_measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.SquareInch))
+      if(_measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.InchesDecimal))
         return true;
       return false;
     }
 
     private bool CuttingChargePricePerModularFootShow() {
-      if(_measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.SquareFoot))
+      if(_measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.FeetDecimal))
         return true;
-      if(_measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.ImperialSquareFoot))
+      if(_measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.FeetBase32))
         return true;
       return false;
     }
@@ -431,8 +431,8 @@ namespace LorlaLia.Materials
     /// </summary>
     public bool CuttingChargePricePerMeterShow
     {
-      get { return _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.SquareMeter)
-                   || _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.PricePerMillimeter); }
+      get { return _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.Millimeters)
+                   || _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.Centimeters); }
     }
 
     /// <summary>
@@ -440,7 +440,7 @@ namespace LorlaLia.Materials
     /// </summary>
     public bool CuttingChargePricePerUnitShow
     {
-      get { return _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.SquareUnit); }
+      get { return _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.Generic); }
     }
 
     /// <summary>
@@ -575,7 +575,7 @@ namespace LorlaLia.Materials
     {
       get
       {
-        return _sheetMaterial.PriceMethod == SheetPricingMethod.ByPerSheet;
+        return _sheetMaterial.PriceMethod == SheetPricingMethod.PerFullSheet;
       }
       set
       {
@@ -586,9 +586,9 @@ namespace LorlaLia.Materials
 
         // Notifications are raised only when the method really changes, and both pricing
         // properties are raised so the paired radio buttons stay consistent.
-        if(!(_sheetMaterial.PriceMethod == SheetPricingMethod.ByPerSheet))
+        if(!(_sheetMaterial.PriceMethod == SheetPricingMethod.PerFullSheet))
         {
-          _sheetMaterial.PriceMethod = SheetPricingMethod.ByPerSheet;
+          _sheetMaterial.PriceMethod = SheetPricingMethod.PerFullSheet;
           OnPropertyChanged("PriceMethodPerFullSheet");
           OnPropertyChanged("PriceMethodPerUnit");
         }
@@ -603,7 +603,7 @@ namespace LorlaLia.Materials
     {
       get
       {
-        return _sheetMaterial.PriceMethod == SheetPricingMethod.ByPerUnit;
+        return _sheetMaterial.PriceMethod == SheetPricingMethod.PerSqm;
       }
       set
       {
@@ -612,9 +612,9 @@ namespace LorlaLia.Materials
         if(!value)
           return;
 
-        if(!(_sheetMaterial.PriceMethod == SheetPricingMethod.ByPerUnit))
+        if(!(_sheetMaterial.PriceMethod == SheetPricingMethod.PerSqm))
         {
-          _sheetMaterial.PriceMethod = SheetPricingMethod.ByPerUnit;
+          _sheetMaterial.PriceMethod = SheetPricingMethod.PerSqm;
           OnPropertyChanged("PriceMethodPerFullSheet");
           OnPropertyChanged("PriceMethodPerUnit");
         }

@@ -27,7 +27,6 @@ using LorlaLia.Materials.Import;
 using LorlaLia.Materials.Interfaces;
 using LorlaLia.Settings.Interfaces;
 using Microsoft.Practices.Prism.Commands;
-using MaterialFileName = LorlaLia.Settings.Interfaces.SettingsTypes.MaterialFileName;
 
 #endregion
 
@@ -348,7 +347,7 @@ namespace LorlaLia.Materials
         {
             // Only asks for confirmation; RemoveMaterial is handed over as the callback, so
             // nothing is deleted here.
-            promptDialog.PromptYesNo(Resources.AreYouSureYouWantToDelete.StringAppend(MaterialFileName.Sheet).StringAppend(" ").StringAppend(" ").StringAppend(SelectedMaterial.Name), Resources.DeleteMaterial, RemoveMaterial);
+            promptDialog.PromptYesNo(string.Format("{0} {1}{2} {3}", Resources.AreYouSureYouWantToDelete, Environment.NewLine, Environment.NewLine, SelectedMaterial.Name), Resources.DeleteMaterial, RemoveMaterial);
         }
 
         void RemoveMaterial()

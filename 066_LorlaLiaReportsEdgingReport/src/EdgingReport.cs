@@ -1,7 +1,7 @@
 using LorlaLia.Domain.Job.Interfaces;
 using LorlaLia.InputItems;
 using LorlaLia.InputItems.Interfaces;
-using LorlaLia.Languages;
+using LorlaLia.Languages.Properties;
 using LorlaLia.Report;
 using LorlaLia.Report.Interfaces;
 using LorlaLia.Report.Interfaces.FontFactories;
@@ -27,24 +27,24 @@ namespace LorlaLia.Reports.EdgingReport
         public EdgingReport(IReportDetails reportDetails)
         {
             Report = new Edging(
-                reportDetails.ArialFontFactory,
-                reportDetails.LanguageService,
-                reportDetails.LogoHelper,
-                reportDetails.BarCodeCreator,
-                reportDetails.PdfTableFactory,
-                reportDetails.PdfCellFactory,
-                reportDetails.PhraseFactory,
+                reportDetails.Job,
+                reportDetails.PageSizeFactory,
+                reportDetails.PageMarginFactory,
+                reportDetails.ReportSectionHeaderBuilder,
+                reportDetails.ReportSectionFooterBuilder,
                 reportDetails.RightToLeftText,
-                reportDetails.PdfTableExtensions, 
-                reportDetails.PdfCellExtensions,
-                reportDetails.ChunkFactory);
+                reportDetails.ArialFontFactory,
+                reportDetails.PhraseFactory,
+                reportDetails.PdfCellFactory,
+                reportDetails.PdfTableFactory,
+                reportDetails.PdfCellExtensions);
         }
 
         public string Name
         {
             // This is the localised display name. TrackingName below stays fixed whatever the
             // language.
-            get { return LanguageConstants.EdgingReportName; }
+            get { return Resources.Edging; }
         }
 
         public string TrackingName

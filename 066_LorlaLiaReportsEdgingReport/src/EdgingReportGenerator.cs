@@ -8,12 +8,14 @@ namespace LorlaLia.Reports.EdgingReport
 	using iTextSharp.text.pdf;
 	using InputItems;
 	using InputItems.Interfaces;
+	using InputItems.Plugins.Edging;
+	using InputItems.Plugins.Hardware;
 	using Domain.Job.Interfaces;
 	using Report;
 	using Report.Interfaces;
 	using Report.Interfaces.FontFactories;
 	
-	[Export(typeof(IReportGenerator))]
+	[Export(typeof(IReport))]
 	
 	public partial class Edging : Report
 	{
@@ -63,27 +65,27 @@ namespace LorlaLia.Reports.EdgingReport
 			
 			_InputItemReportGroupingFactory = new InputItemReportGroupingFactory();
 
-			PageSettings.IncludeSectionHeader = true;
+			Settings.ShowHeaderOnFirstPage = true;
 
 			_InfoBlockBuilder = new InfoBlockBuilder(_ArialFontFactory, _PdfTableFactory, _RightToLeftText, _PdfCellFactory, _PhraseFactory, _PdfCellExtensions);			
 		}
 
 		private void SetPageOrientation()
 		{
-			PageSettings.PageOrientation = PageOrientation.Portrait;
+			Settings.Orientation = PageOrientation.Portrait;
 		}
 
 		private void SetTopAndBottomMarginInMillimeters(float topMargin, float bottomMargin)
 		{
-			PageSettings.Margins.Bottom = bottomMargin;
-			PageSettings.Margins.Top = topMargin;
-			PageSettings.Margins.Left = topMargin;
-			PageSettings.Margins.Right = topMargin;
+			Settings.Margin.Bottom = bottomMargin;
+			Settings.Margin.Top = topMargin;
+			Settings.Margin.Left = topMargin;
+			Settings.Margin.Right = topMargin;
 		}
 
 		private void SetPageSize()
 		{
-			PageSettings.PageSize = _PageSizeFactory.Create();
+			Settings.PageSize = _PageSizeFactory.CreateA4();
 		}
 
 		/// <summary>
@@ -101,17 +103,17 @@ namespace LorlaLia.Reports.EdgingReport
 			{
 				// An edging item has one column set, so it is wrapped in a one-element list to
 				// match the grouped shape that purchased items already carry.
-				var edgingItemSettings = edgingItem.ReportColumns;
+				var edgingItemSettings = edgingItem.GetReportColumns();
 
 				var settings = new List<IReportColumns>();
 				settings.Add(edgingItemSettings);
-				edgingSettings = _InputItemReportGroupingFactory.AddReportColumnsGroup(settings, edgingSettings);
+				edgingSettings = _InputItemReportGroupingFactory.GetColumnsForSingleJobItem(settings, edgingSettings);
 			}
 
 			foreach (var purchasedItem in edgeJobPurchasedItems)
 			{
-				var purchasedItemSettings = purchasedItem.GroupedReportColumns;
-				edgingSettings = _InputItemReportGroupingFactory.AddReportColumnsGroup(purchasedItemSettings, edgingSettings);
+				var purchasedItemSettings = purchasedItem.GetLinkedPluginReportColumns();
+				edgingSettings = _InputItemReportGroupingFactory.GetColumnsForSingleJobItem(purchasedItemSettings, edgingSettings);
 			}
 
 			return edgingSettings;
@@ -130,14 +132,14 @@ namespace LorlaLia.Reports.EdgingReport
 				// takes this branch at its later position.
 				if (reportSetting == reportSettings.First())
 				{
-					var cell = new PdfPCell(_PhraseFactory.Create(reportSetting.ColumnHeaderInReports, headerFont));
+					var cell = new PdfPCell(_PhraseFactory.Create(reportSetting.ColumnHeader, headerFont));
 					cell.Border = Rectangle.BOX;
 					cell.Colspan = 1;
 					cell.UseVariableBorders = true;
 					_PdfCellExtensions.SetPadding(cell, 0f, 1.25f, 1.5f, 1.25f);
-					_PdfCellExtensions.SetBorders(cell, 1, 0, 1, 0);
+					_PdfCellExtensions.SetBorderWidth(cell, 1, 0, 1, 0);
 
-					var result = contentTable.AddCell(cell);
+					contentTable.AddCell(cell);
 
 					continue;
 				}
@@ -146,19 +148,19 @@ namespace LorlaLia.Reports.EdgingReport
 				// is walked again for each column.
 				if (reportSetting == reportSettings.Last())
 				{
-					var cell = new PdfPCell(_PhraseFactory.Create(reportSetting.ColumnHeaderInReports, headerFont));
+					var cell = new PdfPCell(_PhraseFactory.Create(reportSetting.ColumnHeader, headerFont));
 					cell.Border = Rectangle.BOX;
 					cell.Colspan = 1;
 					cell.UseVariableBorders = true;
 					_PdfCellExtensions.SetPadding(cell, 0f, 1.25f, 1.5f, 1.25f);
-					_PdfCellExtensions.SetBorders(cell, 1, 0, 1, 1);
+					_PdfCellExtensions.SetBorderWidth(cell, 1, 0, 1, 1);
 
-					var result = contentTable.AddCell(cell);
+					contentTable.AddCell(cell);
 
 					continue;
 				}
 
-				contentTable.AddCell(_PhraseFactory.Create(reportSetting.ColumnHeaderInReports, headerFont));
+				contentTable.AddCell(_PhraseFactory.Create(reportSetting.ColumnHeader, headerFont));
 			}
 		}
 
@@ -166,19 +168,19 @@ namespace LorlaLia.Reports.EdgingReport
 		{
 			// A one-column table at full width whose single cell holds the info block, giving a
 			// border around the whole block.
-			var table = _PdfTableFactory.CreatePdfPTable(1, _PdfCellFactory.Create(), _RightToLeftText.IsEnabled, new List<float>() { 1 });
+			var table = _PdfTableFactory.Create(1, _PdfCellFactory.CreateDefaultCell2(), _RightToLeftText.TextLeftToRight, new List<float>() { 1 });
 			table.WidthPercentage = 100;
 			// The direction is fixed to left-to-right here even though the right-to-left flag is
 			// passed to the factory.
 			table.RunDirection = PdfWriter.RUN_DIRECTION_LTR;
 			table.SpacingAfter = 5f;
 
-			var infoCell = new PdfPCell(_InfoBlockBuilder.BuildInfoBlock(this._Job, contentHeaderFont, contentFont));
+			var infoCell = new PdfPCell(_InfoBlockBuilder.BuildInfoBlockHeader(this._Job, contentHeaderFont, contentFont));
 			infoCell.Border = 0;
 			infoCell.Colspan = 1;
 			_PdfCellExtensions.SetPadding(infoCell, 0f, 0f, 0f, 0f);
-			_PdfCellExtensions.SetBorders(infoCell, 1, 1, 1, 1);
-			var result = table.AddCell(infoCell);
+			_PdfCellExtensions.SetBorderWidth(infoCell, 1, 1, 1, 1);
+			table.AddCell(infoCell);
 
 			return table;
 		}
@@ -188,7 +190,7 @@ namespace LorlaLia.Reports.EdgingReport
 			var edgingCell = new PdfPCell(_PhraseFactory.Create(string.Empty));
 
 			_PdfCellExtensions.SetPadding(edgingCell, 0, 0.5f, 0.25f, 0.5f);
-			_PdfCellExtensions.SetBorders(edgingCell, 0, 1, 1, 1);
+			_PdfCellExtensions.SetBorderWidth(edgingCell, 0, 1, 1, 1);
 
 			edgingCell.Border = setBorderLineWidth;
 			edgingCell.UseVariableBorders = true;
@@ -224,15 +226,15 @@ namespace LorlaLia.Reports.EdgingReport
 		}
 		protected override void GenerateContents(Document document, PdfWriter writer)
 		{
-			var baseFontArial = _ArialFontFactory.Create();
+			var baseFontArial = _ArialFontFactory.Get();
 			var headerFont = new Font(baseFontArial, 18f);
 			var contentHeaderFont = new Font(baseFontArial, 8, Font.BOLD);
 			var contentFont = new Font(baseFontArial, 8, Font.NORMAL);
 
-			// Exact type matches are used, so subclasses of EdgingItem or PurchasedItem fall into
+			// Exact type matches are used, so subclasses of EdgingInputItem or HardwareInputItem fall into
 			// neither list and are left out of the report.
-			IEnumerable<IJobInputItem> edgingJobEdgingItems = _Job.EdgingItems.Where(x => x.GetType() == typeof(EdgingItem));
-			IEnumerable<IJobInputItem> edgingJobPurchasedItems = _Job.EdgingItems.Where(x => x.GetType() == typeof(PurchasedItem));
+			IEnumerable<IJobInputItem> edgingJobEdgingItems = _Job.InputItems.Where(x => x.GetType() == typeof(EdgingInputItem));
+			IEnumerable<IJobInputItem> edgingJobPurchasedItems = _Job.InputItems.Where(x => x.GetType() == typeof(HardwareInputItem));
 
 			// The document is kept in a field so other members of this partial class can add to it
 			// after this call.

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using LorlaLia.Domain.Job.Interfaces;
-using LorlaLia.Languages;
+using LorlaLia.Languages.Properties;
 using LorlaLia.Report;
 using LorlaLia.Report.Interfaces;
 using LorlaLia.Report.Interfaces.FontFactories;
@@ -66,9 +66,9 @@ namespace LorlaLia.Reports.EdgingReport
         /// </summary>
         public PdfPTable BuildInfoBlockHeader(IJob job, Font defaultFont, Font headerFont)
         {
-            PdfPCell cell = _pdfCellFactory.Create();
+            PdfPCell cell = _pdfCellFactory.CreateDefaultCell();
             // The table has five columns, one per width in this list.
-            var infoBlockTable = _pdfTableFactory.Create(PageConstants.InfoBlockHeaderTableHeightRatio, cell, _rightToLeftText.IsRightToLeft, new List<float>
+            var infoBlockTable = _pdfTableFactory.Create(PageConstants.InfoBlockHeaderTableHeightRatio, cell, _rightToLeftText.TextLeftToRight, new List<float>
             {
                 PageConstants.InfoBlockHeaderColumnOneWidth,
                 PageConstants.InfoBlockHeaderColumnTwoWidth,
@@ -92,13 +92,13 @@ namespace LorlaLia.Reports.EdgingReport
             PdfPCell emptyCell = _pdfCellFactory.Create(" ");
             emptyCell.Border = PageConstants.InfoBlockEmptyCellBorder;
 
-            // When the external job id is empty, the title has no suffix. Otherwise the id is
-            // appended after the anchor character.
+            // When the job code is empty, the title has no suffix. Otherwise the code is appended
+            // after a dash.
             string programNumber = "";
-            if (job.Details.ExternalJobId != "")
-                programNumber = string.Concat(LanguageConstants.AnkorChar, job.Details.ExternalJobId);
+            if (job.Details.Code != "")
+                programNumber = string.Concat(Resources.Dash, job.Details.Code);
 
-            PdfPCell titleCell = new PdfPCell(_phraseFactory.Create(string.Concat(LanguageConstants.EdgingReportTitle, programNumber), headerFont));
+            PdfPCell titleCell = new PdfPCell(_phraseFactory.Create(string.Concat(Resources.EdgingItemList, programNumber), headerFont));
             titleCell.Border = PageConstants.InfoBlockTitleCellBorder;
             titleCell.Colspan = PageConstants.InfoBlockTitleCellColspan;
             titleCell.HorizontalAlignment = PageConstants.InfoBlockTitleCellAlignment;
@@ -125,28 +125,28 @@ namespace LorlaLia.Reports.EdgingReport
             #region Labels
             // Each detail is added as a label with a colon followed by its value. Customer and job
             // fields interleave, with empty fillers between groups.
-            infoBlockTable.AddCell(_phraseFactory.Create(string.Concat(LanguageConstants.CustomerNameLabel, LanguageConstants.Colon), defaultFont));
-            infoBlockTable.AddCell(_phraseFactory.Create(job.Customer.Name, defaultFont));
+            infoBlockTable.AddCell(_phraseFactory.Create(string.Concat(Resources.ClientName, Resources.Separator), defaultFont));
+            infoBlockTable.AddCell(_phraseFactory.Create(job.Client.Name, defaultFont));
             infoBlockTable.AddCell(emptyCell);
 
-            infoBlockTable.AddCell(_phraseFactory.Create(string.Concat(LanguageConstants.JobNameLabel, LanguageConstants.Colon), defaultFont));
-            infoBlockTable.AddCell(_phraseFactory.Create(job.Details.Name, defaultFont));
-            infoBlockTable.AddCell(_phraseFactory.Create(string.Concat(LanguageConstants.CustomerContactLabel, LanguageConstants.Colon), defaultFont));
-            infoBlockTable.AddCell(_phraseFactory.Create(job.Customer.Contact, defaultFont));
+            infoBlockTable.AddCell(_phraseFactory.Create(string.Concat(Resources.JobCode, Resources.Separator), defaultFont));
+            infoBlockTable.AddCell(_phraseFactory.Create(job.Details.Code, defaultFont));
+            infoBlockTable.AddCell(_phraseFactory.Create(string.Concat(Resources.ClientCellphone, Resources.Separator), defaultFont));
+            infoBlockTable.AddCell(_phraseFactory.Create(job.Client.Cell, defaultFont));
             infoBlockTable.AddCell(emptyCell);
 
-            infoBlockTable.AddCell(_phraseFactory.Create(string.Concat(LanguageConstants.JobDescriptionLabel, LanguageConstants.Colon), defaultFont));
-            infoBlockTable.AddCell(_phraseFactory.Create(job.Details.Description, defaultFont));
-            infoBlockTable.AddCell(_phraseFactory.Create(string.Concat(LanguageConstants.CustomerReferenceLabel, LanguageConstants.Colon), defaultFont));
-            infoBlockTable.AddCell(_phraseFactory.Create(job.Customer.Reference, defaultFont));
+            infoBlockTable.AddCell(_phraseFactory.Create(string.Concat(Resources.Reference, Resources.Separator), defaultFont));
+            infoBlockTable.AddCell(_phraseFactory.Create(job.Details.Reference, defaultFont));
+            infoBlockTable.AddCell(_phraseFactory.Create(string.Concat(Resources.VatRegistrationNo, Resources.Separator), defaultFont));
+            infoBlockTable.AddCell(_phraseFactory.Create(job.Client.VatNumber, defaultFont));
             infoBlockTable.AddCell(emptyCell);
 
-            infoBlockTable.AddCell(_phraseFactory.Create(string.Concat(LanguageConstants.JobDateLabel, LanguageConstants.Colon), defaultFont));
+            infoBlockTable.AddCell(_phraseFactory.Create(string.Concat(Resources.DateRequired, Resources.Separator), defaultFont));
             // This uses the current thread culture's short date format, so the printed date varies
             // with the machine's regional settings.
-            infoBlockTable.AddCell(_phraseFactory.Create(job.Details.Date.ToShortDateString(), defaultFont));
-            infoBlockTable.AddCell(_phraseFactory.Create(string.Concat(LanguageConstants.CustomerNotesLabel, LanguageConstants.Colon), defaultFont));
-            infoBlockTable.AddCell(_phraseFactory.Create(job.Customer.Notes, defaultFont));
+            infoBlockTable.AddCell(_phraseFactory.Create(job.Details.DateRequired.ToShortDateString(), defaultFont));
+            infoBlockTable.AddCell(_phraseFactory.Create(string.Concat(Resources.Address, Resources.Separator), defaultFont));
+            infoBlockTable.AddCell(_phraseFactory.Create(job.Client.Address, defaultFont));
             infoBlockTable.AddCell(emptyCell);
             // The trailing fillers complete the last row, because cells in an incomplete final row
             // are not drawn.

@@ -153,7 +153,7 @@ namespace LorlaLia.Reports.ImportCodeQuoteReport
             busName.HorizontalAlignment = Element.ALIGN_CENTER;
             // The date comes from the machine's clock and short date format when the report is
             // built, not from the job.
-            var date = new PdfPCell(new Phrase(DateTime.Now.ToShortDateString(), normalFont))
+            var date = new PdfPCell(new Phrase(System.DateTime.Now.ToShortDateString(), normalFont))
             {
                 Colspan = 1, HorizontalAlignment = Element.ALIGN_RIGHT
             };

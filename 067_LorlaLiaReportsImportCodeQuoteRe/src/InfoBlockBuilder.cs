@@ -196,7 +196,7 @@ namespace LorlaLia.Reports.ImportCodeQuoteReport
             Font defaultFont,
             float columnWidth)
         {
-            return _quoteReport.TrimTextToFit(ref text, defaultFont.BaseFont, 8, columnWidth);
+            return _quoteReport.TrimTextToFit(ref text, defaultFont.BaseFont, 8, columnWidth, false);
         }
     }
 }

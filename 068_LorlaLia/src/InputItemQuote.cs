@@ -14,7 +14,6 @@ using iTextSharp.text.pdf;
 using LorlaLia.Languages.Properties;
 using LorlaLia.Settings.Interfaces;
 using LorlaLia.Settings.Interfaces.Entity;
-using InfoBlockBuilder = global::LorlaLia.Report.InformationBlock;
 
 namespace
     LorlaLia.Reports.
@@ -161,7 +160,7 @@ namespace
             // DateTime.Now is read when the footer is built, using the current culture's short
             // date format.
             PdfPCell dateRunCell = new PdfPCell(new Phrase(
-                DateTime.Now.ToShortDateString(),
+                System.DateTime.Now.ToShortDateString(),
                 innerTableCellFont))
             {
                 Colspan = (1),
@@ -289,8 +288,8 @@ namespace
             _pdfCellExtensions.SetPadding(subTotalCell, 0, 0, 10, 3);
             _pdfCellExtensions.SetBorderWidth(subTotalCell, 0f, 0f, 0f, 0.5f);
 
-            PdfPCell outsideSubTotalCell = innerTableGrandTotal.AddCell(subTotalHolderCell);
-            PdfPCell outsideSubTotalValueCell = innerTableGrandTotal.AddCell(subTotalCell);
+            innerTableGrandTotal.AddCell(subTotalHolderCell);
+            innerTableGrandTotal.AddCell(subTotalCell);
 
             // When the first tax does not apply, the cell still gets a space instead of a number.
             // That keeps the row in place so the grand total always sits on the same line.
@@ -312,8 +311,8 @@ namespace
             _pdfCellExtensions.SetPadding(
                 tax1NameCell, tax1CellPaddingLeft, 0, tax1CellPaddingRight, 3);
 
-            PdfPCell outsideTax1NameCell = innerTableGrandTotal.AddCell(tax1NameCell);
-            PdfPCell outsideTax1Cell = innerTableGrandTotal.AddCell(tax1Cell);
+            innerTableGrandTotal.AddCell(tax1NameCell);
+            innerTableGrandTotal.AddCell(tax1Cell);
 
             // The second tax cell falls back to an empty string while its name cell falls back to
             // a space; in both cases the row is kept so the grid stays complete.
@@ -336,8 +335,8 @@ namespace
                 tax2CellPaddingRight,
                 3);
 
-            PdfPCell outsideTax2NameCell = innerTableGrandTotal.AddCell(tax2NameCell);
-            PdfPCell outsideTax2Cell = innerTableGrandTotal.AddCell(tax2Cell);
+            innerTableGrandTotal.AddCell(tax2NameCell);
+            innerTableGrandTotal.AddCell(tax2Cell);
 
             innerTableGrandTotal.AddCell(grandTotalHolderCell);
             innerTableGrandTotal.AddCell(grandTotalCell);
@@ -360,9 +359,9 @@ namespace
             innerTableCutoutList.HeaderRows = 2;
             innerTableCutoutList.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
 
-            PdfPCell cell1 = innerTableCutoutList.AddCell(cell);
             innerTableCutoutList.AddCell(cell);
-            PdfPCell cell2 = innerTableCutoutList.AddCell(cell);
+            innerTableCutoutList.AddCell(cell);
+            innerTableCutoutList.AddCell(cell);
             innerTableCutoutList.AddCell(cell);
 
             // This overrides the HeaderRows value of 2 set above. The first row holds the two
@@ -416,7 +415,7 @@ namespace
             // This closing row spans nine columns on a two-column table; what iTextSharp does with
             // the extra span decides how the last row is drawn.
             PdfPCell cell3 = SpaceHolder(9);
-            PdfPCell cell4 = innerTableCutoutList.AddCell(cell3);
+            innerTableCutoutList.AddCell(cell3);
 
             return innerTableCutoutList;
         }
@@ -446,7 +445,7 @@ namespace
             };
             _pdfCellExtensions.SetPadding(cellInsertCellsPartsHeaderAndFooter2, 0, 0, 3, 3);
             _pdfCellExtensions.SetBorderWidth(cellInsertCellsPartsHeaderAndFooter2, 0, 0.5f, 0.5f, 0f);
-            PdfPCell cell = itemsInnerTable.AddCell(cellInsertCellsPartsHeaderAndFooter2);
+            itemsInnerTable.AddCell(cellInsertCellsPartsHeaderAndFooter2);
         }
 
         /// <summary>
@@ -509,7 +508,7 @@ namespace
             // header table holds one or two rows.
             if (_lorlaLiaEnvironment.IsBusinessEditionActive)
                 headerInnerTable.AddCell(_reportCompanyLogoGenerator.GenerateLogo());
-            PdfPCell cell1 = headerInnerTable.AddCell(cell);
+            headerInnerTable.AddCell(cell);
             return headerInnerTable;
         }
 

@@ -5,7 +5,7 @@ using LorlaLia.Report.Interfaces;
 using LorlaLia.Report.Interfaces.FontFactories;
 using LorlaLia.Settings.Interfaces;
 using LorlaLia.Settings.Interfaces.Entity;
-using LorlaLia.Settings.Languages;
+using LorlaLia.Languages.Properties;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using LorlaLia.Infrastructure.Interfaces;
@@ -77,9 +77,9 @@ namespace LorlaLia.Reports.InvoiceReport
 
             SetOrientation();
 
-            // Compression is set after page size, margins and orientation; the base report reads
-            // these settings when it generates the document.
-            this.PageSettings.CompressPdf = true;
+            // Each invoice starts on a page of its own; the base report reads these settings when
+            // it generates the document.
+            this.Settings.StartOnNewPage = true;
 
             this.pdfCellExtensions = new PdfCellExtensions(this.rightToLeftText);
             // The info block builder receives this report instance and the shared cell extensions,
@@ -89,46 +89,46 @@ namespace LorlaLia.Reports.InvoiceReport
 
         private void SetOrientation()
         {
-            this.PageSettings.Orientation = PageOrientation.Portrait;
+            this.Settings.Orientation = PageOrientation.Portrait;
         }
 
         private void SetMargins(float margin, float topMargin)
         {
-            this.PageSettings.Margins.Top = topMargin;
-            this.PageSettings.Margins.Left = margin;
-            this.PageSettings.Margins.Right = margin;
-            this.PageSettings.Margins.Bottom = margin;
+            this.Settings.Margin.Top = topMargin;
+            this.Settings.Margin.Left = margin;
+            this.Settings.Margin.Right = margin;
+            this.Settings.Margin.Bottom = margin;
         }
 
         private void SetPageSize()
         {
-            this.PageSettings.PageSize = this.pageSizeFactory.GetA4();
+            this.Settings.PageSize = this.pageSizeFactory.CreateA4();
         }
 
         private void AddFooterRow(Font footerFont, PdfPTable table)
         {
-            PdfPCell signatureCell = new PdfPCell(this.phraseFactory.Create(Localization.INVOICE_Signature, footerFont));
+            PdfPCell signatureCell = new PdfPCell(this.phraseFactory.Create(Resources.Name, footerFont));
             signatureCell.HorizontalAlignment = Element.ALIGN_CENTER;
             signatureCell.Border = Rectangle.NO_BORDER;
             signatureCell.UseAscender = true;
-            // Only top and bottom padding are set so the centred signature text has vertical room
-            // without shifting horizontally.
+            // Only top and bottom padding are set so the centred caption has vertical room without
+            // shifting horizontally.
             pdfCellExtensions.SetPadding(signatureCell, 0, 0, 6, 3);
-            pdfCellExtensions.SetBorderWidths(signatureCell, 0f, 0f, 0f, 0f);
+            pdfCellExtensions.SetBorderWidth(signatureCell, 0f, 0f, 0f, 0f);
             table.AddCell(signatureCell);
 
-            // These three notes use the table's default cell rather than a configured cell, so
+            // These three captions use the table's default cell rather than a configured cell, so
             // they take whatever border and padding that default provides.
-            table.AddCell(this.phraseFactory.Create(Localization.FOOTER_INVOICE_MadeFromApprovedWood, footerFont));
-            table.AddCell(this.phraseFactory.Create(Localization.FOOTER_INVOICE_SmallPrint, footerFont));
-            table.AddCell(this.phraseFactory.Create(Localization.INVOICE_Stamp, footerFont));
+            table.AddCell(this.phraseFactory.Create(Resources.Units, footerFont));
+            table.AddCell(this.phraseFactory.Create(Resources.UnitDescription, footerFont));
+            table.AddCell(this.phraseFactory.Create(Resources.PricePerUnit, footerFont));
 
-            PdfPCell thankYouCell = new PdfPCell(this.phraseFactory.Create(Localization.INVOICE_ThankYou, footerFont));
+            PdfPCell thankYouCell = new PdfPCell(this.phraseFactory.Create(Resources.LinePrice, footerFont));
             thankYouCell.HorizontalAlignment = Element.ALIGN_CENTER;
             thankYouCell.Border = Rectangle.NO_BORDER;
             thankYouCell.UseAscender = true;
             pdfCellExtensions.SetPadding(thankYouCell, 0, 0, 5, 3);
-            pdfCellExtensions.SetBorderWidths(thankYouCell, 0f, 0f, 0f, 0f);
+            pdfCellExtensions.SetBorderWidth(thankYouCell, 0f, 0f, 0f, 0f);
             table.AddCell(thankYouCell);
         }
 
@@ -143,7 +143,7 @@ namespace LorlaLia.Reports.InvoiceReport
             pdfCellExtensions.SetPadding(cell1, 10, 5, 8, 8);
             // The bottom border is drawn only on the last row so consecutive rows share one line
             // instead of doubling up; every row keeps top, left and right borders.
-            pdfCellExtensions.SetBorderWidths(cell1, 0.5f, 0.5f, 0.5f, isLastRow ? 0.5f : 0f);
+            pdfCellExtensions.SetBorderWidth(cell1, 0.5f, 0.5f, 0.5f, isLastRow ? 0.5f : 0f);
             table.AddCell(cell1);
 
             PdfPCell cell2 = new PdfPCell(this.phraseFactory.Create(row.Pcs, headerFont));
@@ -152,21 +152,21 @@ namespace LorlaLia.Reports.InvoiceReport
             cell2.UseAscender = true;
             // Left border width is zero for every cell after the first, so each vertical divider
             // is drawn once by the preceding cell's right edge.
-            pdfCellExtensions.SetBorderWidths(cell2, 0f, 0.5f, 0.5f, isLastRow ? 0.5f : 0f);
+            pdfCellExtensions.SetBorderWidth(cell2, 0f, 0.5f, 0.5f, isLastRow ? 0.5f : 0f);
             table.AddCell(cell2);
 
             PdfPCell qnt = new PdfPCell(this.phraseFactory.Create(row.Qnt, headerFont));
             qnt.HorizontalAlignment = Element.ALIGN_LEFT;
             qnt.Border = Rectangle.BOX;
             qnt.UseAscender = true;
-            pdfCellExtensions.SetBorderWidths(qnt, 0f, 0.5f, 0.5f, isLastRow ? 0.5f : 0f);
+            pdfCellExtensions.SetBorderWidth(qnt, 0f, 0.5f, 0.5f, isLastRow ? 0.5f : 0f);
             table.AddCell(qnt);
 
             PdfPCell unitPrice = new PdfPCell(this.phraseFactory.Create(row.U_Price, headerFont));
             unitPrice.HorizontalAlignment = Element.ALIGN_LEFT;
             unitPrice.Border = Rectangle.BOX;
             unitPrice.UseAscender = true;
-            pdfCellExtensions.SetBorderWidths(unitPrice, 0f, 0.5f, 0.5f, isLastRow ? 0.5f : 0f);
+            pdfCellExtensions.SetBorderWidth(unitPrice, 0f, 0.5f, 0.5f, isLastRow ? 0.5f : 0f);
             table.AddCell(unitPrice);
 
             PdfPCell amountUnits = new PdfPCell(this.phraseFactory.Create(row.Amount, headerFont));
@@ -174,7 +174,7 @@ namespace LorlaLia.Reports.InvoiceReport
             amountUnits.Border = Rectangle.BOX;
             amountUnits.UseAscender = true;
             pdfCellExtensions.SetPadding(amountUnits, 0, 10, 8, 8);
-            pdfCellExtensions.SetBorderWidths(amountUnits, 0f, 0.5f, 0.5f, isLastRow ? 0.5f : 0f);
+            pdfCellExtensions.SetBorderWidth(amountUnits, 0f, 0.5f, 0.5f, isLastRow ? 0.5f : 0f);
             table.AddCell(amountUnits);
         }
 
@@ -185,7 +185,7 @@ namespace LorlaLia.Reports.InvoiceReport
 
             // A single column at 100% width, so the logo (when added) and the customer details
             // stack vertically, each spanning the full page width between margins.
-            PdfPTable table = this.pdfTableFactory.Create(1, this.pdfCellFactory.CreateEmpty(), this.rightToLeftText.ReverseText(), tableWidths);
+            PdfPTable table = this.pdfTableFactory.Create(1, this.pdfCellFactory.CreateDefaultCell2(), this.rightToLeftText.TextLeftToRight, tableWidths);
             table.WidthPercentage = 100f;
             table.HorizontalAlignment = Element.ALIGN_LEFT;
             table.SpacingAfter = 5f;
@@ -194,13 +194,13 @@ namespace LorlaLia.Reports.InvoiceReport
             customerCell.HorizontalAlignment = Element.ALIGN_LEFT;
             customerCell.Border = Rectangle.NO_BORDER;
             pdfCellExtensions.SetPadding(customerCell, 0, 0, 0, 0);
-            pdfCellExtensions.SetBorderWidths(customerCell, 0f, 0f, 0f, 0f);
+            pdfCellExtensions.SetBorderWidth(customerCell, 0f, 0f, 0f, 0f);
 
-            // The logo is tied to the bank-details setting, not to a logo setting; when that
-            // setting is off the one-column table holds only the customer cell.
-            if (this.environment.WantsInvoiceBankDetails())
+            // The logo is shown only in the business edition; otherwise the one-column table holds
+            // only the customer cell.
+            if (this.environment.IsBusinessEditionActive)
             {
-                table.AddCell(this.invoiceLogoGenerator.GetLogo());
+                table.AddCell(this.invoiceLogoGenerator.GenerateLogo());
             }
 
             table.AddCell(customerCell);
@@ -215,20 +215,20 @@ namespace LorlaLia.Reports.InvoiceReport
             float[] tableWidths = new float[4];
             tableWidths[3] = 20f;
 
-            PdfPTable table = this.pdfTableFactory.Create(4, CreateDefaultCell(), this.rightToLeftText.ReverseText(), tableWidths);
+            PdfPTable table = this.pdfTableFactory.Create(4, CreateDefaultCell(), this.rightToLeftText.TextLeftToRight, tableWidths);
             table.DefaultCell.Border = Rectangle.NO_BORDER;
 
             // Eight cells fill two rows of four: labels for received-by, signature and date sit in
             // fixed positions with empty cells as spacers, so the count must stay a multiple of
             // four for the last row to render.
             table.AddCell(new Phrase("", bodyFont));
-            table.AddCell(new Phrase(Localization.INVOICE_ReceivedBy + "", bodyFont));
+            table.AddCell(new Phrase(Resources.Date + "", bodyFont));
             table.AddCell(new Phrase("", bodyFont));
-            table.AddCell(new Phrase(Localization.INVOICE_Signature + "", bodyFont));
+            table.AddCell(new Phrase(Resources.Name + "", bodyFont));
             table.AddCell(new Phrase("", bodyFont));
             table.AddCell(new Phrase("", bodyFont));
             table.AddCell(new Phrase("", bodyFont));
-            table.AddCell(new Phrase(Localization.INVOICE_Date + "", bodyFont));
+            table.AddCell(new Phrase(Resources.Signature + "", bodyFont));
 
             return table;
         }
@@ -239,12 +239,12 @@ namespace LorlaLia.Reports.InvoiceReport
             float[] tableWidths = new float[6];
             tableWidths[0] = 87f;
 
-            PdfPTable table = this.pdfTableFactory.Create(6, CreateDefaultCell(), this.rightToLeftText.ReverseText(), tableWidths);
+            PdfPTable table = this.pdfTableFactory.Create(6, CreateDefaultCell(), this.rightToLeftText.TextLeftToRight, tableWidths);
             table.DefaultCell.Border = Rectangle.NO_BORDER;
 
-            // When bank details are not wanted the six-column table is returned empty, which adds
-            // no rows to the page.
-            if (this.environment.WantsInvoiceBankDetails())
+            // Outside the business edition the six-column table is returned empty, which adds no
+            // rows to the page.
+            if (this.environment.IsBusinessEditionActive)
             {
                 table.AddCell(new Phrase(invoiceBankingSectionData.GetInvoiceBankDetails(), bodyFont));
                 table.AddCell(new Phrase(invoiceBankingSectionData.GetInvoiceBankDetails2(), bodyFont));
@@ -268,28 +268,28 @@ namespace LorlaLia.Reports.InvoiceReport
             // The default cell gets a fixed height of 14 so any padding cell the table inserts
             // matches the row height of the totals.
             blank.FixedHeight = 14f;
-            PdfPTable table = pdfTableFactory.Create(7, blank, this.rightToLeftText.ReverseText(), widths);
+            PdfPTable table = pdfTableFactory.Create(7, blank, this.rightToLeftText.TextLeftToRight, widths);
             table.HorizontalAlignment = Element.ALIGN_LEFT;
 
             PdfPCell cell = new PdfPCell(new Phrase(totals.GetTotalPackageLabel(), font));
-            pdfCellExtensions.SetBorderWidths(cell, 0.5f, 0f, 0.5f, 0f);
+            pdfCellExtensions.SetBorderWidth(cell, 0.5f, 0f, 0.5f, 0f);
             pdfCellExtensions.SetPadding(cell, 5, 2, 2, 2);
             cell.Border = Rectangle.BOX;
 
             PdfPCell cell2 = new PdfPCell(new Phrase(totals.GetPackageQuantity(), font));
             pdfCellExtensions.SetPadding(cell2, 5, 2, 2, 2);
-            pdfCellExtensions.SetBorderWidths(cell2, 0f, 0f, 0.5f, 0f);
+            pdfCellExtensions.SetBorderWidth(cell2, 0f, 0f, 0.5f, 0f);
             cell2.Border = Rectangle.BOX;
 
             PdfPCell cell3 = new PdfPCell(new Phrase(totals.GetTotalPcs(), font));
-            pdfCellExtensions.SetBorderWidths(cell3, 0.5f, 0f, 0f, 0f);
+            pdfCellExtensions.SetBorderWidth(cell3, 0.5f, 0f, 0f, 0f);
             pdfCellExtensions.SetPadding(cell3, 5, 2, 2, 2);
 
             PdfPCell cell4 = new PdfPCell(new Phrase(totals.GetCubeMetersAmount(), font));
             cell4.Colspan = 2;
             cell4.Border = Rectangle.BOX;
             pdfCellExtensions.SetPadding(cell4, 2, 10, 2, 2);
-            pdfCellExtensions.SetBorderWidths(cell4, 0f, 0.5f, 0f, 0f);
+            pdfCellExtensions.SetBorderWidth(cell4, 0f, 0.5f, 0f, 0f);
 
             // Cells are added in the order the seven-column grid needs rather than the order they
             // are built: pieces and cubic metres (spanning two columns) first, then weight and
@@ -299,32 +299,32 @@ namespace LorlaLia.Reports.InvoiceReport
             table.AddCell(cell4);
 
             PdfPCell total = new PdfPCell(new Phrase(totals.GetTotalLabel(), font));
-            // When the price breakdown is shown the rows are taller, so less top padding is used:
-            // 8 versus 13 on the total label and 14 versus 20 on the weight cell's left padding.
-            int totalPadding = settingsTax.GetShowPriceBreakDown() ? 8 : 13;
-            int cellPadding = settingsTax.GetShowPriceBreakDown() ? 14 : 20;
+            // When the first tax applies less top padding is used: 8 versus 13 on the tax amount
+            // and 14 versus 20 on the tax title's left padding.
+            int totalPadding = settingsTax.TaxChargeApply ? 8 : 13;
+            int cellPadding = settingsTax.TaxChargeApply ? 14 : 20;
             pdfCellExtensions.SetPadding(total, 5, 2, totalPadding, 2);
-            pdfCellExtensions.SetBorderWidths(total, 0.5f, 0f, 0f, 0f);
+            pdfCellExtensions.SetBorderWidth(total, 0.5f, 0f, 0f, 0f);
 
             PdfPCell cell5 = new PdfPCell(new Phrase(totals.GetTotalWeight(), font));
-            pdfCellExtensions.SetBorderWidths(cell5, 0f, 0.5f, 0f, 0f);
+            pdfCellExtensions.SetBorderWidth(cell5, 0f, 0.5f, 0f, 0f);
             pdfCellExtensions.SetPadding(cell5, cellPadding, 2, totalPadding, 2);
 
             table.AddCell(cell5);
             table.AddCell(total);
 
             PdfPCell cell7 = new PdfPCell(new Phrase(totals.GetPallets(), font));
-            // Agent invoices use 4 top padding on the pallet and amount cells instead of 2, and 18
-            // instead of 25 left padding on the amount.
-            int palletsPadding = settingsTax.GetIsAgentInvoice() ? 4 : 2;
-            int padding = settingsTax.GetIsAgentInvoice() ? 18 : 25;
+            // When the second tax applies its cells get 4 top padding instead of 2, and its title 18
+            // instead of 25 left padding.
+            int palletsPadding = settingsTax.TaxSecondChargeApply ? 4 : 2;
+            int padding = settingsTax.TaxSecondChargeApply ? 18 : 25;
             pdfCellExtensions.SetPadding(cell7, 5, 2, palletsPadding, 2);
             // Pallets and amount form the bottom row, so both carry the bottom border that closes
             // the totals box.
-            pdfCellExtensions.SetBorderWidths(cell7, 0.5f, 0f, 0f, 0.5f);
+            pdfCellExtensions.SetBorderWidth(cell7, 0.5f, 0f, 0f, 0.5f);
 
             PdfPCell amount = new PdfPCell(new Phrase(totals.GetTotalAmount(), font));
-            pdfCellExtensions.SetBorderWidths(amount, 0f, 0.5f, 0f, 0.5f);
+            pdfCellExtensions.SetBorderWidth(amount, 0f, 0.5f, 0f, 0.5f);
             pdfCellExtensions.SetPadding(amount, padding, 2, palletsPadding, 2);
 
             table.AddCell(amount);
@@ -381,15 +381,15 @@ namespace LorlaLia.Reports.InvoiceReport
 
         protected override void GenerateContents(Document document, PdfWriter writer)
         {
-            var itextBaseFont = arialFontFactory.Create();
+            var itextBaseFont = arialFontFactory.Get();
             var headerFont = new Font(itextBaseFont, 10f);
             var footerFont = new Font(itextBaseFont, 5f, Font.BOLD);
             var bodyFont = new Font(itextBaseFont, 7f, Font.BOLD);
             var footerHugeFont = new Font(itextBaseFont, 10f, Font.BOLD);
             var termsFont = new Font(itextBaseFont, 6f, Font.NORMAL);
 
-            // Blocks are added to the document in reading order: header block, instructions, main
-            // table section, footer; reordering these calls reorders the printed page.
+            // Blocks are added to the document in reading order: header block, the table of lines,
+            // then the footer section and the terms; reordering these calls reorders the printed page.
             var tableSucceeded = document.Add(AddHeaderBlock(headerFont, bodyFont));
 
             var instructionsTableSucceeded = document.Add(AddInstructionsBlock(headerFont, footerHugeFont));
@@ -397,7 +397,7 @@ namespace LorlaLia.Reports.InvoiceReport
             // The fonts are passed out of order: footerFont (5pt bold) arrives as AddMainTable's
             // headerFont and headerFont (10pt) as its bodyFont, so the data table is built with
             // the small bold font for its headers.
-            CompleteSection(AddMainTable(document, writer, footerFont, headerFont));
+            this.Footer = AddMainTable(document, writer, footerFont, headerFont);
 
             AddFooter(document, termsFont, headerFont);
         }
@@ -405,10 +405,9 @@ namespace LorlaLia.Reports.InvoiceReport
         private IReportSection AddMainTable(Document document, PdfWriter writer, Font headerFont, Font bodyFont)
         {
             var reportSection = new ReportSection();
-            reportSection.Add(this.AddDataTable(headerFont, bodyFont, document));
-            // The section's minimum height is reserved from its footer's total height so the
-            // footer is not split from the rows above it; with no footer nothing is reserved.
-            reportSection.SetMinimumHeight(reportSection.Footer != null ? reportSection.Footer.TotalHeight : 0f);
+            reportSection.Table = this.AddDataTable(headerFont, bodyFont, document);
+            // The section's height is the table's total height; with no table it is 0.
+            reportSection.Height = reportSection.Table != null ? reportSection.Table.TotalHeight : 0f;
             return reportSection;
         }
     }

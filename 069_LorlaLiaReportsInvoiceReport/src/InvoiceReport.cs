@@ -2,7 +2,7 @@ namespace LorlaLia.Reports.InvoiceReport
 {
     using System.ComponentModel.Composition;
 
-    using LorlaLia.Languages;
+    using LorlaLia.Languages.Properties;
     using LorlaLia.Report.Interfaces;
 
     /// <summary>
@@ -19,26 +19,26 @@ namespace LorlaLia.Reports.InvoiceReport
         public InvoiceReport(IReportDetails reportDetails)
         {
             // MEF calls this constructor when it composes the export, so the invoice is built
-            // once, from the values reportDetails holds at that point. View logic and order
-            // details go only to the data generator, not to the invoice itself.
+            // once, from the values reportDetails holds at that point. The results and their
+            // summary factory go only to the data generator, not to the invoice itself.
             this.Report = new Invoice(
-                reportDetails.Card,
-                reportDetails.SheetDefinition,
-                reportDetails.Results,
-                reportDetails.Rows,
-                reportDetails.Columns,
-                reportDetails.Settings,
-                reportDetails.MachineReportData,
-                reportDetails.StitchModels,
-                reportDetails.CutModels,
-                reportDetails.OptimizeModels,
-                reportDetails.RotateModels,
-                reportDetails.BestFillAreaRatio,
-                reportDetails.SelectedAreaProportion,
-                reportDetails.NumberOfSheetsPerCut,
-                reportDetails.Customer,
                 reportDetails.Job,
-                new InvoiceReportDataGenerator(reportDetails.ViewLogic, reportDetails.OrderDetails));
+                reportDetails.PageSizeFactory,
+                reportDetails.PageMarginFactory,
+                reportDetails.ReportSectionHeaderBuilder,
+                reportDetails.ReportSectionFooterBuilder,
+                reportDetails.RightToLeftText,
+                reportDetails.ArialFontFactory,
+                reportDetails.PhraseFactory,
+                reportDetails.PdfCellFactory,
+                reportDetails.PdfTableFactory,
+                reportDetails.SettingsTax,
+                reportDetails.SettingsCompany,
+                reportDetails.SettingsUser,
+                reportDetails.LorlaLiaEnvironment,
+                reportDetails.ReportCompanyLogoGenerator,
+                reportDetails.SettingsTermsAndConditions,
+                new InvoiceReportDataGenerator(reportDetails.ResultsSummaryFactory, reportDetails.ProcessedJobResultsHolder));
         }
 
         /// <summary>
@@ -46,8 +46,8 @@ namespace LorlaLia.Reports.InvoiceReport
         /// </summary>
         public string Name
         {
-            // The display name is read from Localization on every access rather than stored.
-            get { return Localization.OutputFile_InvoiceReport; }
+            // The display name is read from the language resources on every access rather than stored.
+            get { return Resources.Invoice; }
         }
 
         /// <summary>
@@ -55,9 +55,9 @@ namespace LorlaLia.Reports.InvoiceReport
         /// </summary>
         public string TrackingName
         {
-            // The tracking name is a separate Localization entry from the display name, so the two
+            // The tracking name is a separate resource entry from the display name, so the two
             // can differ.
-            get { return Localization.Track_Invoice_Report; }
+            get { return Resources.JobInvoice; }
         }
 
         /// <summary>

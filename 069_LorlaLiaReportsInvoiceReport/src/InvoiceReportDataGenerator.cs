@@ -7,7 +7,7 @@ using LorlaLia.Domain.Optimizer.Interfaces;
 using LorlaLia.Domain.SummarizedResults.Interfaces;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Settings.Interfaces;
-using LorlaLia.Languages;
+using LorlaLia.Languages.Properties;
 
 namespace LorlaLia.Reports.InvoiceReport
 {
@@ -34,7 +34,7 @@ namespace LorlaLia.Reports.InvoiceReport
 		public InvoiceReportDataGenerator(IResultsSummaryFactory resultsSummaryFactory,
 			IProcessedJobResultsHolder processedJobResultsHolder)
 		{
-			_summary = resultsSummaryFactory.CreateSummary(processedJobResultsHolder);
+			_summary = resultsSummaryFactory.GenerateSummarizedResults(processedJobResultsHolder);
 		}
 
 		/// <summary>
@@ -43,15 +43,15 @@ namespace LorlaLia.Reports.InvoiceReport
 		/// ------------------------------------------------------------------------
 		public IEnumerable<MainTableRow> GetMainTableRows()
 		{
-			var items = _summary.Materials.SelectMaterialItems();
-			// Quantity and price both use the kQuantityTotalTimesDimensions format, while cost is
+			var items = _summary.SummaryItems.GetItems();
+			// Quantity and price are written with the plain "{0}" format, while the unit price is
 			// written with the invariant culture. The sequence is deferred, so the materials are
 			// read again each time it is enumerated.
-			return items.Select(item => new MainTableRow(item.GetDescription(),
-			                                             string.Format(Strings.kQuantityTotalTimesDimensions, item.GetQuantityTotal()),
-			                                             item.GetMaterialDimensionsText(),
-			                                             item.GetCost().ToString(CultureInfo.InvariantCulture),
-			                                             string.Format(Strings.kQuantityTotalTimesDimensions, item.GetPrice())));
+			return items.Select(item => new MainTableRow(item.Name,
+			                                             string.Format("{0}", item.NumberUnits),
+			                                             item.UnitDescriptions,
+			                                             item.PricePerUnit.ToString(CultureInfo.InvariantCulture),
+			                                             string.Format("{0}", item.LinePriceInclTax)));
 		}
 
 		/// <summary>
@@ -60,78 +60,76 @@ namespace LorlaLia.Reports.InvoiceReport
 		/// ------------------------------------------------------------------------
 		public HeaderData GetHeaderData(ISettingsCompany settingsCompany, IJob job, ISettingsUser settingsUser)
 		{
-			var companyName = settingsCompany != null ? settingsCompany.GetName() : string.Empty;
-			// Each labelled field is joined as upper-case label, the kAddress text, the digit 1,
-			// then the value. With a missing company every value here is empty, so only the label
+			var companyName = settingsCompany != null ? settingsCompany.CompanyName : string.Empty;
+			// Each labelled field is joined as label, separator, a space, then the value. With a missing company every value here is empty, so only the label
 			// text remains.
-			var companyStreetAndNumber = string.Concat(Strings.kStreetUpper,
-				Strings.kAddress, 1, settingsCompany != null ? settingsCompany.GetAddress() : string.Empty);
+			var companyStreetAndNumber = string.Concat(Resources.Address1,
+				Resources.Separator, " ", settingsCompany != null ? settingsCompany.CompanyAddressStreet1 : string.Empty);
 
-			var billingAddress1 = Strings.kAddressUpper;
-			var billingAddress2 = Strings.kAddress;
-			var billingAddress3 = 1;
+			var billingAddress1 = Resources.Address;
+			var billingAddress2 = Resources.Separator;
+			var billingAddress3 = " ";
 			// A null job and a null client detail both give an empty string, so the header can be
 			// built before the buyer is known.
-			var billingAddress4 = job != null ? (job.GetClientDetails() == null ? string.Empty : job.GetClientDetails().GetAddress()) : string.Empty;
+			var billingAddress4 = job != null ? (job.Client == null ? string.Empty : job.Client.Address) : string.Empty;
 			var companyBillingAddress = string.Concat(billingAddress1, billingAddress2, billingAddress3, billingAddress4);
 
 			// This field holds the VAT number, while the labelled field below holds the NIP
 			// number; they come from two different company settings.
-			var companyNIPNumber = settingsCompany != null ? settingsCompany.GetVATNumber() : string.Empty;
-			var companyNIPNumberLabel = string.Concat(Strings.kNIPNAmeUpper, Strings.kAddress, 1,
-				settingsCompany != null ? settingsCompany.GetNIPNumber() : string.Empty);
+			var companyNIPNumber = settingsCompany != null ? settingsCompany.CompanyRegNumber : string.Empty;
+			var companyNIPNumberLabel = string.Concat(Resources.VatRegistrationNo, Resources.Separator, " ",
+				settingsCompany != null ? settingsCompany.CompanyRegNumber : string.Empty);
 
-			var taxIDNumber = job != null ? (job.GetClientDetails() == null ? string.Empty : job.GetClientDetails().GetClientTaxID()) : string.Empty;
+			var taxIDNumber = job != null ? (job.Client == null ? string.Empty : job.Client.VatNumber) : string.Empty;
 
-			var companyPhone = settingsCompany != null ? settingsCompany.GetPhone() : string.Empty;
+			var companyPhone = settingsCompany != null ? settingsCompany.CompanyPhone : string.Empty;
 
-			var placeDateOfSaleUpper = Strings.kPlaceDateOfSaleUpper;
-			var placeDateOfSale = Strings.kAddress;
-			var placeDateSaleNumber = 1;
-			var datePlaceOfSaleText = settingsCompany != null ? settingsCompany.GetLocation() : string.Empty;
+			var placeDateOfSaleUpper = Resources.InvoiceFrom;
+			var placeDateOfSale = Resources.Separator;
+			var placeDateSaleNumber = " ";
+			var datePlaceOfSaleText = settingsCompany != null ? settingsCompany.CompanyAddressArea : string.Empty;
 			var placeDateOfSaleLabel = string.Concat(placeDateOfSaleUpper, placeDateOfSale, placeDateSaleNumber, datePlaceOfSaleText);
 
-			var buyerAddressPhoneUpper = Strings.kBuyerAddressPhoneUpper;
-			var buyerAddressPhone = Strings.kAddress;
-			var buyerAddressPhoneNumber = 1;
+			var buyerAddressPhoneUpper = Resources.Phone;
+			var buyerAddressPhone = Resources.Separator;
+			var buyerAddressPhoneNumber = " ";
 			var buyerAddressPhoneText = job != null ?
-			(job.GetClientDetails() == null ? string.Empty : job.GetClientDetails().GetPhone()) : string.Empty;
+			(job.Client == null ? string.Empty : job.Client.Phone) : string.Empty;
 			var buyerAddressPhoneLabel = string.Concat(buyerAddressPhoneUpper, buyerAddressPhone,
 				buyerAddressPhoneNumber, buyerAddressPhoneText);
 
-			var companyFax = settingsCompany != null ? settingsCompany.GetFax() : string.Empty;
+			var companyFax = settingsCompany != null ? settingsCompany.CompanyFax : string.Empty;
 
-			var supplierUpper = Strings.kSupplierUpper;
-			var supplier = Strings.kAddress;
-			var number = 1;
-			var supplierText = settingsUser != null ? settingsUser.GetUserName() : string.Empty;
+			var supplierUpper = Resources.Supplier;
+			var supplier = Resources.Separator;
+			var number = " ";
+			var supplierText = settingsUser != null ? settingsUser.UserName : string.Empty;
 			var supplierLabel = string.Concat(supplierUpper, supplier, number, supplierText);
 
-			var accountNumberUpper = Strings.kAccountNumberUpper;
-			var accountNumber = Strings.kAddress;
-			var accountNumberInt = 1;
+			var accountNumberUpper = Resources.AccountNumber;
+			var accountNumber = Resources.Separator;
+			var accountNumberInt = " ";
 			// The account number shown in the header comes from the job details, not from the
 			// company bank settings used in the footer.
-			var accountNumberText = job != null ? (job.GetJobDetails() == null ? string.Empty : job.GetJobDetails().GetAccountNumber()) :
+			var accountNumberText = job != null ? (job.Details == null ? string.Empty : job.Details.Reference) :
 				string.Empty;
 			var accountNumberLabel = string.Concat(accountNumberUpper, accountNumber, accountNumberInt,
 				accountNumberText);
 
-			var dateOfDeliveryUpper = Strings.kDateOfDeliveryUpper;
-			var dateOfDelivery = Strings.kAddress;
-			var deliveryNumber = 1;
+			var dateOfDeliveryUpper = Resources.DateRequired;
+			var dateOfDelivery = Resources.Separator;
+			var deliveryNumber = " ";
 
 			// The delivery date uses the current culture's short date format.
-			var deliveryText = job != null ? (job.GetJobDetails() == null ? string.Empty : job.GetJobDetails().GetDate().ToShortDateString()) :
+			var deliveryText = job != null ? (job.Details == null ? string.Empty : job.Details.DateRequired.ToShortDateString()) :
 				string.Empty;
 			var dateOfDeliveryLabel = string.Concat(dateOfDeliveryUpper, dateOfDelivery, deliveryNumber,
 				deliveryText);
 
-			var invoiceNumberUpper = Strings.kInvoiceNumberUpper;
-			var invoiceNumberText = job != null ? (job.GetJobDetails() == null ? string.Empty : job.GetJobDetails().GetOrderNumber()) :
+			var invoiceNumberUpper = Resources.InvoiceNumber;
+			var invoiceNumberText = job != null ? (job.Details == null ? string.Empty : job.Details.InvoiceNumber) :
 				string.Empty;
-			// The invoice number has only a space between label and value, with no kAddress text
-			// or digit 1.
+			// The invoice number has only a space between label and value, with no separator.
 			var invoiceNumberLabel = string.Concat(invoiceNumberUpper, " ", invoiceNumberText);
 
 			return new HeaderData(invoiceNumberLabel, companyName, companyStreetAndNumber, companyBillingAddress, companyNIPNumber,
@@ -151,11 +149,11 @@ namespace LorlaLia.Reports.InvoiceReport
 			// Only repository mode puts the company name in the footer; in every other mode the
 			// demo-version notice is printed. This line and the banking section call methods on
 			// both arguments directly, so neither may be null, unlike in the header.
-			var footerText = lorlaLiaEnvironment.IsInRepositoryMode() ? settingsCompany.GetName() : Strings.kThisDocmuentCreatedUsingDemoVersioNMessage;
+			var footerText = lorlaLiaEnvironment.IsBusinessEditionActive ? settingsCompany.CompanyName : Resources.GeneratedUsingLorlaLia;
 
 			// The footer date is the time of generation in the current culture's short form, not
 			// the job date that the header uses for delivery.
-			var currentDate = DateTime.Now.ToShortDateString();
+			var currentDate = System.DateTime.Now.ToShortDateString();
 			var bankingSectionData = GetBankingSectionData(settingsCompany);
 			// When no tax applies, the totals still show the summary price and the price without
 			// tax.
@@ -171,12 +169,12 @@ namespace LorlaLia.Reports.InvoiceReport
 		/// ------------------------------------------------------------------------
 		private static BankingSectionData GetBankingSectionData(ISettingsCompany settingsCompany)
 		{
-			var bankName = settingsCompany.GetBankName();
-			var bankSWITFCode = settingsCompany.GetBankSwiftCode();
-			var bankIBANNumber = settingsCompany.GetBankIBANNumber();
-			var bankAccountNumber = settingsCompany.GetBankAccountNumber();
-			var bankCity = settingsCompany.GetBankCity();
-			var bankAccountName = settingsCompany.GetBankAccountName();
+			var bankName = settingsCompany.CompanyBankName;
+			var bankSWITFCode = settingsCompany.CompanyBankSwiftCode;
+			var bankIBANNumber = settingsCompany.CompanyBankBranchCode;
+			var bankAccountNumber = settingsCompany.CompanyBankAccountNumber;
+			var bankCity = settingsCompany.CompanyBankBranch;
+			var bankAccountName = settingsCompany.CompanyBankAccountHolder;
 
 			return new BankingSectionData(bankName, bankSWITFCode, bankIBANNumber, bankAccountNumber, bankCity, bankAccountName);
 		}
@@ -188,34 +186,33 @@ namespace LorlaLia.Reports.InvoiceReport
 		/// ------------------------------------------------------------------------
 		private TotalsSectionData GetTotalsSectionData(ISettingsTax settingsTax)
 		{
-			var summaryPriceLabel = Strings.kSummaryPrice;
-			// "zł" is passed as a numeric format string, so its characters are copied into the
-			// output as literal text in place of the number.
-			var summaryPrice = _summary != null ? (_summary.Pricing != null ? _summary.Pricing.GetTotalCost().ToString("zł") : string.Empty) :
+			var summaryPriceLabel = Resources.GrandTotal;
+			// Amounts are written in the currency format of the current culture.
+			var summaryPrice = _summary != null ? (_summary.SummaryPricing != null ? _summary.SummaryPricing.TotalPriceInclTaxes.ToString("C") : string.Empty) :
 				string.Empty;
-			var taxCalculatedLabel = Strings.kTaxCalculated;
+			var taxCalculatedLabel = Resources.SubTotal;
 			var taxCalculatedValue = _summary != null ?
-			(_summary.Pricing != null ? _summary.Pricing.GetTotalPriceWithoutTax().ToString("zł") : string.Empty) : string.Empty;
+			(_summary.SummaryPricing != null ? _summary.SummaryPricing.TotalPriceExclTaxes.ToString("C") : string.Empty) : string.Empty;
 
 			// When the first tax is off this value is an empty string, but the label below still
 			// gets "TOTAL_PRICE" plus the tax suffix, so the label can show without a figure.
-			var taxCalculatedValueForPercentage = settingsTax.ShouldApplyTax()
+			var taxCalculatedValueForPercentage = settingsTax.TaxChargeApply
 			                                      	? (_summary != null
-			                                      	   	? (_summary.Pricing != null ? _summary.Pricing.GetTotalPriceWithTax().ToString("zł") : string.Empty)
+			                                      	   	? (_summary.SummaryPricing != null ? _summary.SummaryPricing.TotalTax1Amount.ToString("C") : string.Empty)
 			                                      	   	: string.Empty)
 			                                      	: "";
-			var taxCalculatedPercent = settingsTax.ShouldApplyTax() ? settingsTax.GetTaxDisplay() : "TOTAL_PRICE";
-			var taxCalculatedPercentageLabel = string.Concat(taxCalculatedPercent, Strings.kTax);
+			var taxCalculatedPercent = settingsTax.TaxChargeApply ? settingsTax.Tax1Name : "TOTAL_PRICE";
+			var taxCalculatedPercentageLabel = string.Concat(taxCalculatedPercent, Resources.Separator);
 
 			// Follows the same rule as the first tax, but with the second-tax switch and display
 			// text.
-			var totalTaxCalculatedValue = settingsTax.ShouldApplySecondTax()
+			var totalTaxCalculatedValue = settingsTax.TaxSecondChargeApply
 			                              	? (_summary != null
-			                              	   	? (_summary.Pricing != null ? _summary.Pricing.GetTotalPriceWithSecondTax().ToString("zł") : string.Empty)
+			                              	   	? (_summary.SummaryPricing != null ? _summary.SummaryPricing.TotalTax2Amount.ToString("C") : string.Empty)
 			                              	   	: string.Empty)
 			                              	: "";
-			var totalTaxCalculatedPercent = settingsTax.ShouldApplySecondTax() ? settingsTax.GetSecondTaxDisplay() : "TOTAL_PRICE";
-			var totalTaxCalculatedLabel = string.Concat(totalTaxCalculatedPercent, Strings.kTax);
+			var totalTaxCalculatedPercent = settingsTax.TaxSecondChargeApply ? settingsTax.Tax2Name : "TOTAL_PRICE";
+			var totalTaxCalculatedLabel = string.Concat(totalTaxCalculatedPercent, Resources.Separator);
 
 			return new TotalsSectionData(summaryPriceLabel, summaryPrice, taxCalculatedLabel, taxCalculatedValue, taxCalculatedValueForPercentage, totalTaxCalculatedValue,
 			                             taxCalculatedPercentageLabel, totalTaxCalculatedLabel);

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using AssemblyResolution;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using LorlaLia.Report.Interfaces;
+using Resources = LorlaLia.Languages.Properties.Resources;
 
 namespace LorlaLia.Reports.JobLayoutReport
 {
@@ -37,118 +39,118 @@ namespace LorlaLia.Reports.JobLayoutReport
         /// </summary>
         public PdfPTable BuildInfoBlockHeader(HeaderData headerData, Font smallFont, Font headerFont)
         {
-            var emptyCell = CellCreator.Invoke(_pdfCellFactory);
+            var emptyCell = _pdfCellFactory.CreateDefaultCell();
 
             // The usable width is taken from the report's column layout and scaled by three
             // constants. Every per-value width limit below is derived from this single figure, so
             // changing it changes how much of each value is printed.
-            float printingWidth = SingletonHolder48.Invoke(SingletonHolder58.Invoke(ColumnSetReader.Invoke(LayoutSectionReader.Invoke(_report)))) / ConstantProvider.GetFloat(0) * ConstantProvider.GetFloat(4) / ConstantProvider.GetFloat(8);
+            float printingWidth = _report.Settings.PageSize.Size.Width / ConstantProvider.GetFloat(0) * ConstantProvider.GetFloat(4) / ConstantProvider.GetFloat(8);
 
             var columnCount = ConstantProvider.GetInt(12);
-            var rightToLeft = RtlFlagReader.Invoke(_rightToLeftText);
+            var rightToLeft = _rightToLeftText.TextLeftToRight;
             // The three widths added here are relative column widths handed to the table builder
             // together with the column count, so the number of entries is expected to agree with
             // that count.
-            var columnWidths = FloatListFactory.Create();
-            SingletonHolder93.Invoke(columnWidths, ConstantProvider.GetFloat(16));
-            SingletonHolder93.Invoke(columnWidths, ConstantProvider.GetFloat(20));
-            SingletonHolder93.Invoke(columnWidths, ConstantProvider.GetFloat(24));
+            var columnWidths = new List<float>();
+            columnWidths.Add(ConstantProvider.GetFloat(16));
+            columnWidths.Add(ConstantProvider.GetFloat(20));
+            columnWidths.Add(ConstantProvider.GetFloat(24));
             // The right-to-left flag is read once and passed to the table so the column order
             // follows the reading direction.
-            var headerRow = TableBuilder.Invoke(_pdfTableFactory, columnCount, emptyCell, rightToLeft, columnWidths);
-            SingletonHolder69.Invoke(headerRow, ConstantProvider.GetFloat(28));
-            SingletonHolder39.Invoke(headerRow, ConstantProvider.GetInt(32));
-            TablePaddingSetter.Invoke(SingletonHolder01.Invoke(headerRow), ConstantProvider.GetInt(36));
-            SingletonHolder41.Invoke(_pdfCellExtensions, SingletonHolder01.Invoke(headerRow), ConstantProvider.GetFloat(40), ConstantProvider.GetFloat(44), ConstantProvider.GetFloat(48), ConstantProvider.GetFloat(52));
-            SingletonHolder45.Invoke(headerRow, SingletonHolder78.Invoke(_rightToLeftText));
+            var headerRow = _pdfTableFactory.Create(columnCount, emptyCell, rightToLeft, columnWidths);
+            headerRow.WidthPercentage = ConstantProvider.GetFloat(28);
+            headerRow.HeaderRows = ConstantProvider.GetInt(32);
+            headerRow.DefaultCell.HorizontalAlignment = ConstantProvider.GetInt(36);
+            _pdfCellExtensions.SetPadding(headerRow.DefaultCell, ConstantProvider.GetFloat(40), ConstantProvider.GetFloat(44), ConstantProvider.GetFloat(48), ConstantProvider.GetFloat(52));
+            headerRow.RunDirection = _rightToLeftText.RunDirection;
 
             // The blank cell is one instance appended three times after the title, so any change
             // to it shows in all three positions.
-            PdfPCell blankCell = SingletonHolder82.Invoke(_pdfCellFactory, SpanReader.Get(1));
-            SingletonHolder104.Invoke(blankCell, ConstantProvider.GetInt(56));
-            PdfPCell spacerCell = SingletonHolder82.Invoke(_pdfCellFactory, SpanReader.Get(1));
-            SingletonHolder104.Invoke(spacerCell, ConstantProvider.GetInt(60));
-            SingletonHolder03.Invoke(spacerCell, ConstantProvider.GetFloat(64));
+            PdfPCell blankCell = _pdfCellFactory.Create(SpanReader.Get(1));
+            blankCell.Border = ConstantProvider.GetInt(56);
+            PdfPCell spacerCell = _pdfCellFactory.Create(SpanReader.Get(1));
+            spacerCell.Border = ConstantProvider.GetInt(60);
+            spacerCell.BorderWidth = ConstantProvider.GetFloat(64);
 
-            // The title cell starts from an empty phrase in the header font and is given its own
+            // The title cell holds the report title in the header font and is given its own
             // borders, padding and direction, independent of the table defaults set above.
-            PdfPCell titleCell = ParagraphCellWrapper.Create(SingletonHolder100.Invoke(_phraseFactory, EmptyPhraseSource.Create(), headerFont));
-            SingletonHolder104.Invoke(titleCell, ConstantProvider.GetInt(68));
-            SingletonHolder55.Invoke(titleCell, ConstantProvider.GetInt(72));
-            TablePaddingSetter.Invoke(titleCell, ConstantProvider.GetInt(76));
-            SingletonHolder41.Invoke(_pdfCellExtensions, titleCell, ConstantProvider.GetFloat(80), ConstantProvider.GetFloat(84), ConstantProvider.GetFloat(88), ConstantProvider.GetFloat(92));
+            PdfPCell titleCell = new PdfPCell(_phraseFactory.Create(Resources.JobLayout, headerFont));
+            titleCell.Border = ConstantProvider.GetInt(68);
+            titleCell.Colspan = ConstantProvider.GetInt(72);
+            titleCell.HorizontalAlignment = ConstantProvider.GetInt(76);
+            _pdfCellExtensions.SetPadding(titleCell, ConstantProvider.GetFloat(80), ConstantProvider.GetFloat(84), ConstantProvider.GetFloat(88), ConstantProvider.GetFloat(92));
             // Each cell repeats the right-to-left setting because cells added as built objects
             // carry their own direction rather than only inheriting it from the table.
-            CellRtlSetter.Invoke(titleCell, RtlFlagReader.Invoke(_rightToLeftText));
-            SingletonHolder74.Invoke(_pdfCellExtensions, titleCell, ConstantProvider.GetFloat(96), ConstantProvider.GetFloat(100), ConstantProvider.GetFloat(104), ConstantProvider.GetFloat(108));
+            titleCell.NoWrap = _rightToLeftText.TextLeftToRight;
+            _pdfCellExtensions.SetBorderWidth(titleCell, ConstantProvider.GetFloat(96), ConstantProvider.GetFloat(100), ConstantProvider.GetFloat(104), ConstantProvider.GetFloat(108));
 
             // The two values placed in the title row are limited to a fraction of the printing
             // width minus a fixed margin, not the full width, because they share that row with the
             // title and the blank cells.
-            var firstValue = SingletonHolder76.Invoke(headerData);
-            PdfPCell firstValueCell = ParagraphCellWrapper.Create(SingletonHolder100.Invoke(_phraseFactory, GetStringResult(ref firstValue, smallFont, printingWidth * ConstantProvider.GetFloat(112) - ConstantProvider.GetFloat(116)), smallFont));
-            SingletonHolder104.Invoke(firstValueCell, ConstantProvider.GetInt(120));
-            SingletonHolder55.Invoke(firstValueCell, ConstantProvider.GetInt(124));
-            TablePaddingSetter.Invoke(firstValueCell, ConstantProvider.GetInt(128));
-            CellRtlSetter.Invoke(firstValueCell, RtlFlagReader.Invoke(_rightToLeftText));
-            SingletonHolder41.Invoke(_pdfCellExtensions, firstValueCell, ConstantProvider.GetFloat(132), ConstantProvider.GetFloat(136), ConstantProvider.GetFloat(140), ConstantProvider.GetFloat(144));
+            var firstValue = headerData.LayoutName;
+            PdfPCell firstValueCell = new PdfPCell(_phraseFactory.Create(GetStringResult(ref firstValue, smallFont, printingWidth * ConstantProvider.GetFloat(112) - ConstantProvider.GetFloat(116)), smallFont));
+            firstValueCell.Border = ConstantProvider.GetInt(120);
+            firstValueCell.Colspan = ConstantProvider.GetInt(124);
+            firstValueCell.HorizontalAlignment = ConstantProvider.GetInt(128);
+            firstValueCell.NoWrap = _rightToLeftText.TextLeftToRight;
+            _pdfCellExtensions.SetPadding(firstValueCell, ConstantProvider.GetFloat(132), ConstantProvider.GetFloat(136), ConstantProvider.GetFloat(140), ConstantProvider.GetFloat(144));
 
-            var secondValue = SingletonHolder29.Invoke(headerData);
-            PdfPCell secondValueCell = ParagraphCellWrapper.Create(SingletonHolder100.Invoke(_phraseFactory, GetStringResult(ref secondValue, smallFont, printingWidth * ConstantProvider.GetFloat(148) - ConstantProvider.GetFloat(152)), smallFont));
-            SingletonHolder104.Invoke(secondValueCell, ConstantProvider.GetInt(156));
-            SingletonHolder55.Invoke(secondValueCell, ConstantProvider.GetInt(160));
-            TablePaddingSetter.Invoke(secondValueCell, ConstantProvider.GetInt(164));
-            CellRtlSetter.Invoke(secondValueCell, RtlFlagReader.Invoke(_rightToLeftText));
-            SingletonHolder41.Invoke(_pdfCellExtensions, secondValueCell, ConstantProvider.GetFloat(168), ConstantProvider.GetFloat(172), ConstantProvider.GetFloat(176), ConstantProvider.GetFloat(180));
+            var secondValue = headerData.JobReference;
+            PdfPCell secondValueCell = new PdfPCell(_phraseFactory.Create(GetStringResult(ref secondValue, smallFont, printingWidth * ConstantProvider.GetFloat(148) - ConstantProvider.GetFloat(152)), smallFont));
+            secondValueCell.Border = ConstantProvider.GetInt(156);
+            secondValueCell.Colspan = ConstantProvider.GetInt(160);
+            secondValueCell.HorizontalAlignment = ConstantProvider.GetInt(164);
+            secondValueCell.NoWrap = _rightToLeftText.TextLeftToRight;
+            _pdfCellExtensions.SetPadding(secondValueCell, ConstantProvider.GetFloat(168), ConstantProvider.GetFloat(172), ConstantProvider.GetFloat(176), ConstantProvider.GetFloat(180));
 
             // The title row is the title cell, three blank cells and then the second value; the
             // first value is placed later, after the code, so the two are not appended in reading
             // order.
-            RowCellAppender.Invoke(headerRow, titleCell);
-            RowCellAppender.Invoke(headerRow, blankCell);
-            RowCellAppender.Invoke(headerRow, blankCell);
-            RowCellAppender.Invoke(headerRow, blankCell);
-            RowCellAppender.Invoke(headerRow, secondValueCell);
+            headerRow.AddCell(titleCell);
+            headerRow.AddCell(blankCell);
+            headerRow.AddCell(blankCell);
+            headerRow.AddCell(blankCell);
+            headerRow.AddCell(secondValueCell);
 
-            var code = HeaderCodeReader.Invoke(headerData);
+            var code = headerData.ClientName;
             // Each remaining value is fitted against the printing width minus its own constant,
             // which lets each column keep a different reserve for labels or padding.
-            TextCellAppender.Invoke(headerRow, SingletonHolder100.Invoke(_phraseFactory, GetStringResult(ref code, smallFont, printingWidth - ConstantProvider.GetFloat(184)), smallFont));
-            RowCellAppender.Invoke(headerRow, firstValueCell);
-            var note = HeaderNoteReader.Invoke(headerData);
-            TextCellAppender.Invoke(headerRow, SingletonHolder100.Invoke(_phraseFactory, GetStringResult(ref note, smallFont, printingWidth - ConstantProvider.GetFloat(188)), smallFont));
-            var reference = HeaderRefReader.Invoke(headerData);
-            TextCellAppender.Invoke(headerRow, SingletonHolder100.Invoke(_phraseFactory, GetStringResult(ref reference, smallFont, printingWidth - ConstantProvider.GetFloat(192)), smallFont));
-            var amount = HeaderAmountReader.Invoke(headerData);
-            TextCellAppender.Invoke(headerRow, SingletonHolder100.Invoke(_phraseFactory, GetStringResult(ref amount, smallFont, printingWidth - ConstantProvider.GetFloat(196)), smallFont));
-            var extraValue1 = SingletonHolder46.Invoke(headerData);
-            TextCellAppender.Invoke(headerRow, SingletonHolder100.Invoke(_phraseFactory, GetStringResult(ref extraValue1, smallFont, printingWidth - ConstantProvider.GetFloat(200)), smallFont));
-            var extraValue2 = SingletonHolder20.Invoke(headerData);
-            TextCellAppender.Invoke(headerRow, SingletonHolder100.Invoke(_phraseFactory, GetStringResult(ref extraValue2, smallFont, printingWidth - ConstantProvider.GetFloat(204)), smallFont));
-            var extraValue3 = SingletonHolder70.Invoke(headerData);
-            TextCellAppender.Invoke(headerRow, SingletonHolder100.Invoke(_phraseFactory, GetStringResult(ref extraValue3, smallFont, printingWidth - ConstantProvider.GetFloat(208)), smallFont));
-            var contact = HeaderContactReader.Invoke(headerData);
-            TextCellAppender.Invoke(headerRow, SingletonHolder100.Invoke(_phraseFactory, GetStringResult(ref contact, smallFont, printingWidth - ConstantProvider.GetFloat(212)), smallFont));
-            var region = HeaderRegionReader.Invoke(headerData);
-            TextCellAppender.Invoke(headerRow, SingletonHolder100.Invoke(_phraseFactory, GetStringResult(ref region, smallFont, printingWidth - ConstantProvider.GetFloat(216)), smallFont));
-            var country = HeaderCountryReader.Invoke(headerData);
-            TextCellAppender.Invoke(headerRow, SingletonHolder100.Invoke(_phraseFactory, GetStringResult(ref country, smallFont, printingWidth - ConstantProvider.GetFloat(220)), smallFont));
-            var extraValue4 = SingletonHolder05.Invoke(headerData);
-            TextCellAppender.Invoke(headerRow, SingletonHolder100.Invoke(_phraseFactory, GetStringResult(ref extraValue4, smallFont, printingWidth - ConstantProvider.GetFloat(224)), smallFont));
-            var address = HeaderAddressReader.Invoke(headerData);
-            TextCellAppender.Invoke(headerRow, SingletonHolder100.Invoke(_phraseFactory, GetStringResult(ref address, smallFont, printingWidth - ConstantProvider.GetFloat(228)), smallFont));
-            var extraValue5 = SingletonHolder59.Invoke(headerData);
-            TextCellAppender.Invoke(headerRow, SingletonHolder100.Invoke(_phraseFactory, GetStringResult(ref extraValue5, smallFont, printingWidth - ConstantProvider.GetFloat(232)), smallFont));
+            headerRow.AddCell(_phraseFactory.Create(GetStringResult(ref code, smallFont, printingWidth - ConstantProvider.GetFloat(184)), smallFont));
+            headerRow.AddCell(firstValueCell);
+            var note = headerData.DateRequired;
+            headerRow.AddCell(_phraseFactory.Create(GetStringResult(ref note, smallFont, printingWidth - ConstantProvider.GetFloat(188)), smallFont));
+            var reference = headerData.Occurrences;
+            headerRow.AddCell(_phraseFactory.Create(GetStringResult(ref reference, smallFont, printingWidth - ConstantProvider.GetFloat(192)), smallFont));
+            var amount = headerData.Sheets;
+            headerRow.AddCell(_phraseFactory.Create(GetStringResult(ref amount, smallFont, printingWidth - ConstantProvider.GetFloat(196)), smallFont));
+            var extraValue1 = headerData.PhoneNumber;
+            headerRow.AddCell(_phraseFactory.Create(GetStringResult(ref extraValue1, smallFont, printingWidth - ConstantProvider.GetFloat(200)), smallFont));
+            var extraValue2 = headerData.PiecesCount;
+            headerRow.AddCell(_phraseFactory.Create(GetStringResult(ref extraValue2, smallFont, printingWidth - ConstantProvider.GetFloat(204)), smallFont));
+            var extraValue3 = headerData.PanelsCount;
+            headerRow.AddCell(_phraseFactory.Create(GetStringResult(ref extraValue3, smallFont, printingWidth - ConstantProvider.GetFloat(208)), smallFont));
+            var contact = headerData.FaxNumber;
+            headerRow.AddCell(_phraseFactory.Create(GetStringResult(ref contact, smallFont, printingWidth - ConstantProvider.GetFloat(212)), smallFont));
+            var region = headerData.Wastage;
+            headerRow.AddCell(_phraseFactory.Create(GetStringResult(ref region, smallFont, printingWidth - ConstantProvider.GetFloat(216)), smallFont));
+            var country = headerData.JobWastage;
+            headerRow.AddCell(_phraseFactory.Create(GetStringResult(ref country, smallFont, printingWidth - ConstantProvider.GetFloat(220)), smallFont));
+            var extraValue4 = headerData.CellphoneNumber;
+            headerRow.AddCell(_phraseFactory.Create(GetStringResult(ref extraValue4, smallFont, printingWidth - ConstantProvider.GetFloat(224)), smallFont));
+            var address = headerData.SheetCutLength;
+            headerRow.AddCell(_phraseFactory.Create(GetStringResult(ref address, smallFont, printingWidth - ConstantProvider.GetFloat(228)), smallFont));
+            var extraValue5 = headerData.JobCutLength;
+            headerRow.AddCell(_phraseFactory.Create(GetStringResult(ref extraValue5, smallFont, printingWidth - ConstantProvider.GetFloat(232)), smallFont));
 
             // The same footer cell instance is appended three times to close the block; its height
             // and borders apply to all three copies.
-            PdfPCell footerCell = ParagraphCellWrapper.Create(EmptyCellSource.Create(SpanReader.Get(1)));
-            SingletonHolder104.Invoke(footerCell, ConstantProvider.GetInt(236));
-            SingletonHolder03.Invoke(footerCell, ConstantProvider.GetFloat(240));
-            SingletonHolder41.Invoke(_pdfCellExtensions, footerCell, ConstantProvider.GetFloat(244), ConstantProvider.GetFloat(248), ConstantProvider.GetFloat(252), ConstantProvider.GetFloat(256));
-            RowCellAppender.Invoke(headerRow, footerCell);
-            RowCellAppender.Invoke(headerRow, footerCell);
-            RowCellAppender.Invoke(headerRow, footerCell);
+            PdfPCell footerCell = new PdfPCell(new Phrase(SpanReader.Get(1)));
+            footerCell.Border = ConstantProvider.GetInt(236);
+            footerCell.BorderWidth = ConstantProvider.GetFloat(240);
+            _pdfCellExtensions.SetPadding(footerCell, ConstantProvider.GetFloat(244), ConstantProvider.GetFloat(248), ConstantProvider.GetFloat(252), ConstantProvider.GetFloat(256));
+            headerRow.AddCell(footerCell);
+            headerRow.AddCell(footerCell);
+            headerRow.AddCell(footerCell);
 
             return headerRow;
         }
@@ -160,7 +162,7 @@ namespace LorlaLia.Reports.JobLayoutReport
         /// </summary>
         private string GetStringResult(ref string fullResult, Font font, float width)
         {
-            return TextFitter.Invoke(_report, ref fullResult, SingletonHolder28.Invoke(font), ConstantProvider.GetFloat(260), width, ConstantProvider.GetInt(264) != 0);
+            return _report.TrimTextToFit(ref fullResult, font.BaseFont, ConstantProvider.GetFloat(260), width, ConstantProvider.GetInt(264) != 0);
         }
     }
 }

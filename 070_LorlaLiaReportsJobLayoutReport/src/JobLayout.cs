@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using AssemblyResolution;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using LorlaLia.Domain.Job.Interfaces;
@@ -11,7 +10,6 @@ using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Infrastructure.OptimizationRenderSettings;
 using LorlaLia.Infrastructure.OptimizationRenderSettings.Interfaces;
 using LorlaLia.Interfaces;
-using LorlaLia.Languages;
 using LorlaLia.Measurements.Interfaces;
 using LorlaLia.OptimizationRender;
 using LorlaLia.OptimizationRender.BaseRenderers.Pdf;
@@ -22,6 +20,7 @@ using LorlaLia.Report;
 using LorlaLia.Report.Interfaces;
 using LorlaLia.Report.Interfaces.FontFactories;
 using LorlaLia.Settings.Interfaces;
+using Resources = LorlaLia.Languages.Properties.Resources;
 
 namespace LorlaLia.Reports.JobLayoutReport
 {
@@ -108,13 +107,13 @@ namespace LorlaLia.Reports.JobLayoutReport
             SetPageSize();
             SetPageMarginMillimeters(10f, 15f);
             SetPageOrientation();
-            Layout.ShowHeaderAndFooter = true;
+            Settings.ShowFooter = true;
 
             m_pdfCellExtensions = pdfCellExtensions;
             m_infoBlockBuilder = new InfoBlockBuilder(m_pdfTableFactory, m_rightToLeftText, m_pdfCellFactory, m_phraseFactory, m_pdfCellExtensions, this);
 
             m_normalizeRect = new NormalizeRect();
-            m_optimizationRenderSettingsGeneral = optimizationRenderSettingsGeneralFactory.Create();
+            m_optimizationRenderSettingsGeneral = optimizationRenderSettingsGeneralFactory.CreatePrintSettings();
         }
 
         /// <summary>
@@ -122,7 +121,7 @@ namespace LorlaLia.Reports.JobLayoutReport
         /// </summary>
         private void SetPageOrientation()
         {
-            Layout.PageOrientation = PageOrientation.Landscape;
+            Settings.Orientation = PageOrientation.Landscape;
         }
 
         /// <summary>
@@ -130,15 +129,15 @@ namespace LorlaLia.Reports.JobLayoutReport
         /// </summary>
         private void SetPageMarginMillimeters(float sides, float top)
         {
-            Layout.PageMargins.Top = top;
-            Layout.PageMargins.Left = sides;
-            Layout.PageMargins.Right = sides;
-            Layout.PageMargins.Bottom = sides;
+            Settings.Margin.Top = top;
+            Settings.Margin.Left = sides;
+            Settings.Margin.Right = sides;
+            Settings.Margin.Bottom = sides;
         }
 
         private void SetPageSize()
         {
-            Layout.PageSize = m_pageSizeFactory.Letter;
+            Settings.PageSize = m_pageSizeFactory.CreateA4();
         }
 
         /// <summary>
@@ -150,7 +149,7 @@ namespace LorlaLia.Reports.JobLayoutReport
             IPdfTableFactory tableFactory = m_pdfTableFactory;
             int columnCount = 4;
             PdfPCell headerCell = CreateTableHeaderCell();
-            bool isRightToLeft = m_rightToLeftText.IsRightToLeft;
+            bool isRightToLeft = m_rightToLeftText.TextLeftToRight;
             List<float> columnWidths = new List<float>();
             // These are relative widths: the part name takes 40% and each of the other three
             // columns 20%.
@@ -163,15 +162,15 @@ namespace LorlaLia.Reports.JobLayoutReport
             pdfPTable.WidthPercentage = 100f;
             // The three title rows span all 4 columns and have no borders, so they read as
             // captions above the bordered column headings.
-            AddHeaderCell(titleFont, 4, pdfPTable, cuttingListTable.Title);
-            AddHeaderCell(titleFont, 4, pdfPTable, cuttingListTable.MaterialText);
-            AddHeaderCell(titleFont, 4, pdfPTable, cuttingListTable.SheetSizeText);
-            AddColumnHeaderCell(Resources.General.JobLayout.PartText, cellFont, pdfPTable);
-            AddColumnHeaderCell(GetLengthAndFallBackText(Resources.General.Part.Length, Resources.General.Part.Width), cellFont, pdfPTable);
-            AddColumnHeaderCell(GetWidthAndFallBackText(Resources.General.Part.Length, Resources.General.Part.Width), cellFont, pdfPTable);
-            AddColumnHeaderCell(Resources.General.JobLayout.ThicknessText, cellFont, pdfPTable);
+            AddHeaderCell(titleFont, 4, pdfPTable, cuttingListTable.SheetMaterialName);
+            AddHeaderCell(titleFont, 4, pdfPTable, cuttingListTable.SheetMaterialDimensions);
+            AddHeaderCell(titleFont, 4, pdfPTable, cuttingListTable.CuttingListText);
+            AddColumnHeaderCell(Resources.Symbol, cellFont, pdfPTable);
+            AddColumnHeaderCell(GetLengthAndFallBackText(Resources.Length, Resources.Width), cellFont, pdfPTable);
+            AddColumnHeaderCell(GetWidthAndFallBackText(Resources.Length, Resources.Width), cellFont, pdfPTable);
+            AddColumnHeaderCell(Resources.Qty, cellFont, pdfPTable);
 
-            foreach (CuttingListTableRow cuttingListTableRow in cuttingListTable.Rows)
+            foreach (CuttingListTableRow cuttingListTableRow in cuttingListTable.TableRows)
                 AddCuttingListTableRow(cuttingListTableRow, cellFont, pdfPTable);
 
             return pdfPTable;
@@ -179,16 +178,16 @@ namespace LorlaLia.Reports.JobLayoutReport
 
         private string GetLengthAndFallBackText(string partLength, string partWidth)
         {
-            // With multi-language reports the length column shows the length. Otherwise it shows
+            // When dimensions show the length first the length column shows the length. Otherwise it shows
             // the width value; the swap applies to both the headings and the rows.
-            return m_settingsLocalization.UseMultiLanguageReports ? partLength : partWidth;
+            return m_settingsLocalization.DimensionsDisplayLengthFirst ? partLength : partWidth;
         }
 
         private string GetWidthAndFallBackText(string partLength, string partWidth)
         {
-            // The width column mirrors the length column. It shows the width with multi-language
-            // reports, and the length otherwise.
-            return m_settingsLocalization.UseMultiLanguageReports ? partWidth : partLength;
+            // The width column mirrors the length column. It shows the width when the length is
+            // shown first, and the length otherwise.
+            return m_settingsLocalization.DimensionsDisplayLengthFirst ? partWidth : partLength;
         }
 
         private void AddHeaderCell(Font font, int colspan, PdfPTable pdfPTable, string text)
@@ -197,8 +196,8 @@ namespace LorlaLia.Reports.JobLayoutReport
             cellOne.Colspan = colspan;
             cellOne.HorizontalAlignment = Element.ALIGN_LEFT;
             PdfPCell cell = cellOne;
-            m_pdfCellExtensions.SetBorders(cell, 0f, 0f, 0f, 0f);
-            m_pdfCellExtensions.SetPaddings(cell, 2f, 2f, 2f, 2f);
+            m_pdfCellExtensions.SetBorderWidth(cell, 0f, 0f, 0f, 0f);
+            m_pdfCellExtensions.SetPadding(cell, 2f, 2f, 2f, 2f);
             pdfPTable.AddCell(cell);
         }
 
@@ -207,17 +206,17 @@ namespace LorlaLia.Reports.JobLayoutReport
             PdfPCell cellOne = new PdfPCell(m_phraseFactory.Create(text, font));
             cellOne.HorizontalAlignment = Element.ALIGN_CENTER;
             PdfPCell cell = cellOne;
-            m_pdfCellExtensions.SetBorders(cell, 0.5f, 0.5f, 0.5f, 0.5f);
-            m_pdfCellExtensions.SetPaddings(cell, 2f, 2f, 2f, 4f);
+            m_pdfCellExtensions.SetBorderWidth(cell, 0.5f, 0.5f, 0.5f, 0.5f);
+            m_pdfCellExtensions.SetPadding(cell, 2f, 2f, 2f, 4f);
             pdfPTable.AddCell(cell);
         }
 
         private void AddCuttingListTableRow(CuttingListTableRow row, Font font, PdfPTable pdfPTable)
         {
-            pdfPTable.AddCell(m_phraseFactory.Create(row.PartText, font));
-            pdfPTable.AddCell(m_phraseFactory.Create(GetLengthAndFallBackText(row.PartLengthText, row.PartWidthText), font));
-            pdfPTable.AddCell(m_phraseFactory.Create(GetWidthAndFallBackText(row.PartLengthText, row.PartWidthText), font));
-            pdfPTable.AddCell(m_phraseFactory.Create(row.PartThickness, font));
+            pdfPTable.AddCell(m_phraseFactory.Create(row.Symbol, font));
+            pdfPTable.AddCell(m_phraseFactory.Create(GetLengthAndFallBackText(row.Length, row.Width), font));
+            pdfPTable.AddCell(m_phraseFactory.Create(GetWidthAndFallBackText(row.Length, row.Width), font));
+            pdfPTable.AddCell(m_phraseFactory.Create(row.Qty, font));
         }
 
         /// <summary>
@@ -228,8 +227,8 @@ namespace LorlaLia.Reports.JobLayoutReport
         {
             IPdfTableFactory tableFactory = m_pdfTableFactory;
             int columnCount = 2;
-            PdfPCell defaultCell = m_pdfCellFactory.Create();
-            bool isRightToLeft = m_rightToLeftText.IsRightToLeft;
+            PdfPCell defaultCell = m_pdfCellFactory.CreateDefaultCell2();
+            bool isRightToLeft = m_rightToLeftText.TextLeftToRight;
             List<float> columnWidths = new List<float>();
             columnWidths.Add(30);
             columnWidths.Add(70);
@@ -239,22 +238,22 @@ namespace LorlaLia.Reports.JobLayoutReport
             pdfPTable.HorizontalAlignment = Element.ALIGN_LEFT;
             pdfPTable.SpacingAfter = 0f;
 
-            HeaderData headerData = m_jobLayoutReportDataGenerator.CreateHeaderData(m_job, uniqueOptimizedSheet, m_uniqueLayoutDisplayGenerator);
-            PdfPCell infoCell = new PdfPCell(m_infoBlockBuilder.Create(headerData, regularFont, headerFont));
+            HeaderData headerData = m_jobLayoutReportDataGenerator.GetHeaderData(m_job, uniqueOptimizedSheet, m_uniqueLayoutDisplayGenerator);
+            PdfPCell infoCell = new PdfPCell(m_infoBlockBuilder.BuildInfoBlockHeader(headerData, regularFont, headerFont));
             infoCell.Colspan = 1;
             infoCell.HorizontalAlignment = Element.ALIGN_LEFT;
-            m_pdfCellExtensions.SetBorders(infoCell, 0f, 0f, 0f, 0f);
+            m_pdfCellExtensions.SetBorderWidth(infoCell, 0f, 0f, 0f, 0f);
 
-            string materialName = uniqueOptimizedSheet.Material.Name;
-            CuttingListTable cuttingListTable = m_jobLayoutReportDataGenerator.CreateCuttingListTable(uniqueOptimizedSheet, materialName, m_optimizationRenderSettingsGeneral);
+            string materialName = uniqueOptimizedSheet.Material.MaterialUid;
+            CuttingListTable cuttingListTable = m_jobLayoutReportDataGenerator.GetCuttingListTable(uniqueOptimizedSheet, materialName, m_optimizationRenderSettingsGeneral);
             PdfPCell cuttingListCell = new PdfPCell(BuildCuttingListTable(regularFont, boldFont, cuttingListTable));
             cuttingListCell.Colspan = 1;
             // The cutting-list cell is fixed to the full height inside the top and bottom margins.
             // The table then fills one page column, and the drawing is placed beside it on the
             // same page.
-            cuttingListCell.FixedHeight = Layout.Page.Size.Height - Layout.PageMargins.Top - Layout.PageMargins.Bottom;
+            cuttingListCell.FixedHeight = Settings.PageSize.Size.Height - Settings.Margin.Top - Settings.Margin.Bottom;
             cuttingListCell.HorizontalAlignment = Element.ALIGN_LEFT;
-            m_pdfCellExtensions.SetBorders(cuttingListCell, 0f, 0f, 0f, 0f);
+            m_pdfCellExtensions.SetBorderWidth(cuttingListCell, 0f, 0f, 0f, 0f);
 
             // The cutting list goes into the first, 30% column and the info block into the second.
             // The drawing offsets in AssignJobAndSheet assume this order.
@@ -276,20 +275,20 @@ namespace LorlaLia.Reports.JobLayoutReport
             pdfPCell.ExtraParagraphSpace = 0f;
             pdfPCell.BackgroundColor = new BaseColor(220, 220, 220);
             // Header text is kept from wrapping only for right-to-left reports.
-            pdfPCell.NoWrap = m_rightToLeftText.IsRightToLeft;
+            pdfPCell.NoWrap = m_rightToLeftText.TextLeftToRight;
             return pdfPCell;
         }
 
         protected override void GenerateContents(Document document, PdfWriter writer)
         {
-            BaseFont baseFont = m_arialFontFactory.Create();
+            BaseFont baseFont = m_arialFontFactory.Get();
             Font headerFont = new Font(baseFont, 10f, Font.BOLD);
             Font boldFont = new Font(baseFont, 8f, Font.BOLD);
             Font regularFont = new Font(baseFont, 8f);
             // With no sheets the page holds just the no-data table; nothing further is drawn.
             if (!m_processedJobResultsHolder.UniqueOptimizedSheets.Any())
             {
-                document.Add(m_noDatTableBuilder.Create());
+                document.Add(m_noDatTableBuilder.Build());
             }
 
             // The loop runs over a snapshot from ToList. When there are no sheets it runs zero
@@ -314,27 +313,27 @@ namespace LorlaLia.Reports.JobLayoutReport
         {
             // The drawing area is the page minus the margins, a 230 strip for the table column, 60
             // at the top for the header, and 10 elsewhere.
-            float left = Layout.PageMargins.Left + 230f;
-            float top = Layout.PageMargins.Top + 60f;
-            float right = Layout.PageMargins.Right + 10f;
-            float bottom = Layout.PageMargins.Bottom + 10f;
+            float left = Settings.Margin.Left + 230f;
+            float top = Settings.Margin.Top + 60f;
+            float right = Settings.Margin.Right + 10f;
+            float bottom = Settings.Margin.Bottom + 10f;
             // For right-to-left text the 230 reserved for the cutting-list column moves from the
             // left side to the right, so the drawing stays clear of the table in both directions.
             if (m_rightToLeftText.RunDirection == PdfWriter.RUN_DIRECTION_RTL)
             {
-                left = Layout.PageMargins.Left + 10f;
-                right = Layout.PageMargins.Right + 230f;
+                left = Settings.Margin.Left + 10f;
+                right = Settings.Margin.Right + 230f;
             }
 
-            float availableRenderHeight = Layout.Page.Size.Height - top - bottom;
-            float availableRenderWidth = Layout.Page.Size.Width - left - right;
+            float availableRenderHeight = Settings.PageSize.Size.Height - top - bottom;
+            float availableRenderWidth = Settings.PageSize.Size.Width - left - right;
             // The drawing scale is the smaller of the two axis ratios, so the whole sheet fits
             // inside the free area without distortion. For example, a free area of 500 wide by 380
             // high and a 2440 by 1220 sheet give 0.205 horizontally and 0.311 vertically, so 0.205
             // is used. A zero bound gives an infinite ratio for that axis, and the other axis then
             // decides.
-            double verticalScale = availableRenderHeight / uniqueOptimizedSheet.Bounds.Height;
-            double horizontalScale = availableRenderWidth / uniqueOptimizedSheet.Bounds.Width;
+            double verticalScale = availableRenderHeight / uniqueOptimizedSheet.Position.Height;
+            double horizontalScale = availableRenderWidth / uniqueOptimizedSheet.Position.Width;
             double scale = Math.Min(verticalScale, horizontalScale);
             // The run direction is set on the writer before any direct-content drawing, so the
             // rendered labels follow the report's text direction.
@@ -344,14 +343,14 @@ namespace LorlaLia.Reports.JobLayoutReport
                 top,
                 left,
                 scale,
-                Layout.Page.Size.Height,
-                uniqueOptimizedSheet.Origin.X,
-                uniqueOptimizedSheet.Origin.Y,
+                Settings.PageSize.Size.Height,
+                uniqueOptimizedSheet.Size.Length,
+                uniqueOptimizedSheet.Size.Width,
                 m_normalizeRect,
                 m_baseFontFactory);
             // The renderer is rebuilt for every sheet because its scale, offsets and origin depend
             // on that sheet's bounds.
-            m_optimizationRender = new OptimizationRenderer(
+            m_optimizationRender = new LorlaLia.OptimizationRender.OptimizationRender(
                 renderer,
                 m_convertMeasurementToText,
                 m_sheetPanelsFactory,
@@ -360,20 +359,20 @@ namespace LorlaLia.Reports.JobLayoutReport
                 m_lorlaLiaEnvironment,
                 m_optimizationRenderSettings);
 
-            m_optimizationRender.Render(
+            m_optimizationRender.Draw(
                 uniqueOptimizedSheet,
                 m_optimizationRenderSettingsGeneral,
                 m_edgingDashPatterns,
-                SelectorCache01.PanelNameSelector);
+                panel => panel.Name);
 
             BaseFont baseFont = BaseFont.CreateFont("", "", BaseFont.EMBEDDED);
             float startY = 0f;
             float startX = 0f;
-            EdgingKeyRenderer edgingKeyRenderer = new EdgingKeyRenderer(m_rightToLeftText, m_edgingDashPatterns, SectionHeaderBuilder, m_processedJobResultsHolder, m_phraseFactory);
+            EdgingKeyRenderer edgingKeyRenderer = new EdgingKeyRenderer(m_rightToLeftText, m_edgingDashPatterns, Footer, m_processedJobResultsHolder, m_phraseFactory);
             // The edging key reports where it ended through startY and startX. The material block
             // starts there and returns a new startY through its out parameter, and the title is
             // drawn from that. This call order sets the vertical stacking.
-            edgingKeyRenderer.Render(contentByte, baseFont, document, ref startY, ref startX);
+            edgingKeyRenderer.DrawEdgingKey(contentByte, baseFont, document, out startY, out startX);
             AddMaterialInfo(document, startY, startX, contentByte, baseFont, uniqueOptimizedSheet, out startY);
             AddOptimizationReportHeader(contentByte, baseFont, startY, startX, uniqueOptimizedSheet);
         }
@@ -385,24 +384,24 @@ namespace LorlaLia.Reports.JobLayoutReport
         private void AddMaterialInfo(Document document, float startY, float startX, PdfContentByte pdfContentByte, BaseFont baseFont, IUniqueOptimizedSheet uniqueOptimizedSheet, out float y)
         {
             Uri imageUri = uniqueOptimizedSheet.Material.HasGrain
-                ? new Uri(string.Concat(m_lorlaLiaEnvironment.ApplicationDirectory, ""))
-                : new Uri(string.Concat(m_lorlaLiaEnvironment.ApplicationDirectory, ""));
+                ? new Uri(string.Concat(m_lorlaLiaEnvironment.ApplicationPath, ""))
+                : new Uri(string.Concat(m_lorlaLiaEnvironment.ApplicationPath, ""));
             Image image = Image.GetInstance(imageUri);
             // The icon is held to a 16 by 16 box. Text starting at startX + 25 leaves a gap after
             // it.
             image.ScaleToFit(16f, 16f);
-            image.SetAbsolutePosition(startX + 5f, 2f + startY + SectionHeaderBuilder.Height);
+            image.SetAbsolutePosition(startX + 5f, 2f + startY + Footer.Height);
             document.Add(image);
 
             pdfContentByte.BeginText();
             pdfContentByte.SetFontAndSize(baseFont, 9f);
-            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.General.JobLayout.Material, startX + 25f, 6f + startY + SectionHeaderBuilder.Height, 0f);
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.GrainDirection, startX + 25f, 6f + startY + Footer.Height, 0f);
             pdfContentByte.EndText();
             pdfContentByte.SetLineWidth(0.5f);
             // The rule at 22 lies above both the icon and the label, and separates the material
             // block from the title above.
-            pdfContentByte.MoveTo(startX, 22f + startY + SectionHeaderBuilder.Height);
-            pdfContentByte.LineTo(startX + 200f, 22f + startY + SectionHeaderBuilder.Height);
+            pdfContentByte.MoveTo(startX, 22f + startY + Footer.Height);
+            pdfContentByte.LineTo(startX + 200f, 22f + startY + Footer.Height);
             pdfContentByte.Stroke();
             // Advances past the 25-unit material block, so the title drawn next sits above the
             // rule line.
@@ -417,18 +416,18 @@ namespace LorlaLia.Reports.JobLayoutReport
         {
             pdfContentByte.BeginText();
             pdfContentByte.SetFontAndSize(baseFont, 12f);
-            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.General.JobLayout.Optimization, startX + 5f, 20f + startY + SectionHeaderBuilder.Height, 0f);
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.Occurances, startX + 5f, 20f + startY + Footer.Height, 0f);
             pdfContentByte.EndText();
             pdfContentByte.SetLineWidth(1f);
-            pdfContentByte.MoveTo(startX, 15f + startY + SectionHeaderBuilder.Height);
-            pdfContentByte.LineTo(startX + 200f, 15f + startY + SectionHeaderBuilder.Height);
+            pdfContentByte.MoveTo(startX, 15f + startY + Footer.Height);
+            pdfContentByte.LineTo(startX + 200f, 15f + startY + Footer.Height);
             pdfContentByte.Stroke();
             // Dropping startY by 15 draws the sheet number 15 below the "Optimization" title, in
             // the same x position.
             startY -= 15f;
             pdfContentByte.BeginText();
             pdfContentByte.SetFontAndSize(baseFont, 10f);
-            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, string.Concat(Resources.General.JobLayout.SheetNo, uniqueOptimizedSheet.DisplayedSheetIndex.ToString()), startX + 5f, 20f + startY + SectionHeaderBuilder.Height, 0f);
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, string.Concat(Resources.x, uniqueOptimizedSheet.Occurances.ToString()), startX + 5f, 20f + startY + Footer.Height, 0f);
             pdfContentByte.EndText();
         }
     }

@@ -24,6 +24,8 @@ namespace LorlaLia.Reports.JobLayoutReport
     [Export(typeof(IReportType))]
     public class JobLayoutReport : IReportType
     {
+        private readonly IReportDetails _reportDetails;
+
         /// <summary>
         /// MEF uses this constructor; every dependency the layout needs is taken from the single
         /// IReportDetails import.
@@ -31,53 +33,54 @@ namespace LorlaLia.Reports.JobLayoutReport
         [ImportingConstructor]
         public JobLayoutReport(IReportDetails reportDetails)
         {
-            // The report is built once per instance, and its generator gets the same Job and
-            // Factory as the layout.
+            // The report is built once per instance, and its generator gets the same results and
+            // text converter as the layout.
             this.Report = new JobLayout(
-                reportDetails.JobSession,
-                reportDetails.Preferences,
-                reportDetails.Jobs,
-                reportDetails.Stocks,
-                reportDetails.Patterns,
-                reportDetails.StockItem,
-                reportDetails.Optimizer,
-                reportDetails.Renderer,
-                reportDetails.Log,
-                reportDetails.RenderSettings,
                 reportDetails.Job,
-                reportDetails.Materials,
-                reportDetails.Settings,
-                reportDetails.Measurements,
-                reportDetails.Factory,
-                reportDetails.Plan,
-                reportDetails.Parts,
-                reportDetails.Edgings,
-                reportDetails.Company,
-                reportDetails.Client,
-                reportDetails.Languages,
-                reportDetails.Units,
-                reportDetails.Formatter,
-                reportDetails.PageSettings,
-                new JobLayoutReportDataGenerator(reportDetails.Job, reportDetails.Factory)
+                reportDetails.PageSizeFactory,
+                reportDetails.PageMarginFactory,
+                reportDetails.ReportSectionHeaderBuilder,
+                reportDetails.ReportSectionFooterBuilder,
+                reportDetails.RightToLeftText,
+                reportDetails.ArialFontFactory,
+                reportDetails.PhraseFactory,
+                reportDetails.PdfCellFactory,
+                reportDetails.PdfTableFactory,
+                reportDetails.ProcessedJobResultsHolder,
+                reportDetails.OptimizationRenderSettingsGeneralFactory,
+                reportDetails.OptimizationRenderSettings,
+                reportDetails.EdgingDashPatterns,
+                reportDetails.ConvertMeasurementToText,
+                reportDetails.UniqueLayoutDisplayGenerator,
+                reportDetails.SheetPanelsFactory,
+                reportDetails.RenderRectFactory,
+                reportDetails.PanelLabelTextDeterminer,
+                reportDetails.SettingsLocalization,
+                reportDetails.NoDataTableBuilder,
+                reportDetails.LorlaLiaEnvironment,
+                reportDetails.PdfCellExtensions,
+                reportDetails.BaseFontFactory,
+                new JobLayoutReportDataGenerator(reportDetails.ProcessedJobResultsHolder, reportDetails.ConvertMeasurementToText)
                 );
+            _reportDetails = reportDetails;
         }
         public string Name
         {
-            get { return LorlaLia.Reports.JobLayoutReport.Resources.LocalizableMessages.ReportType_JobLayout; }
+            get { return LorlaLia.Languages.Properties.Resources.JobLayout; }
         }
         public string TrackingName
         {
-            get { return LorlaLia.Reports.JobLayoutReport.Resources.LocalizableMessages.ReportType_JobLayout_Tracking; }
+            get { return LorlaLia.Languages.Properties.Resources.JobLayout; }
         }
 
         /// <summary>
-        /// Reads CurrentPlan on every call, so availability follows the plan at the time it is
-        /// asked. A plan with zero stock items hides the report.
+        /// Reads the job's results on every call, so availability follows them at the time it is
+        /// asked. Results with zero sheets hide the report.
         /// </summary>
         public bool IsAvailable
         {
             // Its available if there are sheets in the plan.
-            get { return this.Report.CurrentPlan.StockItemsCount > 0; }
+            get { return _reportDetails.ProcessedJobResultsHolder.UsageStatistics.SheetsTotal > 0; }
         }
 
         public int Copies { get; set; }

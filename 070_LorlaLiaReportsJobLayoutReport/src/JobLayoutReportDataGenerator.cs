@@ -5,10 +5,12 @@ using LorlaLia.Domain.Job.Interfaces;
 using LorlaLia.Domain.Materials.Interfaces;
 using LorlaLia.Domain.Optimizer.Interfaces;
 using LorlaLia.Infrastructure.OptimizationRenderSettings.Interfaces;
-using LorlaLia.Languages;
+using LorlaLia.Core.Interfaces;
 using LorlaLia.Measurements.Interfaces;
 using LorlaLia.Optimize;
 using LorlaLia.Optimize.Interfaces;
+using LorlaLia.OptimizationRender;
+using Resources = LorlaLia.Languages.Properties.Resources;
 
 namespace LorlaLia.Reports.JobLayoutReport
 {
@@ -31,105 +33,105 @@ namespace LorlaLia.Reports.JobLayoutReport
 
 		public HeaderData GetHeaderData(IJob job, IUniqueOptimizedSheet currentLayout, IUniqueLayoutDisplayGenerator uniqueLayoutDisplayGenerator)
 		{
-			var piecePerSheetText = uniqueLayoutDisplayGenerator.GetLayoutNumbers(_processedJobResultsHolder?.UniqueSheets, currentLayout);
+			var piecePerSheetText = uniqueLayoutDisplayGenerator.Generate(_processedJobResultsHolder?.UniqueOptimizedSheets, currentLayout);
 			// Unlike the job-level waste below, nesting loss uses the current layout's own unit
 			// value. When the layout or its statistics are missing, 704 is used instead, and the
 			// job value falls back to 712.
-			var unitOfMeasurement = currentLayout?.UsageStatistics?.UnitOfMeasurement ?? 704;
-			var unitOfMeasurementOfJob = _processedJobResultsHolder?.UsageStatistics?.UnitOfMeasurement ?? 712;
+			var unitOfMeasurement = currentLayout?.UsageStatistics?.CutLength ?? 704;
+			var unitOfMeasurementOfJob = _processedJobResultsHolder?.UsageStatistics?.CutLength ?? 712;
 			//Job name
-			var jobNameHeader = Resources.ParagraphJobReport.JobName;
-			var jobNameSep = Resources.GeneralStrings.Seperator;
-			var jobNameFirstCharNumber = Resources.GeneralStrings.Tab;
-			var jobName = job?.Details?.JobName;
+			var jobNameHeader = Resources.JobReference;
+			var jobNameSep = Resources.Separator;
+			var jobNameFirstCharNumber = Resources.Tab;
+			var jobName = job?.Details?.Reference;
 			var jobNameText = jobNameHeader + jobNameSep + jobNameFirstCharNumber + jobName;
 			//Client name
-			var clientNameHeader = Resources.ParagraphJobReport.ClientName;
-			var clientNameSep = Resources.GeneralStrings.Seperator;
-			var clientNameFirstCharNumber = Resources.GeneralStrings.Tab;
-			var clientName = job?.ClientDetails?.ClientName;
+			var clientNameHeader = Resources.ClientName;
+			var clientNameSep = Resources.Separator;
+			var clientNameFirstCharNumber = Resources.Tab;
+			var clientName = job?.Client?.Name;
 			var clientNameText = clientNameHeader + clientNameSep + clientNameFirstCharNumber + clientName;
 			//Job DeadLine
-			var deadLineNameHeader = Resources.ParagraphJobReport.DeadLine;
-			var deadLineNameSep = Resources.GeneralStrings.Seperator;
-			var deadLineNameFirstCharNumber = Resources.GeneralStrings.Tab;
+			var deadLineNameHeader = Resources.DateRequired;
+			var deadLineNameSep = Resources.Separator;
+			var deadLineNameFirstCharNumber = Resources.Tab;
 			// Deadline is converted with the current culture's short date pattern. A missing job
 			// or missing details yields null, which appends as empty text.
-			var deadlineName = job?.Details?.Deadline.ToShortDateString();
+			var deadlineName = job?.Details?.DateRequired.ToShortDateString();
 			var deadLineNameText = deadLineNameHeader + deadLineNameSep + deadLineNameFirstCharNumber + deadlineName;
 			//Layout number
-			var layoutNumberHeader = Resources.ParagraphLayoutReport.LayoutNo;
-			var layoutNumberSep = Resources.GeneralStrings.Seperator;
-			var layoutNumberFirstCharNumber = Resources.GeneralStrings.Tab;
+			var layoutNumberHeader = Resources.Occurances;
+			var layoutNumberSep = Resources.Separator;
+			var layoutNumberFirstCharNumber = Resources.Tab;
 			// Interpolating a null value produces an empty string, so a missing layout shows only
 			// the header, separator and tab.
-			var layoutNumberName = $"{currentLayout?.Number}";
+			var layoutNumberName = $"{currentLayout?.Occurances}";
 			var layoutNumberText = layoutNumberHeader + layoutNumberSep + layoutNumberFirstCharNumber + layoutNumberName;
 			//Total Sheets
-			var totalSheetsHeader = Resources.ParagraphLayoutReport.TotalSheets;
-			var totalSheetsSep = Resources.GeneralStrings.Seperator;
-			var totalSheetsFirstCharNumber = Resources.GeneralStrings.Tab;
-			var totalSheetsName = $"{_processedJobResultsHolder?.UsageStatistics?.SheetCount}";
+			var totalSheetsHeader = Resources.TotalSheets;
+			var totalSheetsSep = Resources.Separator;
+			var totalSheetsFirstCharNumber = Resources.Tab;
+			var totalSheetsName = $"{_processedJobResultsHolder?.UsageStatistics?.SheetsTotal}";
 			var totalSheetsText = totalSheetsHeader + totalSheetsSep + totalSheetsFirstCharNumber + totalSheetsName;
 			//Client Reference
-			var clientReferenceHeader = Resources.ParagraphJobReport.ClientReference;
-			var clientReferenceSep = Resources.GeneralStrings.Seperator;
-			var clientReferenceFirstCharNumber = Resources.GeneralStrings.Tab;
-			var clientReferenceName = job?.ClientDetails?.ClientReference;
+			var clientReferenceHeader = Resources.PhoneNumber;
+			var clientReferenceSep = Resources.Separator;
+			var clientReferenceFirstCharNumber = Resources.Tab;
+			var clientReferenceName = job?.Client?.Phone;
 			var clientReferenceText = clientReferenceHeader + clientReferenceSep + clientReferenceFirstCharNumber + clientReferenceName;
 			//Panel Count
-			var panelCountHeader = Resources.ParagraphLayoutReport.PanelCount;
-			var panelCountSep = Resources.GeneralStrings.Seperator;
-			var panelCountFirstCharNumber = Resources.GeneralStrings.Tab;
+			var panelCountHeader = Resources.SheetPieces;
+			var panelCountSep = Resources.Separator;
+			var panelCountFirstCharNumber = Resources.Tab;
 			// Count() enumerates the panel sequence each time this header is built.
-			var panelCountName = $"{currentLayout?.OptimizedPanels?.Count()}";
+			var panelCountName = $"{currentLayout?.LayoutPanels?.Count()}";
 			var panelCountText = panelCountHeader + panelCountSep + panelCountFirstCharNumber + panelCountName;
 			//Unique Layouts
-			var uniqueLayoutsHeader = Resources.ParagraphJobReport.UniqueLayouts;
-			var uniqueLayoutsSep = Resources.GeneralStrings.Seperator;
-			var uniqueLayoutsFirstCharNumber = Resources.GeneralStrings.Tab;
-			var uniqueLayoutsName = $"{_processedJobResultsHolder?.UsageStatistics?.UniqueSheetCount}";
+			var uniqueLayoutsHeader = Resources.JobPieces;
+			var uniqueLayoutsSep = Resources.Separator;
+			var uniqueLayoutsFirstCharNumber = Resources.Tab;
+			var uniqueLayoutsName = $"{_processedJobResultsHolder?.UsageStatistics?.NumberOfPlacedPieces}";
 			var uniqueLayoutsText = uniqueLayoutsHeader + uniqueLayoutsSep + uniqueLayoutsFirstCharNumber + uniqueLayoutsName;
 			//Contact name
-			var contactNameHeader = Resources.ParagraphJobReport.ContactName;
-			var contactNameSep = Resources.GeneralStrings.Seperator;
-			var contactNameFirstCharNumber = Resources.GeneralStrings.Tab;
-			var contactName = job?.ClientDetails?.ContactName;
+			var contactNameHeader = Resources.FaxNumber;
+			var contactNameSep = Resources.Separator;
+			var contactNameFirstCharNumber = Resources.Tab;
+			var contactName = job?.Client?.Fax;
 			var contactNameText = contactNameHeader + contactNameSep + contactNameFirstCharNumber + contactName;
 			//Nesting Yield
-			var nestingYieldHeader = Resources.ParagraphJobReport.NestingYield;
-			var nestingYieldSep = Resources.GeneralStrings.Seperator;
-			var nestingYieldFirstCharNumber = Resources.GeneralStrings.Tab;
+			var nestingYieldHeader = Resources.LayoutWasteage;
+			var nestingYieldSep = Resources.Separator;
+			var nestingYieldFirstCharNumber = Resources.Tab;
 			// Yield is treated as a fraction, so 0.85 shows as 85%. The product is formatted with
 			// default culture formatting and no rounding, so long decimals can appear. A null
 			// yield shows just "%".
-			var nestingYieldName = $@"{currentLayout?.UsageStatistics?.Yield * 100}" + @"%";
+			var nestingYieldName = $@"{currentLayout?.UsageStatistics?.SheetWastagePercentage * 100}" + @"%";
 			var nestingYieldText = nestingYieldHeader + nestingYieldSep + nestingYieldFirstCharNumber + nestingYieldName;
 			//Average Yield
-			var averageYieldHeader = Resources.ParagraphJobReport.AverageYield;
-			var averageYieldSep = Resources.GeneralStrings.Seperator;
-			var averageYieldFirstCharNumber = Resources.GeneralStrings.Tab;
-			var averageYieldName = $@"{_processedJobResultsHolder?.UsageStatistics?.Yield * 100}" + @"%";
+			var averageYieldHeader = Resources.JobWastage;
+			var averageYieldSep = Resources.Separator;
+			var averageYieldFirstCharNumber = Resources.Tab;
+			var averageYieldName = $@"{_processedJobResultsHolder?.UsageStatistics?.SheetWastagePercentage * 100}" + @"%";
 			var averageYieldText = averageYieldHeader + averageYieldSep + averageYieldFirstCharNumber + averageYieldName;
 			//Contact phone
-			var contactPhoneHeader = Resources.ParagraphJobReport.ContactPhone;
-			var contactPhoneSep = Resources.GeneralStrings.Seperator;
-			var contactPhoneFirstCharNumber = Resources.GeneralStrings.Tab;
-			var contactPhone = job?.ClientDetails?.ContactPhone;
+			var contactPhoneHeader = Resources.CellNo;
+			var contactPhoneSep = Resources.Separator;
+			var contactPhoneFirstCharNumber = Resources.Tab;
+			var contactPhone = job?.Client?.Cell;
 			var contactPhoneText = contactPhoneHeader + contactPhoneSep + contactPhoneFirstCharNumber + contactPhone;
 			//Nesting Loss
-			var nestingLossHeader = Resources.ParagraphJobReport.NestingLoss;
-			var nestingLossSep = Resources.GeneralStrings.Seperator;
-			var nestingLossFirstCharNumber = Resources.GeneralStrings.Tab;
+			var nestingLossHeader = Resources.SheetCutLength;
+			var nestingLossSep = Resources.Separator;
+			var nestingLossFirstCharNumber = Resources.Tab;
 			// This text comes from converting the unit-of-measurement value with the measurement
 			// converter, not from a loss figure.
-			var nestingLossName = _convertMeasurementToText.GetUnitOfMeasurementAsText(unitOfMeasurement);
+			var nestingLossName = _convertMeasurementToText.ConvertBaseMeasureToString(unitOfMeasurement);
 			var nestingLossText = nestingLossHeader + nestingLossSep + nestingLossFirstCharNumber + nestingLossName;
 			//Waste
-			var wasteHeader = Resources.ParagraphJobReport.Waste;
-			var wasteSep = Resources.GeneralStrings.Seperator;
-			var wasteFirstCharNumber = Resources.GeneralStrings.Tab;
-			var wasteName = _convertMeasurementToText.GetUnitOfMeasurementAsText(unitOfMeasurementOfJob);
+			var wasteHeader = Resources.JobCutLength;
+			var wasteSep = Resources.Separator;
+			var wasteFirstCharNumber = Resources.Tab;
+			var wasteName = _convertMeasurementToText.ConvertBaseMeasureToString(unitOfMeasurementOfJob);
 			var wasteText = wasteHeader + wasteSep + wasteFirstCharNumber + wasteName;
 
 			// The argument order must match the HeaderData constructor's parameter order, because
@@ -155,16 +157,16 @@ namespace LorlaLia.Reports.JobLayoutReport
 		{
 			// The sheet must be non-null. Its panels are grouped in enumeration order, which sets
 			// the row order of the table.
-			var u = sheet.OptimizedPanels;
+			var u = sheet.LayoutPanels;
 			var currentMaterial = GetCurrentSheetMaterial(materialUid);
 			var materials = u;
-			var isMaterialKerfAware = currentMaterial?.IsSheetKerfAware;
+			var isMaterialKerfAware = currentMaterial?.HasGrain;
 			var grouped = GroupOptimizedPanels(materials, isMaterialKerfAware);
 			// When no material matches, the description is null and the qty header ends with the
 			// separator followed by nothing.
-			var description = currentMaterial != null ? currentMaterial.Description : null;
-			var qtyText = Resources.ReportMaterial.CuttingListQty + Resources.GeneralStrings.Seperator + (currentMaterial != null ? currentMaterial.Name : null);
-			var trimDiscriminator = Resources.ReportMaterial.TrimDiscriminator;
+			var description = currentMaterial != null ? currentMaterial.Name : null;
+			var qtyText = Resources.SheetSize + Resources.Separator + (currentMaterial != null ? currentMaterial.Dimensions : null);
+			var trimDiscriminator = Resources.CuttingList;
 			var rowsData = GetRowsData(grouped, optimizationRenderSettingsGeneral);
 			return new CuttingListTable(description, qtyText, trimDiscriminator, rowsData);
 		}
@@ -180,16 +182,16 @@ namespace LorlaLia.Reports.JobLayoutReport
 			{
 				var data = groupedOptimizedPanel.Value;
 				var signature = GetPanelDescription(data, optimizationRenderSettingsGeneral);
-				var actualWidth = data.Panel?.InputPiece?.Width;
+				var actualWidth = data.Panel?.LinkedOptimizationInputPiece?.Width;
 				// A missing input piece falls back to 500 for both dimensions rather than failing,
 				// so the row still renders with that size.
 				var width = actualWidth ?? 500;
-				var actualHeight = data.Panel?.InputPiece?.Height;
+				var actualHeight = data.Panel?.LinkedOptimizationInputPiece?.Length;
 				var height = actualHeight ?? 500;
-				var widthText = _convertMeasurementToText.GetUnitOfMeasurementAsText(width);
-				var heightText = _convertMeasurementToText.GetUnitOfMeasurementAsText(height);
+				var widthText = _convertMeasurementToText.ConvertBaseMeasureToString(width);
+				var heightText = _convertMeasurementToText.ConvertBaseMeasureToString(height);
 				var quantityText = data.Qty.ToString();
-				rowsData.Add(new CuttingListTableRow(signature, widthText, heightText, quantityText));
+				rowsData.Add(new CuttingListTableRow(signature, heightText, widthText, quantityText));
 			}
 			return rowsData;
 		}
@@ -199,11 +201,11 @@ namespace LorlaLia.Reports.JobLayoutReport
 			var panel = groupedPanel.Panel;
 			// The numeric id is the default. It is replaced only when the render settings ask for
 			// alphabetic ids.
-			var text = panel.Id.ToString();
-			var isShowingPanelIdAsLetters = optimizationRenderSettingsGeneral.DisplayPanelID == DisplayPanelIdMode.Alphabetic;
+			var text = panel.SymbolIndex.ToString();
+			var isShowingPanelIdAsLetters = optimizationRenderSettingsGeneral.PieceSymbolOption == DrawingPieceSymbolOption.Alphabetical;
 			if (isShowingPanelIdAsLetters)
 			{
-				text = PanelIdConverter.ToLetters(panel.Id);
+				text = SheetPanelSymbolConverter.ConvertNumberToLetter(panel.SymbolIndex);
 			}
 			return text;
 		}
@@ -216,7 +218,7 @@ namespace LorlaLia.Reports.JobLayoutReport
 			var materialsList = usedMaterials;
 			// The match is ordinal and case-sensitive. It returns null when no material has this
 			// uid or when the materials list is absent. Callers must cope with a null material.
-			var finalSheetMaterial = materialsList?.UMaterials?.FirstOrDefault(material => string.Equals(material.UId, materialUid));
+			var finalSheetMaterial = materialsList?.UsedSheetMaterials?.FirstOrDefault(material => string.Equals(material.UID, materialUid));
 			return finalSheetMaterial;
 		}
 
@@ -224,8 +226,8 @@ namespace LorlaLia.Reports.JobLayoutReport
 		{
 			var groupedOptimizedPanels = new Dictionary<string, GroupedPanelWrapper>();
 
-			// A null kerf flag, which happens when no material matched the uid, is treated as
-			// false. That selects the non-kerf-aware signature generator.
+			// A null grain flag, which happens when no material matched the uid, is treated as
+			// false. That selects the signature generator for sheets without grain.
 			var panelSignatureGenerator = _panelSignatureGeneratorAbstractFactory.Create(isKerfAware.GetValueOrDefault());
 
 			foreach (var optimizedPanel in panels)

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using LorlaLia.Domain.Optimizer.Interfaces;
 using LorlaLia.Domain.SummarizedResults.Interfaces;
-using LorlaLia.Languages;
+using LorlaLia.Languages.Properties;
 using LorlaLia.Measurements.Interfaces;
 using LorlaLia.Optimize.Interfaces;
 
@@ -37,27 +37,27 @@ namespace LorlaLia.Reports.JobSummaryReport
             const string totalMaterialLengthFormat = "{0}";
 
             var usageStatistics = processedJobResultsHolder.UsageStatistics;
-            // Falls back to zero so the edging line always shows a formatted measurement, unlike
+            // Falls back to zero so the cut length line always shows a formatted measurement, unlike
             // the other statistics lines, which go blank when statistics are absent.
-            var totalEdgingLength = usageStatistics == null ? 0 : usageStatistics.TotalEdgingLength;
-            var clientNameWithHeader = Languages.ApplicationMainWindowOptimizeClientName + Constants.TabDelimiter + (job.ClientDetails == null ? string.Empty : job.ClientDetails.ClientName);
+            var totalEdgingLength = usageStatistics == null ? 0 : usageStatistics.CutLength;
+            var clientNameWithHeader = Resources.ClientName + Constants.TabDelimiter + (job.Client == null ? string.Empty : job.Client.Name);
             // Casting to int? lets a missing statistics object print as nothing after the tab
             // instead of a misleading zero; lines 43, 50 and 52 follow the same rule.
-            var totalMaterialUsed = Languages.ApplicationOptimizeTotalNumberOfSheets + Constants.TabDelimiter + (processedJobResultsHolder.UsageStatistics == null ? (int?)null : processedJobResultsHolder.UsageStatistics.TotalNumberOfSheetsUsed);
-            var quotedCuttingTimeWithHeader = Languages.ApplicationOptimizeCuttingTimeQuoted + Constants.TabDelimiter + (job.JobDetails == null ? string.Empty : job.JobDetails.TotalCuttingTimeQuoted);
-            var processedWithHeader = Languages.ApplicationOptimizeProcessed + Constants.TabDelimiter + (processedJobResultsHolder.UsageStatistics == null ? (int?)null : processedJobResultsHolder.UsageStatistics.TotalNumberOfPartsProcessed);
-            var jobDateWithHeader = Languages.ApplicationMainWindowOptimizeJobDate + Constants.TabDelimiter + (job.JobDetails == null ? string.Empty : job.JobDetails.OrderDate.ToLongDateString());
+            var totalMaterialUsed = Resources.TotalSheets + Constants.TabDelimiter + (processedJobResultsHolder.UsageStatistics == null ? (int?)null : processedJobResultsHolder.UsageStatistics.SheetsTotal);
+            var quotedCuttingTimeWithHeader = Resources.QuoteNumber + Constants.TabDelimiter + (job.Details == null ? string.Empty : job.Details.QuoteNumber);
+            var processedWithHeader = Resources.TotalPlacedPieces + Constants.TabDelimiter + (processedJobResultsHolder.UsageStatistics == null ? (int?)null : processedJobResultsHolder.UsageStatistics.NumberOfPlacedPieces);
+            var jobDateWithHeader = Resources.DateRequired + Constants.TabDelimiter + (job.Details == null ? string.Empty : job.Details.DateRequired.ToLongDateString());
             // Missing usage statistics give a null length, which the "{0}" format renders as an
             // empty string rather than zero. Otherwise the raw length is scaled by the value
             // Core.Constants.GetInt(168) returns before display.
-            var totalMaterialLength = processedJobResultsHolder.UsageStatistics == null ? (double?)null : processedJobResultsHolder.UsageStatistics.TotalMaterialLength * Core.Constants.GetInt(168);
-            var totalMaterialLengthMessage = Languages.ApplicationOptimizeTotalMaterialUsed + Constants.TabDelimiter + string.Format(totalMaterialLengthFormat, totalMaterialLength);
-            var jobBillToAddressWithHeader = Languages.ApplicationOptimizeSoldTo + Constants.TabDelimiter + (job.ClientDetails == null ? string.Empty : job.ClientDetails.BillToAddress);
-            var totalOptimizedLength = Languages.ApplicationOptimizeTotalEdgingLength + Constants.TabDelimiter + convertMeasurementToText.GetWithUnits(totalEdgingLength);
-            var jobShippingAddressWithHeader = Languages.ApplicationOptimizeShipTo + Constants.TabDelimiter + (job.ClientDetails == null ? string.Empty : job.ClientDetails.ShipToAddress);
-            var uniqueSheetsUsedMessage = Languages.ApplicationOptimizeUniqueStockSheets + Constants.TabDelimiter + (processedJobResultsHolder.UniqueOptimizedSheets == null ? (int?)null : processedJobResultsHolder.UniqueOptimizedSheets.Count());
-            var clientContactWithHeader = Languages.ApplicationMainWindowOptimizeClientContact + Constants.TabDelimiter + (job.ClientDetails == null ? string.Empty : job.ClientDetails.ContactName);
-            var usedMaterialsWithHeader = Languages.ApplicationOptimizeMaterialsUsed + Constants.TabDelimiter + (processedJobResultsHolder.UsedMaterials == null ? (int?)null : processedJobResultsHolder.UsedMaterials.Count);
+            var totalMaterialLength = processedJobResultsHolder.UsageStatistics == null ? (double?)null : processedJobResultsHolder.UsageStatistics.SheetAreaUsed * Core.Constants.GetInt(168);
+            var totalMaterialLengthMessage = Resources.TotalSQM + Constants.TabDelimiter + string.Format(totalMaterialLengthFormat, totalMaterialLength);
+            var jobBillToAddressWithHeader = Resources.Address + Constants.TabDelimiter + (job.Client == null ? string.Empty : job.Client.Address);
+            var totalOptimizedLength = Resources.JobCutLength + Constants.TabDelimiter + convertMeasurementToText.ConvertBaseMeasureToString(totalEdgingLength);
+            var jobShippingAddressWithHeader = Resources.Phone + Constants.TabDelimiter + (job.Client == null ? string.Empty : job.Client.Phone);
+            var uniqueSheetsUsedMessage = Resources.UniqueLayouts + Constants.TabDelimiter + (processedJobResultsHolder.UniqueOptimizedSheets == null ? (int?)null : processedJobResultsHolder.UniqueOptimizedSheets.Count());
+            var clientContactWithHeader = Resources.ClientCellphone + Constants.TabDelimiter + (job.Client == null ? string.Empty : job.Client.Cell);
+            var usedMaterialsWithHeader = Resources.Materials + Constants.TabDelimiter + (processedJobResultsHolder.UsedMaterials == null ? (int?)null : processedJobResultsHolder.UsedMaterials.Count);
             var jobAlertMessage = GetJobAlertMessage(job);
             
             // Argument order sets the layout of the header block, so reordering these values moves
@@ -73,12 +73,12 @@ namespace LorlaLia.Reports.JobSummaryReport
             var jobAlertMessage = "";
             // A null JobDetails or null warning text both collapse to empty, and no alert prefix
             // is added.
-            var jobWarningResults = job.JobDetails?.JobWarningResults ?? "";
+            var jobWarningResults = job.Details?.Notes ?? "";
             if (!string.IsNullOrEmpty(jobWarningResults))
             {
                 // JobDetails was already proven non-null by the check above, so the
                 // null-conditional here never short-circuits.
-                jobAlertMessage = jobAlertPrefix + job.JobDetails?.JobWarningResults;
+                jobAlertMessage = jobAlertPrefix + job.Details?.Notes;
             }
             // The newline is prepended even when there is no warning, so the header always ends
             // with a line break after the last field.

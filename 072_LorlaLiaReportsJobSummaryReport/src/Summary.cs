@@ -56,7 +56,7 @@ namespace LorlaLia.Reports.JobSummaryReport
             // Landscape is set after the A4 size, and the base report applies the orientation to
             // that size.
             SetPageOrientation();
-            ReportSettings.ShowPageNumbers = true;
+            Settings.ShowFooter = true;
 
             this.pdfCellExtensions = pdfCellExtensions;
             this.jobSummaryReportDataGenerator = jobSummaryReportDataGenerator;
@@ -67,7 +67,7 @@ namespace LorlaLia.Reports.JobSummaryReport
 
         private void SetPageOrientation()
         {
-            ReportSettings.PageOrientation = PageOrientation.Landscape;
+            Settings.Orientation = PageOrientation.Landscape;
         }
 
         /// <summary>
@@ -76,15 +76,15 @@ namespace LorlaLia.Reports.JobSummaryReport
         /// </summary>
         private void SetPageMargins(float left, float right)
         {
-            ReportSettings.PageMargins.Right = right;
-            ReportSettings.PageMargins.Left = left;
-            ReportSettings.PageMargins.Top = left;
-            ReportSettings.PageMargins.Bottom = left;
+            Settings.Margin.Right = right;
+            Settings.Margin.Left = left;
+            Settings.Margin.Top = left;
+            Settings.Margin.Bottom = left;
         }
 
         private void SetPageSize()
         {
-            ReportSettings.PageSize = pageSizeFactory.A4();
+            Settings.PageSize = pageSizeFactory.CreateA4();
         }
 
         private PdfPTable ElectrodeSpecificationsTable(Font titleFont, Font subTitleFont, Font headerFont, Dictionary<string, Dictionary<string, List<string>>> electrodesBasicData)
@@ -94,7 +94,7 @@ namespace LorlaLia.Reports.JobSummaryReport
             // Cells fill the five columns left to right and wrap onto new rows, so a category's
             // symbol, its type names and their values share rows in input order. Relative widths
             // 6:1:1:3:3 give the first column 6/16 = 37.5% of the table width.
-            PdfPTable electrodeSpecificationsTable = pdfTableFactory.PdfPTable(5, PdfPCell(), rightToLeftText.TableData(), new List<float> { 6f, 1f, 1f, 3f, 3f });
+            PdfPTable electrodeSpecificationsTable = pdfTableFactory.Create(5, PdfPCell(), rightToLeftText.TextLeftToRight, new List<float> { 6f, 1f, 1f, 3f, 3f });
             electrodeSpecificationsTable.SpacingBefore = 10;
             electrodeSpecificationsTable.HorizontalAlignment = Element.ALIGN_CENTER;
             electrodeSpecificationsTable.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
@@ -108,7 +108,7 @@ namespace LorlaLia.Reports.JobSummaryReport
 
             foreach (var outerDictElement in electrodesBasicData)
             {
-                PdfPCell elementSymbol = new PdfPCell(phraseFactory.Phrase(outerDictElement.Key, subTitleFont));
+                PdfPCell elementSymbol = new PdfPCell(phraseFactory.Create(outerDictElement.Key, subTitleFont));
                 elementSymbol.MinimumHeight = 20;
                 elementSymbol.HorizontalAlignment = Element.ALIGN_CENTER;
                 elementSymbol.UseAscender = true;
@@ -137,7 +137,7 @@ namespace LorlaLia.Reports.JobSummaryReport
         {
             foreach (var electrodeType in electrodeTypes)
             {
-                PdfPCell type = new PdfPCell(phraseFactory.Phrase(electrodeType.Key, headerFont));
+                PdfPCell type = new PdfPCell(phraseFactory.Create(electrodeType.Key, headerFont));
                 type.MinimumHeight = 20;
                 type.HorizontalAlignment = Element.ALIGN_CENTER;
                 type.UseAscender = true;
@@ -153,7 +153,7 @@ namespace LorlaLia.Reports.JobSummaryReport
         {
             foreach (string value in details)
             {
-                PdfPCell dimensionValue = new PdfPCell(phraseFactory.Phrase(value, titleFont));
+                PdfPCell dimensionValue = new PdfPCell(phraseFactory.Create(value, titleFont));
                 dimensionValue.MinimumHeight = 20;
                 dimensionValue.HorizontalAlignment = Element.ALIGN_CENTER;
                 dimensionValue.UseAscender = true;
@@ -174,7 +174,7 @@ namespace LorlaLia.Reports.JobSummaryReport
 
         private PdfPTable HeadPermutationMatricesTable(Font titleFont, Font headerFont)
         {
-            PdfPTable headPermutationMatricesTable = pdfTableFactory.PdfPTable(1, pdfCellFactory.PdfPCell(), rightToLeftText.TableData(), new List<float> { 1f });
+            PdfPTable headPermutationMatricesTable = pdfTableFactory.Create(1, pdfCellFactory.CreateDefaultCell2(), rightToLeftText.TextLeftToRight, new List<float> { 1f });
             headPermutationMatricesTable.SpacingBefore = 10;
             headPermutationMatricesTable.HorizontalAlignment = Element.ALIGN_LEFT;
             // The table takes 15% of the available width and sits at the left margin.
@@ -193,14 +193,14 @@ namespace LorlaLia.Reports.JobSummaryReport
 
         protected override void GenerateContents(Document document, PdfWriter writer)
         {
-            BaseFont baseFont = arialFontFactory.LoadBaseFont();
+            BaseFont baseFont = arialFontFactory.Get();
 
             Font titleFont = new Font(baseFont, 14);
             Font subTitleFont = new Font(baseFont, 12, Font.BOLD);
             Font headerFont = new Font(baseFont, 12, Font.NORMAL);
             Font boldFont = new Font(baseFont, 12, Font.BOLD);
 
-            Dictionary<string, Dictionary<string, List<string>>> electrodesBasicData = jobSummaryReportDataGenerator.ElectrodeSpecificationsData();
+            Dictionary<string, Dictionary<string, List<string>>> electrodesBasicData = jobSummaryReportDataGenerator.GetPlugInDataTypes();
 
             // The permutation title table goes on the page before the specifications table, and
             // add order is page order. The returned flags are not checked.
@@ -237,7 +237,7 @@ namespace LorlaLia.Reports.JobSummaryReport
         /// </summary>
         private PdfPCell EmptyTopMarginCell(int height = 10)
         {
-            PdfPCell retVal = pdfCellFactory.PdfPCell("");
+            PdfPCell retVal = pdfCellFactory.Create("");
             retVal.MinimumHeight = height;
             retVal.Border = 0;
             retVal.UseAscender = true;

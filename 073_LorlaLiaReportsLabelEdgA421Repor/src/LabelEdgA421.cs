@@ -37,6 +37,7 @@ namespace LorlaLia.Reports.LabelEdgA421Report
         private static int _rows = 160;
         private static int _rowsInGroup = 32;
         private static int _columnsInGroup = 10;
+        private static int _labelsInRow = 3;
         private long _emptyColumns;
         private long _emptyRows;
         private long _leadTrim;
@@ -87,15 +88,13 @@ namespace LorlaLia.Reports.LabelEdgA421Report
             HeaderFooterMargins(_headerTrimMargin * Constants.CM_TO_POINTS, _footerTrimMargin * Constants.CM_TO_POINTS);
             
             SetPageOrientation();
-            PageNumbersEnabled = _job.IntialInformation.PageNumberingOn != 0;
-            ShowUsedSheetsDimensions= _job.IntialInformation.ShowUsedSheetDimensions != 0;
-            _optimizationRenderSettingsGeneral = optimizationRenderSettingsGeneralFactory.Create();
+            _optimizationRenderSettingsGeneral = optimizationRenderSettingsGeneralFactory.CreatePrintSettings();
         }
        
 
         private void SetPageOrientation()
         {
-            PageOrientation = PageOrientation.Landscape;
+            Settings.Orientation = PageOrientation.Landscape;
         }
 
         /// <summary>
@@ -104,39 +103,39 @@ namespace LorlaLia.Reports.LabelEdgA421Report
         /// </summary>
         private void HeaderFooterMargins(float headerTrimMargin, float footerTrimMargin)
         {
-            PageMargin.Bottom = footerTrimMargin;
-            PageMargin.Top = headerTrimMargin;
-            PageMargin.Left = headerTrimMargin;
-            PageMargin.Right = headerTrimMargin;
+            Settings.Margin.Bottom = footerTrimMargin;
+            Settings.Margin.Top = headerTrimMargin;
+            Settings.Margin.Left = headerTrimMargin;
+            Settings.Margin.Right = headerTrimMargin;
         }
 
         private void SetPageSize()
         {
-            PageSize = _pageSizeFactory.A4;
+            Settings.PageSize = _pageSizeFactory.CreateA4();
         }
 
         private ISheetMaterial FindBoardUsed(string materialTitleName)
         {
-            // Matches by suffix, so a title that merely ends with the name also matches; the first
-            // such material wins, and null comes back when none ends with it.
-            return _processedJobResultsHolder.OptimizationConfiguration.SheetMaterials.FirstOrDefault(sheetMaterial => sheetMaterial.MaterialTitle.EndsWith(materialTitleName));
+            // Matches by suffix, so a UID that merely ends with the given one also matches; the
+            // first such material wins, and null comes back when none ends with it.
+            return _processedJobResultsHolder.UsedMaterials.UsedSheetMaterials.FirstOrDefault(sheetMaterial => sheetMaterial.UID.EndsWith(materialTitleName));
         }
 
         protected override void GenerateContents(Document document, PdfWriter writer)
         {
-            BaseFont bfHeb = _arialFontFactory.Create();
+            BaseFont bfHeb = _arialFontFactory.Get();
             Font _fontHeb = new Font(bfHeb, 10);
             // The right-to-left setup is written to the writer before any content is added, so it
             // applies to every cell added after it.
-            _rightToLeftText.Write(writer);
+            writer.RunDirection = _rightToLeftText.RunDirection;
 
-            IUniqueOptimizedSheets uniqueOptimizedSheets = _processedJobResultsHolder.GetUniqueOptimizedSheets();
+            IUniqueOptimizedSheets uniqueOptimizedSheets = _processedJobResultsHolder.UniqueOptimizedSheets;
 
             // With no sheets a notice table is added, but building still goes on with the empty
             // set, and a trailing page is started either way.
             if (!uniqueOptimizedSheets.Any())
             {
-                _noDataTableBuilder.Build(document);
+                document.Add(_noDataTableBuilder.Build());
             }
 
             BuildOptimizedSheets(document, _fontHeb, uniqueOptimizedSheets, writer, bfHeb);
@@ -156,7 +155,7 @@ namespace LorlaLia.Reports.LabelEdgA421Report
                     _processedJobResultsHolder,
                     _convertMeasurementToText);
 
-            reportLabelEdgingRenderer.Build(
+            reportLabelEdgingRenderer.DrawEdging(
                 baseFont,
                 writer,
                 optimizedPanel,
@@ -206,12 +205,51 @@ namespace LorlaLia.Reports.LabelEdgA421Report
 
         private string TrimEdgingBandIfLeadingOrTrack(ref string bandEdgingString, float f)
         {
-            return GetLengthToPrint(
+            return TrimTextToFit(
                     ref bandEdgingString,
-                    _arialFontFactory.Create(),
+                    _arialFontFactory.Get(),
                     _rowsInGroup,
                     f,
-                    _convertMeasurementToText.IsInches());
+                    false);
+        }
+
+        /// <summary>
+        /// One label per placed panel of every cut sheet, three to a row of the outer table.
+        /// </summary>
+        private void BuildOptimizedSheets(Document document, Font font, IUniqueOptimizedSheets uniqueOptimizedSheets, PdfWriter writer, BaseFont baseFont)
+        {
+            PdfPTable outerPdfPTable = _pdfTableFactory.Create(_labelsInRow);
+            outerPdfPTable.WidthPercentage = 100;
+            var labels = uniqueOptimizedSheets.SelectMany(uniqueOptimizedSheet => uniqueOptimizedSheet.OptimizedSheets)
+                .SelectMany(optimizedSheet => optimizedSheet.Panels.Select(optimizedPanel => new { optimizedSheet, optimizedPanel })).ToList();
+
+            for (var index = 0; index < labels.Count; index++)
+            {
+                BuildThePdfTableWhichIsTheMainPartOfTheReport(document, font, writer, outerPdfPTable, labels[index].optimizedPanel,
+                    labels[index].optimizedSheet, index < _labelsInRow, index + _labelsInRow >= labels.Count);
+            }
+
+            outerPdfPTable.CompleteRow();
+            document.Add(outerPdfPTable);
+        }
+
+        /// <summary>
+        /// The label: the panel's name, its size and its sheet material, one line each, in a cell as
+        /// high as its row of the label grid (the first row is lower than the others).
+        /// </summary>
+        private PdfPCell CreateLabelTable(IOptimizedPanel optimizedPanel, IOptimizedSheet optimizedSheet, PdfContentByte contentByte,
+            Document document, bool isFirstRow, bool nextRowIsMissing, Font font)
+        {
+            PdfPTable labelTable = _pdfTableFactory.Create(1);
+            AddTextCell(optimizedPanel.Name, font, Element.ALIGN_LEFT, labelTable, 1, false);
+            AddTextCell(optimizedPanel.Position.Dimensions, font, Element.ALIGN_LEFT, labelTable, 1, false);
+            AddTextCell(FindBoardUsed(optimizedSheet.Material.MaterialUid).Name, font, Element.ALIGN_LEFT, labelTable, 1, false);
+
+            return new PdfPCell(labelTable)
+            {
+                Border = Rectangle.NO_BORDER,
+                FixedHeight = (isFirstRow ? _heightFirstRow : _heightRows) * Constants.CM_TO_POINTS
+            };
         }
 
         private static bool IsOutsideFirstGroup(long index)

@@ -7,7 +7,8 @@ using App.Singletons;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using LorlaLia.Domain.Job.Interfaces;
-using LorlaLia.Languages;
+using LorlaLia.Core.Interfaces;
+using LorlaLia.Languages.Properties;
 using LorlaLia.Optimize.Interfaces;
 using LorlaLia.Report;
 using LorlaLia.Report.Interfaces;
@@ -88,29 +89,29 @@ namespace LorlaLia.Reports.LabelEdgingReport
 
 			// Whether the page may break at the top or bottom comes from resource settings, not
 			// from the job.
-			IfBreakableSetPageBreakableTop(ResourceDataReader.ReadInt32(708) != 0);
-			IfBreakableSetPageBreakableBottom(ResourceDataReader.ReadInt32(712) != 0);
+			Settings.ShowHeaderOnFirstPage = ResourceDataReader.ReadInt32(708) != 0;
+			Settings.ShowFooter = ResourceDataReader.ReadInt32(712) != 0;
 
 			_optimizationRenderSettingsGeneral =
-				optimizationRenderSettingsGeneralFactory.Create();
+				optimizationRenderSettingsGeneralFactory.CreatePrintSettings();
 		}
 
 		private void SetReportOrientation()
 		{
-			ReportOrientation = PageOrientation.Landscape;
+			Settings.Orientation = PageOrientation.Landscape;
 		}
 
 		private void SetReportMargins(float margin, float topMargin)
 		{
-			Margins.Top = topMargin;
-			Margins.Left = margin;
-			Margins.Right = margin;
-			Margins.Bottom = margin;
+			Settings.Margin.Top = topMargin;
+			Settings.Margin.Left = margin;
+			Settings.Margin.Right = margin;
+			Settings.Margin.Bottom = margin;
 		}
 
 		private void SetReportSize()
 		{
-			PageSize = _pageSizeFactory.GetPageSize();
+			Settings.PageSize = _pageSizeFactory.Create100x50Label();
 		}
 
 		/// <summary>
@@ -119,7 +120,7 @@ namespace LorlaLia.Reports.LabelEdgingReport
 		/// </summary>
 		private string SetTopBottom(ref string origionalNo, float maxCharacters)
 		{
-			return CutText(ref origionalNo, _arialFontFactory.GetBaseFont(),
+			return TrimTextToFit(ref origionalNo, _arialFontFactory.Get(),
 							  ResourceDataReader.ReadSingle(4), maxCharacters,
 							  ResourceDataReader.ReadInt32(8) != 0);
 		}
@@ -130,7 +131,7 @@ namespace LorlaLia.Reports.LabelEdgingReport
 		/// </summary>
 		private ISheetMaterial GetSheetMaterial(string sheetMaterialNo)
 		{
-			return _processedJobResultsHolder.Materials.SheetMaterials.FirstOrDefault(d => d.MaterialNo == sheetMaterialNo);
+			return _processedJobResultsHolder.UsedMaterials.UsedSheetMaterials.FirstOrDefault(d => d.UID == sheetMaterialNo);
 		}
 
 		/// <summary>
@@ -143,8 +144,8 @@ namespace LorlaLia.Reports.LabelEdgingReport
 			var noOfColumns = ResourceDataReader.ReadInt32(12);
 			// This is the width of one column once the fixed allowance is taken from the page
 			// width. Text limits below are multiples of it, minus a per-row allowance.
-			var width = (Document.PageSize.Width - ResourceDataReader.ReadSingle(16)) / noOfColumns;
-			var tableLeft = _pdfTableFactory.CreateTable(noOfColumns, _pdfCellFactory.CreateNoBorderCell(), _rightToLeftText.IsRightToLeft(),
+			var width = (Settings.PageSize.Size.Width - ResourceDataReader.ReadSingle(16)) / noOfColumns;
+			var tableLeft = _pdfTableFactory.Create(noOfColumns, _pdfCellFactory.CreateDefaultCell(), _rightToLeftText.TextLeftToRight,
 				new List<float>
 				{
 					ResourceDataReader.ReadSingle(20),
@@ -160,10 +161,10 @@ namespace LorlaLia.Reports.LabelEdgingReport
 
 			tableLeft.SpacingAfter = ResourceDataReader.ReadSingle(48);
 
-			var tableJob = _pdfTableFactory.CreateTable(ResourceDataReader.ReadInt32(52), _pdfCellFactory.CreateNoBorderCell(), _rightToLeftText.IsRightToLeft(),
+			var tableJob = _pdfTableFactory.Create(ResourceDataReader.ReadInt32(52), _pdfCellFactory.CreateDefaultCell(), _rightToLeftText.TextLeftToRight,
 				new List<float> { ResourceDataReader.ReadSingle(56) });
 
-			var tableRight = _pdfTableFactory.CreateTable(ResourceDataReader.ReadInt32(60), _pdfCellFactory.CreateNoBorderCell(), _rightToLeftText.IsRightToLeft(),
+			var tableRight = _pdfTableFactory.Create(ResourceDataReader.ReadInt32(60), _pdfCellFactory.CreateDefaultCell(), _rightToLeftText.TextLeftToRight,
 				new List<float> { ResourceDataReader.ReadSingle(64) });
 
 			tableRight.WidthPercentage = ResourceDataReader.ReadSingle(68);
@@ -172,49 +173,49 @@ namespace LorlaLia.Reports.LabelEdgingReport
 
 			tableRight.SpacingAfter = ResourceDataReader.ReadSingle(76);
 
-			var panelId = optimizedPanel.PanelNumber;
+			var panelId = optimizedPanel.SymbolIndex;
 			var panelNumberText = panelId.ToString(CultureInfo.InvariantCulture);
 			// Panels are numbered with digits by default. Alphabetical numbering converts the same
 			// PanelNumber into letters, so both forms name the same panel.
-			if (_optimizationRenderSettingsGeneral.PanelNumbering == PanelNumbering.Alphabetical)
+			if (_optimizationRenderSettingsGeneral.PieceSymbolOption == DrawingPieceSymbolOption.Alphabetical)
 			{
-				panelNumberText = PanelNumberConverter.ToLetters(optimizedPanel.PanelNumber);
+				panelNumberText = PanelLabelTextDeterminer.NumberToLetters(optimizedPanel.SymbolIndex);
 			}
 
-			var partText = string.Concat(optimizedPanel.Size.ProductNo, StringTable.ReadString(1), optimizedPanel.Size.Name);
+			var partText = string.Concat(optimizedPanel.Name, StringTable.ReadString(1), optimizedPanel.NameWithRootParentGroup);
 			AddHeader(SetTopBottom(ref partText, width * noOfColumns - ResourceDataReader.ReadSingle(84)), arialHeadersFont, noOfColumns, tableLeft,
 				ResourceDataReader.ReadInt32(88), ResourceDataReader.ReadInt32(92) != 0);
 
-			// Precondition: the panel's MaterialNo must match a sheet material, otherwise
-			// Description is read from null and throws.
-			var sheetText = GetSheetMaterial(optimizedPanel.Size.MaterialNo).Description;
+			// Precondition: the panel's material UID must match a sheet material, otherwise
+			// Name is read from null and throws.
+			var sheetText = GetSheetMaterial(optimizedPanel.LinkedOptimizationInputPiece.MaterialUid).Name;
 			AddHeader(SetTopBottom(ref sheetText, width * noOfColumns - ResourceDataReader.ReadSingle(96)), arialHeadersFont, noOfColumns, tableLeft,
 				ResourceDataReader.ReadInt32(100), ResourceDataReader.ReadInt32(104) != 0);
 
-			var jobText = string.Concat(_job.Details.Name, StringTable.ReadString(1), _job.Details.Reference);
+			var jobText = string.Concat(_job.Details.Code, StringTable.ReadString(1), _job.Details.Reference);
 			AddHeader(SetTopBottom(ref jobText, width * noOfColumns - ResourceDataReader.ReadSingle(108)), arialHeadersFont, noOfColumns, tableLeft,
 				ResourceDataReader.ReadInt32(112), ResourceDataReader.ReadInt32(116) != 0);
 
-			var customerText = _job.Customer.Name;
+			var customerText = _job.Client.Name;
 			AddHeader(SetTopBottom(ref customerText, width * ResourceDataReader.ReadSingle(120) - ResourceDataReader.ReadSingle(124)), arialHeadersFont,
 				ResourceDataReader.ReadInt32(128), tableLeft, ResourceDataReader.ReadInt32(132), ResourceDataReader.ReadInt32(136) != 0);
 
 			// The comment is trimmed but not cut to a width, unlike the rows above it. A comment
 			// that is too long relies on the cell's own wrapping.
-			AddHeader(optimizedPanel.Size.Comment.Trim(), arialHeadersFont, ResourceDataReader.ReadInt32(140), tableLeft,
+			AddHeader(optimizedPanel.LinkedOptimizationInputPiece.Notes.Trim(), arialHeadersFont, ResourceDataReader.ReadInt32(140), tableLeft,
 				ResourceDataReader.ReadInt32(144), ResourceDataReader.ReadInt32(148) != 0);
 
-			var jobDate = _job.Details.Date;
+			var jobDate = _job.Details.DateRequired;
 			AddHeader(jobDate.ToShortDateString(), arialHeadersFont, ResourceDataReader.ReadInt32(152), tableJob,
 				ResourceDataReader.ReadInt32(156), ResourceDataReader.ReadInt32(160) != 0);
 
 			var emptyText = string.Empty;
 			// The job name is wrapped in the same string on both sides, as a barcode font needs
 			// start and stop characters around the data.
-			var barcodeText = string.Concat(StringTable.ReadString(8), _job.Details.Name, StringTable.ReadString(8));
+			var barcodeText = string.Concat(StringTable.ReadString(8), _job.Details.Code, StringTable.ReadString(8));
 			// Both branches add one cell, so the job table keeps the same number of cells whether
 			// or not barcodes are enabled. The empty cell only keeps the layout.
-			if (_lorlaLiaEnvironment.IsBarcodeEnabled)
+			if (_lorlaLiaEnvironment.IsBusinessEditionActive)
 			{
 				AddHeader(barcodeText, barcodeFont, ResourceDataReader.ReadInt32(164), tableJob,
 					ResourceDataReader.ReadInt32(168), ResourceDataReader.ReadInt32(172) != 0);
@@ -227,17 +228,17 @@ namespace LorlaLia.Reports.LabelEdgingReport
 
 			var separator = StringTable.ReadString(11);
 
-			AddHeader(string.Concat(ReportResources.Label, separator, labelNumber, separator, ReportResources.Of, separator, totalLabels),
+			AddHeader(string.Concat(Resources.PieceLabel, separator, labelNumber, separator, Resources.of, separator, totalLabels),
 				arialHeadersFont, ResourceDataReader.ReadInt32(220), tableRight,
 				ResourceDataReader.ReadInt32(224), ResourceDataReader.ReadInt32(228) != 0);
 
 			// This uses the running sheet counter field, not a parameter, so its value depends on
 			// how far ThrowFinishedSheetsToFile has got.
-			AddHeader(string.Concat(ReportResources.Sheet, separator, _processedPanelCount, separator, ReportResources.Of, separator, totalSheets),
+			AddHeader(string.Concat(Resources.Sheet, separator, _processedPanelCount, separator, Resources.of, separator, totalSheets),
 				arialHeadersFont, ResourceDataReader.ReadInt32(264), tableRight,
 				ResourceDataReader.ReadInt32(268), ResourceDataReader.ReadInt32(272) != 0);
 
-			AddHeader(string.Concat(ReportResources.Panel, separator, panelNumber, separator, ReportResources.Of, separator, panelsOnSheet),
+			AddHeader(string.Concat(Resources.Panel, separator, panelNumber, separator, Resources.of, separator, panelsOnSheet),
 				arialHeadersFont, ResourceDataReader.ReadInt32(308), tableRight,
 				ResourceDataReader.ReadInt32(312), ResourceDataReader.ReadInt32(316) != 0);
 
@@ -273,10 +274,10 @@ namespace LorlaLia.Reports.LabelEdgingReport
 			header.Padding = ResourceDataReader.ReadSingle(368);
 			header.Colspan = colspan;
 
-			if (_rightToLeftText.IsRightToLeft())
+			if (_rightToLeftText.TextLeftToRight)
 			{
-				// NoWrap is set only for right-to-left text. It becomes true when the caller's
-				// flag equals the resource flag. Left-to-right cells keep the PdfPCell default.
+				// NoWrap is set only for left-to-right text. It becomes true when the caller's
+				// flag equals the resource flag. Right-to-left cells keep the PdfPCell default.
 				header.NoWrap = noWrap == (ResourceDataReader.ReadInt32(372) != 0);
 			}
 
@@ -293,10 +294,10 @@ namespace LorlaLia.Reports.LabelEdgingReport
 			IEdgingMaterial topEdging, bottomEdging, leftEdging, rightEdging;
 			GetEdgingMaterials(optimizedPanel, out topEdging, out bottomEdging, out leftEdging, out rightEdging);
 
-			double width = optimizedPanel.Size.Width;
-			double height = optimizedPanel.Size.Height;
-			var widthText = _convertMeasurementToText.Convert(width);
-			var heightText = _convertMeasurementToText.Convert(height);
+			double width = optimizedPanel.LinkedOptimizationInputPiece.Width;
+			double height = optimizedPanel.LinkedOptimizationInputPiece.Length;
+			var widthText = _convertMeasurementToText.ConvertBaseMeasureToString(width);
+			var heightText = _convertMeasurementToText.ConvertBaseMeasureToString(height);
 
 			string rightLeftPhraseTop, rightLeftPhraseBottom, leftRightPhraseTop, leftRightPhraseBottom;
 			SetOrientation(height, width, rightEdging, heightText, leftEdging, topEdging, widthText, bottomEdging,
@@ -319,7 +320,7 @@ namespace LorlaLia.Reports.LabelEdgingReport
 			// Edge texts and lines are drawn only when the job has edging materials at all.
 			// Without them no dimensions are printed either, as the fallback measurement text is
 			// drawn from DrawEdgingTexts too.
-			if (_processedJobResultsHolder.Materials.EdgingMaterials.Any())
+			if (_processedJobResultsHolder.UsedMaterials.UsedEdgingMaterials.Any())
 			{
 				DrawEdgingTexts(ResourceDataReader.ReadSingle(400), rightLeftTopWidth, rightLeftBottomWidth, leftRightBottomWidth, leftRightTopWidth,
 					heightTextWidth, widthTextWidth, height, width, rightLeftPhraseTop, heightText, contentByte, ResourceDataReader.ReadSingle(404),
@@ -373,10 +374,10 @@ namespace LorlaLia.Reports.LabelEdgingReport
 			out IEdgingMaterial leftEdging,
 			out IEdgingMaterial rightEdging)
 		{
-			topEdging = _processedJobResultsHolder.Materials.EdgingMaterials.FirstOrDefault(d => d.MaterialNo == optimizedPanel.Size.Edging.Top);
-			bottomEdging = _processedJobResultsHolder.Materials.EdgingMaterials.FirstOrDefault(d => d.MaterialNo == optimizedPanel.Size.Edging.Bottom);
-			leftEdging = _processedJobResultsHolder.Materials.EdgingMaterials.FirstOrDefault(d => d.MaterialNo == optimizedPanel.Size.Edging.Left);
-			rightEdging = _processedJobResultsHolder.Materials.EdgingMaterials.FirstOrDefault(d => d.MaterialNo == optimizedPanel.Size.Edging.Right);
+			topEdging = _processedJobResultsHolder.UsedMaterials.UsedEdgingMaterials.FirstOrDefault(d => d.UID == optimizedPanel.LinkedOptimizationInputPiece.Edging.Width1MaterialUid);
+			bottomEdging = _processedJobResultsHolder.UsedMaterials.UsedEdgingMaterials.FirstOrDefault(d => d.UID == optimizedPanel.LinkedOptimizationInputPiece.Edging.Width2MaterialUid);
+			leftEdging = _processedJobResultsHolder.UsedMaterials.UsedEdgingMaterials.FirstOrDefault(d => d.UID == optimizedPanel.LinkedOptimizationInputPiece.Edging.Length1MaterialUid);
+			rightEdging = _processedJobResultsHolder.UsedMaterials.UsedEdgingMaterials.FirstOrDefault(d => d.UID == optimizedPanel.LinkedOptimizationInputPiece.Edging.Length2MaterialUid);
 		}
 
 		/// <summary>
@@ -396,9 +397,9 @@ namespace LorlaLia.Reports.LabelEdgingReport
 		/// </summary>
 		private void DrawMarkers(IOptimizedPanel optimizedPanel, double height, double width, PdfContentByte contentByte, float offset)
 		{
-			var pageHeight = Document.PageSize.Height;
+			var pageHeight = Settings.PageSize.Size.Height;
 			var centreY = pageHeight / ResourceDataReader.ReadSingle(448);
-			var pageWidth = Document.PageSize.Width;
+			var pageWidth = Settings.PageSize.Size.Width;
 			var centreX = pageWidth / ResourceDataReader.ReadSingle(452);
 			var dotSize = ResourceDataReader.ReadSingle(456);
 			var halfDot = dotSize / ResourceDataReader.ReadSingle(460);
@@ -406,44 +407,44 @@ namespace LorlaLia.Reports.LabelEdgingReport
 			// A square panel (height equal to width) takes the else branch, like a portrait panel.
 			if (height < width)
 			{
-				if (!string.IsNullOrEmpty(optimizedPanel.Size.MarkL1))
+				if (!string.IsNullOrEmpty(optimizedPanel.LinkedOptimizationInputPiece.HolesLength1))
 				{
 					DrawDot(contentByte, pageWidth - (offset + halfDot), centreY, dotSize);
 				}
 
-				if (!string.IsNullOrEmpty(optimizedPanel.Size.MarkL2))
+				if (!string.IsNullOrEmpty(optimizedPanel.LinkedOptimizationInputPiece.HolesLength2))
 				{
 					DrawDot(contentByte, offset - halfDot, centreY, dotSize);
 				}
 
-				if (!string.IsNullOrEmpty(optimizedPanel.Size.MarkW1))
+				if (!string.IsNullOrEmpty(optimizedPanel.LinkedOptimizationInputPiece.HolesWidth1))
 				{
 					DrawDot(contentByte, centreX, pageHeight - (offset + halfDot), dotSize);
 				}
 
-				if (!string.IsNullOrEmpty(optimizedPanel.Size.MarkW2))
+				if (!string.IsNullOrEmpty(optimizedPanel.LinkedOptimizationInputPiece.HolesWidth2))
 				{
 					DrawDot(contentByte, centreX, offset - halfDot, dotSize);
 				}
 			}
 			else
 			{
-				if (!string.IsNullOrEmpty(optimizedPanel.Size.MarkW1))
+				if (!string.IsNullOrEmpty(optimizedPanel.LinkedOptimizationInputPiece.HolesWidth1))
 				{
 					DrawDot(contentByte, offset - halfDot, centreY, dotSize);
 				}
 
-				if (!string.IsNullOrEmpty(optimizedPanel.Size.MarkW2))
+				if (!string.IsNullOrEmpty(optimizedPanel.LinkedOptimizationInputPiece.HolesWidth2))
 				{
 					DrawDot(contentByte, pageWidth - (offset + halfDot), centreY, dotSize);
 				}
 
-				if (!string.IsNullOrEmpty(optimizedPanel.Size.MarkL1))
+				if (!string.IsNullOrEmpty(optimizedPanel.LinkedOptimizationInputPiece.HolesLength1))
 				{
 					DrawDot(contentByte, centreX, pageHeight - (offset + halfDot), dotSize);
 				}
 
-				if (!string.IsNullOrEmpty(optimizedPanel.Size.MarkL2))
+				if (!string.IsNullOrEmpty(optimizedPanel.LinkedOptimizationInputPiece.HolesLength2))
 				{
 					DrawDot(contentByte, centreX, offset - halfDot, dotSize);
 				}
@@ -458,52 +459,52 @@ namespace LorlaLia.Reports.LabelEdgingReport
 		private void DrawGrooves(IOptimizedPanel optimizedPanel, double height, double width, PdfContentByte contentByte, float offset)
 		{
 			var start = offset + ResourceDataReader.ReadSingle(496);
-			var pageHeight = Document.PageSize.Height;
-			var pageWidth = Document.PageSize.Width;
+			var pageHeight = Settings.PageSize.Size.Height;
+			var pageWidth = Settings.PageSize.Size.Width;
 			var end = pageHeight - start;
 
 			// The rule matches DrawMarkers: the long and short sides are swapped for portrait or
 			// square panels, so a groove shows on the same physical edge as its marker.
 			if (height < width)
 			{
-				if (!string.IsNullOrEmpty(optimizedPanel.Size.Grooves.L1.Code))
+				if (!string.IsNullOrEmpty(optimizedPanel.LinkedOptimizationInputPiece.Grooving.GroovingLength1))
 				{
 					DrawDashedLine(contentByte, start, start, start, end);
 				}
 
-				if (!string.IsNullOrEmpty(optimizedPanel.Size.Grooves.L2.Code))
+				if (!string.IsNullOrEmpty(optimizedPanel.LinkedOptimizationInputPiece.Grooving.GroovingLength2))
 				{
 					DrawDashedLine(contentByte, pageWidth - start, end, start, end);
 				}
 
-				if (!string.IsNullOrEmpty(optimizedPanel.Size.Grooves.W1.Code))
+				if (!string.IsNullOrEmpty(optimizedPanel.LinkedOptimizationInputPiece.Grooving.GroovingWidth1))
 				{
 					DrawDashedLine(contentByte, start, start, pageWidth - start, start);
 				}
 
-				if (!string.IsNullOrEmpty(optimizedPanel.Size.Grooves.W2.Code))
+				if (!string.IsNullOrEmpty(optimizedPanel.LinkedOptimizationInputPiece.Grooving.GroovingWidth2))
 				{
 					DrawDashedLine(contentByte, pageWidth - start, end, pageWidth - start, start);
 				}
 			}
 			else
 			{
-				if (!string.IsNullOrEmpty(optimizedPanel.Size.Grooves.L2.Code))
+				if (!string.IsNullOrEmpty(optimizedPanel.LinkedOptimizationInputPiece.Grooving.GroovingLength2))
 				{
 					DrawDashedLine(contentByte, start, start, start, end);
 				}
 
-				if (!string.IsNullOrEmpty(optimizedPanel.Size.Grooves.W2.Code))
+				if (!string.IsNullOrEmpty(optimizedPanel.LinkedOptimizationInputPiece.Grooving.GroovingWidth2))
 				{
 					DrawDashedLine(contentByte, pageWidth - start, end, start, end);
 				}
 
-				if (!string.IsNullOrEmpty(optimizedPanel.Size.Grooves.L1.Code))
+				if (!string.IsNullOrEmpty(optimizedPanel.LinkedOptimizationInputPiece.Grooving.GroovingLength1))
 				{
 					DrawDashedLine(contentByte, start, start, pageWidth - start, start);
 				}
 
-				if (!string.IsNullOrEmpty(optimizedPanel.Size.Grooves.W1.Code))
+				if (!string.IsNullOrEmpty(optimizedPanel.LinkedOptimizationInputPiece.Grooving.GroovingWidth1))
 				{
 					DrawDashedLine(contentByte, pageWidth - start, end, pageWidth - start, start);
 				}
@@ -520,8 +521,8 @@ namespace LorlaLia.Reports.LabelEdgingReport
 			float heightTextWidth, float widthTextWidth, double height, double width, string rightLeftPhraseTop, string heightText, PdfContentByte contentByte,
 			float offset, string leftRightPhraseTop, string widthText, string leftRightPhraseBottom, string rightLeftPhraseBottom, BaseFont baseFont)
 		{
-			var pageHeight = Document.PageSize.Height;
-			var pageWidth = Document.PageSize.Width;
+			var pageHeight = Settings.PageSize.Size.Height;
+			var pageWidth = Settings.PageSize.Size.Width;
 			var top = pageHeight - margin;
 			var centreY = pageHeight / ResourceDataReader.ReadSingle(532);
 			var centreX = pageWidth / ResourceDataReader.ReadSingle(536);
@@ -600,7 +601,7 @@ namespace LorlaLia.Reports.LabelEdgingReport
 		private static void DrawDashedLine(PdfContentByte contentByte, float startX, float startY, float endX, float endY)
 		{
 			contentByte.MoveTo(startX, startY);
-			contentByte.SetLineDash(new double[] { ResourceDataReader.ReadDouble(620) }, ResourceDataReader.ReadDouble(628));
+			contentByte.SetLineDash(new[] { (float)ResourceDataReader.ReadDouble(620) }, (float)ResourceDataReader.ReadDouble(628));
 			contentByte.LineTo(endX, endY);
 			contentByte.Stroke();
 			contentByte.SetLineDash(ResourceDataReader.ReadSingle(636));
@@ -633,19 +634,19 @@ namespace LorlaLia.Reports.LabelEdgingReport
 
 		/// <summary>
 		/// Returns an empty string for a side with no edging. Otherwise it returns the measurement
-		/// plus ThicknessMaterialNo, or plus Description when ThicknessMaterialNo is empty.
+		/// plus ShortName, or plus Name when ShortName is empty.
 		/// </summary>
 		private static string CreateCellpart(IEdgingMaterial edgingMaterial, string measurementText)
 		{
-			return edgingMaterial != null ? edgingMaterial.ThicknessMaterialNo != "" ? string.Concat(measurementText, StringTable.ReadString(1), edgingMaterial.ThicknessMaterialNo) : string.Concat(measurementText, StringTable.ReadString(1), edgingMaterial.Description) : "";
+			return edgingMaterial != null ? edgingMaterial.ShortName != "" ? string.Concat(measurementText, StringTable.ReadString(1), edgingMaterial.ShortName) : string.Concat(measurementText, StringTable.ReadString(1), edgingMaterial.Name) : "";
 		}
 
 		protected override void GenerateContents(Document document, PdfWriter writer)
 		{
-			var baseFontRegular = _arialFontFactory.GetBaseFont();
+			var baseFontRegular = _arialFontFactory.Get();
 			var arialRegularFont = new Font(baseFontRegular, ResourceDataReader.ReadSingle(640));
 
-			var baseFont = _threeOfNineFontFactory.GetBaseFont();
+			var baseFont = _threeOfNineFontFactory.Get();
 			var cellTextFont = new Font(baseFont, ResourceDataReader.ReadSingle(644));
 
 			// The label total is the sum over unique sheets of Count times panels per sheet. For
@@ -653,7 +654,7 @@ namespace LorlaLia.Reports.LabelEdgingReport
 			// gives 3*4 + 1*2 = 14 labels.
 			var unique = 0;
 			var processedLabels = 0;
-			var offCutConsumed = _processedJobResultsHolder.GetUniqueOptimizedSheets();
+			var offCutConsumed = _processedJobResultsHolder.UniqueOptimizedSheets;
 			// With no sheets, only the no-data table is added. The loops below then run zero
 			// times, so no labels follow it.
 			if (!offCutConsumed.Any())
@@ -663,16 +664,16 @@ namespace LorlaLia.Reports.LabelEdgingReport
 
 			// The run direction is set on the writer before any label, because ShowText reads it
 			// for every edge text.
-			writer.RunDirection = _rightToLeftText.GetRunDirection();
+			writer.RunDirection = _rightToLeftText.RunDirection;
 
 			foreach (var uniqueOptimizedSheet in offCutConsumed)
 			{
 				// The inner loop adds the panel count once per copy, so it must count exactly as
 				// ThrowFinishedSheetsToFile does. Otherwise "Label n of total" and the last-label
 				// check drift apart.
-				for (int counter = 0; counter < uniqueOptimizedSheet.Count; counter++)
+				for (int counter = 0; counter < uniqueOptimizedSheet.Occurances; counter++)
 				{
-					unique += uniqueOptimizedSheet.Panels.Count();
+					unique += uniqueOptimizedSheet.LayoutPanels.Count();
 				}
 			}
 
@@ -691,11 +692,11 @@ namespace LorlaLia.Reports.LabelEdgingReport
 		/// </summary>
 		private void ThrowFinishedSheetsToFile(Document document, PdfWriter writer, IUniqueOptimizedSheet uniqueOptimizedSheet, ref int processedLabels, Font arialHeadersFont, IUniqueOptimizedSheets allUniqueOptimisedSheets, int totalCount, BaseFont baseFontRegular, Font barcodeFont)
 		{
-			for (var sheetIndex = 0; sheetIndex < uniqueOptimizedSheet.Count; sheetIndex++)
+			for (var sheetIndex = 0; sheetIndex < uniqueOptimizedSheet.Occurances; sheetIndex++)
 			{
 				_processedPanelCount += 1;
 				var count = 0;
-				foreach (var optimizedPanel in uniqueOptimizedSheet.Panels)
+				foreach (var optimizedPanel in uniqueOptimizedSheet.LayoutPanels)
 				{
 					// Every label starts on a new page, because the sketch uses absolute page
 					// coordinates and must not share a page.
@@ -707,9 +708,9 @@ namespace LorlaLia.Reports.LabelEdgingReport
 					processedLabels += 1;
 
 					document.Add(GetTopTableForUnique(arialHeadersFont, optimizedPanel,
-						allUniqueOptimisedSheets.Sum(s => s.Count),
+						allUniqueOptimisedSheets.Sum(s => s.Occurances),
 						count,
-						uniqueOptimizedSheet.Panels.Count(),
+						uniqueOptimizedSheet.LayoutPanels.Count(),
 						processedLabels, totalCount, barcodeFont));
 
 					CreateSketch(writer, optimizedPanel, baseFontRegular);

@@ -4,7 +4,7 @@ using System;
 using System.Linq;
 using LorlaLia.Domain.Materials.Interfaces;
 using LorlaLia.Domain.Optimizer.Interfaces;
-using LorlaLia.Languages;
+using LorlaLia.Languages.Properties;
 using System.ComponentModel.Composition;
 using LorlaLia.Core.Interfaces;
 using LorlaLia.Infrastructure.Interfaces;
@@ -26,25 +26,25 @@ namespace LorlaLia.Reports.LabelEdgingReport
             // The report takes its dependencies from reportDetails when constructed; the
             // measurement converter is also kept here for building the name.
             Report = new LabelEdging(
-                reportDetails.ScrapPurge,
-                reportDetails.ExcessPurge,
                 reportDetails.Job,
-                reportDetails.Id,
-                reportDetails.PartPosition,
-                reportDetails.Parts,
-                reportDetails.Pieces,
-                reportDetails.OptimizedAssemblies,
-                reportDetails.HighQualityPreview,
-                reportDetails.PageProgress,
-                reportDetails.ProductionPageText,
-                reportDetails.MeasurementConverter,
-                reportDetails.ProductionOptimizerTextFactory,
-                reportDetails.OptimizerDetail,
-                reportDetails.LabelText,
-                reportDetails.RenderSettings);
+                reportDetails.PageSizeFactory,
+                reportDetails.PageMarginFactory,
+                reportDetails.ReportSectionHeaderBuilder,
+                reportDetails.ReportSectionFooterBuilder,
+                reportDetails.RightToLeftText,
+                reportDetails.ArialFontFactory,
+                reportDetails.PhraseFactory,
+                reportDetails.PdfTableFactory,
+                reportDetails.ProcessedJobResultsHolder,
+                reportDetails.OptimizationRenderSettingsGeneralFactory,
+                reportDetails.ConvertMeasurementToText,
+                reportDetails.LorlaLiaEnvironment,
+                reportDetails.PdfCellFactory,
+                reportDetails.NoDataTableBuilder,
+                reportDetails.ThreeOfNineFontFactory);
 
-            Category = ReportCategory.EdgeLabel;
-            _measurementConverter = reportDetails.MeasurementConverter;
+            Category = ReportCategory.Label;
+            _measurementConverter = reportDetails.ConvertMeasurementToText;
         }
 
         #endregion
@@ -55,21 +55,20 @@ namespace LorlaLia.Reports.LabelEdgingReport
         {
             get
             {
-                // The template must split on '|' into at least 16 pieces, or the indexed writes
-                // below throw IndexOutOfRangeException. Only odd slots are replaced; even slots
-                // keep the template's own text between them.
-                var descList = Common.Resources.Strings.LabelEdging_ReportType_Description_template.Split(new char[] { '|' });
+                // Sixteen pieces, of which only the odd slots are filled; string.Concat treats the
+                // empty even slots as empty text.
+                var descList = new string[16];
 
-                descList[1] = Common.Resources.Strings.LabelEdging_Report_Name;
-                descList[3] = Common.Resources.Strings.LabelEdging_ReportType_Description_Isle;
+                descList[1] = Resources.PieceLabelsPerSheetWithVisualEdging;
+                descList[3] = Resources.Labels;
                 descList[5] = " ";
-                // The thickness and strip width are converted on every read, so the title follows
+                // The label's width and height are converted on every read, so the title follows
                 // the user's current units.
-                descList[7] = _measurementConverter.Convert(_measurementConverter.MaterialThickness);
+                descList[7] = _measurementConverter.ConvertBaseMeasureToString(LabelWidth);
                 descList[9] = " ";
-                descList[11] = Common.Resources.Strings.LabelEdging_ReportType_Description_Strip;
+                descList[11] = Resources.x;
                 descList[13] = " ";
-                descList[15] = _measurementConverter.Convert(_measurementConverter.StripWidth);
+                descList[15] = _measurementConverter.ConvertBaseMeasureToString(LabelHeight);
 
                 return string.Concat(descList);
             }
@@ -100,6 +99,12 @@ namespace LorlaLia.Reports.LabelEdgingReport
         #endregion
 
         #region Members
+
+        /// <summary>
+        /// The size of the label the report prints on, in millimetres; used only to build the name.
+        /// </summary>
+        private const double LabelWidth = 100;
+        private const double LabelHeight = 50;
 
         private readonly IConvertMeasurementToText _measurementConverter;
 

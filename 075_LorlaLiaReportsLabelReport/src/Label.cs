@@ -12,14 +12,14 @@ using System.Collections.Generic;
 using System.Linq;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using LorlaLia.Consistency;
 using LorlaLia.Domain.Job.Interfaces;
 using LorlaLia.Domain.Materials.Interfaces;
 using LorlaLia.Domain.Optimizer.Interfaces;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Infrastructure.OptimizationRenderSettings;
 using LorlaLia.Infrastructure.OptimizationRenderSettings.Interfaces;
-using LorlaLia.Languages;
+using LorlaLia.Core.Interfaces;
+using LorlaLia.Languages.Properties;
 using LorlaLia.Optimize.Interfaces;
 using LorlaLia.Report;
 using LorlaLia.Report.Interfaces;
@@ -68,63 +68,63 @@ namespace LorlaLia.Reports.LabelReport {
             SetupDocumentForLandscape();
             SetDefaultMargins(9f, 5f);
             SetPageOrientation();
-            AddPartNameToReport = true;
-            AddSheetIdToReport = true;
+            Settings.ShowHeaderOnFirstPage = true;
+            Settings.ShowFooter = true;
 
-            _optimizationRenderSettingsGeneral = optimizationRenderSettingsGeneralFactory.Make();
+            _optimizationRenderSettingsGeneral = optimizationRenderSettingsGeneralFactory.CreatePrintSettings();
         }
 
         private void SetPageOrientation() {
-            PageOrientation = PageOrientation.Landscape;
+            Settings.Orientation = PageOrientation.Landscape;
         }
 
         private void SetDefaultMargins(float margin, float topMargin) {
-            PageMargins.Top = topMargin;
-            PageMargins.Bottom = margin;
-            PageMargins.Left = margin;
-            PageMargins.Right = margin;
+            Settings.Margin.Top = topMargin;
+            Settings.Margin.Bottom = margin;
+            Settings.Margin.Left = margin;
+            Settings.Margin.Right = margin;
         }
 
         private void SetupDocumentForLandscape() {
-            PageSize = _pageSizeFactory.Make();
+            Settings.PageSize = _pageSizeFactory.CreateA4();
         }
 
         /// <summary>
-        /// Matches by exact, case-sensitive name and returns the first match, or null when no sheet
-        /// material has that name.
+        /// Matches by the material's UID and returns the first match, or null when no sheet
+        /// material has that UID.
         /// </summary>
         private ISheetMaterial GetSheetMaterial(string sheetName) {
-            return _processedJobResultsHolder.Materials.SheetMaterials.FirstOrDefault(x => x.Name == sheetName);
+            return _processedJobResultsHolder.UsedMaterials.UsedSheetMaterials.FirstOrDefault(x => x.UID == sheetName);
         }
 
         /// <summary>
         /// Builds four lines in the order left, right, top, bottom, joined by the NewLine constant.
-        /// Each line holds the matched edging material's Code, or its Description when Code is
-        /// empty, or the Empty constant when no material has that side's name. With a left code
-        /// "E1", a right edging with empty code and description "Oak", and no top or bottom match,
+        /// Each line holds the matched edging material's ShortName, or its Name when ShortName is
+        /// empty, or the Empty constant when no material has that side's UID. With a left short name
+        /// "E1", a right edging with empty short name and name "Oak", and no top or bottom match,
         /// the text reads E1, Oak, then two empty lines.
         /// </summary>
         private string GetEdgingCodes(IOptimizedPanel panel) {
             var text = LorlaLiaTextConstants.Space;
             // When the job has no edging materials at all, only the Space constant is returned.
-            if (_processedJobResultsHolder.Materials.EdgingMaterials.Any()) {
-                var leftEdging = _processedJobResultsHolder.Materials.EdgingMaterials.FirstOrDefault(x => x.Name == panel.Part.Edging.Left);
-                var rightEdging = _processedJobResultsHolder.Materials.EdgingMaterials.FirstOrDefault(x => x.Name == panel.Part.Edging.Right);
-                var topEdging = _processedJobResultsHolder.Materials.EdgingMaterials.FirstOrDefault(x => x.Name == panel.Part.Edging.Top);
-                var bottomEdging = _processedJobResultsHolder.Materials.EdgingMaterials.FirstOrDefault(x => x.Name == panel.Part.Edging.Bottom);
+            if (_processedJobResultsHolder.UsedMaterials.UsedEdgingMaterials.Any()) {
+                var leftEdging = _processedJobResultsHolder.UsedMaterials.UsedEdgingMaterials.FirstOrDefault(x => x.UID == panel.Edging.Length1MaterialUID);
+                var rightEdging = _processedJobResultsHolder.UsedMaterials.UsedEdgingMaterials.FirstOrDefault(x => x.UID == panel.Edging.Length2MaterialUID);
+                var topEdging = _processedJobResultsHolder.UsedMaterials.UsedEdgingMaterials.FirstOrDefault(x => x.UID == panel.Edging.Width1MaterialUID);
+                var bottomEdging = _processedJobResultsHolder.UsedMaterials.UsedEdgingMaterials.FirstOrDefault(x => x.UID == panel.Edging.Width2MaterialUID);
 
                 string leftId = leftEdging == null
                                     ? LorlaLiaTextConstants.Empty
-                                    : leftEdging.Code != "" ? leftEdging.Code : leftEdging.Description;
+                                    : leftEdging.ShortName != "" ? leftEdging.ShortName : leftEdging.Name;
                 string rightId = rightEdging == null
                                      ? LorlaLiaTextConstants.Empty
-                                     : rightEdging.Code != "" ? rightEdging.Code : rightEdging.Description;
+                                     : rightEdging.ShortName != "" ? rightEdging.ShortName : rightEdging.Name;
                 string topId = topEdging == null
                                    ? LorlaLiaTextConstants.Empty
-                                   : topEdging.Code != "" ? topEdging.Code : topEdging.Description;
+                                   : topEdging.ShortName != "" ? topEdging.ShortName : topEdging.Name;
                 string bottomId = bottomEdging == null
                                       ? LorlaLiaTextConstants.Empty
-                                      : bottomEdging.Code != "" ? bottomEdging.Code : bottomEdging.Description;
+                                      : bottomEdging.ShortName != "" ? bottomEdging.ShortName : bottomEdging.Name;
                 var combinedIdsOfEdgings = new[] { leftId, LorlaLiaTextConstants.NewLine, rightId, LorlaLiaTextConstants.NewLine,
                                                    topId, LorlaLiaTextConstants.NewLine, bottomId };
                 text = string.Concat(combinedIdsOfEdgings);
@@ -138,7 +138,7 @@ namespace LorlaLia.Reports.LabelReport {
             // The relative widths 200, 15, 180, 15 and 60 sum to 470. Every row's colspans add up
             // to five, so no row is left incomplete. A 3-column span covers 395 of 470, about 84%
             // of the width.
-            var tableFocused = _pdfTableFactory.Make(tableColumns, _pdfCellFactory.Dummy(), _rightToLeftText.IsEnabled, new List<float>
+            var tableFocused = _pdfTableFactory.Create(tableColumns, _pdfCellFactory.CreateDefaultCell(), _rightToLeftText.TextLeftToRight, new List<float>
             {
                 200,
                 15,
@@ -155,14 +155,14 @@ namespace LorlaLia.Reports.LabelReport {
             // A fifth of the page width, so columnWidth * tableColumns is the full width. With an
             // 800-point page, columnWidth is 160, full-width rows are fitted to 790 and the
             // customer row to 470.
-            var columnWidth = Document.PageSize.Width / tableColumns;
-            var tablePanelIds = _pdfTableFactory.Make(1, _pdfCellFactory.Dummy(), _rightToLeftText.IsEnabled, new List<float>
+            var columnWidth = Settings.PageSize.Size.Width / tableColumns;
+            var tablePanelIds = _pdfTableFactory.Create(1, _pdfCellFactory.CreateDefaultCell(), _rightToLeftText.TextLeftToRight, new List<float>
             {
                 100,
             });
 
             // Single-column table stacking the optimization date above the barcode, both centered.
-            var tableDate = _pdfTableFactory.Make(1, _pdfCellFactory.Dummy(), _rightToLeftText.IsEnabled, new List<float>
+            var tableDate = _pdfTableFactory.Create(1, _pdfCellFactory.CreateDefaultCell(), _rightToLeftText.TextLeftToRight, new List<float>
             {
                 100,
             });
@@ -170,44 +170,43 @@ namespace LorlaLia.Reports.LabelReport {
             tablePanelIds.HorizontalAlignment = 1;
             tablePanelIds.SpacingAfter = 0;
 
-            var panelIndex = panel.Index;
+            var panelIndex = panel.SymbolIndex;
             var panelIndexText = panelIndex.ToString();
-            if (_optimizationRenderSettingsGeneral.DisplayIndexFromOne == DisplaysIndexFromOne.Yes)
-                panelIndexText = Convert.ToString(panel.Index);
+            if (_optimizationRenderSettingsGeneral.PieceSymbolOption == DrawingPieceSymbolOption.Numeric)
+                panelIndexText = Convert.ToString(panel.SymbolIndex);
 
-            var panelText = string.Concat(panel.Part.Name, LorlaLiaTextConstants.NewLine, panel.Part.Description);
+            var panelText = string.Concat(panel.Name, LorlaLiaTextConstants.NewLine, panel.NameWithRootParentGroup);
             AddCellContent(FitTextToWidth(ref panelText, columnWidth * tableColumns - 10), font, tableColumns, tableFocused, 0, true);
 
-            // Looks up the sheet by the part's material name and prints that material's
-            // description.
-            var materialDescription = GetSheetMaterial(panel.Part.Material).Description;
+            // Looks up the sheet by the part's material UID and prints that material's name.
+            var materialDescription = GetSheetMaterial(panel.LinkedOptimizationInputPiece.MaterialUid).Name;
             AddCellContent(FitTextToWidth(ref materialDescription, columnWidth * tableColumns - 10), font, tableColumns, tableFocused, 0, true);
 
             var edgingCodes = GetEdgingCodes(panel);
             AddCellContent(FitTextToWidth(ref edgingCodes, columnWidth * tableColumns - 10), font, tableColumns, tableFocused, 0, true);
 
-            var jobText = string.Concat(_job.Header.Number, LorlaLiaTextConstants.NewLine, _job.Header.Name);
+            var jobText = string.Concat(_job.Details.Code, LorlaLiaTextConstants.NewLine, _job.Details.Reference);
             AddCellContent(FitTextToWidth(ref jobText, columnWidth * tableColumns - 10), font, tableColumns, tableFocused, 0, true);
 
-            var customerName = _job.Customer.Name;
+            var customerName = _job.Client.Name;
             // Fitted to three columns' worth of width because it shares its row with the notes
             // cell spanning the other two.
             AddCellContent(FitTextToWidth(ref customerName, columnWidth * 3 - 10), font, 3, tableFocused, 0, true);
 
             // Notes go in as-is, without width fitting, spanning the last two columns to complete
             // the row.
-            AddCellContent(panel.Details.Notes, font, 2, tableFocused, 0, true);
+            AddCellContent(panel.LinkedOptimizationInputPiece.Notes, font, 2, tableFocused, 0, true);
 
-            var dateWhenOptimized = _job.Header.DateWhenOptimized;
+            var dateWhenOptimized = _job.Details.DateRequired;
             // ToShortDateString formats with the current culture's short date pattern.
             AddCellContent(dateWhenOptimized.ToShortDateString(), font, 1, tableDate, 1, true);
 
-            var textWithoutBarcode = Language.DemoVersion;
+            var textWithoutBarcode = Resources.OnlyAvailableInPro;
             // The job number is wrapped in BarcodeDelimiter on both sides. It is drawn in the
-            // 28-point three-of-nine font only when the environment reports it is registered;
-            // otherwise the cell shows the DemoVersion text in the normal font.
-            var barcodeText = string.Concat(LorlaLiaTextConstants.BarcodeDelimiter, _job.Header.Number, LorlaLiaTextConstants.BarcodeDelimiter);
-            if (_lorlaLiaEnvironment.IsRegistered) {
+            // 28-point three-of-nine font only when the business edition is active; otherwise
+            // the cell shows the only-in-Pro text in the normal font.
+            var barcodeText = string.Concat(LorlaLiaTextConstants.BarcodeDelimiter, _job.Details.Code, LorlaLiaTextConstants.BarcodeDelimiter);
+            if (_lorlaLiaEnvironment.IsBusinessEditionActive) {
                 AddCellContent(barcodeText, optimizedPanelBarcodeFont, 1, tableDate, 1, true);
             } else {
                 AddCellContent(textWithoutBarcode, font, 1, tableDate, 1, true);
@@ -216,9 +215,9 @@ namespace LorlaLia.Reports.LabelReport {
             // Three right-aligned counters (2 is the iTextSharp right value), each formatted as
             // label, Separator, number, Separator, the Of text, Separator, total. The panel index
             // text follows them.
-            AddCellContent(string.Concat(Language.Panel, LorlaLiaTextConstants.Separator, panelNumber, LorlaLiaTextConstants.Separator, Language.Of, LorlaLiaTextConstants.Separator, panelCount), font, 1, tablePanelIds, 2, true);
-            AddCellContent(string.Concat(Language.Sheet, LorlaLiaTextConstants.Separator, sheetNumber, LorlaLiaTextConstants.Separator, Language.Of, LorlaLiaTextConstants.Separator, sheetCount), font, 1, tablePanelIds, 2, true);
-            AddCellContent(string.Concat(Language.Position, LorlaLiaTextConstants.Separator, panelNumberOnSheet, LorlaLiaTextConstants.Separator, Language.Of, LorlaLiaTextConstants.Separator, panelCountOnSheet), font, 1, tablePanelIds, 2, true);
+            AddCellContent(string.Concat(Resources.Panel, LorlaLiaTextConstants.Separator, panelNumber, LorlaLiaTextConstants.Separator, Resources.of, LorlaLiaTextConstants.Separator, panelCount), font, 1, tablePanelIds, 2, true);
+            AddCellContent(string.Concat(Resources.Sheet, LorlaLiaTextConstants.Separator, sheetNumber, LorlaLiaTextConstants.Separator, Resources.of, LorlaLiaTextConstants.Separator, sheetCount), font, 1, tablePanelIds, 2, true);
+            AddCellContent(string.Concat(Resources.SymbolPosition, LorlaLiaTextConstants.Separator, panelNumberOnSheet, LorlaLiaTextConstants.Separator, Resources.of, LorlaLiaTextConstants.Separator, panelCountOnSheet), font, 1, tablePanelIds, 2, true);
             AddCellContent(panelIndexText, font, 1, tablePanelIds, 2, true);
 
             // The nested tables are wrapped in borderless, zero-padded cells so only their inner
@@ -245,28 +244,28 @@ namespace LorlaLia.Reports.LabelReport {
         }
 
         /// <summary>
-        /// Passes the text and width to the base class's TruncateTextToWidth with a new Arial font
+        /// Passes the text and width to the base class's TrimTextToFit with the Arial font
         /// at 10 points, the size GenerateContents gives the label font, and returns its result.
         /// The ref parameter lets that helper change the caller's variable too.
         /// </summary>
         private string FitTextToWidth(ref string text, float width) {
-            return TruncateTextToWidth(ref text, _arialFontFactory.Make(), 10f, width, true);
+            return TrimTextToFit(ref text, _arialFontFactory.Get(), 10f, width, true);
         }
 
         /// <summary>
         /// Every label cell shares this style: no border, 2-point padding, and the given alignment
-        /// (0 left, 1 center, 2 right) and colspan. NoWrap is only set when right-to-left text is
-        /// enabled; otherwise iTextSharp's default wrapping stays.
+        /// (0 left, 1 center, 2 right) and colspan. NoWrap is only set for left-to-right text;
+        /// right-to-left cells keep iTextSharp's default wrapping.
         /// </summary>
         private void AddCellContent(string text, Font font, int colspan, PdfPTable table, int horizontalAlignment, bool noWrapWhenRightToLeftText = true) {
-            PdfPCell c = new PdfPCell(_phraseFactory.MakeWithFont(text, font));
+            PdfPCell c = new PdfPCell(_phraseFactory.Create(text, font));
             c.Border = 0;
             c.HorizontalAlignment = horizontalAlignment;
             c.Padding = 2;
             c.Colspan = colspan;
 
             var pdfCell = c;
-            if (_rightToLeftText.IsEnabled) {
+            if (_rightToLeftText.TextLeftToRight) {
                 pdfCell.NoWrap = noWrapWhenRightToLeftText;
             }
             table.AddCell(pdfCell);
@@ -277,8 +276,8 @@ namespace LorlaLia.Reports.LabelReport {
         /// text, three-of-nine at 28 for the barcode.
         /// </summary>
         protected override void GenerateContents(Document document, PdfWriter writer) {
-            var arialFont = _arialFontFactory.Make();
-            var threeOfNineFont = _threeOfNineFontFactory.Make();
+            var arialFont = _arialFontFactory.Get();
+            var threeOfNineFont = _threeOfNineFontFactory.Get();
 
             var optimizedPanelBarcodeFont = new Font(threeOfNineFont, 28f);
             var font = new Font(arialFont, 10f);
@@ -289,7 +288,7 @@ namespace LorlaLia.Reports.LabelReport {
             // With no unique sheets the no-data table is the only content, since the loops below
             // then add nothing.
             if (uniqueOptimizedSheets.Any() == false) {
-                document.Add(_noDataTableBuilder.Make());
+                document.Add(_noDataTableBuilder.Build());
             }
 
             int sheetNumber = 0;
@@ -297,8 +296,8 @@ namespace LorlaLia.Reports.LabelReport {
             // sheets, so it adds Count times its panel count. Two unique sheets, one with Count 3
             // and 4 panels and one with Count 1 and 2 panels, give 3 × 4 + 1 × 2 = 14 labels.
             foreach (var uniqueOptimizedSheet in uniqueOptimizedSheets) {
-                for (int panelCountInUniqueOptimizedSheet = 0; panelCountInUniqueOptimizedSheet < uniqueOptimizedSheet.Count; panelCountInUniqueOptimizedSheet += 1) {
-                    panelCountForDefaultCase +=uniqueOptimizedSheet.OptimizedPanels.Count();
+                for (int panelCountInUniqueOptimizedSheet = 0; panelCountInUniqueOptimizedSheet < uniqueOptimizedSheet.Occurances; panelCountInUniqueOptimizedSheet += 1) {
+                    panelCountForDefaultCase +=uniqueOptimizedSheet.LayoutPanels.Count();
                 }
             }
 
@@ -306,13 +305,13 @@ namespace LorlaLia.Reports.LabelReport {
             // a total of 3 + 1 = 4 from the Sum, panelNumber runs 1 to 14, and panelNumberOnSheet
             // restarts at 1 on each sheet.
             foreach (var uniqueOptimizedSheet in uniqueOptimizedSheets) {
-                for (int panelListPerSheetCount = 0; panelListPerSheetCount < uniqueOptimizedSheet.Count; panelListPerSheetCount += 1) {
+                for (int panelListPerSheetCount = 0; panelListPerSheetCount < uniqueOptimizedSheet.Occurances; panelListPerSheetCount += 1) {
                     sheetNumber += 1;
                     var panelNumberOnSheet = 0;
-                    foreach (var optimizedPanel in uniqueOptimizedSheet.OptimizedPanels) {
+                    foreach (var optimizedPanel in uniqueOptimizedSheet.LayoutPanels) {
                         panelNumberOnSheet += 1;
                         panelNumber += 1;
-                        document.Add(PanelPdfPTable(font, optimizedPanel, sheetNumber, uniqueOptimizedSheets.Sum(x => x.Count), panelNumberOnSheet, uniqueOptimizedSheet.OptimizedPanels.Count(), panelNumber, panelCountForDefaultCase, optimizedPanelBarcodeFont));
+                        document.Add(PanelPdfPTable(font, optimizedPanel, sheetNumber, uniqueOptimizedSheets.Sum(x => x.Occurances), panelNumberOnSheet, uniqueOptimizedSheet.LayoutPanels.Count(), panelNumber, panelCountForDefaultCase, optimizedPanelBarcodeFont));
 
                         // A page break follows every label except the last, so each label sits on
                         // its own page and the document does not end on an empty one.

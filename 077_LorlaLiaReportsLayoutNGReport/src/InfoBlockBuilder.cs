@@ -5,7 +5,7 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using LorlaLia.Domain.Job.Interfaces;
 using LorlaLia.Domain.Optimizer.Interfaces;
-using LorlaLia.Languages;
+using LorlaLia.Languages.Properties;
 using LorlaLia.Measurements.Interfaces;
 using LorlaLia.Optimize.Interfaces;
 using LorlaLia.Report.Interfaces;
@@ -53,18 +53,18 @@ namespace LorlaLia.Reports.LayoutNGReport
         public PdfPTable BuildInfoBlockHeader(IJob job, Font smallFont, Font headerFont, 
             IUniqueOptimizedSheet currentLayout, int currentIndex)
         {
-            var defaultCell = _pdfCellFactory.GetNewPdfPCellObject();
+            var defaultCell = _pdfCellFactory.CreateDefaultCell();
 
-            // This width follows PdfTableWidth, so a wider or narrower report table changes the
+            // This width follows the report's page width, so a wider or narrower page changes the
             // space every text below is fitted into.
-            var rightLeftSideColumnWidth = _report.PdfTableWidth / EmbeddedLayoutData.ReadSingle(0) *
+            var rightLeftSideColumnWidth = _report.Settings.PageSize.Size.Width / EmbeddedLayoutData.ReadSingle(0) *
                                            EmbeddedLayoutData.ReadSingle(4) / EmbeddedLayoutData.ReadSingle(8);
 
             // The three widths in this list set the column proportions. Every AddCell below fills
             // the next free slot, so adding or removing a cell anywhere shifts every later label
             // into a different column and row.
-            var infoBlockTable = _pdfTableFactory.ConstructPdfPTable(EmbeddedLayoutData.ReadInt32(12), defaultCell,
-                _rightToLeftText.RightToLeftText,
+            var infoBlockTable = _pdfTableFactory.Create(EmbeddedLayoutData.ReadInt32(12), defaultCell,
+                _rightToLeftText.TextLeftToRight,
                 new List<float>()
                     {
                         EmbeddedLayoutData.ReadSingle(16),
@@ -85,11 +85,11 @@ namespace LorlaLia.Reports.LayoutNGReport
 
             // One filler cell object is reused wherever a slot must stay blank. Changing its
             // properties affects every place it is added.
-            var emptyCell = _pdfCellFactory.GetNewPdfPCellObject(EmbeddedLayoutStrings.ReadString(1));
+            var emptyCell = _pdfCellFactory.Create(EmbeddedLayoutStrings.ReadString(1));
             emptyCell.HorizontalAlignment = EmbeddedLayoutData.ReadInt32(56);
 
             // Info header
-            var infoHeaderCell = new PdfPCell(_phraseFactory.GetNewPhraseObject(Localization.Info, headerFont));
+            var infoHeaderCell = new PdfPCell(_phraseFactory.Create(Resources.JobLayout, headerFont));
             infoHeaderCell.HorizontalAlignment = EmbeddedLayoutData.ReadInt32(68);
             infoHeaderCell.VerticalAlignment = EmbeddedLayoutData.ReadInt32(72);
             infoHeaderCell.Border = EmbeddedLayoutData.ReadInt32(76);
@@ -97,60 +97,60 @@ namespace LorlaLia.Reports.LayoutNGReport
                 EmbeddedLayoutData.ReadSingle(84), EmbeddedLayoutData.ReadSingle(88), EmbeddedLayoutData.ReadSingle(92));
             // In right-to-left mode this cell does not wrap. Text that is too wide is not pushed
             // onto a second line, which is why it is fitted to the column width beforehand.
-            infoHeaderCell.NoWrap = _rightToLeftText.RightToLeftText;
-            _pdfCellExtensions.SetBorderWidths(infoHeaderCell, EmbeddedLayoutData.ReadSingle(96),
+            infoHeaderCell.NoWrap = _rightToLeftText.TextLeftToRight;
+            _pdfCellExtensions.SetBorderWidth(infoHeaderCell, EmbeddedLayoutData.ReadSingle(96),
                 EmbeddedLayoutData.ReadSingle(100), EmbeddedLayoutData.ReadSingle(104), EmbeddedLayoutData.ReadSingle(108));
 
             // Layout display
             string layoutDisplayText =
-                _uniqueLayoutDisplayGenerator.GetUniqueLayoutDisplayText(_processedJobResultsHolder.JobResults, currentLayout);
+                _uniqueLayoutDisplayGenerator.Generate(_processedJobResultsHolder.UniqueOptimizedSheets, currentLayout);
             // This cell gets its own fitting width, scaled from the side column width, so it can
             // differ from the plain per-row widths used further down.
             var layoutDisplayCell = new PdfPCell(
-                _phraseFactory.GetNewPhraseObject(
+                _phraseFactory.Create(
                     AdjustRtlTextForHorizontalAlignment(ref layoutDisplayText, smallFont,
                         rightLeftSideColumnWidth * EmbeddedLayoutData.ReadSingle(112) - EmbeddedLayoutData.ReadSingle(116)),
                     smallFont));
             layoutDisplayCell.HorizontalAlignment = EmbeddedLayoutData.ReadInt32(120);
             layoutDisplayCell.VerticalAlignment = EmbeddedLayoutData.ReadInt32(124);
             layoutDisplayCell.Border = EmbeddedLayoutData.ReadInt32(128);
-            layoutDisplayCell.NoWrap = _rightToLeftText.RightToLeftText;
+            layoutDisplayCell.NoWrap = _rightToLeftText.TextLeftToRight;
             _pdfCellExtensions.SetPadding(layoutDisplayCell, EmbeddedLayoutData.ReadSingle(132),
                 EmbeddedLayoutData.ReadSingle(136), EmbeddedLayoutData.ReadSingle(140), EmbeddedLayoutData.ReadSingle(144));
 
-            // Item name
-            string itemNameText = Localization.Item_Name + ApplicationResource.Semi_Colon_Column_Seperator +
-                                  EmbeddedLayoutStrings.ReadString(1) + job.JobDetails.ScreenName;
-            // The item name cell is built before it is added, because the header row and its
+            // Job reference
+            string jobReferenceText = Resources.JobReference + Resources.Separator +
+                                  EmbeddedLayoutStrings.ReadString(1) + job.Details.Reference;
+            // The job reference cell is built before it is added, because the header row and its
             // filler cells must come first.
-            var itemNameCell = new PdfPCell(
-                _phraseFactory.GetNewPhraseObject(
-                    AdjustRtlTextForHorizontalAlignment(ref itemNameText, smallFont,
+            var jobReferenceCell = new PdfPCell(
+                _phraseFactory.Create(
+                    AdjustRtlTextForHorizontalAlignment(ref jobReferenceText, smallFont,
                         rightLeftSideColumnWidth * EmbeddedLayoutData.ReadSingle(148) - EmbeddedLayoutData.ReadSingle(152)),
                     smallFont));
-            itemNameCell.HorizontalAlignment = EmbeddedLayoutData.ReadInt32(156);
-            itemNameCell.VerticalAlignment = EmbeddedLayoutData.ReadInt32(160);
-            itemNameCell.Border = EmbeddedLayoutData.ReadInt32(164);
-            itemNameCell.NoWrap = _rightToLeftText.RightToLeftText;
-            _pdfCellExtensions.SetPadding(itemNameCell, EmbeddedLayoutData.ReadSingle(168),
+            jobReferenceCell.HorizontalAlignment = EmbeddedLayoutData.ReadInt32(156);
+            jobReferenceCell.VerticalAlignment = EmbeddedLayoutData.ReadInt32(160);
+            jobReferenceCell.Border = EmbeddedLayoutData.ReadInt32(164);
+            jobReferenceCell.NoWrap = _rightToLeftText.TextLeftToRight;
+            _pdfCellExtensions.SetPadding(jobReferenceCell, EmbeddedLayoutData.ReadSingle(168),
                 EmbeddedLayoutData.ReadSingle(172), EmbeddedLayoutData.ReadSingle(176), EmbeddedLayoutData.ReadSingle(180));
 
-            // The header cell and three filler cells come first. The item name cell that follows
-            // starts the data rows.
+            // The header cell and three filler cells come first. The job reference cell that
+            // follows starts the data rows.
             infoBlockTable.AddCell(infoHeaderCell);
             infoBlockTable.AddCell(emptyCell);
             infoBlockTable.AddCell(emptyCell);
             infoBlockTable.AddCell(emptyCell);
-            infoBlockTable.AddCell(itemNameCell);
+            infoBlockTable.AddCell(jobReferenceCell);
 
-            // Customer name
-            string customerNameText = Localization.Customer_Name + ApplicationResource.Semi_Colon_Column_Seperator +
-                                      EmbeddedLayoutStrings.ReadString(1) + job.Customer.Name;
+            // Client name
+            string clientNameText = Resources.ClientName + Resources.Separator +
+                                      EmbeddedLayoutStrings.ReadString(1) + job.Client.Name;
             // Passing a phrase straight to AddCell makes the row use the table's default cell
             // settings: the border and padding set above. It does not use the explicit settings of
             // the built cells.
-            infoBlockTable.AddCell(_phraseFactory.GetNewPhraseObject(
-                AdjustRtlTextForHorizontalAlignment(ref customerNameText, smallFont,
+            infoBlockTable.AddCell(_phraseFactory.Create(
+                AdjustRtlTextForHorizontalAlignment(ref clientNameText, smallFont,
                     rightLeftSideColumnWidth - EmbeddedLayoutData.ReadSingle(184)),
                 smallFont));
 
@@ -158,130 +158,130 @@ namespace LorlaLia.Reports.LayoutNGReport
             // column it lands in.
             infoBlockTable.AddCell(layoutDisplayCell);
 
-            // Date
-            var jobDate = job.JobDetails.CreationDate;
+            // Date required
+            var jobDate = job.Details.DateRequired;
             // ToShortDateString uses the current thread culture, so the date format follows the
             // machine running the report.
-            string dateText = Localization.New_Date + ApplicationResource.Semi_Colon_Column_Seperator +
+            string dateText = Resources.DateRequired + Resources.Separator +
                               EmbeddedLayoutStrings.ReadString(1) + jobDate.ToShortDateString();
-            infoBlockTable.AddCell(_phraseFactory.GetNewPhraseObject(
+            infoBlockTable.AddCell(_phraseFactory.Create(
                 AdjustRtlTextForHorizontalAlignment(ref dateText, smallFont,
                     rightLeftSideColumnWidth - EmbeddedLayoutData.ReadSingle(188)),
                 smallFont));
 
             // Sheets of this layout
-            string sheetsOfLayoutText = Localization.Count_Of_Sheets_Of_Same_This_Type +
-                                        ApplicationResource.Semi_Colon_Column_Seperator +
-                                        EmbeddedLayoutStrings.ReadString(1) + currentLayout.Quantity;
-            infoBlockTable.AddCell(_phraseFactory.GetNewPhraseObject(
+            string sheetsOfLayoutText = Resources.Occurances +
+                                        Resources.Separator +
+                                        EmbeddedLayoutStrings.ReadString(1) + currentLayout.Occurances;
+            infoBlockTable.AddCell(_phraseFactory.Create(
                 AdjustRtlTextForHorizontalAlignment(ref sheetsOfLayoutText, smallFont,
                     rightLeftSideColumnWidth - EmbeddedLayoutData.ReadSingle(212)),
                 smallFont));
 
             // Total sheets
-            string totalSheetsText = Localization.Total_Count_Of_Sheets +
-                                     ApplicationResource.Semi_Colon_Column_Seperator +
+            string totalSheetsText = Resources.TotalSheets +
+                                     Resources.Separator +
                                      EmbeddedLayoutStrings.ReadString(1) +
-                                     _processedJobResultsHolder.OptimizationResultsDisplayed.TotalSheets;
-            infoBlockTable.AddCell(_phraseFactory.GetNewPhraseObject(
+                                     _processedJobResultsHolder.UsageStatistics.SheetsTotal;
+            infoBlockTable.AddCell(_phraseFactory.Create(
                 AdjustRtlTextForHorizontalAlignment(ref totalSheetsText, smallFont,
                     rightLeftSideColumnWidth - EmbeddedLayoutData.ReadSingle(236)),
                 smallFont));
 
-            // Company name
-            string companyNameText = Localization.Company_Name + ApplicationResource.Semi_Colon_Column_Seperator +
-                                     EmbeddedLayoutStrings.ReadString(1) + job.Customer.CompanyName;
-            infoBlockTable.AddCell(_phraseFactory.GetNewPhraseObject(
-                AdjustRtlTextForHorizontalAlignment(ref companyNameText, smallFont,
+            // Fax number
+            string faxText = Resources.FaxNumber + Resources.Separator +
+                                     EmbeddedLayoutStrings.ReadString(1) + job.Client.Fax;
+            infoBlockTable.AddCell(_phraseFactory.Create(
+                AdjustRtlTextForHorizontalAlignment(ref faxText, smallFont,
                     rightLeftSideColumnWidth - EmbeddedLayoutData.ReadSingle(240)),
                 smallFont));
 
             // Pieces in sheet
-            string piecesInSheetText = Localization.Number_Of_Pieces_In_Sheet +
-                                       ApplicationResource.Semi_Colon_Column_Seperator +
-                                       EmbeddedLayoutStrings.ReadString(1) + currentLayout.Panels.Count();
+            string piecesInSheetText = Resources.SheetPieces +
+                                       Resources.Separator +
+                                       EmbeddedLayoutStrings.ReadString(1) + currentLayout.LayoutPanels.Count();
             // Count() enumerates the panel sequence, so a lazily built sequence is evaluated here.
-            infoBlockTable.AddCell(_phraseFactory.GetNewPhraseObject(
+            infoBlockTable.AddCell(_phraseFactory.Create(
                 AdjustRtlTextForHorizontalAlignment(ref piecesInSheetText, smallFont,
                     rightLeftSideColumnWidth - EmbeddedLayoutData.ReadSingle(264)),
                 smallFont));
 
             // Total pieces
-            string totalPiecesText = Localization.Total_Number_Of_Pieces +
-                                     ApplicationResource.Semi_Colon_Column_Seperator +
+            string totalPiecesText = Resources.JobPieces +
+                                     Resources.Separator +
                                      EmbeddedLayoutStrings.ReadString(1) +
-                                     _processedJobResultsHolder.OptimizationResultsDisplayed.TotalPanels;
-            infoBlockTable.AddCell(_phraseFactory.GetNewPhraseObject(
+                                     _processedJobResultsHolder.UsageStatistics.NumberOfPlacedPieces;
+            infoBlockTable.AddCell(_phraseFactory.Create(
                 AdjustRtlTextForHorizontalAlignment(ref totalPiecesText, smallFont,
                     rightLeftSideColumnWidth - EmbeddedLayoutData.ReadSingle(288)),
                 smallFont));
 
             // Phone
-            string phoneText = Localization.Phone + ApplicationResource.Semi_Colon_Column_Seperator +
-                               EmbeddedLayoutStrings.ReadString(1) + job.Customer.Phone;
-            infoBlockTable.AddCell(_phraseFactory.GetNewPhraseObject(
+            string phoneText = Resources.PhoneNumber + Resources.Separator +
+                               EmbeddedLayoutStrings.ReadString(1) + job.Client.Phone;
+            infoBlockTable.AddCell(_phraseFactory.Create(
                 AdjustRtlTextForHorizontalAlignment(ref phoneText, smallFont,
                     rightLeftSideColumnWidth - EmbeddedLayoutData.ReadSingle(292)),
                 smallFont));
 
-            // Sheet waste percentage
-            string sheetWastePercentageText = Localization.SheetWaste +
-                                              ApplicationResource.Semi_Colon_Column_Seperator +
+            // Layout wastage
+            string layoutWastageText = Resources.LayoutWasteage +
+                                              Resources.Separator +
                                               EmbeddedLayoutStrings.ReadString(1) +
                                               string.Format(EmbeddedLayoutStrings.ReadString(4),
-                                                  currentLayout.Statistics.WastePercentage *
+                                                  currentLayout.UsageStatistics.SheetWastagePercentage *
                                                   EmbeddedLayoutData.ReadDouble(316)) +
                                               EmbeddedLayoutStrings.ReadString(17);
             // The waste ratio is scaled by a stored factor before formatting, and a suffix is
             // appended after the number. Sheet and total waste use the same format string, so both
             // rows read alike.
-            infoBlockTable.AddCell(_phraseFactory.GetNewPhraseObject(
-                AdjustRtlTextForHorizontalAlignment(ref sheetWastePercentageText, smallFont,
+            infoBlockTable.AddCell(_phraseFactory.Create(
+                AdjustRtlTextForHorizontalAlignment(ref layoutWastageText, smallFont,
                     rightLeftSideColumnWidth - EmbeddedLayoutData.ReadSingle(328)),
                 smallFont));
 
-            // Total waste percentage
-            string totalWastePercentageText = Localization.Total_Waste_Percentage +
-                                              ApplicationResource.Semi_Colon_Column_Seperator +
+            // Job wastage
+            string jobWastageText = Resources.JobWastage +
+                                              Resources.Separator +
                                               EmbeddedLayoutStrings.ReadString(1) +
                                               string.Format(EmbeddedLayoutStrings.ReadString(4),
-                                                  _processedJobResultsHolder.OptimizationResultsDisplayed.WastePercentage *
+                                                  _processedJobResultsHolder.UsageStatistics.SheetWastagePercentage *
                                                   EmbeddedLayoutData.ReadDouble(352)) +
                                               EmbeddedLayoutStrings.ReadString(17);
             // This row uses the totals for the whole displayed result. The row above uses only the
             // current layout.
-            infoBlockTable.AddCell(_phraseFactory.GetNewPhraseObject(
-                AdjustRtlTextForHorizontalAlignment(ref totalWastePercentageText, smallFont,
+            infoBlockTable.AddCell(_phraseFactory.Create(
+                AdjustRtlTextForHorizontalAlignment(ref jobWastageText, smallFont,
                     rightLeftSideColumnWidth - EmbeddedLayoutData.ReadSingle(364)),
                 smallFont));
 
             // Address
-            string addressText = Localization.Address + ApplicationResource.Semi_Colon_Column_Seperator +
-                                 EmbeddedLayoutStrings.ReadString(1) + job.Customer.Address;
-            infoBlockTable.AddCell(_phraseFactory.GetNewPhraseObject(
+            string addressText = Resources.Address + Resources.Separator +
+                                 EmbeddedLayoutStrings.ReadString(1) + job.Client.Address;
+            infoBlockTable.AddCell(_phraseFactory.Create(
                 AdjustRtlTextForHorizontalAlignment(ref addressText, smallFont,
                     rightLeftSideColumnWidth - EmbeddedLayoutData.ReadSingle(368)),
                 smallFont));
 
-            // Sheet waste
-            string sheetWasteText = Localization.Sheet_Type_Waste + ApplicationResource.Semi_Colon_Column_Seperator +
+            // Sheet cut length
+            string sheetCutLengthText = Resources.SheetCutLength + Resources.Separator +
                                     EmbeddedLayoutStrings.ReadString(1) +
-                                    _convertMeasurementToText.ConvertFloatingNumberMeasurementToText(
-                                        currentLayout.Statistics.Waste);
+                                    _convertMeasurementToText.ConvertBaseMeasureToString(
+                                        currentLayout.UsageStatistics.CutLength);
             // The measurement is converted to text by the shared converter, so the unit and
             // precision match the rest of the report.
-            infoBlockTable.AddCell(_phraseFactory.GetNewPhraseObject(
-                AdjustRtlTextForHorizontalAlignment(ref sheetWasteText, smallFont,
+            infoBlockTable.AddCell(_phraseFactory.Create(
+                AdjustRtlTextForHorizontalAlignment(ref sheetCutLengthText, smallFont,
                     rightLeftSideColumnWidth - EmbeddedLayoutData.ReadSingle(372)),
                 smallFont));
 
-            // Total waste
-            string totalWasteText = Localization.Total_Waste + ApplicationResource.Semi_Colon_Column_Seperator +
+            // Job cut length
+            string jobCutLengthText = Resources.JobCutLength + Resources.Separator +
                                     EmbeddedLayoutStrings.ReadString(1) +
-                                    _convertMeasurementToText.ConvertFloatingNumberMeasurementToText(
-                                        _processedJobResultsHolder.OptimizationResultsDisplayed.Waste);
-            infoBlockTable.AddCell(_phraseFactory.GetNewPhraseObject(
-                AdjustRtlTextForHorizontalAlignment(ref totalWasteText, smallFont,
+                                    _convertMeasurementToText.ConvertBaseMeasureToString(
+                                        _processedJobResultsHolder.UsageStatistics.CutLength);
+            infoBlockTable.AddCell(_phraseFactory.Create(
+                AdjustRtlTextForHorizontalAlignment(ref jobCutLengthText, smallFont,
                     rightLeftSideColumnWidth - EmbeddedLayoutData.ReadSingle(376)),
                 smallFont));
 
@@ -310,7 +310,7 @@ namespace LorlaLia.Reports.LayoutNGReport
         {
             // The font size and the stored flag passed here are the same for every row. Rows
             // differ only in the width they are fitted to.
-            return _report.FitTextToWidth(ref text, font.BaseFont, EmbeddedLayoutData.ReadSingle(404), width,
+            return _report.TrimTextToFit(ref text, font.BaseFont, EmbeddedLayoutData.ReadSingle(404), width,
                 EmbeddedLayoutData.ReadInt32(408) != 0);
         }
     }

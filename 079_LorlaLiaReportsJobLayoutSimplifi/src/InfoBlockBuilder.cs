@@ -2,10 +2,10 @@
  * Builds a two-cell, full-width header table for one layout page of the report.
  * BuildInfoBlockHeader takes half the page width as each column's width and gets a table from the
  * injected factory, using a silver-bordered template cell from CreateInfoBlockCell. It then fills
- * one row. The left cell holds the job and stamp labels with the stamp number. The right cell
- * stacks the layout summary, the layout's Quantity in the header font and the material name. Both
- * single-line texts go through FitToWidth, which hands them to the report's ApiHelper, with the
- * font resolved for the current text direction.
+ * one row. The left cell holds the job and job code labels with the job code. The right cell
+ * stacks the layout summary, the layout's occurrence count in the header font and the material
+ * name. Both single-line texts go through FitToWidth, which hands them to the report's
+ * TrimTextToFit with the phrase's font and size.
  */
 using System.Collections.Generic;
 using LorlaLia.Domain.Job;
@@ -14,7 +14,7 @@ using LorlaLia.Domain.Materials;
 using LorlaLia.Domain.Optimizer;
 using LorlaLia.Domain.Optimizer.Interfaces;
 using LorlaLia.Infrastructure;
-using LorlaLia.Languages;
+using LorlaLia.Languages.Properties;
 using LorlaLia.Optimize;
 using LorlaLia.Optimize.Interfaces;
 using LorlaLia.Report;
@@ -60,32 +60,32 @@ namespace LorlaLia.Reports.JobLayoutSimplifiedReport
       {
          // Each column gets half the page width. For example, a page 595 points wide gives 297.5,
          // and texts are fitted to 287.5 so they stay clear of the cell padding.
-         var gridBlockWidth = _report.DocumentBuilder.Document.PageSize.Width / 2;
+         var gridBlockWidth = _report.Settings.PageSize.Size.Width / 2;
 
          var cell = CreateInfoBlockCell();
 
-         // The two equal 0.5 weights split the table evenly. The template cell and the IsHebrew
-         // flag are passed to the factory.
-         var headerTable = _pdfTableFactory.Create( 2, cell, _rightToLeftText.IsHebrew,
+         // The two equal 0.5 weights split the table evenly. The template cell and the text
+         // direction are passed to the factory.
+         var headerTable = _pdfTableFactory.Create( 2, cell, _rightToLeftText.TextLeftToRight,
             new List<float> { 0.5f, 0.5f } );
 
          headerTable.WidthPercentage = 100;
          // The table itself does no bidirectional reordering. Direction is instead passed to each
-         // cell through SetHebrewDirLtr, so the stamp cell stays in the first column.
+         // cell through its RunDirection, so the stamp cell stays in the first column.
          headerTable.RunDirection = PdfWriter.RUN_DIRECTION_NO_BIDI;
          headerTable.DefaultCell.Border = 0;
          headerTable.DefaultCell.BorderWidth = 0;
          headerTable.DefaultCell.Padding = 0;
-         headerTable.HorizontalAlignment = _rightToLeftText.Alignment;
+         headerTable.HorizontalAlignment = _rightToLeftText.TextLeftToRight ? Element.ALIGN_LEFT : Element.ALIGN_RIGHT;
 
-         // The labels and stamp number are joined with colons. A stamp of 42 gives text ending in
+         // The labels and job code are joined with colons. A code of 42 gives text ending in
          // ":42".
          string[] jobStampAndDate = new string[5];
-         jobStampAndDate[0] = HebrewNames.Job;
+         jobStampAndDate[0] = Resources.Job;
          jobStampAndDate[1] = ":";
-         jobStampAndDate[2] = HebrewNames.JobStamp;
+         jobStampAndDate[2] = Resources.JobCode;
          jobStampAndDate[3] = ":";
-         jobStampAndDate[4] = job.StampNumber.ToString();
+         jobStampAndDate[4] = job.Details.Code;
          var jobStampAndDateText = string.Concat( jobStampAndDate );
          var jobStampCell =
             new PdfPCell( _phraseFactory.Create( FitToWidth( ref jobStampAndDateText, smallFont, gridBlockWidth - 10 ),
@@ -95,19 +95,19 @@ namespace LorlaLia.Reports.JobLayoutSimplifiedReport
          jobStampCell.HorizontalAlignment = 0;
          jobStampCell.Border = 2;
          jobStampCell.VerticalAlignment = 5;
-         _pdfCellExtensions.SetPaddingOfCell( jobStampCell, 7, 2, 4, 4 );
-         jobStampCell.SetHebrewDirLtr( _rightToLeftText.IsHebrew );
-         _pdfCellExtensions.SetBorderWidthOfCell( jobStampCell, 2, 0, 2, 2 );
+         _pdfCellExtensions.SetPadding( jobStampCell, 7, 2, 4, 4 );
+         jobStampCell.RunDirection = _rightToLeftText.RunDirection;
+         _pdfCellExtensions.SetBorderWidth( jobStampCell, 2, 0, 2, 2 );
 
          // The trailing newline puts the quantity that follows on its own line.
-         var jobStripInfo = string.Concat( _uniqueLayoutDisplayGenerator.Create(
-            _processedJobResultsHolder.ProcessedJobResults,
+         var jobStripInfo = string.Concat( _uniqueLayoutDisplayGenerator.Generate(
+            _processedJobResultsHolder.UniqueOptimizedSheets,
             currentLayout ), "\n" );
          var jobStripPhrase = _phraseFactory.Create( jobStripInfo, smallFont );
-         // Quantity is boxed before string.Format, so it prints with its default ToString form in
-         // the larger header font.
+         // The occurrence count is boxed before string.Format, so it prints with its default
+         // ToString form in the larger header font.
          var layoutValuePhrase =
-            _phraseFactory.Create( string.Format( "{0}", (object)currentLayout.Quantity ), headerFont );
+            _phraseFactory.Create( string.Format( "{0}", (object)currentLayout.Occurances ), headerFont );
          // The leading newline starts the material name on a line below the quantity. The newline
          // is part of the text passed to FitToWidth.
          var materialNameText = string.Concat( "\n", materialName );
@@ -123,11 +123,11 @@ namespace LorlaLia.Reports.JobLayoutSimplifiedReport
          var layoutInfoCell = new PdfPCell( layoutParagraph );
          layoutInfoCell.HorizontalAlignment = 0;
          layoutInfoCell.Border = 2;
-         layoutInfoCell.SetHebrewDirLtr( _rightToLeftText.IsHebrew );
-         _pdfCellExtensions.SetPaddingOfCell( layoutInfoCell, 2, 2, 4, 4 );
+         layoutInfoCell.RunDirection = _rightToLeftText.RunDirection;
+         _pdfCellExtensions.SetPadding( layoutInfoCell, 2, 2, 4, 4 );
          // These border widths differ from the stamp cell's, so the two cells give different
          // widths to their matching sides.
-         _pdfCellExtensions.SetBorderWidthOfCell( layoutInfoCell, 2, 2, 0, 2 );
+         _pdfCellExtensions.SetBorderWidth( layoutInfoCell, 2, 2, 0, 2 );
 
          // The first cell added fills the left column and the second fills the right, which
          // completes the table's single row.
@@ -138,13 +138,13 @@ namespace LorlaLia.Reports.JobLayoutSimplifiedReport
       }
 
       /// <summary>
-      /// The text is passed by ref, so the helper may change the caller's variable as well as
-      /// return the string used in the phrase.
+      /// The text is passed by ref, so the report's trimming may change the caller's variable as
+      /// well as return the string used in the phrase.
       /// </summary>
       private string FitToWidth( ref string hebrewFirstString, Font f, float colSize )
       {
-         return this._report.ApiHelper.Ee( ref hebrewFirstString, this._rightToLeftText.GetFont( f ), false, colSize,
-            0 );
+         return this._report.TrimTextToFit( ref hebrewFirstString, f.BaseFont, f.Size, colSize,
+            false );
       }
 
       /// <summary>
@@ -159,7 +159,7 @@ namespace LorlaLia.Reports.JobLayoutSimplifiedReport
          cell.BorderWidthLeft = 2;
          cell.BorderWidthRight = 2;
          cell.BorderColor = new BaseColor( 192, 192, 192 );
-         cell.SetHebrewDirLtr( _rightToLeftText.IsHebrew );
+         cell.RunDirection = _rightToLeftText.RunDirection;
          return cell;
       }
    }

@@ -1,5 +1,5 @@
 /*
- * Lays out a landscape, Letter-sized PDF report with one page per unique optimized sheet.
+ * Lays out a landscape A4 PDF report with one page per unique optimized sheet.
  * GenerateContents walks the processed results' unique sheets in order. For each sheet it adds an
  * info table with job and material details, then draws the sheet's panels straight onto the page's
  * direct content. Pages are broken only between sheets. When there are no sheets, a single no-data
@@ -64,7 +64,7 @@ namespace LorlaLia.Reports.JobLayoutSimplifiedReport
         private readonly IPdfCellExtensions _pdfCellExtensions;
 
         /// <summary>
-        /// Stores the collaborators, then fixes the page to Letter, landscape, with 15-point
+        /// Stores the collaborators, then fixes the page to A4, landscape, with 15-point
         /// margins on every side. It also builds the info block builder and the rect normalizer
         /// used when rendering.
         /// </summary>
@@ -118,9 +118,8 @@ namespace LorlaLia.Reports.JobLayoutSimplifiedReport
 
             _lorlaLiaEnvironment = lorlaLiaEnvironment;
 
-            // Whether the info block is shown comes from a freshly constructed default settings
-            // object, not from anything passed in.
-            SetDisplayReportInfoBlock(new ReportInfoBlockSettings().IncludeCustomerLogo.IsTrue);
+            // The report always begins on a fresh page.
+            Settings.StartOnNewPage = true;
 
             _pdfCellExtensions = pdfCellExtensions;
             // Must come after _pdfCellExtensions is assigned, since the builder receives that
@@ -132,7 +131,7 @@ namespace LorlaLia.Reports.JobLayoutSimplifiedReport
 
         private void SetPageOrientation()
         {
-            PageOrientation = PageOrientation.Landscape;
+            Settings.Orientation = PageOrientation.Landscape;
         }
 
         /// <summary>
@@ -141,15 +140,15 @@ namespace LorlaLia.Reports.JobLayoutSimplifiedReport
         /// </summary>
         private void SetPageMargin(float margin, float topMargin)
         {
-            PageMargin.Top = topMargin;
-            PageMargin.Right = margin;
-            PageMargin.Left = margin;
-            PageMargin.Bottom = margin;
+            Settings.Margin.Top = topMargin;
+            Settings.Margin.Right = margin;
+            Settings.Margin.Left = margin;
+            Settings.Margin.Bottom = margin;
         }
 
         private void SetPageSize()
         {
-            PageSize = _pageSizeFactory.Letter;
+            Settings.PageSize = _pageSizeFactory.CreateA4();
         }
 
         private PdfPTable CreatePdfTableForRenderedLayout(Font lArial10B
@@ -158,18 +157,17 @@ namespace LorlaLia.Reports.JobLayoutSimplifiedReport
         {
             // A single full-width column with no border. It only wraps the info block, so the
             // block centres across the page.
-            PdfPTable pTable = _table.New(1, _pdfCellFactory.NoBorder, _rightToLeft.IsRightToLeft, new List<float>(){100});
+            PdfPTable pTable = _table.Create(1, _pdfCellFactory.CreateDefaultCell2(), _rightToLeft.TextLeftToRight, new List<float>(){100});
 
             pTable.SpacingBefore = 5;
             pTable.HorizontalAlignment = Element.ALIGN_CENTER;
             pTable.WidthPercentage = 100;
 
-            // The sheet's material id is resolved to its display name, which is handed to the info
-            // block.
+            // The sheet's material id is resolved to its name, which is handed to the info block.
             string lUniqueLayout =
-                    GetSheetMaterialById(pUniqueSheet.Sheet.MaterialId).DisplayName;
+                    GetSheetMaterialById(pUniqueSheet.Material.MaterialUid).Name;
 
-            PdfPCell lReportInfoBlock = new PdfPCell(_infoBlockBuilder.CreateReportInfoBlock(_job,
+            PdfPCell lReportInfoBlock = new PdfPCell(_infoBlockBuilder.BuildInfoBlockHeader(_job,
                 lArial10B,
                 lArial10R,
                 pUniqueSheet,
@@ -187,37 +185,37 @@ namespace LorlaLia.Reports.JobLayoutSimplifiedReport
         }
 
         /// <summary>
-        /// Matches on Id with an ordinal string comparison. Returns the first hit, or null when no
+        /// Matches on UID with an ordinal string comparison. Returns the first hit, or null when no
         /// material has that id.
         /// </summary>
         private ISheetMaterial GetSheetMaterialById(string materialName)
         {
-            return _processedJobResultsHolder.ProcessedResults.SheetMaterials.FirstOrDefault(x => string.Equals(x.Id, materialName));
+            return _processedJobResultsHolder.UsedMaterials.UsedSheetMaterials.FirstOrDefault(x => string.Equals(x.UID, materialName));
         }
 
         protected override void GenerateContents(Document document, PdfWriter writer)
         {
-            BaseFont lArial = _lArial.New;
-            Font lArial10B = _phraseFactory.Font(lArial, 10, Font.BOLD);
-            Font lArial10R = _phraseFactory.Font(lArial, 10);
+            BaseFont lArial = _lArial.Get();
+            Font lArial10B = new Font(lArial, 10, Font.BOLD);
+            Font lArial10R = new Font(lArial, 10);
 
             // The no-data table is the only content when the list is empty, because the loop below
             // then adds nothing.
-            if (_processedJobResultsHolder.ProcessedResults.UniqueOptimizedSheets.Any() == false)
+            if (_processedJobResultsHolder.UniqueOptimizedSheets.Any() == false)
             {
-                _ = document.Add(_noDataTableBuilder.NoDataTable);
+                _ = document.Add(_noDataTableBuilder.Build());
             }
 
             // Per sheet, the table is added through the document flow first, then the drawing is
             // written to the direct content of the same page.
-            foreach (IUniqueOptimizedSheet lUniqueSheet in _processedJobResultsHolder.ProcessedResults.UniqueOptimizedSheets)
+            foreach (IUniqueOptimizedSheet lUniqueSheet in _processedJobResultsHolder.UniqueOptimizedSheets)
             {
                 bool lSuccess = document.Add(CreatePdfTableForRenderedLayout(lArial10R, lArial10B, lUniqueSheet));
                 SetUniqueSheetRenderingOptionsAndRender(writer, lUniqueSheet);
 
                 // NewPage is skipped after the last sheet so the report does not end with a blank
                 // page. Last() is evaluated again on every iteration.
-                if (lUniqueSheet != _processedJobResultsHolder.ProcessedResults.UniqueOptimizedSheets.Last())
+                if (lUniqueSheet != _processedJobResultsHolder.UniqueOptimizedSheets.Last())
                 {
                     bool lValue = document.NewPage();
                 }
@@ -228,17 +226,17 @@ namespace LorlaLia.Reports.JobLayoutSimplifiedReport
         {
             // The drawing box is the page minus the margins plus extra room. The extra 150 points
             // at the top leave space for the info table added above.
-            float lTopOffset = PageMargin.Top + 150;
-            float lLeftOffset = PageMargin.Left + 50;
-            float lBottomOffset = PageMargin.Bottom + 30;
-            float lRightOffset = PageMargin.Right + 60;
-            float lWidthRect = Document.PageSize.Width - lLeftOffset - lRightOffset;
-            float lHeightRect = Document.PageSize.Height - lTopOffset - lBottomOffset;
-            double lScaleWidth = lWidthRect / pUniqueSheet.Dimensions.Width;
-            double lScaleHeight = lHeightRect / pUniqueSheet.Dimensions.Length;
-            // The smaller scale keeps the whole sheet inside the box. On a 792 by 612 page: width
-            // is 792 - 65 - 75 = 652 and height is 612 - 165 - 45 = 402. A 96 by 48 sheet then
-            // gives 652/96 ≈ 6.79 and 402/48 ≈ 8.38, so 6.79 is used.
+            float lTopOffset = Settings.Margin.Top + 150;
+            float lLeftOffset = Settings.Margin.Left + 50;
+            float lBottomOffset = Settings.Margin.Bottom + 30;
+            float lRightOffset = Settings.Margin.Right + 60;
+            float lWidthRect = pPdfWriter.PageSize.Width - lLeftOffset - lRightOffset;
+            float lHeightRect = pPdfWriter.PageSize.Height - lTopOffset - lBottomOffset;
+            double lScaleWidth = lWidthRect / pUniqueSheet.Size.Width;
+            double lScaleHeight = lHeightRect / pUniqueSheet.Size.Length;
+            // The smaller scale keeps the whole sheet inside the box. On an 842 by 595 page: width
+            // is 842 - 65 - 75 = 702 and height is 595 - 165 - 45 = 385. A 1220 by 2440 sheet then
+            // gives 702/1220 ≈ 0.58 and 385/2440 ≈ 0.16, so 0.16 is used.
             double lScale = Math.Min(lScaleWidth, lScaleHeight);
 
             // Matches the writer's run direction to the report's right-to-left setting before any
@@ -246,15 +244,15 @@ namespace LorlaLia.Reports.JobLayoutSimplifiedReport
             pPdfWriter.RunDirection = _rightToLeft.RunDirection;
             PdfContentByte pPdfContentByte = pPdfWriter.DirectContent;
 
-            // The base renderer maps sheet coordinates to page points. It uses the left and top
-            // offsets, the scale, and the page width, and shifts by the sheet's own offset.
+            // The base renderer maps sheet coordinates to page points. It uses the top and left
+            // offsets, the scale, the page height and the sheet's own length and width.
             PdfBaseRenderer pPdfBaseRenderer = new PdfBaseRenderer(pPdfContentByte,
-                lLeftOffset,
                 lTopOffset,
+                lLeftOffset,
                 lScale,
-                Document.PageSize.Width,
-                pUniqueSheet.Offset.X,
-                pUniqueSheet.Offset.Y,
+                pPdfWriter.PageSize.Height,
+                pUniqueSheet.Size.Length,
+                pUniqueSheet.Size.Width,
                 _normalizeRect,
                 _baseFontFactory);
 
@@ -267,19 +265,18 @@ namespace LorlaLia.Reports.JobLayoutSimplifiedReport
                 _optimizationRenderSettings);
 
             // A fresh general settings object is taken from the factory for each sheet.
-            IOptimizationRenderSettingsGeneral lSettings = _optimizationRenderSettingsGeneralFactory.New;
+            IOptimizationRenderSettingsGeneral lSettings = _optimizationRenderSettingsGeneralFactory.CreatePrintSettings();
 
-            _optimizationRender.Render(pUniqueSheet,
+            _optimizationRender.Draw(pUniqueSheet,
                 lSettings,
                 _edgingDashPatterns,
                 pPanel =>
                 {
-                    string lWidth = _convertMeasurementToText.ConvertMeasurementToTextSimple(pPanel.Panel.Width);
+                    string lWidth = _convertMeasurementToText.ConvertBaseMeasureToString(pPanel.LinkedOptimizationInputPiece.Width);
 
-                    string lLength = _convertMeasurementToText.ConvertMeasurementToTextSimple(pPanel.Panel.Length);
+                    string lLength = _convertMeasurementToText.ConvertBaseMeasureToString(pPanel.LinkedOptimizationInputPiece.Length);
 
-                    // Width and length are each converted with the simple measurement format and
-                    // joined into the label, for example 24 " x 36.
+                    // Width and length are each converted to the display measurement and joined into the label, for example 24 " x 36.
                     return $"{lWidth} \" x {lLength}";
                 });
         }

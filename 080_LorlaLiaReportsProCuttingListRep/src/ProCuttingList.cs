@@ -228,8 +228,8 @@ namespace LorlaLia.Reports.ProCuttingListReport
             // Four empty cells, each spanning all nine columns, give four blank spacer rows above
             // the header.
             pdfPTable.AddCell(cell);
-            var materialNameCell = pdfPTable.AddCell(cell);
-            var jobCodeCell = pdfPTable.AddCell(cell);
+            pdfPTable.AddCell(cell);
+            pdfPTable.AddCell(cell);
             pdfPTable.AddCell(cell);
 
             // With one header row and one footer row, the first spacer row repeats at the top of
@@ -259,7 +259,7 @@ namespace LorlaLia.Reports.ProCuttingListReport
             // Adds a full-width row with only a bottom border, which closes the table's rule
             // lines.
             var blankRow = CreateEmptyCell(9);
-            var blankCell = pdfPTable.AddCell(blankRow);
+            pdfPTable.AddCell(blankRow);
 
             return pdfPTable;
         }
@@ -298,9 +298,9 @@ namespace LorlaLia.Reports.ProCuttingListReport
                 };
             pdfCellExtensions.SetPadding(cuttingNamePdfCell,0,0,3,3);
             pdfCellExtensions.SetBorderWidth(cuttingNamePdfCell, 0, 0.5f, 0.5f, 0);
-            var materialNameCell = pdfPTable.AddCell(materialNamePdfCell);
+            pdfPTable.AddCell(materialNamePdfCell);
             pdfPTable.AddCell(dimensionsNamePdfCell);
-            var jobCodeCell = pdfPTable.AddCell(cuttingNamePdfCell);
+            pdfPTable.AddCell(cuttingNamePdfCell);
             var idCell =
                 new PdfPCell(phraseFactory.Create(Resources.Code, normalTableFont))
                 {
@@ -310,7 +310,7 @@ namespace LorlaLia.Reports.ProCuttingListReport
                 };
             pdfCellExtensions.SetPadding(idCell,5,0,3,0);
             pdfCellExtensions.SetBorderWidth(idCell, 0.5f, 0, 0.5f, 0);
-            var idCellCell = pdfPTable.AddCell(idCell);
+            pdfPTable.AddCell(idCell);
 
             // The order of the size headings must match AddSizesHeaderCell in the data rows. Both
             // use the same setting, so the headings and values stay aligned.
@@ -331,7 +331,7 @@ namespace LorlaLia.Reports.ProCuttingListReport
                 };
             pdfCellExtensions.SetPadding(notesCell,0,0,3,0);
             pdfCellExtensions.SetBorderWidth(notesCell, 0, 0.5f, 0.5f, 0);
-            var notesCellCell = pdfPTable.AddCell(notesCell);
+            pdfPTable.AddCell(notesCell);
         }
 
         /// <summary>
@@ -392,17 +392,17 @@ namespace LorlaLia.Reports.ProCuttingListReport
             pdfCellExtensions.SetPadding(lastCell,0,0,3,0);
             pdfCellExtensions.SetBorderWidth(lastCell, 0, 0.5f, 0.5f, 0);
 
-            var codeCellCell = pdfPTable.AddCell(codeCell);
+            pdfPTable.AddCell(codeCell);
             // The "before edging" sizes go under the finished-size caption, while Length and Width
             // go under the cutting-size caption further down.
             AddSizesHeaderCell(bodyFont, pdfPTable, lengthBeforeEdging, widthBeforeEdging);
             // Quantity is the merged count. It is formatted with the invariant culture, so the
             // digits do not depend on the current locale.
             pdfPTable.AddCell(phraseFactory.Create(optimizedPanel.LinkedOptimizationInputPiece.Quantity.ToString(CultureInfo.InvariantCulture), bodyFont));
-            var edgingDescriptorCellCell = pdfPTable.AddCell(edgingDescriptorCell);
+            pdfPTable.AddCell(edgingDescriptorCell);
             AddSizesHeaderCell(bodyFont, pdfPTable, length, width);
             pdfPTable.AddCell(phraseFactory.Create(optimizedPanel.LinkedOptimizationInputPiece.Quantity.ToString(CultureInfo.InvariantCulture), bodyFont));
-            var lastCellCell = pdfPTable.AddCell(lastCell);
+            pdfPTable.AddCell(lastCell);
         }
 
         /// <summary>
@@ -455,7 +455,7 @@ namespace LorlaLia.Reports.ProCuttingListReport
             };
             pdfCellExtensions.SetPadding(defaultCell,0,0,10,0);
             pdfCellExtensions.SetBorderWidth(defaultCell, 0.5f, 0.5f, 0.5f, 0.5f);
-            var defaultCellCell = pdfTable.AddCell(defaultCell);
+            pdfTable.AddCell(defaultCell);
 
             return pdfTable;
         }

@@ -65,13 +65,13 @@ namespace LorlaLia.Reports.QuoteReport
             this.settingsCompany = settingsCompany;
             this.settingsUser = settingsUser;
             this.settingsTax = settingsTax;
-            // Page size is set first, then the first-page margin corrections of 30 points on every
-            // side, then landscape orientation.
+            // Page size is set first, then margins of 30 points on every side, then landscape
+            // orientation.
             SetPageSize();
             SetFirstPageMarginCorrection(30, 30);
             SetPageOrientation();
-            // Turns on the first-page margin corrections set just above.
-            UseFirstPageMarginCorrection = true;
+            // Each quote starts on a page of its own.
+            Settings.StartOnNewPage = true;
             // Must be created before the info block builder, which receives this instance;
             // swapping the two lines would hand the builder a null.
             pdfCellExtensions = new PdfCellExtensions(rightToLeftText);
@@ -93,20 +93,20 @@ namespace LorlaLia.Reports.QuoteReport
 
         private void SetPageOrientation()
         {
-            PageOrientation = PageOrientation.Landscape;
+            Settings.Orientation = PageOrientation.Landscape;
         }
 
         private void SetFirstPageMarginCorrection(float firstPageMarginCorrection, float firstPageTopMarginCorrection)
         {
-            FirstPageMarginCorrection.Top = firstPageTopMarginCorrection;
-            FirstPageMarginCorrection.Right = firstPageMarginCorrection;
-            FirstPageMarginCorrection.Left = firstPageMarginCorrection;
-            FirstPageMarginCorrection.Bottom = firstPageMarginCorrection;
+            Settings.Margin.Top = firstPageTopMarginCorrection;
+            Settings.Margin.Right = firstPageMarginCorrection;
+            Settings.Margin.Left = firstPageMarginCorrection;
+            Settings.Margin.Bottom = firstPageMarginCorrection;
         }
 
         private void SetPageSize()
         {
-            PageSize = pageSizeFactory.GetPageSize();
+            Settings.PageSize = pageSizeFactory.CreateA4();
         }
 
         private PdfPTable BankingSectionTable(Font defaultFont)
@@ -116,7 +116,7 @@ namespace LorlaLia.Reports.QuoteReport
 
             // Two columns with widths { 0, 2 }: only the second width is set, and the first keeps
             // its default of zero.
-            var bankingSectionTable = pdfTableFactory.Create(2, BankingSectionDefaultCell(), rightToLeftText.IsRightToLeftEnabled(), tableWidths);
+            var bankingSectionTable = pdfTableFactory.Create(2, BankingSectionDefaultCell(), rightToLeftText.TextLeftToRight, tableWidths);
 
             bankingSectionTable.DefaultCell.Border = 0;
 
@@ -136,24 +136,24 @@ namespace LorlaLia.Reports.QuoteReport
         }
         private PdfPTable BankingSectionTable(Font defaultFont, BankingSectionData bankingSectionData)
         {
-            var tableWidths = new float[2];
+            var tableWidths = new float[6];
             tableWidths[1] = 2f;
 
             // Six columns, filled with one row of beneficiary values in the order account number,
             // account name, bank name, bank address, SWIFT code and payment term.
-            var bankingSectionTable = pdfTableFactory.Create(6, BankingSectionDefaultCell(), rightToLeftText.IsRightToLeftEnabled(), tableWidths);
+            var bankingSectionTable = pdfTableFactory.Create(6, BankingSectionDefaultCell(), rightToLeftText.TextLeftToRight, tableWidths);
 
             bankingSectionTable.DefaultCell.Border = 0;
 
-            // Outside QX no cells are added, so the table is returned empty.
-            if (lorlaLiaEnvironment.IsQX)
+            // Outside the business edition no cells are added, so the table is returned empty.
+            if (lorlaLiaEnvironment.IsBusinessEditionActive)
             {
-                bankingSectionTable.AddCell(new Paragraph(bankingSectionData.BankingSectionBeneficiaryAccountNumberAmount, defaultFont));
-                bankingSectionTable.AddCell(new Paragraph(bankingSectionData.BankingSectionBeneficiaryAccountNameAmount, defaultFont));
-                bankingSectionTable.AddCell(new Paragraph(bankingSectionData.BankingSectionBeneficiaryBankNameAmount, defaultFont));
-                bankingSectionTable.AddCell(new Paragraph(bankingSectionData.BankingSectionBeneficiaryBankAddressAmount, defaultFont));
-                bankingSectionTable.AddCell(new Paragraph(bankingSectionData.BankingSectionBeneficiarySwiftCodeAmount, defaultFont));
-                bankingSectionTable.AddCell(new Paragraph(bankingSectionData.BankingSectionBeneficiaryPaymentTermAmount, defaultFont));
+                bankingSectionTable.AddCell(new Paragraph(bankingSectionData.CompanyBankAccountNumber, defaultFont));
+                bankingSectionTable.AddCell(new Paragraph(bankingSectionData.CompanyBankAccountHolder, defaultFont));
+                bankingSectionTable.AddCell(new Paragraph(bankingSectionData.CompanyBankName, defaultFont));
+                bankingSectionTable.AddCell(new Paragraph(bankingSectionData.CompanyBankBranch, defaultFont));
+                bankingSectionTable.AddCell(new Paragraph(bankingSectionData.CompanyBankSwiftCode, defaultFont));
+                bankingSectionTable.AddCell(new Paragraph(bankingSectionData.CompanyBankBranchCode, defaultFont));
             }
 
             return bankingSectionTable;
@@ -172,7 +172,7 @@ namespace LorlaLia.Reports.QuoteReport
             // points even when its text is empty.
             emptyCell.MinimumHeight = 14f;
 
-            var totalsSectionTable = pdfTableFactory.Create(2, emptyCell, rightToLeftText.IsRightToLeftEnabled(), tableWidths);
+            var totalsSectionTable = pdfTableFactory.Create(2, emptyCell, rightToLeftText.TextLeftToRight, tableWidths);
 
             // 2 is right alignment, which places the totals block against the right edge.
             totalsSectionTable.HorizontalAlignment = 2;
@@ -185,7 +185,7 @@ namespace LorlaLia.Reports.QuoteReport
                 , 0
                 , 0
             );
-            pdfCellExtensions.SetProperties(balanceTitleCell
+            pdfCellExtensions.SetPadding(balanceTitleCell
                 , 0
                 , 0
                 , 0
@@ -194,7 +194,7 @@ namespace LorlaLia.Reports.QuoteReport
             balanceTitleCell.Border = 0;
 
             var balanceAmountCell = new PdfPCell(new Paragraph(totalsSectionData.BalanceAmount, defaultFont));
-            pdfCellExtensions.SetProperties(balanceAmountCell
+            pdfCellExtensions.SetPadding(balanceAmountCell
                 , 0
                 , 0
                 , 0
@@ -215,7 +215,7 @@ namespace LorlaLia.Reports.QuoteReport
                 , 0
                 , 0
             );
-            pdfCellExtensions.SetProperties(subTotalTitleCell
+            pdfCellExtensions.SetPadding(subTotalTitleCell
                 , 0
                 , 0
                 , 0
@@ -226,7 +226,7 @@ namespace LorlaLia.Reports.QuoteReport
             // Only the subtotal amount sets right alignment on the cell itself.
             subTotalAmountCell.HorizontalAlignment = 2;
             subTotalAmountCell.Border = 0;
-            pdfCellExtensions.SetProperties(subTotalAmountCell
+            pdfCellExtensions.SetPadding(subTotalAmountCell
                 , 0
                 , 0
                 , 0
@@ -246,9 +246,9 @@ namespace LorlaLia.Reports.QuoteReport
 
             var taxAmountCell = new PdfPCell(new Paragraph(totalsSectionData.TaxAmount, defaultFont));
             // Both tax spans follow ShowTax: 2 when tax is shown, otherwise 0 is passed.
-            int taxColspan = settingsTax.ShowTax ? 2 : 0;
-            int taxTitleColspan = settingsTax.ShowTax ? 2 : 0;
-            pdfCellExtensions.SetProperties(taxAmountCell
+            int taxColspan = settingsTax.TaxChargeApply ? 2 : 0;
+            int taxTitleColspan = settingsTax.TaxChargeApply ? 2 : 0;
+            pdfCellExtensions.SetPadding(taxAmountCell
                 , 0
                 , 0
                 , taxColspan
@@ -268,7 +268,7 @@ namespace LorlaLia.Reports.QuoteReport
                 , 0
                 , 0
             );
-            pdfCellExtensions.SetProperties(taxTitleCell
+            pdfCellExtensions.SetPadding(taxTitleCell
                 , taxTitleColspan
                 , 0
                 , taxColspan
@@ -282,9 +282,9 @@ namespace LorlaLia.Reports.QuoteReport
             var totalAmountCell = new PdfPCell(new Paragraph(totalsSectionData.TotalAmount, defaultFont));
             // The total row's spans follow TaxInclusivePricing rather than ShowTax, so the two
             // settings shape the tax and total rows separately.
-            int totalColspan = settingsTax.TaxInclusivePricing ? 2 : 0;
-            int totalTitleColspan = settingsTax.TaxInclusivePricing ? 2 : 0;
-            pdfCellExtensions.SetProperties(totalAmountCell
+            int totalColspan = settingsTax.TaxSecondChargeApply ? 2 : 0;
+            int totalTitleColspan = settingsTax.TaxSecondChargeApply ? 2 : 0;
+            pdfCellExtensions.SetPadding(totalAmountCell
                 , 0
                 , 0
                 , totalColspan
@@ -304,7 +304,7 @@ namespace LorlaLia.Reports.QuoteReport
                 , 0
                 , 0
             );
-            pdfCellExtensions.SetProperties(totalTitleCell
+            pdfCellExtensions.SetPadding(totalTitleCell
                 , totalTitleColspan
                 , 0
                 , totalColspan
@@ -330,7 +330,7 @@ namespace LorlaLia.Reports.QuoteReport
             nameCell.Colspan = 2;
             nameCell.Border = 0;
             nameCell.UseAscender = true;
-            pdfCellExtensions.SetProperties(nameCell
+            pdfCellExtensions.SetPadding(nameCell
                 , 0
                 , 0
                 , 0
@@ -352,7 +352,7 @@ namespace LorlaLia.Reports.QuoteReport
             remarksCell.Colspan = 2;
             remarksCell.Border = 0;
             remarksCell.UseAscender = true;
-            pdfCellExtensions.SetProperties(remarksCell
+            pdfCellExtensions.SetPadding(remarksCell
                 , 0
                 , 0
                 , 0
@@ -377,7 +377,7 @@ namespace LorlaLia.Reports.QuoteReport
             nameCell.Colspan = 2;
             nameCell.Border = 0;
             nameCell.UseAscender = true;
-            pdfCellExtensions.SetProperties(nameCell
+            pdfCellExtensions.SetPadding(nameCell
                 , 0
                 , 0
                 , 0
@@ -399,7 +399,7 @@ namespace LorlaLia.Reports.QuoteReport
             remarksCell.Colspan = 2;
             remarksCell.Border = 0;
             remarksCell.UseAscender = true;
-            pdfCellExtensions.SetProperties(remarksCell
+            pdfCellExtensions.SetPadding(remarksCell
                 , 0
                 , 0
                 , 0
@@ -420,8 +420,8 @@ namespace LorlaLia.Reports.QuoteReport
             var infoBlockTable = pdfTableFactory.Create
             (
                 1,
-                pdfCellFactory.Create(),
-                rightToLeftText.IsRightToLeftEnabled(),
+                pdfCellFactory.CreateDefaultCell2(),
+                rightToLeftText.TextLeftToRight,
                 new List<float> { 100f }
             );
 
@@ -430,10 +430,10 @@ namespace LorlaLia.Reports.QuoteReport
             infoBlockTable.HorizontalAlignment = 0;
             infoBlockTable.SpacingAfter = 10f;
 
-            var infoBlockCell = new PdfPCell(infoBlockBuilder.Build(job, defaultFont, boldFont));
+            var infoBlockCell = new PdfPCell(infoBlockBuilder.BuildInfoBlockHeader(job, defaultFont, boldFont));
             infoBlockCell.Colspan = 1;
             infoBlockCell.Border = 0;
-            pdfCellExtensions.SetProperties(infoBlockCell
+            pdfCellExtensions.SetPadding(infoBlockCell
                 , 0
                 , 0
                 , 0
@@ -448,8 +448,8 @@ namespace LorlaLia.Reports.QuoteReport
 
             // Only in QX is the company logo added. It is added before the info block, so it
             // appears above it.
-            if (lorlaLiaEnvironment.IsQX)
-                infoBlockTable.AddCell(reportCompanyLogoGenerator.Generate());
+            if (lorlaLiaEnvironment.IsBusinessEditionActive)
+                infoBlockTable.AddCell(reportCompanyLogoGenerator.GenerateLogo());
 
             infoBlockTable.AddCell(infoBlockCell);
             return infoBlockTable;
@@ -460,7 +460,7 @@ namespace LorlaLia.Reports.QuoteReport
             // Empty filler cell with zeroed properties and border widths. Its colspan lets it pad
             // a row to the table's column count.
             var emptyCell = new PdfPCell(phraseFactory.Create(string.Empty));
-            pdfCellExtensions.SetProperties(emptyCell
+            pdfCellExtensions.SetPadding(emptyCell
                 , 0
                 , 0
                 , 0
@@ -528,7 +528,7 @@ namespace LorlaLia.Reports.QuoteReport
 
         protected override void  GenerateContents(Document document, PdfWriter writer)
         {
-            BaseFont globalFont = arialFontFactory.Create();
+            BaseFont globalFont = arialFontFactory.Get();
 
             // Style 1 is bold. codeFont, titleCaptionCellFont and boldFont are therefore the same
             // 9-point bold Arial, and titleCellFont is 11-point bold.
@@ -543,9 +543,9 @@ namespace LorlaLia.Reports.QuoteReport
             document.Add(InfoBlockTable(defaultFont, codeFont));
             document.Add(JobDescriptionTable(defaultFont, boldFont));
 
-            // The main section goes through AddReportSection instead of document.Add, so the base
-            // report handles it.
-            AddReportSection(MainReportSection(document, writer, titleCaptionCellFont, defaultFont));
+            // The main section becomes the report's footer section instead of going through
+            // document.Add, so the base report draws it.
+            Footer = MainReportSection(document, writer, titleCaptionCellFont, defaultFont);
 
             AddBottom(document, titleCellFont, defaultFont);
         }
@@ -553,16 +553,15 @@ namespace LorlaLia.Reports.QuoteReport
         private IReportSection MainReportSection(Document document, PdfWriter writer, Font boldFont, Font defaultFont)
         {
             var reportSection = new ReportSection();
-            reportSection.AddElement(GetMainSectionTable(boldFont, defaultFont, document));
+            reportSection.Table = GetMainSectionTable(boldFont, defaultFont, document);
 
-            // When no committed table is found, the minimum height falls back to 0.
-            PdfPTable committedTable = reportSection.FindCommittedTable();
+            // When there is no table, the height falls back to 0.
+            PdfPTable committedTable = reportSection.Table;
 
             var committedTableHeight = committedTable == null ? 0 : committedTable.TotalHeight;
 
-            // The section's minimum height equals the committed table's total height as measured
-            // at this point.
-            reportSection.SetMinHeight(committedTableHeight);
+            // The section's height equals the table's total height as measured at this point.
+            reportSection.Height = committedTableHeight;
 
             return reportSection;
         }

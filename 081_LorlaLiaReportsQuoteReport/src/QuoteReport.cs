@@ -14,6 +14,8 @@ namespace LorlaLia.Reports.QuoteReport
     [Export(typeof(IReportType))]
     public class QuoteReport : IReportType
     {
+        private readonly ILorlaLiaEnvironment _lorlaLiaEnvironment;
+
         /// <summary>
         /// MEF uses this constructor to supply IReportDetails; the quote and its data generator are
         /// built once here, at composition time.
@@ -21,26 +23,15 @@ namespace LorlaLia.Reports.QuoteReport
         [ImportingConstructor]
         public QuoteReport(IReportDetails reportDetails)
         {
-            var lorlaLiaEnvironment = reportDetails.LorlaLiaEnvironment;
-            var job = reportDetails.Job;
-            var settingsCompany = reportDetails.SettingsCompany;
-            var resultsSummary = reportDetails.ResultsSummary;
-            var specificationDescription = reportDetails.SpecificationDescription;
-            var glassLeadTime = reportDetails.GlassLeadTime;
-            var glassTotalsPricesVisibilitySetting = reportDetails.GlassTotalsPricesVisibilitySetting;
-            var applyVatInGlassTotal = reportDetails.ApplyVatInGlassTotal;
-            var quoteReportValidUntilDays = reportDetails.QuoteReportValidUntilDays;
-            var quoteReportMarkUp = reportDetails.QuoteReportMarkUp;
-            var quoteDebranding = reportDetails.QuoteDebranding;
-            var quoteReportDebrandingTelephoneNumber = reportDetails.QuoteReportDebrandingTelephoneNumber;
-            var quoteReportDebrandingFreeEmailAddress = reportDetails.QuoteReportDebrandingFreeEmailAddress;
-            var actionAndNote = reportDetails.ActionAndNote;
-            var printTermsAndConditions = reportDetails.PrintTermsAndConditions;
-            var termsAndConditionsToPrint = reportDetails.TermsAndConditionsToPrint;
+            _lorlaLiaEnvironment = reportDetails.LorlaLiaEnvironment;
             var quoteReportDataGenerator = new ReportDataGenerator(reportDetails.ResultsSummaryFactory, reportDetails.ProcessedJobResultsHolder);
 
             // Arguments are positional, so their order must match the Quote constructor exactly.
-            Report = new Quote(lorlaLiaEnvironment, job, settingsCompany, resultsSummary, specificationDescription, glassLeadTime, glassTotalsPricesVisibilitySetting, applyVatInGlassTotal, quoteReportValidUntilDays, quoteReportMarkUp, quoteDebranding, quoteReportDebrandingTelephoneNumber, quoteReportDebrandingFreeEmailAddress, actionAndNote, printTermsAndConditions, termsAndConditionsToPrint, quoteReportDataGenerator);
+            Report = new Quote(reportDetails.Job, reportDetails.PageSizeFactory, reportDetails.PageMarginFactory,
+                reportDetails.ReportSectionHeaderBuilder, reportDetails.ReportSectionFooterBuilder, reportDetails.RightToLeftText,
+                reportDetails.ArialFontFactory, reportDetails.PhraseFactory, reportDetails.PdfCellFactory, reportDetails.PdfTableFactory,
+                reportDetails.SettingsCompany, reportDetails.SettingsUser, reportDetails.SettingsTax, reportDetails.LorlaLiaEnvironment,
+                reportDetails.ReportCompanyLogoGenerator, reportDetails.SettingsTermsAndConditions, quoteReportDataGenerator);
         }
 
         public string Name => Label.LabelRepository.Quote;
@@ -48,9 +39,9 @@ namespace LorlaLia.Reports.QuoteReport
         public string TrackingName => Label.LabelRepository.Quote;
 
         /// <summary>
-        /// The quote is offered only when the report flavour is Internal.
+        /// The quote is offered only in the business edition; the environment is asked on every read.
         /// </summary>
-        public bool IsAvailable => LorlaLiaVersion.ReportFlavour == ReportFlavour.Internal;
+        public bool IsAvailable => _lorlaLiaEnvironment.IsBusinessEditionActive;
 
         public int Copies { get; set; }
 

@@ -22,12 +22,12 @@ namespace LorlaLia.Reports.QuoteReport
         {
             // The summary is taken once, at construction; results processed later are not seen by
             // this instance.
-            _resultsSummary = resultsSummaryFactory.GetCurrentResultsSummary(processedJobResultsHolder);
+            _resultsSummary = resultsSummaryFactory.GenerateSummarizedResults(processedJobResultsHolder);
         }
 
         public IEnumerable<MainTableRow> GetMainTableRows()
         {
-            var allResultsSummaryItems = _resultsSummary.Items.GetAllItems();
+            var allResultsSummaryItems = _resultsSummary.SummaryItems.GetItems();
             // The query is deferred, so rows are read from the summary only when the caller
             // enumerates them.
             return allResultsSummaryItems.Select(CreateMainTableRow);
@@ -40,40 +40,40 @@ namespace LorlaLia.Reports.QuoteReport
         public HeaderData GetQuoteReportHeaderData(ISettingsCompany settingsCompany, IJob job, ISettingsUser settingsUser)
         {
             var client1 = settingsCompany != null ? settingsCompany.CompanyName : Label.LabelRepository.NotAvailable;
-            var client2 = string.Concat(Label.LabelRepository.RegNo, Label.LabelRepository.For, " ", settingsCompany != null ? settingsCompany.CompanyRegistrationNumber : Label.LabelRepository.NotAvailable);
+            var client2 = string.Concat(Label.LabelRepository.RegNo, Label.LabelRepository.For, " ", settingsCompany != null ? settingsCompany.CompanyRegNumber : Label.LabelRepository.NotAvailable);
             var address1 = Label.LabelRepository.Address;
             var address2 = Label.LabelRepository.For;
             var address3 = " ";
-            var address4 = job != null && job.ClientDetails != null ? job.ClientDetails.ClientName : Label.LabelRepository.NotAvailable;
+            var address4 = job != null && job.Client != null ? job.Client.Name : Label.LabelRepository.NotAvailable;
             // Label pieces are joined with no separator except the single space, e.g. Address +
             // For + " " + client name.
             var address = string.Concat(address1, address2, address3, address4);
-            var telNo = settingsCompany != null ? settingsCompany.CompanyTelephoneNumber : Label.LabelRepository.NotAvailable;
-            var faxNo1 = string.Concat(Label.LabelRepository.FaxNo, Label.LabelRepository.For, " ", settingsCompany != null ? settingsCompany.CompanyFaxNumber : Label.LabelRepository.NotAvailable);
-            var faxNo2 = job != null && job.ClientDetails != null ? job.ClientDetails.ClientFaxNumber : Label.LabelRepository.NotAvailable;
-            var email = settingsCompany != null ? settingsCompany.CompanyEmailAddress : Label.LabelRepository.NotAvailable;
-            var vatNo = string.Concat(Label.LabelRepository.VatNo, Label.LabelRepository.For, " ", settingsCompany != null ? settingsCompany.CompanyVatNumber : Label.LabelRepository.NotAvailable);
+            var telNo = settingsCompany != null ? settingsCompany.CompanyPhone : Label.LabelRepository.NotAvailable;
+            var faxNo1 = string.Concat(Label.LabelRepository.FaxNo, Label.LabelRepository.For, " ", settingsCompany != null ? settingsCompany.CompanyFax : Label.LabelRepository.NotAvailable);
+            var faxNo2 = job != null && job.Client != null ? job.Client.Fax : Label.LabelRepository.NotAvailable;
+            var email = settingsCompany != null ? settingsCompany.CompanyEmail : Label.LabelRepository.NotAvailable;
+            var vatNo = string.Concat(Label.LabelRepository.VatNo, Label.LabelRepository.For, " ", settingsCompany != null ? settingsCompany.CompanyRegNumber : Label.LabelRepository.NotAvailable);
             var quoteNo1 = Label.LabelRepository.QuoteNo;
             var quoteNo2 = Label.LabelRepository.For;
             var quoteNo3 = " ";
-            var quoteNo4 = job != null && job.ClientDetails != null ? job.ClientDetails.ClientQuoteNumber : Label.LabelRepository.NotAvailable;
+            var quoteNo4 = job != null && job.Details != null ? job.Details.QuoteNumber : Label.LabelRepository.NotAvailable;
             var quoteNo = string.Concat(quoteNo1, quoteNo2, quoteNo3, quoteNo4);
             var website = settingsCompany != null ? settingsCompany.CompanyWebsite : Label.LabelRepository.NotAvailable;
             var preparedBy = string.Concat(Label.LabelRepository.PreparedBy, Label.LabelRepository.For, " ", settingsUser != null ? settingsUser.UserName : Label.LabelRepository.NotAvailable);
             var drawnBy1 = Label.LabelRepository.DrawnBy;
             var drawnBy2 = Label.LabelRepository.For;
             var drawnBy3 = " ";
-            var drawnBy4 = job != null && job.JobDetails != null ? job.JobDetails.User : Label.LabelRepository.NotAvailable;
+            var drawnBy4 = job != null && job.Details != null ? job.Details.Reference : Label.LabelRepository.NotAvailable;
             var drawnBy = string.Concat(drawnBy1, drawnBy2, drawnBy3, drawnBy4);
             var quoteDate1 = Label.LabelRepository.QuoteDate;
             var quoteDate2 = Label.LabelRepository.For;
             var quoteDate3 = " ";
             // The date uses the current culture's short date pattern.
-            var quoteDate4 = job != null && job.JobDetails != null ? job.JobDetails.CreationDate.ToShortDateString() : Label.LabelRepository.NotAvailable;
+            var quoteDate4 = job != null && job.Details != null ? job.Details.DateRequired.ToShortDateString() : Label.LabelRepository.NotAvailable;
             var quoteDate = string.Concat(quoteDate1, quoteDate2, quoteDate3, quoteDate4);
             var valid1 = Label.LabelRepository.Quote;
             var valid2 = "";
-            var valid3 = job != null && job.JobDetails != null ? job.JobDetails.Description : Label.LabelRepository.NotAvailable;
+            var valid3 = job != null && job.Details != null ? job.Details.Notes : Label.LabelRepository.NotAvailable;
             // The job description follows the Quote label directly, with nothing between them.
             var valid = string.Concat(valid1, valid2, valid3);
             return new HeaderData(client1, client2, address, telNo, faxNo1, faxNo2, email, vatNo, quoteNo, website, preparedBy, drawnBy, quoteDate, valid);
@@ -83,10 +83,10 @@ namespace LorlaLia.Reports.QuoteReport
         {
             // Unlike the header, the footer checks nothing for null: settingsCompany is read here
             // and in GetBankingSectionData, and settingsTax in GetTotalsSectionData.
-            var approvedBy = lorlaLiaEnvironment.SupportsApproveQuote() ? settingsCompany.CompanyName : Label.LabelRepository.StatusLineByLine;
+            var approvedBy = lorlaLiaEnvironment.IsBusinessEditionActive ? settingsCompany.CompanyName : Label.LabelRepository.StatusLineByLine;
             // The footer date is when the report is generated, not the job's creation date shown
             // in the header.
-            var date = DateTime.Now.ToShortDateString();
+            var date = System.DateTime.Now.ToShortDateString();
             var bankingSectionData = GetBankingSectionData(settingsCompany);
             var totalsSectionData = GetTotalsSectionData(settingsTax);
             return new FooterData(approvedBy, date, bankingSectionData, totalsSectionData);
@@ -98,41 +98,40 @@ namespace LorlaLia.Reports.QuoteReport
         /// </summary>
         private static MainTableRow CreateMainTableRow(IResultsSummaryItem item)
         {
-            var code = item.Code;
-            var quantity = string.Format("{0}", item.Quantity);
-            var dimensionsAndDetails = item.SPText;
-            var area = item.AreaPerUnit.ToString();
-            var total = string.Format("{0}", item.TotalPrice);
+            var code = item.Name;
+            var quantity = string.Format("{0}", item.NumberUnits);
+            var dimensionsAndDetails = item.UnitDescriptions;
+            var area = item.PricePerUnit.ToString();
+            var total = string.Format("{0}", item.LinePriceInclTax);
             return new MainTableRow(code, quantity, dimensionsAndDetails, area, total);
         }
         
         private static BankingSectionData GetBankingSectionData(ISettingsCompany settingsCompany)
         {
-            var bankName = settingsCompany.BankName;
-            var remittanceMail1 = settingsCompany.RemittanceMail1;
-            var remittanceMail2 = settingsCompany.RemittanceMail2;
-            // The banking values are taken in this order: RemittanceMail4, then the account
-            // number, then the branch.
-            var repValue1 = settingsCompany.RemittanceMail4;
-            var repValue2 = settingsCompany.BankAccountNumber;
-            var repValue3 = settingsCompany.BankBranch;
+            var bankName = settingsCompany.CompanyBankAccountHolder;
+            var remittanceMail1 = settingsCompany.CompanyBankAccountNumber;
+            var remittanceMail2 = settingsCompany.CompanyBankName;
+            // The banking values are taken in the order of BankingSectionData's constructor.
+            var repValue1 = settingsCompany.CompanyBankBranch;
+            var repValue2 = settingsCompany.CompanyBankBranchCode;
+            var repValue3 = settingsCompany.CompanyBankSwiftCode;
             return new BankingSectionData(bankName, remittanceMail1, remittanceMail2, repValue1, repValue2, repValue3);
         }
 
         private TotalsSectionData GetTotalsSectionData(ISettingsTax settingsTax)
         {
             var totalGlassCost = Label.LabelRepository.TotalGlassCost;
-            var glassCost = _resultsSummary != null && _resultsSummary.Pricing != null ? _resultsSummary.Pricing.GlazingCost.ToString(Label.LabelRepository.TwoDecimalPlaceFormat) : Label.LabelRepository.NotAvailable;
+            var glassCost = _resultsSummary != null && _resultsSummary.SummaryPricing != null ? _resultsSummary.SummaryPricing.TotalPriceExclTaxes.ToString(Label.LabelRepository.TwoDecimalPlaceFormat) : Label.LabelRepository.NotAvailable;
             var totalBevelCost = Label.LabelRepository.BevelCost;
-            var bevelCost = _resultsSummary != null && _resultsSummary.Pricing != null ? _resultsSummary.Pricing.BevelCost.ToString(Label.LabelRepository.TwoDecimalPlaceFormat) : Label.LabelRepository.NotAvailable;
+            var bevelCost = _resultsSummary != null && _resultsSummary.SummaryPricing != null ? _resultsSummary.SummaryPricing.TotalPriceInclTaxes.ToString(Label.LabelRepository.TwoDecimalPlaceFormat) : Label.LabelRepository.NotAvailable;
             // With no VAT configured the amount is an empty string, so the cell stays blank
             // instead of showing NotAvailable.
-            var vatAmount = !settingsTax.HasVatConfigured ? "" : _resultsSummary != null && _resultsSummary.Pricing != null ? _resultsSummary.Pricing.VatAmount.ToString(Label.LabelRepository.TwoDecimalPlaceFormat) : Label.LabelRepository.NotAvailable;
-            // With no VAT configured the percent cell shows a space followed by the percent label.
-            var vatPercent = string.Concat(settingsTax.HasVatConfigured ? settingsTax.VatPercentage : " ", Label.LabelRepository.Percent);
+            var vatAmount = !settingsTax.TaxChargeApply ? "" : _resultsSummary != null && _resultsSummary.SummaryPricing != null ? _resultsSummary.SummaryPricing.TotalTax1Amount.ToString(Label.LabelRepository.TwoDecimalPlaceFormat) : Label.LabelRepository.NotAvailable;
+            // With no VAT configured the title cell shows a space followed by the separator.
+            var vatPercent = string.Concat(settingsTax.TaxChargeApply ? settingsTax.Tax1Name : " ", Label.LabelRepository.Percent);
             // The second tax follows the same rules as VAT, governed by its own configured flag.
-            var secondTaxAmount = !settingsTax.HasSecondTaxConfigured ? "" : _resultsSummary != null && _resultsSummary.Pricing != null ? _resultsSummary.Pricing.SecondTaxAmount.ToString(Label.LabelRepository.TwoDecimalPlaceFormat) : Label.LabelRepository.NotAvailable;
-            var secondTaxPercent = string.Concat(settingsTax.HasSecondTaxConfigured ? settingsTax.SecondTaxPercentage : " ", Label.LabelRepository.Percent);
+            var secondTaxAmount = !settingsTax.TaxSecondChargeApply ? "" : _resultsSummary != null && _resultsSummary.SummaryPricing != null ? _resultsSummary.SummaryPricing.TotalTax2Amount.ToString(Label.LabelRepository.TwoDecimalPlaceFormat) : Label.LabelRepository.NotAvailable;
+            var secondTaxPercent = string.Concat(settingsTax.TaxSecondChargeApply ? settingsTax.Tax2Name : " ", Label.LabelRepository.Percent);
             return new TotalsSectionData(totalGlassCost, glassCost, totalBevelCost, bevelCost, vatAmount, secondTaxAmount, vatPercent, secondTaxPercent);
         }
     }

@@ -1,5 +1,6 @@
 using Autofac;
 using LorlaLia.Backup;
+using LorlaLia.Core.Interfaces;
 using LorlaLia.DateTime;
 using LorlaLia.DateTime.Interfaces;
 using LorlaLia.Dialog;
@@ -39,9 +40,9 @@ namespace LorlaLia.Core.ContainerBindings
             // Data backup and restore of the File menu, and the copy of the settings file kept
             // before it is replaced.
             builder.RegisterType<ZipFileFactory>().As<IZipFileFactory>().SingleInstance();
-            builder.RegisterType<BackupService>().AsSelf().SingleInstance();
+            builder.RegisterType<BackupService>().AsSelf().As<IBackupService>().SingleInstance();
             builder.RegisterType<DataRestoreService>().AsSelf().SingleInstance();
-            builder.RegisterType<RestoreService>().AsSelf().SingleInstance();
+            builder.RegisterType<RestoreService>().AsSelf().As<IRestoreService>().SingleInstance();
             builder.RegisterType<SettingsBackup>().As<ISettingsBackup>().SingleInstance();
         }
     }

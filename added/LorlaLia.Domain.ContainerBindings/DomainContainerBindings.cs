@@ -43,7 +43,7 @@ namespace LorlaLia.Domain.ContainerBindings
         /// </summary>
         private static void RegisterJob(ContainerBuilder builder)
         {
-            builder.RegisterType<Job.Job>().As<IJob>().SingleInstance();
+            builder.RegisterType<Job.Job>().As<IJob>().As<ILorlaLiaJob>().SingleInstance();
             builder.RegisterType<SaveState>().As<ISaveState>().SingleInstance();
             builder.RegisterType<OptimizationState>().As<IOptimizationState>().SingleInstance();
             builder.RegisterType<JobAddress>().As<IJobAddress>().SingleInstance();

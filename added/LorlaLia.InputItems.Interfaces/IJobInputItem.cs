@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using LorlaLia.Domain.GeneratedItems.Interfaces;
 using LorlaLia.Domain.Materials.Interfaces;
 using LorlaLia.Optimize.Interfaces;
 
@@ -10,6 +11,11 @@ namespace LorlaLia.InputItems.Interfaces
     /// </summary>
     public interface IJobInputItem : IDisplayItem
     {
+        /// <summary>
+        /// The pieces this item puts on the optimizer's list.
+        /// </summary>
+        IGeneratedItems CreateRawMaterialsList();
+
         string MaterialUID { get; }
         string MaterialTag { get; }
         IEnumerable<IPieceLayoutInfo> LayoutInfo { get; set; }

@@ -1,7 +1,11 @@
+using LorlaLia.Languages;
+
 namespace LorlaLia.Presentation.Settings.Interfaces
 {
     public interface ILanguageSelector
     {
+        void SwitchLanguage(ILanguage language);
+
         void SetDefaultLanguage();
     }
 }

@@ -24,8 +24,9 @@ public static class PresentationCoreShim
             var module = builder.DefineDynamicModule("PresentationCore");
             module.DefineType("System.Windows.Media.ImageSource", TypeAttributes.Public | TypeAttributes.Abstract).CreateType();
             module.DefineType("System.Windows.Media.SolidColorBrush", TypeAttributes.Public | TypeAttributes.Sealed).CreateType();
-            module.DefineType("System.Windows.Media.Color", TypeAttributes.Public | TypeAttributes.Sealed | TypeAttributes.SequentialLayout, typeof(ValueType))
+            var color = module.DefineType("System.Windows.Media.Color", TypeAttributes.Public | TypeAttributes.Sealed | TypeAttributes.SequentialLayout, typeof(ValueType))
                 .CreateType();
+            DefineColors(module, color);
             DefineRotateTransform(module);
             var visibility = module.DefineEnum("System.Windows.Visibility", TypeAttributes.Public, typeof(int));
             visibility.DefineLiteral("Visible", 0);
@@ -56,6 +57,36 @@ public static class PresentationCoreShim
         il.Emit(OpCodes.Call, baseConstructor);
         il.Emit(OpCodes.Ret);
         rotateTransform.CreateType();
+    }
+
+    /// <summary>
+    /// The default colours the render settings fall back to when none is set (Colors.Black and
+    /// Colors.White): here both are the empty colour. A colour given as text is never read on the
+    /// tested paths: ColorConverter.ConvertFromString throws if it is ever reached.
+    /// </summary>
+    private static void DefineColors(ModuleBuilder module, Type color)
+    {
+        var colors = module.DefineType("System.Windows.Media.Colors", TypeAttributes.Public | TypeAttributes.Abstract | TypeAttributes.Sealed);
+        foreach (var name in new[] { "Black", "White" })
+        {
+            var getter = colors.DefineMethod("get_" + name, MethodAttributes.Public | MethodAttributes.Static | MethodAttributes.SpecialName, color, Type.EmptyTypes);
+            var il = getter.GetILGenerator();
+            var local = il.DeclareLocal(color);
+            il.Emit(OpCodes.Ldloca_S, local);
+            il.Emit(OpCodes.Initobj, color);
+            il.Emit(OpCodes.Ldloc_0);
+            il.Emit(OpCodes.Ret);
+            colors.DefineProperty(name, PropertyAttributes.None, color, Type.EmptyTypes).SetGetMethod(getter);
+        }
+
+        colors.CreateType();
+
+        var converter = module.DefineType("System.Windows.Media.ColorConverter", TypeAttributes.Public);
+        var il2 = converter.DefineMethod("ConvertFromString", MethodAttributes.Public | MethodAttributes.Static, typeof(object), new[] { typeof(string) })
+            .GetILGenerator();
+        il2.Emit(OpCodes.Newobj, typeof(NotSupportedException).GetConstructor(Type.EmptyTypes));
+        il2.Emit(OpCodes.Throw);
+        converter.CreateType();
     }
 
     /// <summary>

@@ -13,6 +13,13 @@ namespace LorlaLia.Infrastructure.Csv
             Index = index;
         }
 
+        /// <summary>
+        /// A column not yet found in a header, at index "-1".
+        /// </summary>
+        public CsvColumn(string name) : this("-1", name)
+        {
+        }
+
         public string Index { get; set; }
         public string Name { get; set; }
     }

@@ -6,9 +6,9 @@ namespace LorlaLia.Interfaces.ImportExport
     public interface IInputItemImportService
     {
         /// <summary>
-        /// Converts one imported row into an item and adds it to the result.
+        /// Converts one imported row into an item and adds it to the result; false when the row was skipped.
         /// </summary>
-        void AddItem(IJobInputItemDetails plugin,
+        bool AddItem(IJobInputItemDetails plugin,
                       IImportItem importItem,
                       IInputItemData result);
     }

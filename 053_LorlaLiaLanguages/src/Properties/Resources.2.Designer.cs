@@ -1428,5 +1428,47 @@ namespace LorlaLia.Languages.Properties {
                 return ResourceManager.GetString("ListOfLinkedParcels", resourceCulture);
             }
         }
+        
+        public static string PNG {
+            get {
+                return ResourceManager.GetString("PNG", resourceCulture);
+            }
+        }
+        
+        public static string DXF {
+            get {
+                return ResourceManager.GetString("DXF", resourceCulture);
+            }
+        }
+        
+        public static string DXF_LowerCase {
+            get {
+                return ResourceManager.GetString("DXF_LowerCase", resourceCulture);
+            }
+        }
+        
+        public static string CIP {
+            get {
+                return ResourceManager.GetString("CIP", resourceCulture);
+            }
+        }
+        
+        public static string CIP_LowerCase {
+            get {
+                return ResourceManager.GetString("CIP_LowerCase", resourceCulture);
+            }
+        }
+        
+        public static string CIX {
+            get {
+                return ResourceManager.GetString("CIX", resourceCulture);
+            }
+        }
+        
+        public static string CIX_LowerCase {
+            get {
+                return ResourceManager.GetString("CIX_LowerCase", resourceCulture);
+            }
+        }
     }
 }

@@ -439,6 +439,36 @@ namespace LorlaLia.Languages.Properties {
             }
         }
         
+        public static string LorlaLiaHasBeenUpdated {
+            get {
+                return ResourceManager.GetString("LorlaLiaHasBeenUpdated", resourceCulture);
+            }
+        }
+        
+        public static string DefaultButtonsHaveBeenModified {
+            get {
+                return ResourceManager.GetString("DefaultButtonsHaveBeenModified", resourceCulture);
+            }
+        }
+        
+        public static string PartialMachineCode {
+            get {
+                return ResourceManager.GetString("PartialMachineCode", resourceCulture);
+            }
+        }
+        
+        public static string NoneNotAvailable {
+            get {
+                return ResourceManager.GetString("NoneNotAvailable", resourceCulture);
+            }
+        }
+        
+        public static string PleaseMakeSureFileIsNotOpenInAnotherProgram {
+            get {
+                return ResourceManager.GetString("PleaseMakeSureFileIsNotOpenInAnotherProgram", resourceCulture);
+            }
+        }
+        
         public static string UpdateError {
             get {
                 return ResourceManager.GetString("UpdateError", resourceCulture);

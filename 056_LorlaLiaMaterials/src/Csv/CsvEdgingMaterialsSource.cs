@@ -235,31 +235,31 @@ namespace LorlaLia.Materials.Csv
                 // property unset.
                 switch (_settingsLocalization.MeasurementType)
                 {
-                    case MeasurementTypes.Metric_mm:
+                    case MeasurementTypes.InchesBase32:
                         material.PricePerInch = stringMaterialData[priceIndex].ToDecimal();
                         break;
 
-                    case MeasurementTypes.Imperial_inch:
+                    case MeasurementTypes.InchesDecimal:
                         material.PricePerInch = stringMaterialData[priceIndex].ToDecimal();
                         break;
 
-                    case MeasurementTypes.Metric_m:
+                    case MeasurementTypes.Millimeters:
                         material.PricePerMeter = stringMaterialData[priceIndex].ToDecimal();
                         break;
 
-                    case MeasurementTypes.Metric_unit:
+                    case MeasurementTypes.Generic:
                         material.PricePerUnit = stringMaterialData[priceIndex].ToDecimal();
                         break;
 
-                    case MeasurementTypes.Metric_tenth_mm:
+                    case MeasurementTypes.Centimeters:
                         material.PricePerMeter = stringMaterialData[priceIndex].ToDecimal();
                         break;
 
-                    case MeasurementTypes.Imperial_foot:
+                    case MeasurementTypes.FeetDecimal:
                         material.PricePerFoot = stringMaterialData[priceIndex].ToDecimal();
                         break;
 
-                    case MeasurementTypes.Imperial_tenth_foot:
+                    case MeasurementTypes.FeetBase32:
                         material.PricePerFoot = stringMaterialData[priceIndex].ToDecimal();
                         break;
                 }
@@ -272,37 +272,37 @@ namespace LorlaLia.Materials.Csv
             {
                 switch (_settingsLocalization.MeasurementType)
                 {
-                    case MeasurementTypes.Metric_mm:
+                    case MeasurementTypes.InchesBase32:
                         material.CostPerInch = stringMaterialData[costIndex].ToDecimal();
 
                         break;
 
-                    case MeasurementTypes.Imperial_inch:
+                    case MeasurementTypes.InchesDecimal:
                         material.CostPerInch = stringMaterialData[costIndex].ToDecimal();
 
                         break;
 
-                    case MeasurementTypes.Metric_m:
+                    case MeasurementTypes.Millimeters:
                         material.CostPerMeter = stringMaterialData[costIndex].ToDecimal();
 
                         break;
 
-                    case MeasurementTypes.Metric_unit:
+                    case MeasurementTypes.Generic:
                         material.CostPerUnit = stringMaterialData[costIndex].ToDecimal();
 
                         break;
 
-                    case MeasurementTypes.Metric_tenth_mm:
+                    case MeasurementTypes.Centimeters:
                         material.CostPerMeter = stringMaterialData[costIndex].ToDecimal();
 
                         break;
 
-                    case MeasurementTypes.Imperial_foot:
+                    case MeasurementTypes.FeetDecimal:
                         material.CostPerFoot = stringMaterialData[costIndex].ToDecimal();
 
                         break;
 
-                    case MeasurementTypes.Imperial_tenth_foot:
+                    case MeasurementTypes.FeetBase32:
                         material.CostPerFoot = stringMaterialData[costIndex].ToDecimal();
                         break;
                 }
@@ -332,37 +332,37 @@ namespace LorlaLia.Materials.Csv
             {
                 switch (_settingsLocalization.MeasurementType)
                 {
-                    case MeasurementTypes.Metric_mm:
+                    case MeasurementTypes.InchesBase32:
                         material.MachiningPricePerInch = stringMaterialData[machineChargePriceIndex].ToDecimal();
 
                         break;
 
-                    case MeasurementTypes.Imperial_inch:
+                    case MeasurementTypes.InchesDecimal:
                         material.MachiningPricePerInch = stringMaterialData[machineChargePriceIndex].ToDecimal();
 
                         break;
 
-                    case MeasurementTypes.Metric_m:
+                    case MeasurementTypes.Millimeters:
                         material.MachiningPricePerMeter = stringMaterialData[machineChargePriceIndex].ToDecimal();
 
                         break;
 
-                    case MeasurementTypes.Metric_unit:
+                    case MeasurementTypes.Generic:
                         material.MachiningPricePerUnit = stringMaterialData[machineChargePriceIndex].ToDecimal();
 
                         break;
 
-                    case MeasurementTypes.Metric_tenth_mm:
+                    case MeasurementTypes.Centimeters:
                         material.MachiningPricePerMeter = stringMaterialData[machineChargePriceIndex].ToDecimal();
 
                         break;
 
-                    case MeasurementTypes.Imperial_foot:
+                    case MeasurementTypes.FeetDecimal:
                         material.MachiningPricePerFoot = stringMaterialData[machineChargePriceIndex].ToDecimal();
 
                         break;
 
-                    case MeasurementTypes.Imperial_tenth_foot:
+                    case MeasurementTypes.FeetBase32:
                         material.MachiningPricePerFoot = stringMaterialData[machineChargePriceIndex].ToDecimal();
                         break;
                 }
@@ -375,37 +375,37 @@ namespace LorlaLia.Materials.Csv
             {
                 switch (_settingsLocalization.MeasurementType)
                 {
-                    case MeasurementTypes.Metric_mm:
+                    case MeasurementTypes.InchesBase32:
                         material.MachiningCostPerInch = stringMaterialData[machiningCostIndex].ToDecimal();
 
                         break;
 
-                    case MeasurementTypes.Imperial_inch:
+                    case MeasurementTypes.InchesDecimal:
                         material.MachiningCostPerInch = stringMaterialData[machiningCostIndex].ToDecimal();
 
                         break;
 
-                    case MeasurementTypes.Metric_m:
+                    case MeasurementTypes.Millimeters:
                         material.MachiningCostPerMeter = stringMaterialData[machiningCostIndex].ToDecimal();
 
                         break;
 
-                    case MeasurementTypes.Metric_unit:
+                    case MeasurementTypes.Generic:
                         material.MachiningCostPerUnit = stringMaterialData[machiningCostIndex].ToDecimal();
 
                         break;
 
-                    case MeasurementTypes.Metric_tenth_mm:
+                    case MeasurementTypes.Centimeters:
                         material.MachiningCostPerMeter = stringMaterialData[machiningCostIndex].ToDecimal();
 
                         break;
 
-                    case MeasurementTypes.Imperial_foot:
+                    case MeasurementTypes.FeetDecimal:
                         material.MachiningCostPerFoot = stringMaterialData[machiningCostIndex].ToDecimal();
 
                         break;
 
-                    case MeasurementTypes.Imperial_tenth_foot:
+                    case MeasurementTypes.FeetBase32:
                         material.MachiningCostPerFoot = stringMaterialData[machiningCostIndex].ToDecimal();
                         break;
                 }

@@ -63,7 +63,7 @@ namespace LorlaLia.Materials.Csv
 
             // The header line ends with a delimiter so it reads as a field followed by an empty
             // one.
-            csvstr.AppendLine(Strings.ExportedBy + mDelimeter); // Export Header
+            csvstr.AppendLine(Resources.CSVExportText + mDelimeter); // Export Header
             StringBuilder rowText = new StringBuilder();
 
             // The column titles must stay in the same order and number as the values appended per
@@ -114,25 +114,25 @@ namespace LorlaLia.Materials.Csv
                 // in step with one another.
                 switch (mSettingsLocalization.MeasurementType)
                 {
-                    case MeasurementTypes.Feet:
+                    case MeasurementTypes.InchesBase32:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.CostPerInch, mDelimeter));
                         break;
-                    case MeasurementTypes.ItalianMetric1:
+                    case MeasurementTypes.FeetDecimal:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.CostPerFoot, mDelimeter));
                         break;
-                    case MeasurementTypes.Inch:
+                    case MeasurementTypes.InchesDecimal:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.CostPerInch, mDelimeter));
                         break;
-                    case MeasurementTypes.Meter:
+                    case MeasurementTypes.FeetBase32:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.CostPerFoot, mDelimeter));
                         break;
-                    case MeasurementTypes.Millimeter:
+                    case MeasurementTypes.Millimeters:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.CostPerMeter, mDelimeter));
                         break;
-                    case MeasurementTypes.MetricMM:
+                    case MeasurementTypes.Generic:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.CostPerUnit, mDelimeter));
                         break;
-                    case MeasurementTypes.Meter20MM:
+                    case MeasurementTypes.Centimeters:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.CostPerMeter, mDelimeter));
                         break;
                     default:
@@ -141,25 +141,25 @@ namespace LorlaLia.Materials.Csv
                 }
                 switch (mSettingsLocalization.MeasurementType)
                 {
-                    case MeasurementTypes.Feet:
+                    case MeasurementTypes.InchesBase32:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.PricePerInch, mDelimeter));
                         break;
-                    case MeasurementTypes.ItalianMetric1:
+                    case MeasurementTypes.FeetDecimal:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.PricePerFoot, mDelimeter));
                         break;
-                    case MeasurementTypes.Inch:
+                    case MeasurementTypes.InchesDecimal:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.PricePerInch, mDelimeter));
                         break;
-                    case MeasurementTypes.Meter:
+                    case MeasurementTypes.FeetBase32:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.PricePerFoot, mDelimeter));
                         break;
-                    case MeasurementTypes.Millimeter:
+                    case MeasurementTypes.Millimeters:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.PricePerMeter, mDelimeter));
                         break;
-                    case MeasurementTypes.MetricMM:
+                    case MeasurementTypes.Generic:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.PricePerUnit, mDelimeter));
                         break;
-                    case MeasurementTypes.Meter20MM:
+                    case MeasurementTypes.Centimeters:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.PricePerMeter, mDelimeter));
                         break;
                     default:
@@ -174,25 +174,25 @@ namespace LorlaLia.Materials.Csv
                 
                 switch (mSettingsLocalization.MeasurementType)
                 {
-                    case MeasurementTypes.Feet:
+                    case MeasurementTypes.InchesBase32:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.MachiningPricePerInch, mDelimeter));
                         break;
-                    case MeasurementTypes.ItalianMetric1:
+                    case MeasurementTypes.FeetDecimal:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.MachiningPricePerFoot, mDelimeter));
                         break;
-                    case MeasurementTypes.Inch:
+                    case MeasurementTypes.InchesDecimal:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.MachiningPricePerInch, mDelimeter));
                         break;
-                    case MeasurementTypes.Meter:
+                    case MeasurementTypes.FeetBase32:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.MachiningPricePerFoot, mDelimeter));
                         break;
-                    case MeasurementTypes.Millimeter:
+                    case MeasurementTypes.Millimeters:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.MachiningPricePerMeter, mDelimeter));
                         break;
-                    case MeasurementTypes.MetricMM:
+                    case MeasurementTypes.Generic:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.MachiningPricePerUnit, mDelimeter));
                         break;
-                    case MeasurementTypes.Meter20MM:
+                    case MeasurementTypes.Centimeters:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.MachiningPricePerMeter, mDelimeter));
                         break;
                     default:
@@ -202,25 +202,25 @@ namespace LorlaLia.Materials.Csv
 
                 switch (mSettingsLocalization.MeasurementType)
                 {
-                    case MeasurementTypes.Feet:
+                    case MeasurementTypes.InchesBase32:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.MachiningCostPerInch, mDelimeter));
                         break;
-                    case MeasurementTypes.ItalianMetric1:
+                    case MeasurementTypes.FeetDecimal:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.MachiningCostPerFoot, mDelimeter));
                         break;
-                    case MeasurementTypes.Inch:
+                    case MeasurementTypes.InchesDecimal:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.MachiningCostPerInch, mDelimeter));
                         break;
-                    case MeasurementTypes.Meter:
+                    case MeasurementTypes.FeetBase32:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.MachiningCostPerFoot, mDelimeter));
                         break;
-                    case MeasurementTypes.Millimeter:
+                    case MeasurementTypes.Millimeters:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.MachiningCostPerMeter, mDelimeter));
                         break;
-                    case MeasurementTypes.MetricMM:
+                    case MeasurementTypes.Generic:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.MachiningCostPerUnit, mDelimeter));
                         break;
-                    case MeasurementTypes.Meter20MM:
+                    case MeasurementTypes.Centimeters:
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.MachiningCostPerMeter, mDelimeter));
                         break;
                     default:

@@ -348,21 +348,21 @@ namespace LorlaLia.Materials.Csv
                 // listed here sets no price at all.
                 switch (this._settingsLocalization.MeasurementType)
 	                {
-                    case MeasurementTypes.inches:
-                    case MeasurementTypes.barInches:
+                    case MeasurementTypes.InchesDecimal:
+                    case MeasurementTypes.InchesBase32:
                             sheet.PricePerSquareInch = Convert.ToDecimal(dataRowCellsList[index]);
                             break;
-                    case MeasurementTypes.meters:
+                    case MeasurementTypes.Millimeters:
                             sheet.PricePerSquareMeter = Convert.ToDecimal(dataRowCellsList[index]);
                             break;
-                    case MeasurementTypes.units:
+                    case MeasurementTypes.Generic:
                             sheet.PricePerSquareUnit = Convert.ToDecimal(dataRowCellsList[index]);
                             break;
-                    case MeasurementTypes.barMeters:
+                    case MeasurementTypes.Centimeters:
                             sheet.PricePerSquareMeter = Convert.ToDecimal(dataRowCellsList[index]);
                             break;
-                    case MeasurementTypes.feet:
-                    case MeasurementTypes.barFeet:
+                    case MeasurementTypes.FeetDecimal:
+                    case MeasurementTypes.FeetBase32:
                             sheet.PricePerSquareFoot = Convert.ToDecimal(dataRowCellsList[index]);
                     break;
 	                }
@@ -374,21 +374,21 @@ namespace LorlaLia.Materials.Csv
             {
                 switch (this._settingsLocalization.MeasurementType)
                 {
-                    case MeasurementTypes.inches:
-                    case MeasurementTypes.barInches:
+                    case MeasurementTypes.InchesDecimal:
+                    case MeasurementTypes.InchesBase32:
                             sheet.CostPerSquareInch = Convert.ToDecimal(dataRowCellsList[index]);
                             break;
-                    case MeasurementTypes.meters:
+                    case MeasurementTypes.Millimeters:
                             sheet.CostPerSquareMeter = Convert.ToDecimal(dataRowCellsList[index]);
                             break;
-                    case MeasurementTypes.units:
+                    case MeasurementTypes.Generic:
                             sheet.CostPerSquareUnit = Convert.ToDecimal(dataRowCellsList[index]);
                             break;
-                    case MeasurementTypes.barMeters:
+                    case MeasurementTypes.Centimeters:
                             sheet.CostPerSquareMeter = Convert.ToDecimal(dataRowCellsList[index]);
                             break;
-                    case MeasurementTypes.feet:
-                    case MeasurementTypes.barFeet:
+                    case MeasurementTypes.FeetDecimal:
+                    case MeasurementTypes.FeetBase32:
                             sheet.CostPerSquareFoot = Convert.ToDecimal(dataRowCellsList[index]);
                     break;
                 }
@@ -400,25 +400,25 @@ namespace LorlaLia.Materials.Csv
             {
                 switch (this._settingsLocalization.MeasurementType)
 	            {
-                    case MeasurementTypes.inches:
+                    case MeasurementTypes.InchesDecimal:
                             sheet.CuttingPricePerInch = Convert.ToDecimal(dataRowCellsList[index]);
                             break;
-		            case MeasurementTypes.feet:
+		            case MeasurementTypes.FeetDecimal:
                             sheet.CuttingPricePerFoot = Convert.ToDecimal(dataRowCellsList[index]);
                             break;
-                    case MeasurementTypes.barInches:
+                    case MeasurementTypes.InchesBase32:
                             sheet.CuttingPricePerInch = Convert.ToDecimal(dataRowCellsList[index]);
                         break;
-                    case MeasurementTypes.barFeet:
+                    case MeasurementTypes.FeetBase32:
                         sheet.CuttingPricePerFoot = Convert.ToDecimal(dataRowCellsList[index]);
                         break;
-                    case MeasurementTypes.meters:
+                    case MeasurementTypes.Millimeters:
                             sheet.CuttingPricePerMeter = Convert.ToDecimal(dataRowCellsList[index]);
                             break;
-                    case MeasurementTypes.units:
+                    case MeasurementTypes.Generic:
                             sheet.CuttingPricePerUnit = Convert.ToDecimal(dataRowCellsList[index]);
                             break;
-                    case MeasurementTypes.barMeters:
+                    case MeasurementTypes.Centimeters:
                             sheet.CuttingPricePerMeter = Convert.ToDecimal(dataRowCellsList[index]);
                     break;
             }
@@ -431,25 +431,25 @@ namespace LorlaLia.Materials.Csv
             {
                 switch (this._settingsLocalization.MeasurementType)
 	            {
-                    case MeasurementTypes.inches:
+                    case MeasurementTypes.InchesDecimal:
                             sheet.CuttingCostPerInch = Convert.ToDecimal(dataRowCellsList[index]);
                             break;
-		            case MeasurementTypes.feet:
+		            case MeasurementTypes.FeetDecimal:
                             sheet.CuttingCostPerFoot = Convert.ToDecimal(dataRowCellsList[index]);
                             break;
-                    case MeasurementTypes.barInches:
+                    case MeasurementTypes.InchesBase32:
                             sheet.CuttingCostPerInch = Convert.ToDecimal(dataRowCellsList[index]);
                         break;
-                    case MeasurementTypes.barFeet:
+                    case MeasurementTypes.FeetBase32:
                         sheet.CuttingCostPerFoot = Convert.ToDecimal(dataRowCellsList[index]);
                         break;
-                    case MeasurementTypes.meters:
+                    case MeasurementTypes.Millimeters:
                             sheet.CuttingCostPerMeter = Convert.ToDecimal(dataRowCellsList[index]);
                             break;
-                    case MeasurementTypes.units:
+                    case MeasurementTypes.Generic:
                             sheet.CuttingCostPerUnit = Convert.ToDecimal(dataRowCellsList[index]);
                             break;
-                    case MeasurementTypes.barMeters:
+                    case MeasurementTypes.Centimeters:
                             sheet.CuttingCostPerMeter = Convert.ToDecimal(dataRowCellsList[index]);
                     break;
                 }

@@ -163,25 +163,25 @@ namespace LorlaLia.Materials.Csv
                 // new measurement type must be added to all of them.
                 switch (_settingsLocalization.MeasurementType)
                 {
-                    case (MeasurementTypes.MetricMillimeters):
+                    case (MeasurementTypes.InchesDecimal):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CostPerSquareInch, delimeter));
                         break;
-                    case (MeasurementTypes.ImperialInFractions):
+                    case (MeasurementTypes.FeetBase32):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CostPerSquareFoot, delimeter));
                         break;
-                    case (MeasurementTypes.MetricCentimeters):
+                    case (MeasurementTypes.InchesBase32):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CostPerSquareInch, delimeter));
                         break;
-                    case (MeasurementTypes.ImperialInDecimals):
+                    case (MeasurementTypes.FeetDecimal):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CostPerSquareFoot, delimeter));
                         break;
-                    case (MeasurementTypes.MetricMeters):
+                    case (MeasurementTypes.Millimeters):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CostPerSquareMeter, delimeter));
                         break;
-                    case (MeasurementTypes.Custom):
+                    case (MeasurementTypes.Generic):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CostPerSquareUnit, delimeter));
                         break;
-                    case (MeasurementTypes.Imperial):
+                    case (MeasurementTypes.Centimeters):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CostPerSquareMeter, delimeter));
                         break;
                     default:
@@ -192,25 +192,25 @@ namespace LorlaLia.Materials.Csv
                 // properties.
                 switch (_settingsLocalization.MeasurementType)
                 {
-                    case (MeasurementTypes.MetricMillimeters):
+                    case (MeasurementTypes.InchesDecimal):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.PricePerSquareInch, delimeter));
                         break;
-                    case (MeasurementTypes.ImperialInFractions):
+                    case (MeasurementTypes.FeetBase32):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.PricePerSquareFoot, delimeter));
                         break;
-                    case (MeasurementTypes.MetricCentimeters):
+                    case (MeasurementTypes.InchesBase32):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.PricePerSquareInch, delimeter));
                         break;
-                    case (MeasurementTypes.ImperialInDecimals):
+                    case (MeasurementTypes.FeetDecimal):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.PricePerSquareFoot, delimeter));
                         break;
-                    case (MeasurementTypes.MetricMeters):
+                    case (MeasurementTypes.Millimeters):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.PricePerSquareMeter, delimeter));
                         break;
-                    case (MeasurementTypes.Custom):
+                    case (MeasurementTypes.Generic):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.PricePerSquareUnit, delimeter));
                         break;
-                    case (MeasurementTypes.Imperial):
+                    case (MeasurementTypes.Centimeters):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.PricePerSquareMeter, delimeter));
                         break;
                     default:
@@ -234,25 +234,25 @@ namespace LorlaLia.Materials.Csv
                 // millimetre.
                 switch (_settingsLocalization.MeasurementType)
                 {
-                    case (MeasurementTypes.MetricMillimeters):
+                    case (MeasurementTypes.InchesDecimal):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CuttingCostPerInch, delimeter));
                         break;
-                    case (MeasurementTypes.ImperialInFractions):
+                    case (MeasurementTypes.FeetBase32):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CuttingCostPerFoot, delimeter));
                         break;
-                    case (MeasurementTypes.MetricCentimeters):
+                    case (MeasurementTypes.InchesBase32):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CuttingCostPerInch, delimeter));
                         break;
-                    case (MeasurementTypes.ImperialInDecimals):
+                    case (MeasurementTypes.FeetDecimal):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CuttingCostPerFoot, delimeter));
                         break;
-                    case (MeasurementTypes.MetricMeters):
+                    case (MeasurementTypes.Millimeters):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CuttingCostPerMeter, delimeter));
                         break;
-                    case (MeasurementTypes.Custom):
+                    case (MeasurementTypes.Generic):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CuttingCostPerUnit, delimeter));
                         break;
-                    case (MeasurementTypes.Imperial):
+                    case (MeasurementTypes.Centimeters):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CuttingCostPerMeter, delimeter));
                         break;
                     default:
@@ -263,25 +263,25 @@ namespace LorlaLia.Materials.Csv
                 // with the cost switch above so the two columns use the same unit.
                 switch (_settingsLocalization.MeasurementType)
                 {
-                    case (MeasurementTypes.MetricMillimeters):
+                    case (MeasurementTypes.InchesDecimal):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CuttingPricePerInch, delimeter));
                         break;
-                    case (MeasurementTypes.ImperialInFractions):
+                    case (MeasurementTypes.FeetBase32):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CuttingPricePerFoot, delimeter));
                         break;
-                    case (MeasurementTypes.MetricCentimeters):
+                    case (MeasurementTypes.InchesBase32):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CuttingPricePerInch, delimeter));
                         break;
-                    case (MeasurementTypes.ImperialInDecimals):
+                    case (MeasurementTypes.FeetDecimal):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CuttingPricePerFoot, delimeter));
                         break;
-                    case (MeasurementTypes.MetricMeters):
+                    case (MeasurementTypes.Millimeters):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CuttingPricePerMeter, delimeter));
                         break;
-                    case (MeasurementTypes.Custom):
+                    case (MeasurementTypes.Generic):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CuttingPricePerUnit, delimeter));
                         break;
-                    case (MeasurementTypes.Imperial):
+                    case (MeasurementTypes.Centimeters):
                         materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.CuttingPricePerMeter, delimeter));
                         break;
                     default:

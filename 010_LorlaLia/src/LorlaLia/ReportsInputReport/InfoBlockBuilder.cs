@@ -28,9 +28,9 @@ namespace LorlaLia.ReportsInputReport
 
         public PdfPTable BuildInfoBlockHeader(IJob job, int totalItems, Font defaultFont, Font headerFont)
         {
-            PdfPCell defaultCell = _pdfCellFactory.CreateCell();
+            PdfPCell defaultCell = _pdfCellFactory.CreateDefaultCell();
             int columnCount = ResourceBlobReader.ReadInt32(0);
-            bool isHebrew = _rightToLeftText.IsHebrew;
+            bool leftToRight = _rightToLeftText.TextLeftToRight;
             var columnWidths = new List<float>();
             columnWidths.Add(ResourceBlobReader.ReadSingle(4));
             columnWidths.Add(ResourceBlobReader.ReadSingle(8));
@@ -39,28 +39,28 @@ namespace LorlaLia.ReportsInputReport
             columnWidths.Add(ResourceBlobReader.ReadSingle(20));
             // The five widths are passed in column order, so the count read as columnCount should
             // match the number of widths added above.
-            PdfPTable table = _pdfTableFactory.CreateTable(columnCount, defaultCell, isHebrew, columnWidths);
+            PdfPTable table = _pdfTableFactory.Create(columnCount, defaultCell, leftToRight, columnWidths);
             table.WidthPercentage = ResourceBlobReader.ReadSingle(24);
             table.HorizontalAlignment = ResourceBlobReader.ReadInt32(28);
             // Cells added below as phrases take their alignment and padding from DefaultCell, so
             // these settings must be made before any of those cells are added.
             table.DefaultCell.HorizontalAlignment = ResourceBlobReader.ReadInt32(32);
             _pdfCellExtensions.SetPadding(table.DefaultCell, ResourceBlobReader.ReadSingle(36), ResourceBlobReader.ReadSingle(40), ResourceBlobReader.ReadSingle(44), ResourceBlobReader.ReadSingle(48));
-            // The run direction comes from the same right-to-left source as isHebrew, so column
+            // The run direction comes from the same right-to-left source as leftToRight, so column
             // order and text flow are switched together.
             table.RunDirection = _rightToLeftText.RunDirection;
 
             // A single spacer cell is reused wherever the grid needs a gap between caption and
             // value pairs.
-            PdfPCell emptyCell = _pdfCellFactory.CreateCell(StringTable.ReadString(1));
+            PdfPCell emptyCell = _pdfCellFactory.Create(StringTable.ReadString(1));
             emptyCell.Colspan = ResourceBlobReader.ReadInt32(52);
 
             // The header data supplies both the title and every caption and value pair, so
             // changing its fields means changing the sequence below.
-            HeaderData headerData = _inputReportDataGenerator.GenerateHeaderData(job, totalItems);
+            HeaderData headerData = _inputReportDataGenerator.GetHeaderData(job, totalItems);
 
             // The job order title uses headerFont, while every other phrase uses defaultFont.
-            PdfPCell headerCell = new PdfPCell(_phraseFactory.CreatePhrase(headerData.JobOrderId, headerFont));
+            PdfPCell headerCell = new PdfPCell(_phraseFactory.Create(headerData.ReportHeading, headerFont));
             headerCell.Colspan = ResourceBlobReader.ReadInt32(64);
             headerCell.Border = ResourceBlobReader.ReadInt32(68);
             headerCell.HorizontalAlignment = ResourceBlobReader.ReadInt32(72);
@@ -80,26 +80,26 @@ namespace LorlaLia.ReportsInputReport
 
             // From here the pairs are laid out as caption, value, spacer, caption, value. The last
             // row has a single pair, so it may leave trailing columns that are not filled.
-            table.AddCell(_phraseFactory.CreatePhrase(headerData.JobName.Label, defaultFont));
-            table.AddCell(_phraseFactory.CreatePhrase(headerData.JobName.Value, defaultFont));
+            table.AddCell(_phraseFactory.Create(headerData.ClientName.Title, defaultFont));
+            table.AddCell(_phraseFactory.Create(headerData.ClientName.Value, defaultFont));
             table.AddCell(emptyCell);
-            table.AddCell(_phraseFactory.CreatePhrase(headerData.Customer.Label, defaultFont));
-            table.AddCell(_phraseFactory.CreatePhrase(headerData.Customer.Value, defaultFont));
-            table.AddCell(_phraseFactory.CreatePhrase(headerData.Date.Label, defaultFont));
-            table.AddCell(_phraseFactory.CreatePhrase(headerData.Date.Value, defaultFont));
+            table.AddCell(_phraseFactory.Create(headerData.PhoneNumber.Title, defaultFont));
+            table.AddCell(_phraseFactory.Create(headerData.PhoneNumber.Value, defaultFont));
+            table.AddCell(_phraseFactory.Create(headerData.FaxNumber.Title, defaultFont));
+            table.AddCell(_phraseFactory.Create(headerData.FaxNumber.Value, defaultFont));
             table.AddCell(emptyCell);
-            table.AddCell(_phraseFactory.CreatePhrase(headerData.Code.Label, defaultFont));
-            table.AddCell(_phraseFactory.CreatePhrase(headerData.Code.Value, defaultFont));
-            table.AddCell(_phraseFactory.CreatePhrase(headerData.Material.Label, defaultFont));
-            table.AddCell(_phraseFactory.CreatePhrase(headerData.Material.Value, defaultFont));
+            table.AddCell(_phraseFactory.Create(headerData.Address.Title, defaultFont));
+            table.AddCell(_phraseFactory.Create(headerData.Address.Value, defaultFont));
+            table.AddCell(_phraseFactory.Create(headerData.JobReference.Title, defaultFont));
+            table.AddCell(_phraseFactory.Create(headerData.JobReference.Value, defaultFont));
             table.AddCell(emptyCell);
-            table.AddCell(_phraseFactory.CreatePhrase(headerData.Description.Label, defaultFont));
-            table.AddCell(_phraseFactory.CreatePhrase(headerData.Description.Value, defaultFont));
-            table.AddCell(_phraseFactory.CreatePhrase(headerData.TotalItems.Label, defaultFont));
-            table.AddCell(_phraseFactory.CreatePhrase(headerData.TotalItems.Value, defaultFont));
+            table.AddCell(_phraseFactory.Create(headerData.QuoteNumber.Title, defaultFont));
+            table.AddCell(_phraseFactory.Create(headerData.QuoteNumber.Value, defaultFont));
+            table.AddCell(_phraseFactory.Create(headerData.Quantity.Title, defaultFont));
+            table.AddCell(_phraseFactory.Create(headerData.Quantity.Value, defaultFont));
             table.AddCell(emptyCell);
-            table.AddCell(_phraseFactory.CreatePhrase(headerData.User.Label, defaultFont));
-            table.AddCell(_phraseFactory.CreatePhrase(headerData.User.Value, defaultFont));
+            table.AddCell(_phraseFactory.Create(headerData.DateRequired.Title, defaultFont));
+            table.AddCell(_phraseFactory.Create(headerData.DateRequired.Value, defaultFont));
             return table;
         }
     }

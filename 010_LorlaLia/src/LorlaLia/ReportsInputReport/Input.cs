@@ -59,7 +59,7 @@ namespace LorlaLia.ReportsInputReport
             SetInputReportLandscape();
 
             // The section must be enabled, or the base report will not emit this page.
-            this.GetPdfSection().Enabled = true;
+            Settings.StartOnNewPage = true;
 
             _pdfCellExtensions = pdfCellExtensions;
             // The builder is created after _pdfCellExtensions is assigned, because it is passed
@@ -69,20 +69,20 @@ namespace LorlaLia.ReportsInputReport
 
         private void SetInputReportLandscape()
         {
-            this.GetPdfSection().PageOrientation = PageOrientation.Landscape;
+            Settings.Orientation = PageOrientation.Landscape;
         }
 
         private void SetMargins(float pTop, float pBottom)
         {
-            this.GetPdfSection().PageMargin.BottomMargin = pBottom;
-            this.GetPdfSection().PageMargin.TopMargin = pTop;
-            this.GetPdfSection().PageMargin.LeftMargin = pTop;
-            this.GetPdfSection().PageMargin.RightMargin = pTop;
+            Settings.Margin.Bottom = pBottom;
+            Settings.Margin.Top = pTop;
+            Settings.Margin.Left = pTop;
+            Settings.Margin.Right = pTop;
         }
 
         private void InitPageSize()
         {
-            this.GetPdfSection().PageSize = _pageSizeFactory.A4;
+            Settings.PageSize = _pageSizeFactory.CreateA4();
         }
 
         private PdfPTable GetInputItemsOnOneTable(IEnumerable<IReportColumn> reportColumns, IEnumerable<TableRow> tableRows,
@@ -134,7 +134,7 @@ namespace LorlaLia.ReportsInputReport
 
                 private PdfPTable GetConfiguredPdfTableForInputItems(string metricName, Font tableHeaderFont, IEnumerable<IReportColumn> reportColumns)
                 {
-                    var columnWidths = reportColumns.Select(reportColumn => reportColumn.Width);
+                    var columnWidths = reportColumns.Select(reportColumn => reportColumn.HeaderWidth);
 
                     var reportColumnCount = reportColumns.Count();
 
@@ -143,7 +143,7 @@ namespace LorlaLia.ReportsInputReport
                     // Get32PaddedEmptyCell supplies the template cell handed to the table factory.
                     // The column widths follow the order of reportColumns, so they must line up
                     // with the header cells and row cells added below.
-                    var table = _pdfTableFactory.GetTable(reportColumnCount, Get32PaddedEmptyCell(), _rightToLeftText.IsEnabled, columnWidths);
+                    var table = _pdfTableFactory.Create(reportColumnCount, Get32PaddedEmptyCell(), _rightToLeftText.TextLeftToRight, columnWidths);
 
                     table.SpacingBefore = 1;
 
@@ -159,13 +159,13 @@ namespace LorlaLia.ReportsInputReport
                         table.AddCell(emptyPdfCell);
                     }
 
-                    PdfPCell cell = new PdfPCell(_phraseFactory.GetPhrase(metricName, tableHeaderFont));
+                    PdfPCell cell = new PdfPCell(_phraseFactory.Create(metricName, tableHeaderFont));
                     cell.BorderWidth = 1;
                     cell.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
                     cell.Border = PdfPCell.BOX;
                     cell.Colspan = reportColumnCount;
 
-                    _pdfCellExtensions.SetPaddings(cell, SettingsResources.InputReport_InputItemsTable_HeaderCell_PaddingTop,
+                    _pdfCellExtensions.SetPadding(cell, SettingsResources.InputReport_InputItemsTable_HeaderCell_PaddingTop,
                                                    SettingsResources.InputReport_InputItemsTable_HeaderCell_PaddingRight,
                                                    SettingsResources.InputReport_InputItemsTable_HeaderCell_PaddingBottom,
                                                    SettingsResources.InputReport_InputItemsTable_HeaderCell_PaddingLeft);
@@ -182,35 +182,35 @@ namespace LorlaLia.ReportsInputReport
                         // only.
                         if (reportColumn == firstReportColumn)
                         {
-                            var pdfPCell = new PdfPCell(_phraseFactory.GetPhrase(reportColumn.GetName(), tableHeaderFont));
+                            var pdfPCell = new PdfPCell(_phraseFactory.Create(reportColumn.ColumnHeader, tableHeaderFont));
                             pdfPCell.Colspan = 1;
                             pdfPCell.Border = PdfPCell.BOX;
                             pdfPCell.UseAscender = true;
 
-                            _pdfCellExtensions.SetPaddings(pdfPCell, SettingsResources.InputReport_InputItemsTable_HeaderCell_PaddingTop,
+                            _pdfCellExtensions.SetPadding(pdfPCell, SettingsResources.InputReport_InputItemsTable_HeaderCell_PaddingTop,
                                                            SettingsResources.InputReport_InputItemsTable_HeaderCell_PaddingRight,
                                                            SettingsResources.InputReport_InputItemsTable_HeaderCell_PaddingBottom,
                                                            SettingsResources.InputReport_InputItemsTable_HeaderCell_PaddingLeft);
                             
                             // The top edge is 1 and the other three edges are 0.75, so the header
                             // row looks heavier where it meets the title cell.
-                            _pdfCellExtensions.SetBorderWidths(pdfPCell, 1, 0.75f, 0.75f, 0.75f);
+                            _pdfCellExtensions.SetBorderWidth(pdfPCell, 1, 0.75f, 0.75f, 0.75f);
                             
                             table.AddCell(pdfPCell);
                         }
                         else if (reportColumn == lastReportColumn)
                         {
-                            var pdfPCell = new PdfPCell(_phraseFactory.GetPhrase(reportColumn.GetName(), tableHeaderFont));
+                            var pdfPCell = new PdfPCell(_phraseFactory.Create(reportColumn.ColumnHeader, tableHeaderFont));
                             pdfPCell.Colspan = 1;
                             pdfPCell.Border = PdfPCell.BOX;
                             pdfPCell.UseAscender = true;
                             
-                            _pdfCellExtensions.SetPaddings(pdfPCell, SettingsResources.InputReport_InputItemsTable_HeaderCell_PaddingTop,
+                            _pdfCellExtensions.SetPadding(pdfPCell, SettingsResources.InputReport_InputItemsTable_HeaderCell_PaddingTop,
                                                            SettingsResources.InputReport_InputItemsTable_HeaderCell_PaddingRight,
                                                            SettingsResources.InputReport_InputItemsTable_HeaderCell_PaddingBottom,
                                                            SettingsResources.InputReport_InputItemsTable_HeaderCell_PaddingLeft);
                             
-                            _pdfCellExtensions.SetBorderWidths(pdfPCell, 1, 0.75f, 0.75f, 0.75f);
+                            _pdfCellExtensions.SetBorderWidth(pdfPCell, 1, 0.75f, 0.75f, 0.75f);
                             table.AddCell(pdfPCell);
 
                         }
@@ -219,7 +219,7 @@ namespace LorlaLia.ReportsInputReport
                             // Header cells for middle columns take the table's default cell, which
                             // has no border, instead of the boxed styling given to the edge
                             // columns.
-                            table.AddCell(_phraseFactory.GetPhrase(reportColumn.GetName(), tableHeaderFont));
+                            table.AddCell(_phraseFactory.Create(reportColumn.ColumnHeader, tableHeaderFont));
                         }
                     }
 
@@ -238,36 +238,36 @@ namespace LorlaLia.ReportsInputReport
                     // column, so a short or long row shifts the cells of the rows that follow.
                     foreach (TableColumn column in columns)
                     {
-                        if (column.IsText)
+                        if (column.IsFirstColumn)
                         {
-                            var cell = new PdfPCell(_phraseFactory.GetPhrase(column.Text, rowFont));
+                            var cell = new PdfPCell(_phraseFactory.Create(column.Value, rowFont));
                             cell.Colspan = 1;
                             cell.Border = PdfPCell.BOX;
                             cell.UseAscender = true;
                             // The padding arguments go in left, right, top, bottom order, which
                             // differs from the top, right, bottom, left order used for the header
                             // cells. The order each call expects is set by SetPaddings.
-                            _pdfCellExtensions.SetPaddings(cell, SettingsResources.InputReport_InputItemsTable_InputItem_PaddingLeft,
+                            _pdfCellExtensions.SetPadding(cell, SettingsResources.InputReport_InputItemsTable_InputItem_PaddingLeft,
                                                            SettingsResources.InputReport_InputItemsTable_InputItem_PaddingRight,
                                                            SettingsResources.InputReport_InputItemsTable_InputItem_PaddingTop,
                                                            SettingsResources.InputReport_InputItemsTable_InputItem_PaddingBottom);
-                            _pdfCellExtensions.SetBorderWidths(cell, 0.5f, 0.5f, 0.5f, 0.5f);
+                            _pdfCellExtensions.SetBorderWidth(cell, 0.5f, 0.5f, 0.5f, 0.5f);
                             table.AddCell(cell);
                         }
-                        else if (column.IsImage)
+                        else if (column.IsLastColumn)
                         {
-                            var cell = new PdfPCell(_phraseFactory.GetPhrase(column.Text, rowFont));
+                            var cell = new PdfPCell(_phraseFactory.Create(column.Value, rowFont));
                             cell.Colspan = 1;
                             cell.Border = PdfPCell.BOX;
                             cell.UseAscender = true;
                             // Icon cells use their own left and right padding but share the top
                             // and bottom padding with text cells, so icon and text rows keep the
                             // same height.
-                            _pdfCellExtensions.SetPaddings(cell, SettingsResources.InputReport_InputIcons_InputItem_PaddingLeft,
+                            _pdfCellExtensions.SetPadding(cell, SettingsResources.InputReport_InputIcons_InputItem_PaddingLeft,
                                                            SettingsResources.InputReport_InputIcons_InputItem_PaddingRight,
                                                            SettingsResources.InputReport_InputItemsTable_InputItem_PaddingTop,
                                                            SettingsResources.InputReport_InputItemsTable_InputItem_PaddingBottom);
-                            _pdfCellExtensions.SetBorderWidths(cell, 0.5f, 0.5f, 0.5f, 0.5f);
+                            _pdfCellExtensions.SetBorderWidth(cell, 0.5f, 0.5f, 0.5f, 0.5f);
                             table.AddCell(cell);
 
                         }
@@ -275,7 +275,7 @@ namespace LorlaLia.ReportsInputReport
                         {
                             // A column that is neither text nor image falls back to the table's
                             // default borderless cell.
-                            table.AddCell(_phraseFactory.GetPhrase(column.Text, rowFont));
+                            table.AddCell(_phraseFactory.Create(column.Value, rowFont));
                         }
                     }
                 }
@@ -284,25 +284,25 @@ namespace LorlaLia.ReportsInputReport
                 {
                     // The wrapper is one column at a relative width of 100, so it spans the full
                     // usable page width.
-                    var table = _pdfTableFactory.GetTable(1, _pdfCellFactory.GetEmptyPdfCell(), _rightToLeftText.IsEnabled, new List<float> { 100 });
+                    var table = _pdfTableFactory.Create(1, _pdfCellFactory.CreateDefaultCell(), _rightToLeftText.TextLeftToRight, new List<float> { 100 });
                     table.SpacingBefore = SettingsResources.InputReport_InfoBlockTable_SpacingBefore;
                     table.HeaderRows = SettingsResources.InputReport_InfoBlockTable_HeaderRowCount;
                     table.SpacingAfter = SettingsResources.InputReport_InfoBlockTable_SpacingAfter;
 
                     // The info block is told the job's total item count across all measurement
                     // sets, not the count of any single table.
-                    var outerTable = _infoBlockBuilder.Build(_job, _job.GetAllJobInputItems().Count(), headerFont, rowFont);
+                    var outerTable = _infoBlockBuilder.BuildInfoBlockHeader(_job, _job.InputItems.Count(), headerFont, rowFont);
 
                     // The summary table is wrapped in a single boxed cell so the whole block gets
                     // one thin border and its own padding.
                     var innerCell = new PdfPCell(outerTable);
                     innerCell.Colspan = 1;
                     innerCell.Border = PdfPCell.BOX;
-                    _pdfCellExtensions.SetPaddings(innerCell, SettingsResources.InputReport_InfoBlockTable_Cell_PaddingTop,
+                    _pdfCellExtensions.SetPadding(innerCell, SettingsResources.InputReport_InfoBlockTable_Cell_PaddingTop,
                                                    SettingsResources.InputReport_InfoBlockTable_Cell_PaddingRight,
                                                    SettingsResources.InputReport_InfoBlockTable_Cell_PaddingBottom,
                                                    SettingsResources.InputReport_InfoBlockTable_Cell_PaddingLeft);
-                    _pdfCellExtensions.SetBorderWidths(innerCell, 0.5f, 0.5f, 0.5f, 0.5f);
+                    _pdfCellExtensions.SetBorderWidth(innerCell, 0.5f, 0.5f, 0.5f, 0.5f);
 
                     table.AddCell(innerCell);
 
@@ -311,13 +311,13 @@ namespace LorlaLia.ReportsInputReport
 
         private PdfPCell GetEmptyPaddedCell(int colspan)
         {
-            var pdfPCell = new PdfPCell(_phraseFactory.GetPhrase(string.Empty));
-            _pdfCellExtensions.SetPaddings(pdfPCell, SettingsResources.InputReport_InputItemsTable_InputItem_PaddingTop,
+            var pdfPCell = new PdfPCell(_phraseFactory.Create(string.Empty));
+            _pdfCellExtensions.SetPadding(pdfPCell, SettingsResources.InputReport_InputItemsTable_InputItem_PaddingTop,
                                            SettingsResources.InputReport_InputItemsTable_InputItem_PaddingRight,
                                            SettingsResources.InputReport_InputItemsTable_InputItem_PaddingBottom,
                                            SettingsResources.InputReport_InputItemsTable_InputItem_PaddingLeft);
             // All edge widths are zero, so this cell only adds vertical space and draws no lines.
-            _pdfCellExtensions.SetBorderWidths(pdfPCell, 0, 0, 0, 0);
+            _pdfCellExtensions.SetBorderWidth(pdfPCell, 0, 0, 0, 0);
             pdfPCell.Colspan = colspan;
             pdfPCell.UseAscender = true;
 
@@ -330,7 +330,7 @@ namespace LorlaLia.ReportsInputReport
         /// </summary>
         private PdfPCell GetEmptyPdfCell(int colspan)
         {
-            var pdfPCell = _pdfCellFactory.GetPdfPCell("");
+            var pdfPCell = _pdfCellFactory.Create("");
             pdfPCell.Colspan = colspan;
             pdfPCell.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
             pdfPCell.UseAscender = true;
@@ -359,6 +359,22 @@ namespace LorlaLia.ReportsInputReport
             pdfPCell.UseAscender = true;
 
             return pdfPCell;
+        }
+
+        /// <summary>
+        /// One table per item type of the items to optimise, each followed by its linked items
+        /// where it has any.
+        /// </summary>
+        private void AddReportHeader(Document document, Font headerFont, Font rowFont)
+        {
+            foreach (var tableData in _inputReportDataGenerator.GetDataForTables(_job.InputItemsToOptimize))
+            {
+                document.Add(GetInputItemsOnTable(tableData.ReportColumns, tableData.Rows, tableData.TableHeading, rowFont, headerFont));
+                if (tableData.LinkedTableData != null && tableData.LinkedTableData.Rows.Any())
+                {
+                    document.Add(GetInputItemsOnOneTable(tableData.LinkedTableData.ReportColumns, tableData.LinkedTableData.Rows, LinkedTableData.TableHeading, rowFont, headerFont));
+                }
+            }
         }
 
         /// <summary>

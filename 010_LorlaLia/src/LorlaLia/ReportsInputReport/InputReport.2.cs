@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using LorlaLia.InputItems.Annotations;
 using LorlaLia.InputItems.Interfaces;
+using LorlaLia.Languages.Properties;
 
 namespace LorlaLia.ReportsInputReport
 {
@@ -63,6 +64,11 @@ namespace LorlaLia.ReportsInputReport
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] private readonly IEnumerable<IReportColumn> _reportColumns;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] private readonly IEnumerable<TableRow> _rows;
+
+        /// <summary>
+        /// The linked table of items that link no other plug-in's items: no columns and no rows.
+        /// </summary>
+        public static readonly LinkedTableData Empty = new LinkedTableData(new IReportColumn[0], new TableRow[0]);
 
         public LinkedTableData(IEnumerable<IReportColumn> reportColumns, IEnumerable<TableRow> rows)
         {

@@ -1,5 +1,6 @@
 using System.ComponentModel.Composition;
 using LorlaLia.InputItems;
+using LorlaLia.Languages.Properties;
 using LorlaLia.Report;
 using LorlaLia.Report.Interfaces;
 
@@ -22,22 +23,22 @@ namespace LorlaLia.ReportsInputReport
 			// Settings are read once at construction, so changing the report details later does
 			// not affect this Report instance.
 			Report = new Input(
-								reportDetails.Language,
-								reportDetails.IgnoreNulls,
-								reportDetails.FilterMaterialResults,
-								reportDetails.FilterCutOpResults,	
-								reportDetails.SortMaterialResults,
-								reportDetails.SortCutOpResults,	
-								reportDetails.ShowPartNumber,
-								reportDetails.ShowJobName,
-								reportDetails.ShowThickness,
-								reportDetails.ShowResultName,	
-								reportDetails.ShowLinkDistance,
+								reportDetails.Job,
+								reportDetails.PageSizeFactory,
+								reportDetails.PageMarginFactory,
+								reportDetails.ReportSectionHeaderBuilder,
+								reportDetails.ReportSectionFooterBuilder,
+								reportDetails.RightToLeftText,
+								reportDetails.PhraseFactory,
+								reportDetails.PdfCellFactory,
+								reportDetails.PdfTableFactory,
+								reportDetails.PdfCellExtensions,
+								reportDetails.ArialFontFactory,
 								new InputReportDataGenerator(new InputItemReportGroupingFactory())
 								);
 	    }
 
-		public string Name { get { return Language.CtLabel_InputReport; } }
+		public string Name { get { return Resources.InputItemList; } }
 		public string TrackingName { get { return "InputReport"; } }
 		public bool IsAvailable { get { return true; } }
 

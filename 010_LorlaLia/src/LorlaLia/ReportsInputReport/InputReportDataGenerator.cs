@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LorlaLia.Common;
+using LorlaLia.Languages.Properties;
 using LorlaLia.Domain.Job.Interfaces;
+using LorlaLia.InputItems;
 using LorlaLia.InputItems.Interfaces;
 using LorlaLia.Report;
 
@@ -25,33 +26,32 @@ namespace LorlaLia.ReportsInputReport {
             string reportHeading = GetReportHeading(job);
             // A missing ClientDetails or JobDetails yields empty values rather than failing, so a
             // job with no details still gets a full set of header lines.
-            ReportHeaderItem clientName = new ReportHeaderItem(Resources.Instance.Client + Resources.Instance.Colon, job.ClientDetails?.ClientName ?? Constants.EMPTY_STRING);
-            ReportHeaderItem phoneNumber = new ReportHeaderItem(Resources.Instance.Phone + Resources.Instance.Colon, job.ClientDetails?.PhoneNumber ?? Constants.EMPTY_STRING);
-            ReportHeaderItem faxNumber = new ReportHeaderItem(Resources.Instance.Fax + Resources.Instance.Colon, job.ClientDetails?.FaxNumber ?? Constants.EMPTY_STRING);
-            ReportHeaderItem address = new ReportHeaderItem(Resources.Instance.Address + Resources.Instance.Colon, job.ClientDetails?.Address ?? Constants.EMPTY_STRING);
-            ReportHeaderItem jobReference = new ReportHeaderItem(Resources.Instance.JobReference + Resources.Instance.Colon, job.JobDetails?.JobReference ?? Constants.EMPTY_STRING);
-            ReportHeaderItem quoteNumber = new ReportHeaderItem(Resources.Instance.QuoteNumber + Resources.Instance.Colon, job.JobDetails?.QuoteNumber ?? Constants.EMPTY_STRING);
-            ReportHeaderItem quantity = new ReportHeaderItem(Resources.Instance.Quantity + Resources.Instance.Colon, totalItems.ToString());
+            ReportHeaderItem clientName = new ReportHeaderItem(Resources.ClientName + Resources.Separator, job.Client?.Name ?? string.Empty);
+            ReportHeaderItem phoneNumber = new ReportHeaderItem(Resources.PhoneNumber + Resources.Separator, job.Client?.Phone ?? string.Empty);
+            ReportHeaderItem faxNumber = new ReportHeaderItem(Resources.FaxNumber + Resources.Separator, job.Client?.Fax ?? string.Empty);
+            ReportHeaderItem address = new ReportHeaderItem(Resources.Address + Resources.Separator, job.Client?.Address ?? string.Empty);
+            ReportHeaderItem jobReference = new ReportHeaderItem(Resources.JobReference + Resources.Separator, job.Details?.Reference ?? string.Empty);
+            ReportHeaderItem quoteNumber = new ReportHeaderItem(Resources.QuoteNumber + Resources.Separator, job.Details?.QuoteNumber ?? string.Empty);
+            ReportHeaderItem quantity = new ReportHeaderItem(Resources.Quantity + Resources.Separator, totalItems.ToString());
             // The null-conditional covers only JobDetails; when JobDetails is null the whole
             // expression is null and the empty string is used instead of a date.
-            ReportHeaderItem dateRequired = new ReportHeaderItem(Resources.Instance.DateRequired + Resources.Instance.Colon, job.JobDetails?.DateRequired.ToShortDateString() ?? Constants.EMPTY_STRING);
+            ReportHeaderItem dateRequired = new ReportHeaderItem(Resources.DateRequired + Resources.Separator, job.Details?.DateRequired.ToShortDateString() ?? string.Empty);
 
             return new HeaderData(reportHeading, clientName, phoneNumber, faxNumber, address, jobReference, quoteNumber, quantity, dateRequired);
         }
 
         /// <summary>
-        /// The quote number is added to the heading only when the quote status code matches the
-        /// requested status; otherwise the heading is the report title followed by a trailing
-        /// space.
+        /// The quote number is added to the heading only when the job has one; otherwise the
+        /// heading is the report title followed by a trailing space.
         /// </summary>
         private static string GetReportHeading(IJob job) {
             string glassDescriptionModifier = string.Empty;
 
-            if (job.JobDetails?.QuoteStatusEnum.GetCode() == Constants.QUOTE_REQESUTED_STATUS_CODE) {
-                glassDescriptionModifier = $"{Resources.Instance.QuoteNumber}{Resources.Instance.Colon} {job.JobDetails?.QuoteNumber ?? Constants.EMPTY_STRING}";
+            if (!string.IsNullOrEmpty(job.Details?.QuoteNumber)) {
+                glassDescriptionModifier = $"{Resources.QuoteNumber}{Resources.Separator} {job.Details?.QuoteNumber ?? string.Empty}";
             }
 
-            string result = $"{Resources.Instance.InputReport}{Resources.Instance.Space}{glassDescriptionModifier}";
+            string result = $"{Resources.InputItemList}{Resources.Space}{glassDescriptionModifier}";
 
             return result;
         }
@@ -67,10 +67,10 @@ namespace LorlaLia.ReportsInputReport {
                 var inputItemList = inputItemKeyValuePair.Value;
                 // Column headings are taken from the first item of the group, so every item in a
                 // group is expected to share that column layout.
-                IReportColumns reportColumns = inputItemList.FirstOrDefault()?.ReportColumns ?? new ReportColumns();
+                IReportColumns reportColumns = inputItemList.FirstOrDefault()?.GetReportColumns() ?? new ReportColumns();
                 // Rows are built lazily from this projection and are evaluated only when the table
                 // rows are enumerated.
-                IEnumerable<TableRow> tableRows = inputItemList.Select((inputItem) => ToTableRow(inputItem.ReportColumns));
+                IEnumerable<TableRow> tableRows = inputItemList.Select((inputItem) => ToTableRow(inputItem.GetReportColumns()));
                 LinkedTableData linkedTableData = GetLinkedTableData(inputItemList);
                 TableData tableData = new TableData(inputItemKeyValuePair.Key, reportColumns.ToArray(), tableRows, linkedTableData);
                 result.Add(tableData);
@@ -85,12 +85,12 @@ namespace LorlaLia.ReportsInputReport {
         private static Dictionary<string, List<IJobInputItem>> GetInputItemsGroupedByItemDefinition(IEnumerable<IJobInputItem> jobInputItemsToOptimize) {
             Dictionary<string, List<IJobInputItem>> result = new Dictionary<string, List<IJobInputItem>>();
             foreach (var jobInputItem in jobInputItemsToOptimize) {
-                if (result.Keys.Contains(jobInputItem.ItemDefinition)) {
-                    result[jobInputItem.ItemDefinition].Add(jobInputItem);
+                if (result.Keys.Contains(jobInputItem.InputItemTypeIdentifier)) {
+                    result[jobInputItem.InputItemTypeIdentifier].Add(jobInputItem);
                 } else {
                     var itemDefinitionNamedList = new List<IJobInputItem>();
                     itemDefinitionNamedList.Add(jobInputItem);
-                    result.Add(jobInputItem.ItemDefinition, itemDefinitionNamedList);
+                    result.Add(jobInputItem.InputItemTypeIdentifier, itemDefinitionNamedList);
                 }
             }
             return result;
@@ -108,7 +108,7 @@ namespace LorlaLia.ReportsInputReport {
             foreach(IReportColumn reportColumn in reportColumns) {
                 bool isFirstIndex = reportColumn == firstReportColumn;
                 bool isLastIndex = reportColumn == lastReportColumn;
-                TableColumn tableColumn = new TableColumn(isFirstIndex, isLastIndex, reportColumn?.ColumnValue ?? Constants.EMPTY_STRING);
+                TableColumn tableColumn = new TableColumn(isFirstIndex, isLastIndex, reportColumn?.Value ?? string.Empty);
 
                 tableColumns.Add(tableColumn);
             }
@@ -121,7 +121,7 @@ namespace LorlaLia.ReportsInputReport {
         /// columns, the group gets LinkedTableData.Empty even when later items have some.
         /// </summary>
         private LinkedTableData GetLinkedTableData(IEnumerable<IJobInputItem> jobInputItems) {
-            var linkedTableDataReportColumns = jobInputItems.FirstOrDefault()?.LinkedTableDataReportColumns ?? Enumerable.Empty<IReportColumns>();
+            var linkedTableDataReportColumns = jobInputItems.FirstOrDefault()?.GetLinkedPluginReportColumns() ?? Enumerable.Empty<IReportColumns>();
             if (linkedTableDataReportColumns.Any() == false) {
                 return LinkedTableData.Empty;
             } else {
@@ -140,8 +140,8 @@ namespace LorlaLia.ReportsInputReport {
         private Dictionary<string, IEnumerable<IReportColumn>> GetDictionaryOfJobInputItemsGroupedByReferenceAndSortedByTotalQuantityDescending(IEnumerable<IJobInputItem> jobInputItemsToOptimize) {
             Dictionary<string, IEnumerable<IReportColumn>> result = new Dictionary<string, IEnumerable<IReportColumn>>();
             foreach (IJobInputItem jobInputItem in jobInputItemsToOptimize) {
-                IEnumerable<IReportColumns> linkedTableDataReportColumnsList = jobInputItem.LinkedTableDataReportColumns;
-                result = m_InputItemReportGroupingFactory.GetDictionaryOfLinkedTableDataGroupedByReference(linkedTableDataReportColumnsList, result);
+                IEnumerable<IReportColumns> linkedTableDataReportColumnsList = jobInputItem.GetLinkedPluginReportColumns();
+                result = m_InputItemReportGroupingFactory.GetColumnsForSingleJobItem(linkedTableDataReportColumnsList, result);
             }
 
             return result;

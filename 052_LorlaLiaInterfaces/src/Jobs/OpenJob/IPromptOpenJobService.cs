@@ -3,8 +3,8 @@ namespace LorlaLia.Interfaces.Jobs.OpenJob
     public interface IPromptOpenJobService
     {
         /// <summary>
-        /// Prompts the user for a job and opens it.
+        /// Prompts the user for a job and opens it; the source names the menu entry that asked.
         /// </summary>
-        void Open();
+        void Open(string source);
     }
 }

@@ -1,4 +1,5 @@
 using System.Linq;
+using LorlaLia.Core.Interfaces;
 using LorlaLia.InputItems.Interfaces;
 using LorlaLia.Infrastructure.OptimizationRenderSettings.Interfaces;
 using LorlaLia.Languages.Properties;
@@ -26,7 +27,7 @@ namespace LorlaLia.ProcessedJob
                 return Resources.MultipleLayouts;
 			var symbol = jobInputItem.OptimizationDetails.First().OptimizedPanel.SymbolIndex.ToString();
 	
-			if (optimizationRenderSettingsGeneral.PieceSymbolOption == PieceSymbolOption.Letter)
+			if (optimizationRenderSettingsGeneral.PieceSymbolOption == DrawingPieceSymbolOption.Alphabetical)
 			{
 				symbol = SheetPanelSymbolConverter.ConvertNumberToLetter(jobInputItem.OptimizationDetails.First().OptimizedPanel.SymbolIndex);
 			}

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using LorlaLia.Core.Interfaces;
 using LorlaLia.Domain.Optimizer.Interfaces;
 using LorlaLia.InputItems.Interfaces;
 using LorlaLia.Infrastructure.OptimizationRenderSettings;
@@ -47,7 +48,7 @@ namespace LorlaLia.ProcessedJob
 					// The symbol defaults to the panel's SymbolIndex as a number and is replaced
 					// by a letter only when the screen settings ask for letters.
 					var symbol = optimizationDetail.OptimizedPanel.SymbolIndex.ToString();
-					if (optimizationRenderSettingsGeneral.PieceSymbolOption == PieceSymbolOption.Letter)
+					if (optimizationRenderSettingsGeneral.PieceSymbolOption == DrawingPieceSymbolOption.Alphabetical)
 					{
 						symbol = SheetPanelSymbolConverter.ConvertNumberToLetter(optimizationDetail.OptimizedPanel.SymbolIndex);
 					}

@@ -31,11 +31,11 @@ namespace App.SingletonHolders
         /// </summary>
         static AssemblyBootstrap()
         {
-            SingletonHolder88.Call(CurrentDomainProvider.Invoke(), new System.ResolveEventHandler(OnResourceResolve));
-            AssemblyResolveRegistrar.Call(CurrentDomainProvider.Invoke(), new System.ResolveEventHandler(OnAssemblyResolve));
-            System.Reflection.Assembly assembly = CallerAssemblyProvider.Invoke();
+            System.AppDomain.CurrentDomain.ResourceResolve += new System.ResolveEventHandler(OnResourceResolve);
+            System.AppDomain.CurrentDomain.AssemblyResolve += new System.ResolveEventHandler(OnAssemblyResolve);
+            System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
             string resourceName = GetResourceName(assembly);
-            resourceAssembly = AssemblyLoader.Invoke(resourceName);
+            resourceAssembly = System.Reflection.Assembly.Load(resourceName);
         }
 
         public AssemblyBootstrap()
@@ -52,15 +52,15 @@ namespace App.SingletonHolders
         /// </summary>
         private static System.Reflection.Assembly OnAssemblyResolve(object sender, System.ResolveEventArgs args)
         {
-            System.Reflection.Assembly assembly = CallerAssemblyProvider.Invoke();
+            System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
             string resourceName = GetResourceName(assembly);
-            if (NameComparer.Call(ResolveEventArgsName.Call(args), resourceName))
+            if (args.Name.StartsWith(resourceName))
             {
-                System.IO.Stream stream = ResourceStreamOpener.Call(assembly, resourceName);
+                System.IO.Stream stream = assembly.GetManifestResourceStream(resourceName);
                 // This uses the same key value and routine as the embedded data tables in
                 // EmbeddedBlobReader and EmbeddedStringTable.
                 byte[] bytes = PayloadDecryptor.TryDecryptPayload(97L, stream);
-                return AssemblyBytesLoader.Invoke(bytes);
+                return System.Reflection.Assembly.Load(bytes);
             }
 
             return null;
@@ -68,11 +68,11 @@ namespace App.SingletonHolders
 
         private static string GetResourceName(System.Reflection.Assembly assembly)
         {
-            string name = AssemblyNames.Call(assembly);
-            int commaIndex = CharSearch.Call(name, ',');
+            string name = assembly.FullName;
+            int commaIndex = name.IndexOf(',');
             if (commaIndex >= 0)
-                name = SingletonHolder01.Call(name, 0, commaIndex);
-            return SingletonHolder53.Invoke(name, '&');
+                name = name.Substring(0, commaIndex);
+            return name + '&';
         }
 
         /// <summary>
@@ -84,8 +84,8 @@ namespace App.SingletonHolders
         {
             if (resourceAssembly != null)
             {
-                foreach (string name in ResourceNameLister.Call(resourceAssembly))
-                    if (SingletonHolder92.Invoke(name, ResolveEventArgsName.Call(args)))
+                foreach (string name in resourceAssembly.GetManifestResourceNames())
+                    if (name == args.Name)
                         return resourceAssembly;
                 return null;
             }
@@ -130,14 +130,14 @@ namespace LorlaLia.Reports.JobLayoutReport2
         {
             // The layout is built eagerly here, so a failure in any argument surfaces when the
             // export is composed rather than when the report is run.
-            SingletonHolder39.Invoke(this, new JobLayout(JobLayoutArgument01.Call(reportDetails), JobLayoutArgument02.Call(reportDetails), JobLayoutArgument03.Call(reportDetails), JobLayoutArgument04.Call(reportDetails), JobLayoutArgument05.Call(reportDetails), SingletonHolder12.Call(reportDetails), JobLayoutArgument07.Call(reportDetails), JobLayoutArgument08.Call(reportDetails), JobLayoutArgument09.Call(reportDetails), SingletonHolder42.Call(reportDetails), SingletonHolder58.Call(reportDetails), JobLayoutArgument12.Call(reportDetails), JobLayoutArgument13.Call(reportDetails), JobLayoutArgument14.Call(reportDetails), JobLayoutArgument15.Call(reportDetails), JobLayoutArgument16.Call(reportDetails), JobLayoutArgument17.Call(reportDetails), SingletonHolder67.Call(reportDetails), JobLayoutArgument19.Call(reportDetails), JobLayoutArgument20.Call(reportDetails), SingletonHolder18.Call(reportDetails), SingletonHolder83.Call(reportDetails), SingletonHolder81.Call(reportDetails), JobLayoutArgument24.Call(reportDetails)));
+            this.Report = new JobLayout(reportDetails.Job, reportDetails.PageSizeFactory, reportDetails.PageMarginFactory, reportDetails.ReportSectionHeaderBuilder, reportDetails.ReportSectionFooterBuilder, reportDetails.RightToLeftText, reportDetails.ArialFontFactory, reportDetails.PhraseFactory, reportDetails.PdfCellFactory, reportDetails.PdfTableFactory, reportDetails.ProcessedJobResultsHolder, reportDetails.OptimizationRenderSettingsGeneralFactory, reportDetails.OptimizationRenderSettings, reportDetails.EdgingDashPatterns, reportDetails.ConvertMeasurementToText, reportDetails.UniqueLayoutDisplayGenerator, reportDetails.SheetPanelsFactory, reportDetails.RenderRectFactory, reportDetails.PanelLabelTextDeterminer, reportDetails.SettingsLocalization, reportDetails.NoDataTableBuilder, reportDetails.LorlaLiaEnvironment, reportDetails.PdfCellExtensions, reportDetails.BaseFontFactory);
         }
 
         public string Name
         {
             get
             {
-                return SingletonHolder24.Invoke(SingletonHolder09.Invoke(), EmbeddedStringTable.ReadString(1), SingletonHolder62.Invoke());
+                return string.Concat(global::LorlaLia.Languages.Properties.Resources.JobLayout, EmbeddedStringTable.ReadString(1), global::LorlaLia.Languages.Properties.Resources.LayoutDetails);
             }
         }
 

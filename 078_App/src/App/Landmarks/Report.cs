@@ -33,11 +33,11 @@ namespace App.Landmarks
         /// </summary>
         static AssemblyResolver()
         {
-            SingletonHolder35.Call(SharedHolder128.Invoke(), new ResolveEventHandler(AssemblyResolver.OnResolveLoaded));
-            SingletonHolder25.Call(SharedHolder128.Invoke(), new ResolveEventHandler(AssemblyResolver.OnResolveEmbedded));
-            Assembly executingAssembly = Moor.Invoke();
+            AppDomain.CurrentDomain.ResourceResolve += new ResolveEventHandler(AssemblyResolver.OnResolveLoaded);
+            AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(AssemblyResolver.OnResolveEmbedded);
+            Assembly executingAssembly = Assembly.GetExecutingAssembly();
             string resourceName = AssemblyResolver.GetResourceName(executingAssembly);
-            AssemblyResolver.resolvedAssembly = SharedHolder84.Invoke(resourceName);
+            AssemblyResolver.resolvedAssembly = Assembly.Load(resourceName);
         }
 
         /// <summary>
@@ -50,15 +50,15 @@ namespace App.Landmarks
 
         private static Assembly OnResolveEmbedded(object sender, ResolveEventArgs args)
         {
-            Assembly executingAssembly = Moor.Invoke();
+            Assembly executingAssembly = Assembly.GetExecutingAssembly();
             string resourceName = AssemblyResolver.GetResourceName(executingAssembly);
             // Only a request whose name matches the resource name is answered; every other request
             // gets null so other handlers can try.
-            if (Marsh.Call(Lagoon.Call(args), resourceName))
+            if (args.Name.StartsWith(resourceName))
             {
-                Stream manifestResourceStream = Summit.Call(executingAssembly, resourceName);
+                Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(resourceName);
                 byte[] rawAssembly = Quarry.Read(97L, manifestResourceStream);
-                return SharedHolder82.Invoke(rawAssembly);
+                return Assembly.Load(rawAssembly);
             }
             return (Assembly)null;
         }
@@ -67,11 +67,11 @@ namespace App.Landmarks
         {
             // Keeps the text before the first comma, so "Name, Version=..." becomes "Name"; a name
             // with no comma is kept whole.
-            string str1 = Knoll.Call(assembly);
-            int length = SingletonHolder89.Call(str1, ',');
+            string str1 = assembly.FullName;
+            int length = str1.IndexOf(',');
             if (length >= 0)
-                str1 = Inland.Call(str1, 0, length);
-            return SharedHolder110.Invoke(str1, (object)'&');
+                str1 = str1.Substring(0, length);
+            return string.Concat(str1, (object)'&');
         }
 
         private static Assembly OnResolveLoaded(object sender, ResolveEventArgs args)
@@ -80,11 +80,11 @@ namespace App.Landmarks
             // request.
             if ((object)AssemblyResolver.resolvedAssembly != null)
             {
-                foreach (string strArrayField in Yarrow.Call(AssemblyResolver.resolvedAssembly))
+                foreach (string strArrayField in AssemblyResolver.resolvedAssembly.GetManifestResourceNames())
                 {
                     // The loaded assembly answers for any name in the list it exposes, not only
                     // for its own name.
-                    if (SharedHolder08.Invoke(strArrayField, Lagoon.Call(args)))
+                    if (strArrayField == args.Name)
                         return AssemblyResolver.resolvedAssembly;
                 }
                 return (Assembly)null;
@@ -118,14 +118,14 @@ namespace LorlaLia.Reports.LayoutReport
         [ImportingConstructor]
         public LayoutReport(IReportDetails reportDetails)
         {
-            Beacon.Invoke(this, new Layout(SingletonHolder41.Call(reportDetails), SingletonHolder16.Call(reportDetails), Cove.Call(reportDetails), Hillock.Call(reportDetails), SingletonHolder17.Call(reportDetails), Orchard.Call(reportDetails), SingletonHolder39.Call(reportDetails), Prism.Call(reportDetails), Pebble.Call(reportDetails), Oasis.Call(reportDetails), SingletonHolder104.Call(reportDetails), Wetland.Call(reportDetails), SingletonHolder138.Call(reportDetails), Vortex.Call(reportDetails), Ridge.Call(reportDetails), Delta.Call(reportDetails), SingletonHolder136.Call(reportDetails), SingletonHolder68.Call(reportDetails), Jetty.Call(reportDetails), Kelp.Call(reportDetails), SingletonHolder28.Call(reportDetails), SingletonHolder32.Call(reportDetails), Aurora.Call(reportDetails), Notch.Call(reportDetails), Fjord.Call(reportDetails)));
+            Report = new Layout(reportDetails.Job, reportDetails.PageSizeFactory, reportDetails.PageMarginFactory, reportDetails.ReportSectionHeaderBuilder, reportDetails.ReportSectionFooterBuilder, reportDetails.RightToLeftText, reportDetails.ArialFontFactory, reportDetails.PhraseFactory, reportDetails.PdfCellFactory, reportDetails.PdfTableFactory, reportDetails.ProcessedJobResultsHolder, reportDetails.OptimizationRenderSettingsGeneralFactory, reportDetails.OptimizationRenderSettings, reportDetails.EdgingDashPatterns, reportDetails.ConvertMeasurementToText, reportDetails.UniqueLayoutDisplayGenerator, reportDetails.SheetPanelsFactory, reportDetails.RenderRectFactory, reportDetails.SelectedUniqueOptimizedSheet, reportDetails.PanelLabelTextDeterminer, reportDetails.SettingsLocalization, reportDetails.NoDataTableBuilder, reportDetails.LorlaLiaEnvironment, reportDetails.PdfCellExtensions, reportDetails.BaseFontFactory);
         }
 
         public string Name
         {
             get
             {
-                return SharedHolder66.Invoke();
+                return LorlaLia.Languages.Properties.Resources.Layout;
             }
         }
 

@@ -107,12 +107,12 @@ namespace LorlaLia.Reports.ProJobLayoutReport
 
             // Populate info block
             infoTable.AddCell(barcodePdpCell);
-            var jobLayoutRightAligned = infoTable.AddCell(pdpCellJobLayoutTitle);
-            var pdfPCell1 = infoTable.AddCell(emptyPdpCell);
+            infoTable.AddCell(pdpCellJobLayoutTitle);
+            infoTable.AddCell(emptyPdpCell);
 
             infoTable.AddCell(emptyPdpCell);
-            var pdfPCell = infoTable.AddCell(emptyPdpCell);
-            var pdfPCell5 = infoTable.AddCell(pdpCellBuildReference);
+            infoTable.AddCell(emptyPdpCell);
+            infoTable.AddCell(pdpCellBuildReference);
             // Client name
             infoTable.AddCell(_phraseFactory.Create(Resources.ClientName + Resources.Separator + "\t" + job.Client.Name,
                                                     smallFont));
@@ -175,7 +175,7 @@ namespace LorlaLia.Reports.ProJobLayoutReport
             pdpCellTypeAsDouble.BorderWidth = 1f;
             infoTable.AddCell(pdpCellTypeAsDouble);
             infoTable.AddCell(pdpCellTypeAsDouble);
-            var pdfPCell4 = infoTable.AddCell(pdpCellTypeAsDouble);
+            infoTable.AddCell(pdpCellTypeAsDouble);
             return infoTable;
         }
     }

@@ -245,7 +245,7 @@ namespace LorlaLia.Reports.ProJobLayoutReport
             };
             m_pdfCellExtensions.SetBorderWidth(cuttingListCell, 1, 0, 1, 0);
 
-            PdfPCell cell = table.AddCell(cuttingListCell);
+            table.AddCell(cuttingListCell);
             table.AddCell(infoBlockHeader);
 
             return table;
@@ -382,7 +382,7 @@ namespace LorlaLia.Reports.ProJobLayoutReport
 
             // A new renderer is built per sheet, because the base renderer holds that sheet's
             // scale, offsets and size.
-            m_optimizationRenderer = new OptimizationRender(pdfBaseRenderer, m_convertMeasurementToText,
+            m_optimizationRenderer = new LorlaLia.OptimizationRender.OptimizationRender(pdfBaseRenderer, m_convertMeasurementToText,
                 m_sheetPanelsFactory, m_renderRectFactory, m_panelLabelTextDeterminer, 
                 m_lorlaLiaEnvironment, m_optimizationRenderSettings);
 
@@ -398,7 +398,7 @@ namespace LorlaLia.Reports.ProJobLayoutReport
             // DrawEdgingKey fills both ref values. The grain block is placed from them, and its
             // out value then places the occurrences block, so these three calls must run in this
             // order.
-            edgingKeyRenderer.DrawEdgingKey(cb, bf, document, ref bottomRightBottom, ref bottomRightLeft);
+            edgingKeyRenderer.DrawEdgingKey(cb, bf, document, out bottomRightBottom, out bottomRightLeft);
 
             float bottomRightTop;
             DrawBarcode(document, bottomRightBottom, bottomRightLeft, cb, bf, optimizedSheet, out bottomRightTop);

@@ -6,7 +6,7 @@ using LorlaLia.Domain.Job.Interfaces;
 using LorlaLia.Domain.Materials.Interfaces;
 using LorlaLia.Domain.Optimizer.Interfaces;
 using LorlaLia.Infrastructure.Interfaces;
-using LorlaLia.Languages;
+using LorlaLia.Languages.Properties;
 using LorlaLia.Measurements.Interfaces;
 using LorlaLia.Optimize.Interfaces;
 using LorlaLia.Report;
@@ -72,58 +72,57 @@ namespace LorlaLia.Reports.LabelReport2
 			SetPageOrientation();
 
 			// Header and footer visibility are treated as on for any non-zero stored value.
-			Settings.ShowHeader = EmbeddedData.ReadInt32(484) != 0;
+			Settings.ShowHeaderOnFirstPage = EmbeddedData.ReadInt32(484) != 0;
 			Settings.ShowFooter = EmbeddedData.ReadInt32(488) != 0;
 		}
 
         private void SetPageOrientation()
         {
-            Settings.PageOrientation = PageOrientation.Portrait;
+            Settings.Orientation = PageOrientation.Portrait;
         }
 
         private void SetPageMargins(float sideMargin, float topMargin)
         {
-            Settings.Margins.Top = topMargin;
-            Settings.Margins.Left = sideMargin;
-            Settings.Margins.Right = sideMargin;
+            Settings.Margin.Top = topMargin;
+            Settings.Margin.Left = sideMargin;
+            Settings.Margin.Right = sideMargin;
             // The bottom margin reuses the side margin; only the top margin has its own value.
-            Settings.Margins.Bottom = sideMargin;
+            Settings.Margin.Bottom = sideMargin;
         }
 
         private void SetPageSize()
         {
-            Settings.PageSize = _pageSizeFactory.Make();
+            Settings.PageSize = _pageSizeFactory.Create100x50Label();
         }
 
         private ISheetMaterial ReSheeterSheetMaterial(string reSheeterSheetMaterialMapping)
         {
-            // This returns the first sheet material whose Name matches exactly. It returns null
+            // This returns the first sheet material whose UID matches exactly. It returns null
             // when none matches.
-            return _processedJobResultsHolder.MaterialsUsed.SheetMaterials.FirstOrDefault(sheetMaterial => sheetMaterial.Name == reSheeterSheetMaterialMapping);
+            return _processedJobResultsHolder.UsedMaterials.UsedSheetMaterials.FirstOrDefault(sheetMaterial => sheetMaterial.UID == reSheeterSheetMaterialMapping);
         }
 
         private string GetPanelMatingDetails(IOptimizedPanel panel)
         {
-            var measureText = _convertMeasurementToText.Convert(panel.Panel.Length);
+            var measureText = _convertMeasurementToText.ConvertBaseMeasureToString(panel.LinkedOptimizationInputPiece.Length);
             var result = measureText;
 
             // When the job used no edging materials, only the measurement text is returned, with
             // no edging codes.
-            if (_processedJobResultsHolder.MaterialsUsed.EdgingMaterials.Any())
+            if (_processedJobResultsHolder.UsedMaterials.UsedEdgingMaterials.Any())
             {
-                // The front details use the panel Length together with the FrontLeft and
-                // FrontRight edging names. The back details below use the Width with BackLeft and
-                // BackRight.
-                var topEdgingMaterial = _processedJobResultsHolder.MaterialsUsed.EdgingMaterials.FirstOrDefault(edgingMaterial => edgingMaterial.Name ==
-                    panel.Panel.Edging.FrontLeft);
+                // The front details use the panel Length together with the Length1 and Length2
+                // edging UIDs. The back details below use the Width with Width1 and Width2.
+                var topEdgingMaterial = _processedJobResultsHolder.UsedMaterials.UsedEdgingMaterials.FirstOrDefault(edgingMaterial => edgingMaterial.UID ==
+                    panel.LinkedOptimizationInputPiece.Edging.Length1MaterialUid);
 
-                var bottomEdgingMaterial = _processedJobResultsHolder.MaterialsUsed.EdgingMaterials.FirstOrDefault(edgingMaterial => edgingMaterial.Name ==
-                    panel.Panel.Edging.FrontRight);
+                var bottomEdgingMaterial = _processedJobResultsHolder.UsedMaterials.UsedEdgingMaterials.FirstOrDefault(edgingMaterial => edgingMaterial.UID ==
+                    panel.LinkedOptimizationInputPiece.Edging.Length2MaterialUid);
 
-                // If no edging material matches the panel's edging name, including when the name
+                // If no edging material matches the panel's edging UID, including when the UID
                 // is empty, the fixed string from the string table is shown instead.
-                string topEdgingMaterialAsString = topEdgingMaterial == null ? StringTable.ReadString(1) : string.Equals(topEdgingMaterial.ArticleNumber, "") ? topEdgingMaterial.ArticleNumber : topEdgingMaterial.Code;
-                string bottomEdgingMaterialAsString = bottomEdgingMaterial == null ? StringTable.ReadString(1) : string.Equals(bottomEdgingMaterial.ArticleNumber, "") ? bottomEdgingMaterial.ArticleNumber : bottomEdgingMaterial.Code;
+                string topEdgingMaterialAsString = topEdgingMaterial == null ? StringTable.ReadString(1) : string.Equals(topEdgingMaterial.ImportCode, "") ? topEdgingMaterial.ImportCode : topEdgingMaterial.ShortName;
+                string bottomEdgingMaterialAsString = bottomEdgingMaterial == null ? StringTable.ReadString(1) : string.Equals(bottomEdgingMaterial.ImportCode, "") ? bottomEdgingMaterial.ImportCode : bottomEdgingMaterial.ShortName;
                 result = String.Concat(new[] { measureText, StringTable.ReadString(4), topEdgingMaterialAsString, StringTable.ReadString(9), bottomEdgingMaterialAsString, StringTable.ReadString(16) });
             }
 
@@ -132,19 +131,19 @@ namespace LorlaLia.Reports.LabelReport2
 
         private string GetPanelMatingDetailsReSheeterSheetMaterial(IOptimizedPanel panel)
         {
-            var measureText = _convertMeasurementToText.Convert(panel.Panel.Width);
+            var measureText = _convertMeasurementToText.ConvertBaseMeasureToString(panel.LinkedOptimizationInputPiece.Width);
             var result = measureText;
 
-            if (_processedJobResultsHolder.MaterialsUsed.EdgingMaterials.Any())
+            if (_processedJobResultsHolder.UsedMaterials.UsedEdgingMaterials.Any())
             {
-                var topEdgingMaterial = _processedJobResultsHolder.MaterialsUsed.EdgingMaterials.FirstOrDefault(edgingMaterial => edgingMaterial.Name ==
-                    panel.Panel.Edging.BackLeft);
+                var topEdgingMaterial = _processedJobResultsHolder.UsedMaterials.UsedEdgingMaterials.FirstOrDefault(edgingMaterial => edgingMaterial.UID ==
+                    panel.LinkedOptimizationInputPiece.Edging.Width1MaterialUid);
 
-                var bottomEdgingMaterial = _processedJobResultsHolder.MaterialsUsed.EdgingMaterials.FirstOrDefault(edgingMaterial => edgingMaterial.Name ==
-                    panel.Panel.Edging.BackRight);
+                var bottomEdgingMaterial = _processedJobResultsHolder.UsedMaterials.UsedEdgingMaterials.FirstOrDefault(edgingMaterial => edgingMaterial.UID ==
+                    panel.LinkedOptimizationInputPiece.Edging.Width2MaterialUid);
 
-                string topEdgingMaterialAsString = topEdgingMaterial == null ? StringTable.ReadString(1) : string.Equals(topEdgingMaterial.ArticleNumber, "") ? topEdgingMaterial.ArticleNumber : topEdgingMaterial.Code;
-                string bottomEdgingMaterialAsString = bottomEdgingMaterial == null ? StringTable.ReadString(1) : string.Equals(bottomEdgingMaterial.ArticleNumber, "") ? bottomEdgingMaterial.ArticleNumber : bottomEdgingMaterial.Code;
+                string topEdgingMaterialAsString = topEdgingMaterial == null ? StringTable.ReadString(1) : string.Equals(topEdgingMaterial.ImportCode, "") ? topEdgingMaterial.ImportCode : topEdgingMaterial.ShortName;
+                string bottomEdgingMaterialAsString = bottomEdgingMaterial == null ? StringTable.ReadString(1) : string.Equals(bottomEdgingMaterial.ImportCode, "") ? bottomEdgingMaterial.ImportCode : bottomEdgingMaterial.ShortName;
                 result = String.Concat(new[] { measureText, StringTable.ReadString(4), topEdgingMaterialAsString, StringTable.ReadString(9), bottomEdgingMaterialAsString, StringTable.ReadString(16) });
             }
 
@@ -155,7 +154,7 @@ namespace LorlaLia.Reports.LabelReport2
         {
             // The measurement always uses a 9-point Arial font, independent of the font size the
             // label text is drawn with.
-            return _rightToLeftText.LocationFromRight(this, ref panelHeightString, _arialFontFactory.Make(), 9, tableCellWidthInPixels);
+            return TrimTextToFit(ref panelHeightString, _arialFontFactory.Get(), 9, tableCellWidthInPixels, false);
         }
 
 		private PdfPTable GetLocalizedLabelInformation(Font font, IOptimizedPanel panel, int sheetNumber, int totalSheets, int panelNumber, int panelsOnSheet, Font threeOfNineFont)
@@ -163,9 +162,9 @@ namespace LorlaLia.Reports.LabelReport2
 			int totalColumns = EmbeddedData.ReadInt32(68);
 			// This is the page width split evenly across the columns, not the table's own width.
 			// The text width passed below is therefore the full page width minus a per-row offset.
-			float columnWidthInPixels = Settings.PageSize.Rectangle.Width / totalColumns;
+			float columnWidthInPixels = Settings.PageSize.Size.Width / totalColumns;
 
-			PdfPTable pdfPTable = _pageTable.Make(totalColumns, _pdfCellFactory.Make(), _rightToLeftText.RightToLeftBool, new List<float>
+			PdfPTable pdfPTable = _pageTable.Create(totalColumns, _pdfCellFactory.CreateDefaultCell(), _rightToLeftText.TextLeftToRight, new List<float>
 					{
 						EmbeddedData.ReadSingle(72),
 						EmbeddedData.ReadSingle(76),
@@ -178,7 +177,7 @@ namespace LorlaLia.Reports.LabelReport2
 			pdfPTable.SpacingAfter = EmbeddedData.ReadSingle(100);
 			pdfPTable.DefaultCell.NoWrap = EmbeddedData.ReadInt32(104) != 0;
 
-			PdfPTable footerTable = _pageTable.Make(EmbeddedData.ReadInt32(108), _pdfCellFactory.Make(), _rightToLeftText.RightToLeftBool, new List<float>
+			PdfPTable footerTable = _pageTable.Create(EmbeddedData.ReadInt32(108), _pdfCellFactory.CreateDefaultCell(), _rightToLeftText.TextLeftToRight, new List<float>
 					{
 						EmbeddedData.ReadSingle(112)
 					});
@@ -195,35 +194,35 @@ namespace LorlaLia.Reports.LabelReport2
 			AddCellToTable("", font, EmbeddedData.ReadInt32(168), pdfPTable, EmbeddedData.ReadInt32(172), EmbeddedData.ReadInt32(176) != 0);
 			AddCellToTable("", font, EmbeddedData.ReadInt32(180), pdfPTable, EmbeddedData.ReadInt32(184), EmbeddedData.ReadInt32(188) != 0);
 
-			string customerString = string.Concat(PdfReportMessages.Customer, StringTable.ReadString(9), _job.Details.Customer);
+			string customerString = string.Concat(Resources.Customer, StringTable.ReadString(9), _job.Client.Name);
 			// The width passed here is the space available to the customer text in right-to-left
 			// layout, and the text is passed by ref so the helper can adjust it.
 			AddCellToTable(GetValueStringForCurrentPanelHeight(ref customerString, columnWidthInPixels * totalColumns - EmbeddedData.ReadSingle(192)), font, totalColumns, pdfPTable, EmbeddedData.ReadInt32(196), EmbeddedData.ReadInt32(200) != 0);
 
-			string jobString = string.Concat(PdfReportMessages.Job, StringTable.ReadString(9), _job.Project.Name);
+			string jobString = string.Concat(Resources.Job, StringTable.ReadString(9), _job.Details.Reference);
 			AddCellToTable(GetValueStringForCurrentPanelHeight(ref jobString, columnWidthInPixels * totalColumns - EmbeddedData.ReadSingle(204)), font, totalColumns, pdfPTable, EmbeddedData.ReadInt32(208), EmbeddedData.ReadInt32(212) != 0);
 
-			string panelNameString = string.Concat(PdfReportMessages.PanelName, StringTable.ReadString(9), panel.Panel.Name);
+			string panelNameString = string.Concat(Resources.PanelName, StringTable.ReadString(9), panel.Name);
 			AddCellToTable(GetValueStringForCurrentPanelHeight(ref panelNameString, columnWidthInPixels * totalColumns - EmbeddedData.ReadSingle(216)), font, totalColumns, pdfPTable, EmbeddedData.ReadInt32(220), EmbeddedData.ReadInt32(224) != 0);
 
 			// The material line shows only the matched material's Code, with no caption in front
 			// of it.
-			string panelMaterialString = ReSheeterSheetMaterial(panel.Panel.MaterialName).Code;
+			string panelMaterialString = ReSheeterSheetMaterial(panel.LinkedOptimizationInputPiece.MaterialUid).ShortName;
 			AddCellToTable(GetValueStringForCurrentPanelHeight(ref panelMaterialString, columnWidthInPixels * totalColumns - EmbeddedData.ReadSingle(228)), font, totalColumns, pdfPTable, EmbeddedData.ReadInt32(232), EmbeddedData.ReadInt32(236) != 0);
 
-			string panelMatingDetailsString = string.Concat(PdfReportMessages.Front, PdfReportMessages.Edging, StringTable.ReadString(19), GetPanelMatingDetails(panel));
+			string panelMatingDetailsString = string.Concat(Resources.Length, Resources.Edging, StringTable.ReadString(19), GetPanelMatingDetails(panel));
 			AddCellToTable(GetValueStringForCurrentPanelHeight(ref panelMatingDetailsString, columnWidthInPixels * totalColumns - EmbeddedData.ReadSingle(240)), font, totalColumns, pdfPTable, EmbeddedData.ReadInt32(244), EmbeddedData.ReadInt32(248) != 0);
 
-			string panelMatingDetailsReSheeterString = string.Concat(PdfReportMessages.Back, PdfReportMessages.Edging, StringTable.ReadString(19), GetPanelMatingDetailsReSheeterSheetMaterial(panel));
+			string panelMatingDetailsReSheeterString = string.Concat(Resources.Width, Resources.Edging, StringTable.ReadString(19), GetPanelMatingDetailsReSheeterSheetMaterial(panel));
 			AddCellToTable(GetValueStringForCurrentPanelHeight(ref panelMatingDetailsReSheeterString, columnWidthInPixels * totalColumns - EmbeddedData.ReadSingle(252)), font, totalColumns, pdfPTable, EmbeddedData.ReadInt32(256), EmbeddedData.ReadInt32(260) != 0);
 
-			string barcodeNotAvailableString = PdfReportMessages.BarcodeNotAvailable;
+			string barcodeNotAvailableString = Resources.OnlyAvailableInPro;
 			// The order number is wrapped with the same string on both sides before being drawn in
 			// the Code 39 font.
-			string panelBarCodeString = string.Concat(StringTable.ReadString(22), _job.Details.OrderNumber, StringTable.ReadString(22));
+			string panelBarCodeString = string.Concat(StringTable.ReadString(22), _job.Details.Code, StringTable.ReadString(22));
 			// Only one of the two cells is added: the barcode is drawn in the Code 39 font when
 			// barcodes are enabled, and the not-available text in the normal font otherwise.
-			if (_lorlaLiaEnvironment.IsBarcodeEnabled)
+			if (_lorlaLiaEnvironment.IsBusinessEditionActive)
 			{
 				AddCellToTable(panelBarCodeString, threeOfNineFont, EmbeddedData.ReadInt32(264), pdfPTable, EmbeddedData.ReadInt32(268), EmbeddedData.ReadInt32(272) != 0);
 			}
@@ -232,14 +231,14 @@ namespace LorlaLia.Reports.LabelReport2
 				AddCellToTable(barcodeNotAvailableString, font, EmbeddedData.ReadInt32(276), pdfPTable, EmbeddedData.ReadInt32(280), EmbeddedData.ReadInt32(284) != 0);
 			}
 
-			DateTime jobDate = _job.Details.Date;
+			System.DateTime jobDate = _job.Details.DateRequired;
 			// The date uses the current culture's short date format.
 			AddCellToTable(jobDate.ToShortDateString(), font, EmbeddedData.ReadInt32(288), footerTable, EmbeddedData.ReadInt32(292), EmbeddedData.ReadInt32(296) != 0);
 
-			string sheetString = string.Concat(new object[] { PdfReportMessages.Sheet, StringTable.ReadString(19), sheetNumber, StringTable.ReadString(19), PdfReportMessages.Of, StringTable.ReadString(19), totalSheets });
+			string sheetString = string.Concat(new object[] { Resources.Sheet, StringTable.ReadString(19), sheetNumber, StringTable.ReadString(19), Resources.of, StringTable.ReadString(19), totalSheets });
 			AddCellToTable(sheetString, font, EmbeddedData.ReadInt32(332), footerTable, EmbeddedData.ReadInt32(336), EmbeddedData.ReadInt32(340) != 0);
 
-			string panelString = string.Concat(new object[] { PdfReportMessages.Panel, StringTable.ReadString(19), panelNumber, StringTable.ReadString(19), PdfReportMessages.Of, StringTable.ReadString(19), panelsOnSheet });
+			string panelString = string.Concat(new object[] { Resources.Panel, StringTable.ReadString(19), panelNumber, StringTable.ReadString(19), Resources.of, StringTable.ReadString(19), panelsOnSheet });
 			AddCellToTable(panelString, font, EmbeddedData.ReadInt32(376), footerTable, EmbeddedData.ReadInt32(380), EmbeddedData.ReadInt32(384) != 0);
 
 			// The footer table is wrapped in a single cell so that the date and the sheet and
@@ -257,15 +256,15 @@ namespace LorlaLia.Reports.LabelReport2
 
         private void AddCellToTable(string text, Font font, int colspan, PdfPTable pdfPTable, int horizontalAlignment, bool noWrap)
         {
-            PdfPCell cell = new PdfPCell(_phraseFactory.Make(text, font));
+            PdfPCell cell = new PdfPCell(_phraseFactory.Create(text, font));
             cell.Border = EmbeddedData.ReadInt32(408);
             cell.HorizontalAlignment = horizontalAlignment;
             cell.Padding = EmbeddedData.ReadSingle(412);
             cell.Colspan = colspan;
 
-            // The no-wrap flag is applied only in right-to-left mode. In left-to-right mode the
-            // cell keeps its default wrapping, whatever value is passed in.
-            if (_rightToLeftText.RightToLeftBool)
+            // The no-wrap flag is applied only to left-to-right text. Right-to-left cells keep
+            // their default wrapping, whatever value is passed in.
+            if (_rightToLeftText.TextLeftToRight)
             {
                 cell.NoWrap = noWrap;
             }
@@ -275,11 +274,11 @@ namespace LorlaLia.Reports.LabelReport2
 
 		protected override void GenerateContents(Document document, PdfWriter writer)
 		{
-		    BaseFont arialBaseFont = _arialFontFactory.Make();
+		    BaseFont arialBaseFont = _arialFontFactory.Get();
 		    // This is the font for all label text; the barcode font is created separately with its
 		    // own size.
 		    Font arial8 = new Font(arialBaseFont, EmbeddedData.ReadSingle(416));
-		    BaseFont threeOfNineBaseFont = _threeOfNineFontFactory.Make();
+		    BaseFont threeOfNineBaseFont = _threeOfNineFontFactory.Get();
 		    Font threeOfNineFont = new Font(threeOfNineBaseFont, EmbeddedData.ReadSingle(420));
 			IUniqueOptimizedSheets uniqueOptimizedSheets = _processedJobResultsHolder.UniqueOptimizedSheets;
 
@@ -299,15 +298,15 @@ namespace LorlaLia.Reports.LabelReport2
 			var labelCount = 0;
 		    foreach (var uniqueOptimizedSheet in uniqueOptimizedSheets)
 		    {
-		        for (var j = 0; j < uniqueOptimizedSheet.Quantity; j++)
+		        for (var j = 0; j < uniqueOptimizedSheet.Occurances; j++)
 		        {
-		            totalNumbersOfLabelsNeededToBePrinted += uniqueOptimizedSheet.OptimizedPanels.Count();
+		            totalNumbersOfLabelsNeededToBePrinted += uniqueOptimizedSheet.LayoutPanels.Count();
 		        }
 		    }
 
 		    foreach (var uniqueOptimizedSheet in uniqueOptimizedSheets)
 			{
-			    for (var j = 0; j < uniqueOptimizedSheet.Quantity; j++)
+			    for (var j = 0; j < uniqueOptimizedSheet.Occurances; j++)
 	            {
 	                // The sheet counter runs across every physical copy of every unique sheet, not
 	                // per unique sheet. With the quantities above, the labels read sheet 1 to 4
@@ -317,7 +316,7 @@ namespace LorlaLia.Reports.LabelReport2
 	                // its panels from 1 up to that sheet's panel count.
 	                var panelCount = 0;
 
-	                foreach (var panel in uniqueOptimizedSheet.OptimizedPanels)
+	                foreach (var panel in uniqueOptimizedSheet.LayoutPanels)
 	                {
 	                    labelCount += 1;
 	                    panelCount += 1;
@@ -326,9 +325,9 @@ namespace LorlaLia.Reports.LabelReport2
 	                    // below keeps it at one label per page.
 	                    document.Add(GetLocalizedLabelInformation(arial8, panel,
 	                                                              sheetCount,
-	                                                              uniqueOptimizedSheets.Sum(sheet => sheet.Quantity),
+	                                                              uniqueOptimizedSheets.Sum(sheet => sheet.Occurances),
 	                                                              panelCount,
-	                                                              uniqueOptimizedSheet.OptimizedPanels.Count(),
+	                                                              uniqueOptimizedSheet.LayoutPanels.Count(),
 	                                                              threeOfNineFont));
 
 	                    // No page break follows the last label, so the document does not end with

@@ -7,7 +7,7 @@ using LorlaLia.Domain.Optimizer.Interfaces;
 using LorlaLia.Measurements.Interfaces;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Optimize.Interfaces;
-using LorlaLia.Languages;
+using LorlaLia.Languages.Properties;
 using LorlaLia.Report;
 
 namespace LorlaLia.Reports.LabelReport2
@@ -30,27 +30,26 @@ namespace LorlaLia.Reports.LabelReport2
 			// All details are passed straight from the injected IReportDetails in the order the
 			// Label constructor expects.
 			Report = new Label(
-				reportDetails.ReportBody,
-				reportDetails.Summary,
-				reportDetails.ReportData,
-				reportDetails.Material,
-				reportDetails.CutlistDescription,
-				reportDetails.OrderReference,
-				reportDetails.JobDescription,
-				reportDetails.MachineDetails,
-				reportDetails.ClientDetails,
-				reportDetails.Footer,
-			    reportDetails.MeasurementToTextConverter,
-				reportDetails.CultureInfo,
-				reportDetails.Config,
-			    reportDetails.MetaInf,
-			    reportDetails.Page
-				);
+				reportDetails.Job,
+				reportDetails.PageSizeFactory,
+				reportDetails.PageMarginFactory,
+				reportDetails.ReportSectionHeaderBuilder,
+				reportDetails.ReportSectionFooterBuilder,
+				reportDetails.RightToLeftText,
+				reportDetails.ArialFontFactory,
+				reportDetails.PhraseFactory,
+				reportDetails.PdfTableFactory,
+				reportDetails.ProcessedJobResultsHolder,
+				reportDetails.ConvertMeasurementToText,
+				reportDetails.LorlaLiaEnvironment,
+				reportDetails.NoDataTableBuilder,
+				reportDetails.ThreeOfNineFontFactory,
+				reportDetails.PdfCellFactory);
 
             Category = ReportCategory.Label;
             // Kept because Name is computed on each read and needs the converter after
             // construction.
-            renderer = reportDetails.MeasurementToTextConverter;
+            renderer = reportDetails.ConvertMeasurementToText;
 		}
 
         #region IReportType Members
@@ -68,12 +67,12 @@ namespace LorlaLia.Reports.LabelReport2
             {
                 // The label size is inserted through the converter, so the name shows it in the
                 // user's units rather than fixed millimetres.
-                return Strings.LabelReport +
-                    " " + Strings.Labels +
-                    " " + Strings.Sheet + Strings.Layout +
-                    " " + this.renderer.ToText(LabelWidth) +
-                    " " + Strings.By +
-                    " " + this.renderer.ToText(LabelHeight);
+                return Resources.PieceLabelsPerSheetLayout2 +
+                    " " + Resources.Labels +
+                    " " + Resources.Sheet + Resources.Layout +
+                    " " + this.renderer.ConvertBaseMeasureToString(LabelWidth) +
+                    " " + Resources.x +
+                    " " + this.renderer.ConvertBaseMeasureToString(LabelHeight);
             }
         }
 

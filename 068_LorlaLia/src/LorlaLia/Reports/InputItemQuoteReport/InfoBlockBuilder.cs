@@ -67,7 +67,7 @@ namespace LorlaLia.Reports.InputItemQuoteReport
             pdfCellExtensions.SetPadding(PdfPCell, 0, 0, 0, 5);
             PdfPCell.NoWrap = false;
             pdfCellExtensions.SetBorderWidth(PdfPCell, 0, 0, 0, 0.5f);
-            PdfPCell Cell1 = tblJobInfo.AddCell(PdfPCell);
+            tblJobInfo.AddCell(PdfPCell);
 
             var mycompname = settingsCompany.CompanyName;
             // The company column trims to 45pt less than the column width, the other two to 25pt
@@ -102,7 +102,7 @@ namespace LorlaLia.Reports.InputItemQuoteReport
             
             // The two spacers fill the first and second columns so the required date lands in the
             // third column under the client details.
-            PdfPCell Cell11 = tblJobInfo.AddCell(cellSpacer);
+            tblJobInfo.AddCell(cellSpacer);
             tblJobInfo.AddCell(cellSpacer);
             var q = Properties.DateRequired + Properties.Separator + StringTable.ReadString(1) + job.Details.DateRequired.ToShortDateString();
             tblJobInfo.AddCell(phraseFactory.Create(TrimTextToFit(ref q, defaultFont, colWidth - 25), defaultFont));

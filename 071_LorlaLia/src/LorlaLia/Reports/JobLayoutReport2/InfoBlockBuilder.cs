@@ -6,7 +6,7 @@ using LorlaLia.Report.Interfaces;
 using LorlaLia.Measurements.Interfaces;
 using LorlaLia.Domain.Job.Interfaces;
 using LorlaLia.Optimize.Interfaces;
-using LorlaLia.Languages;
+using LorlaLia.Languages.Properties;
 using System.Linq;
 
 namespace LorlaLia.Reports.JobLayoutReport2
@@ -40,14 +40,14 @@ namespace LorlaLia.Reports.JobLayoutReport2
 
         public PdfPTable BuildInfoBlockHeader(IJob job, Font smallFont, Font headerFont, IUniqueOptimizedSheet currentLayout)
         {
-            PdfPCell cell = _pdfCellFactory.EmptyCell();
+            PdfPCell cell = _pdfCellFactory.CreateDefaultCell();
             // Equals a sixth of the page width (width / 3 * 4 / 8). On a 595 pt wide page that
             // gives about 99.2 pt. It is the budget every FitText call below trims against.
-            var reportWidth = _report.DocumentValuesProvider.GetDocument().PageSize.Width / 3 * 4 / 8;
+            var reportWidth = _report.Settings.PageSize.Size.Width / 3 * 4 / 8;
             // Cells fill this three-column grid left to right, row by row, so the order of the
             // AddCell calls sets where each label appears. Moving one call shifts every later
             // cell.
-            var table = _pdfTableFactory.TableFactory(3, cell, _rightToLeftText.IsRightToLeft, new List<float> { 30, 70, 100 });
+            var table = _pdfTableFactory.Create(3, cell, _rightToLeftText.TextLeftToRight, new List<float> { 30, 70, 100 });
             table.WidthPercentage = 28;
             table.HeaderRows = 12;
             // iText alignment codes: 2 means right, 1 means centre, and 5 (used below for vertical
@@ -57,36 +57,36 @@ namespace LorlaLia.Reports.JobLayoutReport2
             // explicitly set their own padding.
             _pdfCellExtensions.SetPadding(table.DefaultCell, 2, 2, 2, 2);
             table.RunDirection = _rightToLeftText.RunDirection;
-            PdfPCell emptyCell = _pdfCellFactory.CellFactory(" ");
+            PdfPCell emptyCell = _pdfCellFactory.Create(" ");
             emptyCell.Border = 0;
 
-            PdfPCell headerCell = new PdfPCell(_phraseFactory.Paragraph(Resources.JobLayoutTitle + " " + Resources.InfoBlockTitle, headerFont));
+            PdfPCell headerCell = new PdfPCell(_phraseFactory.Create(Resources.JobLayout + " " + Resources.LayoutDetails, headerFont));
             headerCell.Border = 0;
             headerCell.VerticalAlignment = 5;
             headerCell.HorizontalAlignment = 1;
             _pdfCellExtensions.SetPadding(headerCell, 2, 2, 2, 2);
             // In right-to-left mode the text is kept on one line, so it must be shortened by
             // FitText first or it would spill past the cell.
-            headerCell.NoWrap = _rightToLeftText.IsRightToLeft;
-            _pdfCellExtensions.AddDoubleBorderToCell(headerCell, 1, 1, 1, 1);
+            headerCell.NoWrap = _rightToLeftText.TextLeftToRight;
+            _pdfCellExtensions.SetBorderWidth(headerCell, 1, 1, 1, 1);
 
-            var layoutDisplayText = _layoutDisplayGenerator.GetUniqueLayoutDisplay(_processedJobResultsHolder.ProcessedJobResults, currentLayout);
+            var layoutDisplayText = _layoutDisplayGenerator.Generate(_processedJobResultsHolder.UniqueOptimizedSheets, currentLayout);
             // The layout description and job name get a tighter budget than the other fields (0.48
             // of reportWidth minus 4, about 43.6 pt on a 595 pt page) because they sit in narrower
             // slots of the grid.
-            PdfPCell layoutDisplayCell = new PdfPCell(_phraseFactory.Paragraph(FitText(ref layoutDisplayText, smallFont, reportWidth * 0.48f - 4), smallFont));
+            PdfPCell layoutDisplayCell = new PdfPCell(_phraseFactory.Create(FitText(ref layoutDisplayText, smallFont, reportWidth * 0.48f - 4), smallFont));
             layoutDisplayCell.Border = 0;
             layoutDisplayCell.VerticalAlignment = 5;
             layoutDisplayCell.HorizontalAlignment = 2;
-            layoutDisplayCell.NoWrap = _rightToLeftText.IsRightToLeft;
+            layoutDisplayCell.NoWrap = _rightToLeftText.TextLeftToRight;
             _pdfCellExtensions.SetPadding(layoutDisplayCell, 2, 2, 2, 2);
 
-            var jobNameText = Resources.JobName + Resources.LabelSeparator + " " + job.Details.Name;
-            PdfPCell jobNameCell = new PdfPCell(_phraseFactory.Paragraph(FitText(ref jobNameText, smallFont, reportWidth * 0.48f - 4), smallFont));
+            var jobNameText = Resources.JobCode + Resources.Separator + " " + job.Details.Code;
+            PdfPCell jobNameCell = new PdfPCell(_phraseFactory.Create(FitText(ref jobNameText, smallFont, reportWidth * 0.48f - 4), smallFont));
             jobNameCell.Border = 0;
             jobNameCell.VerticalAlignment = 5;
             jobNameCell.HorizontalAlignment = 2;
-            jobNameCell.NoWrap = _rightToLeftText.IsRightToLeft;
+            jobNameCell.NoWrap = _rightToLeftText.TextLeftToRight;
             _pdfCellExtensions.SetPadding(jobNameCell, 2, 2, 2, 2);
 
             table.AddCell(headerCell);
@@ -97,60 +97,60 @@ namespace LorlaLia.Reports.JobLayoutReport2
             table.AddCell(emptyCell);
             table.AddCell(layoutDisplayCell);
 
-            var projectText = Resources.Project + Resources.LabelSeparator + " " + job.Info.ProjectName;
-            table.AddCell(_phraseFactory.Paragraph(FitText(ref projectText, smallFont, reportWidth - 10), smallFont));
+            var projectText = Resources.JobReference + Resources.Separator + " " + job.Details.Reference;
+            table.AddCell(_phraseFactory.Create(FitText(ref projectText, smallFont, reportWidth - 10), smallFont));
             table.AddCell(jobNameCell);
 
             // The current layout's material is expected to be in MaterialResults. If no match is
             // found, materialResult is null and reading OptimizedSheets below throws.
-            var materialResult = _processedJobResultsHolder.MaterialResults.FirstOrDefault(material =>
-                Equals(material.MaterialIdentification, currentLayout.MaterialResult.MaterialIdentification));
+            var materialResult = _processedJobResultsHolder.OptimizationsPerMaterial.FirstOrDefault(material =>
+                Equals(material.MaterialUid, currentLayout.Material.MaterialUid));
 
-            var dateText = Resources.Date + Resources.LabelSeparator + " " + job.Details.DateCreated.ToShortDateString();
-            table.AddCell(_phraseFactory.Paragraph(FitText(ref dateText, smallFont, reportWidth - 10), smallFont));
+            var dateText = Resources.Date + Resources.Separator + " " + job.Details.DateRequired.ToShortDateString();
+            table.AddCell(_phraseFactory.Create(FitText(ref dateText, smallFont, reportWidth - 10), smallFont));
 
             // Counts only the sheets of this layout's material. The next field gives the job-wide
             // total.
-            var materialSheetsText = Resources.MaterialSheets + Resources.LabelSeparator + " " + materialResult.OptimizedSheets.Count();
-            table.AddCell(_phraseFactory.Paragraph(FitText(ref materialSheetsText, smallFont, reportWidth - 10), smallFont));
+            var materialSheetsText = Resources.SheetsOfThisMaterial + Resources.Separator + " " + materialResult.OptimizedSheets.Count();
+            table.AddCell(_phraseFactory.Create(FitText(ref materialSheetsText, smallFont, reportWidth - 10), smallFont));
 
-            var totalSheetsText = Resources.TotalSheets + Resources.LabelSeparator + " " + _processedJobResultsHolder.Summary.SheetCount;
-            table.AddCell(_phraseFactory.Paragraph(FitText(ref totalSheetsText, smallFont, reportWidth - 10), smallFont));
+            var totalSheetsText = Resources.TotalSheets + Resources.Separator + " " + _processedJobResultsHolder.UsageStatistics.SheetsTotal;
+            table.AddCell(_phraseFactory.Create(FitText(ref totalSheetsText, smallFont, reportWidth - 10), smallFont));
 
-            var branchText = Resources.Branch + Resources.LabelSeparator + " " + job.Info.Branch;
-            table.AddCell(_phraseFactory.Paragraph(FitText(ref branchText, smallFont, reportWidth - 10), smallFont));
+            var branchText = Resources.PhoneNumber + Resources.Separator + " " + job.Client.Phone;
+            table.AddCell(_phraseFactory.Create(FitText(ref branchText, smallFont, reportWidth - 10), smallFont));
 
-            var layoutPanelsText = Resources.LayoutPanels + Resources.LabelSeparator + " " + currentLayout.OptimizedPanels.Count();
-            table.AddCell(_phraseFactory.Paragraph(FitText(ref layoutPanelsText, smallFont, reportWidth - 10), smallFont));
+            var layoutPanelsText = Resources.SheetPieces + Resources.Separator + " " + currentLayout.LayoutPanels.Count();
+            table.AddCell(_phraseFactory.Create(FitText(ref layoutPanelsText, smallFont, reportWidth - 10), smallFont));
 
-            var totalPanelsText = Resources.TotalPanels + Resources.LabelSeparator + " " + _processedJobResultsHolder.Summary.PanelCount;
-            table.AddCell(_phraseFactory.Paragraph(FitText(ref totalPanelsText, smallFont, reportWidth - 10), smallFont));
+            var totalPanelsText = Resources.TotalPieces + Resources.Separator + " " + _processedJobResultsHolder.UsageStatistics.NumberOfPlacedPieces;
+            table.AddCell(_phraseFactory.Create(FitText(ref totalPanelsText, smallFont, reportWidth - 10), smallFont));
 
-            var customerText = Resources.Customer + Resources.LabelSeparator + " " + job.Info.Customer;
-            table.AddCell(_phraseFactory.Paragraph(FitText(ref customerText, smallFont, reportWidth - 10), smallFont));
+            var customerText = Resources.Customer + Resources.Separator + " " + job.Client.Name;
+            table.AddCell(_phraseFactory.Create(FitText(ref customerText, smallFont, reportWidth - 10), smallFont));
 
             // Usage is a fraction, so it is scaled to a percentage with two decimals. For example,
             // 0.8234 becomes "82.34 %". The decimal separator follows the current culture.
-            var layoutUsageText = Resources.LayoutUsage + Resources.LabelSeparator + " " +
-                string.Format("{0:0.00}", currentLayout.Summary.Usage * 100) + " %";
-            table.AddCell(_phraseFactory.Paragraph(FitText(ref layoutUsageText, smallFont, reportWidth - 10), smallFont));
+            var layoutUsageText = Resources.LayoutWasteage + Resources.Separator + " " +
+                string.Format("{0:0.00}", currentLayout.UsageStatistics.SheetWastagePercentage * 100) + " %";
+            table.AddCell(_phraseFactory.Create(FitText(ref layoutUsageText, smallFont, reportWidth - 10), smallFont));
 
-            var totalUsageText = Resources.TotalUsage + Resources.LabelSeparator + " " +
-                string.Format("{0:0.00}", _processedJobResultsHolder.Summary.Usage * 100) + " %";
-            table.AddCell(_phraseFactory.Paragraph(FitText(ref totalUsageText, smallFont, reportWidth - 10), smallFont));
+            var totalUsageText = Resources.JobWastage + Resources.Separator + " " +
+                string.Format("{0:0.00}", _processedJobResultsHolder.UsageStatistics.SheetWastagePercentage * 100) + " %";
+            table.AddCell(_phraseFactory.Create(FitText(ref totalUsageText, smallFont, reportWidth - 10), smallFont));
 
-            var referenceText = Resources.Reference + Resources.LabelSeparator + " " + job.Info.Reference;
-            table.AddCell(_phraseFactory.Paragraph(FitText(ref referenceText, smallFont, reportWidth - 10), smallFont));
+            var referenceText = Resources.Reference + Resources.Separator + " " + job.Details.QuoteNumber;
+            table.AddCell(_phraseFactory.Create(FitText(ref referenceText, smallFont, reportWidth - 10), smallFont));
 
             // RemainingArea is held in square millimetres and shown in square metres. For example,
             // 2,500,000 mm² is 2.5 m².
-            var layoutAreaText = Resources.LayoutRemainingArea + Resources.LabelSeparator + " " +
-                _convertMeasurementToText.ConvertMillimeterBySquareToMeter(currentLayout.Summary.RemainingArea);
-            table.AddCell(_phraseFactory.Paragraph(FitText(ref layoutAreaText, smallFont, reportWidth - 10), smallFont));
+            var layoutAreaText = Resources.SheetWastage + Resources.Separator + " " +
+                _convertMeasurementToText.ConvertBaseAreaToString(currentLayout.UsageStatistics.SheetAreaUnused);
+            table.AddCell(_phraseFactory.Create(FitText(ref layoutAreaText, smallFont, reportWidth - 10), smallFont));
 
-            var totalAreaText = Resources.TotalRemainingArea + Resources.LabelSeparator + " " +
-                _convertMeasurementToText.ConvertMillimeterBySquareToMeter(_processedJobResultsHolder.Summary.RemainingArea);
-            table.AddCell(_phraseFactory.Paragraph(FitText(ref totalAreaText, smallFont, reportWidth - 10), smallFont));
+            var totalAreaText = Resources.TotalSQM + Resources.Separator + " " +
+                _convertMeasurementToText.ConvertBaseAreaToString(_processedJobResultsHolder.UsageStatistics.SheetAreaUnused);
+            table.AddCell(_phraseFactory.Create(FitText(ref totalAreaText, smallFont, reportWidth - 10), smallFont));
 
             // Spacer row with no padding and a fixed 5 pt height. It separates the block from
             // whatever follows, and its three cells fill one full row.
@@ -171,7 +171,7 @@ namespace LorlaLia.Reports.JobLayoutReport2
         /// </summary>
         private string FitText(ref string text, Font font, float maxWidth)
         {
-            return _report.FitTextToWidth(ref text, font.BaseFont, 8, maxWidth, false);
+            return _report.TrimTextToFit(ref text, font.BaseFont, 8, maxWidth, false);
         }
     }
 }

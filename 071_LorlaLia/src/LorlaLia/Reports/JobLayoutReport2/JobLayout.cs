@@ -10,7 +10,8 @@ using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Infrastructure.OptimizationRenderSettings;
 using LorlaLia.Infrastructure.OptimizationRenderSettings.Interfaces;
 using LorlaLia.Interfaces;
-using LorlaLia.Languages;
+using LorlaLia.Core.Interfaces;
+using LorlaLia.Languages.Properties;
 using LorlaLia.Measurements.Interfaces;
 using LorlaLia.OptimizationRender;
 using LorlaLia.OptimizationRender.BaseRenderers.Pdf;
@@ -94,48 +95,48 @@ namespace LorlaLia.Reports.JobLayoutReport2
             SetMargins(36, 36);
             SetPageOrientation();
 
-            ReportSettings.ShowPageNumbers = true;
+            Settings.ShowFooter = true;
 
             _pdfCellExtensions = pdfCellExtensions;
             _infoBlockBuilder = new InfoBlockBuilder(this, _pdfTableFactory, _rightToLeftText, _pdfCellFactory, _phraseFactory,
                 _processedJobResultsHolder, _uniqueLayoutDisplayGenerator, convertMeasurementToText, pdfCellExtensions);
 
-            _optimizationRenderSettingsGeneral = _optimizationRenderSettingsGeneralFactory.Build();
+            _optimizationRenderSettingsGeneral = _optimizationRenderSettingsGeneralFactory.CreatePrintSettings();
             _normalizeRect = new NormalizeRect();
             _panelSignatureGeneratorAbstractFactory = new PanelSignatureGeneratorAbstractFactory();
         }
 
         /// <summary>
-        /// Returns the first argument when localization is right to left, otherwise the second.
+        /// Returns the first argument when dimensions show the length first, otherwise the second.
         /// GetNotEstimatedString does the reverse. Both are used only to swap column order and have
         /// nothing to do with estimation.
         /// </summary>
         private string GetEstimatedString(string isEstimated, string isNotEstimated)
         {
-            return _settingsLocalization.Rtl ? isEstimated : isNotEstimated;
+            return _settingsLocalization.DimensionsDisplayLengthFirst ? isEstimated : isNotEstimated;
         }
 
         private string GetNotEstimatedString(string isEstimated, string isNotEstimated)
         {
-            return _settingsLocalization.Rtl ? isNotEstimated : isEstimated;
+            return _settingsLocalization.DimensionsDisplayLengthFirst ? isNotEstimated : isEstimated;
         }
 
         private void SetPageOrientation()
         {
-            ReportSettings.PageOrientation = PageOrientation.Landscape;
+            Settings.Orientation = PageOrientation.Landscape;
         }
 
         private void SetMargins(float sideMargin, float topMargin)
         {
-            ReportSettings.Margins.Top = topMargin;
-            ReportSettings.Margins.Left = sideMargin;
-            ReportSettings.Margins.Right = sideMargin;
-            ReportSettings.Margins.Bottom = sideMargin;
+            Settings.Margin.Top = topMargin;
+            Settings.Margin.Left = sideMargin;
+            Settings.Margin.Right = sideMargin;
+            Settings.Margin.Bottom = sideMargin;
         }
 
         private void SetPageSize()
         {
-            ReportSettings.PageSize = _pageSizeFactory.A4;
+            Settings.PageSize = _pageSizeFactory.CreateA4();
         }
 
         private PdfPTable GetPanelsOptimizedAreaSummaryTable(Font regularFont, Font boldFont, Dictionary<string, OptimizedPanelSlot> panelsUnique, string panelsSummaryText)
@@ -143,7 +144,7 @@ namespace LorlaLia.Reports.JobLayoutReport2
             IPdfTableFactory pdfTableFactory = _pdfTableFactory;
             int columns = 4;
             PdfPCell cell = GetDefaultCell();
-            var rtl = _rightToLeftText.Rtl;
+            var rtl = _rightToLeftText.TextLeftToRight;
 
 
             List<float> widths = new List<float>();
@@ -154,25 +155,25 @@ namespace LorlaLia.Reports.JobLayoutReport2
 
             // There are four columns: label, first dimension, second dimension and quantity. The
             // widths are relative, 5:100:20:40.
-            var panelsOptimizedAreaSummaryTable = pdfTableFactory.Build(columns, cell, rtl, widths);
+            var panelsOptimizedAreaSummaryTable = pdfTableFactory.Create(columns, cell, rtl, widths);
             panelsOptimizedAreaSummaryTable.WidthPercentage = 100;
 
             // GetSheetMaterialFirst returns null when no material has this name, for example when
             // the name is empty because the sheet has no material. Description and Thickness would
             // then throw.
-            AddTitle(boldFont, 2, panelsOptimizedAreaSummaryTable, GetSheetMaterialFirst(panelsSummaryText).Description);
+            AddTitle(boldFont, 2, panelsOptimizedAreaSummaryTable, GetSheetMaterialFirst(panelsSummaryText).Name);
             AddTitle(boldFont, 1, panelsOptimizedAreaSummaryTable,
-                string.Concat(JobLayoutText.Thickness, JobLayoutText.LabelSeparator, GetSheetMaterialFirst(panelsSummaryText).Thickness));
+                string.Concat(Resources.Thickness, Resources.Separator, GetSheetMaterialFirst(panelsSummaryText).Thickness));
             // The colspans are 2, 1 and 1, which make up one full row of the four columns before
             // the header row begins.
-            AddTitle(boldFont, 1, panelsOptimizedAreaSummaryTable, JobLayoutText.Panels);
+            AddTitle(boldFont, 1, panelsOptimizedAreaSummaryTable, Resources.Panels);
 
-            AddTitle2(JobLayoutText.Label, regularFont, panelsOptimizedAreaSummaryTable);
-            // In right-to-left mode the Length and Width headers change places, so that read from
-            // the right they still match the value columns that printpanels fills in the same way.
-            AddTitle2(GetEstimatedString(JobLayoutText.Length, JobLayoutText.Width), regularFont, panelsOptimizedAreaSummaryTable);
-            AddTitle2(GetNotEstimatedString(JobLayoutText.Length, JobLayoutText.Width), regularFont, panelsOptimizedAreaSummaryTable);
-            AddTitle2(JobLayoutText.Quantity, regularFont, panelsOptimizedAreaSummaryTable);
+            AddTitle2(Resources.Symbol, regularFont, panelsOptimizedAreaSummaryTable);
+            // Unless the length is shown first the Length and Width headers change places, so they
+            // still match the value columns that printpanels fills in the same way.
+            AddTitle2(GetEstimatedString(Resources.Length, Resources.Width), regularFont, panelsOptimizedAreaSummaryTable);
+            AddTitle2(GetNotEstimatedString(Resources.Length, Resources.Width), regularFont, panelsOptimizedAreaSummaryTable);
+            AddTitle2(Resources.Qty, regularFont, panelsOptimizedAreaSummaryTable);
            
             foreach (var panelUnique in panelsUnique)
             {
@@ -184,7 +185,7 @@ namespace LorlaLia.Reports.JobLayoutReport2
 
         private void AddTitle(Font boldFont, int colspan, PdfPTable table, string text)
         {
-            PdfPCell titleCell = new PdfPCell(_phraseFactory.Build(text, boldFont));
+            PdfPCell titleCell = new PdfPCell(_phraseFactory.Create(text, boldFont));
             titleCell.Colspan = colspan;
             _pdfCellExtensions.SetPadding(titleCell, 2f, 2f, 2f, 4f);
             _pdfCellExtensions.SetBorderWidth(titleCell, 0f, 0f, 0f, 0.4f);
@@ -194,7 +195,7 @@ namespace LorlaLia.Reports.JobLayoutReport2
 
         private void AddTitle2(string text, Font font, PdfPTable table)
         {
-            PdfPCell headerCell = new PdfPCell(_phraseFactory.Build(text, font));
+            PdfPCell headerCell = new PdfPCell(_phraseFactory.Create(text, font));
             _pdfCellExtensions.SetPadding(headerCell, 2f, 2f, 2f, 4f);
             _pdfCellExtensions.SetBorderWidth(headerCell, 0.4f, 0.4f, 0.4f, 0.4f);
             headerCell.Border = Rectangle.BOX;
@@ -204,38 +205,38 @@ namespace LorlaLia.Reports.JobLayoutReport2
         private void printpanels(OptimizedPanelSlot panelSlot, Font regularFont, PdfPTable table)
         {
             string label, length, width;
-            int labelNumber = panelSlot.Panel.LabelNumber;
+            int labelNumber = panelSlot.Panel.SymbolIndex;
             label = labelNumber.ToString();
             // Alphabetic labelling turns the same label number into letters, so the table matches
             // the labels drawn on the layout.
-            if (_optimizationRenderSettingsGeneral.PanelLabelType == PanelLabelType.Alphabetic)
+            if (_optimizationRenderSettingsGeneral.PieceSymbolOption == DrawingPieceSymbolOption.Alphabetical)
             {
-                label = PanelLabelTextDeterminer.NumberToLetters(panelSlot.Panel.LabelNumber);
+                label = PanelLabelTextDeterminer.NumberToLetters(panelSlot.Panel.SymbolIndex);
             }
-            table.AddCell(_phraseFactory.Build(label, regularFont));
+            table.AddCell(_phraseFactory.Create(label, regularFont));
 
-            length = _convertMeasurementToText.Convert(panelSlot.Panel.Size.Length);
-            width = _convertMeasurementToText.Convert(panelSlot.Panel.Size.Width);
-            table.AddCell(_phraseFactory.Build(GetEstimatedString(length, width), regularFont));
-            table.AddCell(_phraseFactory.Build(GetNotEstimatedString(length, width), regularFont));
-            table.AddCell(_phraseFactory.Build(panelSlot.Index.ToString(), regularFont));
+            length = _convertMeasurementToText.ConvertBaseMeasureToString(panelSlot.Panel.LinkedOptimizationInputPiece.Length);
+            width = _convertMeasurementToText.ConvertBaseMeasureToString(panelSlot.Panel.LinkedOptimizationInputPiece.Width);
+            table.AddCell(_phraseFactory.Create(GetEstimatedString(length, width), regularFont));
+            table.AddCell(_phraseFactory.Create(GetNotEstimatedString(length, width), regularFont));
+            table.AddCell(_phraseFactory.Create(panelSlot.Index.ToString(), regularFont));
         }
 
         private ISheetMaterial GetSheetMaterialFirst(string sheetName)
         {
-            return _processedJobResultsHolder.Materials.SheetMaterials.FirstOrDefault(m => m.Name == sheetName);
+            return _processedJobResultsHolder.UsedMaterials.UsedSheetMaterials.FirstOrDefault(m => m.UID == sheetName);
         }
 
         /// <summary>
         /// Groups panels by signature and counts how many times each one appears. The count is kept
         /// in Index, and printpanels prints it as the quantity. Which signature generator is used
-        /// depends on whether the sheet is estimated, and a null flag counts as not estimated. An
+        /// depends on whether the sheet has grain, and a null flag counts as no grain. An
         /// empty input gives an empty dictionary, so only the headers are printed.
         /// </summary>
         private Dictionary<string, OptimizedPanelSlot> GetPanelUnique(IEnumerable<IOptimizedPanel> optimizedPanels, bool? isestimated)
         {
             Dictionary<string, OptimizedPanelSlot> panels = new Dictionary<string, OptimizedPanelSlot>();
-            IPanelSignatureGenerator panelSignatureGenerator = _panelSignatureGeneratorAbstractFactory.Build(isestimated.GetValueOrDefault());
+            IPanelSignatureGenerator panelSignatureGenerator = _panelSignatureGeneratorAbstractFactory.Create(isestimated.GetValueOrDefault());
 
             foreach (IOptimizedPanel optimizedPanel in optimizedPanels)
             {
@@ -267,7 +268,7 @@ namespace LorlaLia.Reports.JobLayoutReport2
             defaultCell.PaddingTop = 2f;
             defaultCell.PaddingBottom = 4f;
             defaultCell.BorderColor = new BaseColor(0, 0, 0);
-            defaultCell.NoWrap = _rightToLeftText.Rtl;
+            defaultCell.NoWrap = _rightToLeftText.TextLeftToRight;
 
             return defaultCell;
         }
@@ -276,34 +277,34 @@ namespace LorlaLia.Reports.JobLayoutReport2
         {
             IPdfTableFactory pdfTableFactory = _pdfTableFactory;
             int columns = 2;
-            PdfPCell cell = _pdfCellFactory.Build();
-            bool rtl = _rightToLeftText.Rtl;
+            PdfPCell cell = _pdfCellFactory.CreateDefaultCell2();
+            bool rtl = _rightToLeftText.TextLeftToRight;
 
             List<float> widths = new List<float>();
             widths.Add(340);
             widths.Add(420);
 
-            var jobTable = pdfTableFactory.Build(columns, cell, rtl, widths);
+            var jobTable = pdfTableFactory.Create(columns, cell, rtl, widths);
             jobTable.WidthPercentage = 100;
             jobTable.HorizontalAlignment = Element.ALIGN_LEFT;
             jobTable.SpacingAfter = 10f;
 
-            PdfPCell infoBlockCell = new PdfPCell(_infoBlockBuilder.Build(_job, regualerFont, titleFont, uniqueOptimizedSheets));
+            PdfPCell infoBlockCell = new PdfPCell(_infoBlockBuilder.BuildInfoBlockHeader(_job, regualerFont, titleFont, uniqueOptimizedSheets));
             infoBlockCell.Colspan = 1;
             infoBlockCell.Border = Rectangle.NO_BORDER;
             _pdfCellExtensions.SetPadding(infoBlockCell, 0f, 0f, 0f, 0f);
 
-            var panelsUnique = GetPanelUnique(uniqueOptimizedSheets.OptimizedPanels, uniqueOptimizedSheets.OptimizedSheetMaterial?.IsEstimated);
+            var panelsUnique = GetPanelUnique(uniqueOptimizedSheets.LayoutPanels, uniqueOptimizedSheets.Material?.HasGrain);
 
-            string panelsSummaryText = (uniqueOptimizedSheets.OptimizedSheetMaterial != null)
-                ? uniqueOptimizedSheets.OptimizedSheetMaterial.GetMaterialNameForQuantities()
+            string panelsSummaryText = (uniqueOptimizedSheets.Material != null)
+                ? uniqueOptimizedSheets.Material.MaterialUid
                 : string.Empty;
 
             PdfPCell panelsOptimizedAreaSummaryCell =
                 new PdfPCell(GetPanelsOptimizedAreaSummaryTable(regualerFont, boldFont, panelsUnique, panelsSummaryText));
             panelsOptimizedAreaSummaryCell.Colspan = 1;
             // The right edge of the cell is set to the page width less the side margins.
-            panelsOptimizedAreaSummaryCell.Right = ReportSettings.PageSize.Rectangle.Width - ReportSettings.Margins.Left - ReportSettings.Margins.Right;
+            panelsOptimizedAreaSummaryCell.Right = Settings.PageSize.Size.Width - Settings.Margin.Left - Settings.Margin.Right;
             panelsOptimizedAreaSummaryCell.Border = Rectangle.NO_BORDER;
             _pdfCellExtensions.SetPadding(panelsOptimizedAreaSummaryCell, 0f, 5f, 0f, 0f);
 
@@ -317,7 +318,7 @@ namespace LorlaLia.Reports.JobLayoutReport2
 
         protected override void GenerateContents(Document document, PdfWriter writer)
         {
-            BaseFont baseFont = _arialFontFactory.Build();
+            BaseFont baseFont = _arialFontFactory.Get();
             Font titleFont = new Font(baseFont, 16, Font.BOLD);
             Font boldFont = new Font(baseFont, 10, Font.BOLD);
             Font regularFont = new Font(baseFont, 10);
@@ -329,7 +330,7 @@ namespace LorlaLia.Reports.JobLayoutReport2
                 bool added = document.Add(_noDataTableBuilder.Build());
             }
 
-            foreach (var uniqueOptimizedSheet in _processedJobResultsHolder.UniqueOptimizedSheets.AsReadOnly())
+            foreach (var uniqueOptimizedSheet in _processedJobResultsHolder.UniqueOptimizedSheets.SortedOptimizedSheets)
             {
                 bool added2 = document.Add(GetJobTable(regularFont, boldFont, titleFont, uniqueOptimizedSheet));
                 AddUniqueOptimizedSheetToPdf(writer, document, uniqueOptimizedSheet);
@@ -347,21 +348,21 @@ namespace LorlaLia.Reports.JobLayoutReport2
         {
             // These are extra insets inside the page margins, leaving bottom room for the edging
             // key, the notice and the sheet count drawn under the layout.
-            float top = ReportSettings.Margins.Top + 10f;
-            float renderLeft = ReportSettings.Margins.Left + 5f;
-            float bottom = ReportSettings.Margins.Bottom + 30f;
-            float renderRight = ReportSettings.Margins.Right + 5f;
+            float top = Settings.Margin.Top + 10f;
+            float renderLeft = Settings.Margin.Left + 5f;
+            float bottom = Settings.Margin.Bottom + 30f;
+            float renderRight = Settings.Margin.Right + 5f;
 
             // In right-to-left layouts the 30 and 10 point extra bands swap between top and
             // bottom.
             if (_rightToLeftText.RunDirection == PdfWriter.RUN_DIRECTION_RTL)
             {
-                top = ReportSettings.Margins.Top + 30f;
-                bottom = ReportSettings.Margins.Bottom + 10f;
+                top = Settings.Margin.Top + 30f;
+                bottom = Settings.Margin.Bottom + 10f;
             }
 
-            float sheetUsableWidth = ReportSettings.PageSize.Rectangle.Width - renderLeft - renderRight;
-            float sheetUsableHeight = ReportSettings.PageSize.Rectangle.Height - top - bottom;
+            float sheetUsableWidth = Settings.PageSize.Size.Width - renderLeft - renderRight;
+            float sheetUsableHeight = Settings.PageSize.Size.Height - top - bottom;
 
             // Scale is page points per sheet unit, taken as the smaller of the two fits so the
             // whole sheet stays on the page with its aspect ratio kept. Example: 770 points usable
@@ -369,7 +370,7 @@ namespace LorlaLia.Reports.JobLayoutReport2
             // 1220 high sheet gives about 0.393, so 0.316 is used and the layout is width-bound. A
             // sheet width or height of zero divides by zero here.
             double maxRenderSegmentWidthToFitPage = sheetUsableWidth / uniqueOptimizedSheet.Size.Width;
-            double maxRenderSegmentHeightToFitPage = sheetUsableHeight / uniqueOptimizedSheet.Size.Height;
+            double maxRenderSegmentHeightToFitPage = sheetUsableHeight / uniqueOptimizedSheet.Size.Length;
 
             double renderScale = Math.Min(maxRenderSegmentWidthToFitPage, maxRenderSegmentHeightToFitPage);
 
@@ -379,27 +380,26 @@ namespace LorlaLia.Reports.JobLayoutReport2
             PdfContentByte contentByteOverCanvas = writer.DirectContent;
 
             PdfBaseRenderer pdfBaseRenderer = new PdfBaseRenderer(contentByteOverCanvas, renderLeft, top, renderScale,
-                ReportSettings.PageSize.Rectangle.Width, uniqueOptimizedSheet.Sheet.IsEstimated, uniqueOptimizedSheet.Sheet.IsOffcut,
+                Settings.PageSize.Size.Width, uniqueOptimizedSheet.Size.Length, uniqueOptimizedSheet.Size.Width,
                 _normalizeRect, _baseFontFactory);
 
             // A new renderer is made for each sheet because its base renderer carries the
-            // position, scale and the estimated or offcut flags of that sheet.
-            _optimizationRender = new OptimizationRenderer(pdfBaseRenderer, _convertMeasurementToText, _sheetPanelsFactory,
+            // position, scale and size of that sheet.
+            _optimizationRender = new LorlaLia.OptimizationRender.OptimizationRender(pdfBaseRenderer, _convertMeasurementToText, _sheetPanelsFactory,
                 _renderRectFactory, _panelLabelTextDeterminer, _lorlaLiaEnvironment, _optimizationRenderSettings);
 
-            _optimizationRender.Render(uniqueOptimizedSheet, _optimizationRenderSettingsGeneral, _edgingDashPatterns,
-                SheetPanelsFactory.EdgingCuttingOnlyOption.Edging);
+            _optimizationRender.Draw(uniqueOptimizedSheet, _optimizationRenderSettingsGeneral, _edgingDashPatterns);
 
             // The key, notice and sheet count are drawn in Helvetica with the CP1252 encoding, not
             // in the Arial font used for the tables.
             BaseFont baseFont = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.CP1252, false);
             float verticalOffset = 0f, horizontalPosition = 0f;
 
-            var edgingKeyRenderer = new EdgingKeyRenderer(_rightToLeftText, _edgingDashPatterns, ReportSectionFooter, _processedJobResultsHolder, _phraseFactory);
+            var edgingKeyRenderer = new EdgingKeyRenderer(_rightToLeftText, _edgingDashPatterns, Footer, _processedJobResultsHolder, _phraseFactory);
             // The key renderer moves verticalOffset and horizontalPosition by reference, and the
             // notice and sheet count below are placed from where the key ended, so this call must
             // come first.
-            edgingKeyRenderer.Render(contentByteOverCanvas, baseFont, document, ref verticalOffset, ref horizontalPosition);
+            edgingKeyRenderer.DrawEdgingKey(contentByteOverCanvas, baseFont, document, out verticalOffset, out horizontalPosition);
             // The notice returns the offset raised by 18 points, so the sheet count lines sit
             // above the notice and do not overlap it.
             DrawForbiddenText(document, verticalOffset, horizontalPosition, contentByteOverCanvas, baseFont, uniqueOptimizedSheet,
@@ -415,13 +415,13 @@ namespace LorlaLia.Reports.JobLayoutReport2
             contentByteOverCanvas.SetFontAndSize(baseFont, 9);
             // All text here is placed above the footer height, so it stays clear of the page
             // footer.
-            contentByteOverCanvas.ShowTextAligned(PdfContentByte.ALIGN_LEFT, JobLayoutText.SheetLayout, horizontalPosition + 0f,
-                5f + verticalOffset + ReportSectionFooter.Height, 0);
+            contentByteOverCanvas.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.Occurances, horizontalPosition + 0f,
+                5f + verticalOffset + Footer.Height, 0);
             contentByteOverCanvas.EndText();
 
             contentByteOverCanvas.SetLineWidth(0.5f);
-            contentByteOverCanvas.MoveTo(horizontalPosition, 0f + verticalOffset + 3f + ReportSectionFooter.Height);
-            contentByteOverCanvas.LineTo(horizontalPosition + 150f, 0f + verticalOffset + 3f + ReportSectionFooter.Height);
+            contentByteOverCanvas.MoveTo(horizontalPosition, 0f + verticalOffset + 3f + Footer.Height);
+            contentByteOverCanvas.LineTo(horizontalPosition + 150f, 0f + verticalOffset + 3f + Footer.Height);
             contentByteOverCanvas.Stroke();
 
             // Moves the second line 12 points lower, below the divider drawn at offset plus 3.
@@ -429,9 +429,9 @@ namespace LorlaLia.Reports.JobLayoutReport2
 
             contentByteOverCanvas.BeginText();
             contentByteOverCanvas.SetFontAndSize(baseFont, 9);
-            int sheetOccurrence = uniqueOptimizedSheet.SheetOccurrence;
-            contentByteOverCanvas.ShowTextAligned(PdfContentByte.ALIGN_LEFT, string.Concat(JobLayoutText.SheetsUsed, sheetOccurrence.ToString()),
-                horizontalPosition + 0f, 5f + verticalOffset + ReportSectionFooter.Height, 0);
+            int sheetOccurrence = uniqueOptimizedSheet.Occurances;
+            contentByteOverCanvas.ShowTextAligned(PdfContentByte.ALIGN_LEFT, string.Concat(Resources.x, sheetOccurrence.ToString()),
+                horizontalPosition + 0f, 5f + verticalOffset + Footer.Height, 0);
             contentByteOverCanvas.EndText();
         }
 
@@ -443,25 +443,25 @@ namespace LorlaLia.Reports.JobLayoutReport2
             PdfContentByte contentByteOverCanvas, BaseFont baseFont,
             IUniqueOptimizedSheet uniqueOptimizedSheet, out float skipWarningTextAbovePanel)
         {
-            // OptimizedSheetMaterial is dereferenced here without a null check, although
+            // Material is dereferenced here without a null check, although
             // GetJobTable allows it to be null.
-            Uri imageUri = uniqueOptimizedSheet.OptimizedSheetMaterial.IsEstimated
-                ? new Uri(string.Concat(_lorlaLiaEnvironment.ImagesFolder, "estimated.png"))
-                : new Uri(string.Concat(_lorlaLiaEnvironment.ImagesFolder, "optimized.png"));
+            Uri imageUri = uniqueOptimizedSheet.Material.HasGrain
+                ? new Uri(string.Concat(_lorlaLiaEnvironment.ApplicationImagePath, "estimated.png"))
+                : new Uri(string.Concat(_lorlaLiaEnvironment.ApplicationImagePath, "optimized.png"));
             Image imageEye = Image.GetInstance(imageUri);
             imageEye.ScaleAbsolute(12f, 12f);
-            imageEye.SetAbsolutePosition(horizontalPosition + 0f, 0f + verticalOffset + ReportSectionFooter.Height);
+            imageEye.SetAbsolutePosition(horizontalPosition + 0f, 0f + verticalOffset + Footer.Height);
             bool added = document.Add(imageEye);
 
             contentByteOverCanvas.BeginText();
             contentByteOverCanvas.SetFontAndSize(baseFont, 9);
-            contentByteOverCanvas.ShowTextAligned(PdfContentByte.ALIGN_LEFT, JobLayoutText.EstimatedNotice, horizontalPosition + 15f,
-                2f + verticalOffset + ReportSectionFooter.Height, 0);
+            contentByteOverCanvas.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.GrainDirection, horizontalPosition + 15f,
+                2f + verticalOffset + Footer.Height, 0);
             contentByteOverCanvas.EndText();
 
             contentByteOverCanvas.SetLineWidth(0.5f);
-            contentByteOverCanvas.MoveTo(horizontalPosition, 0f + verticalOffset + 15f + ReportSectionFooter.Height);
-            contentByteOverCanvas.LineTo(horizontalPosition + 150f, 0f + verticalOffset + 15f + ReportSectionFooter.Height);
+            contentByteOverCanvas.MoveTo(horizontalPosition, 0f + verticalOffset + 15f + Footer.Height);
+            contentByteOverCanvas.LineTo(horizontalPosition + 150f, 0f + verticalOffset + 15f + Footer.Height);
             contentByteOverCanvas.Stroke();
 
             // Gives back the offset 18 points higher, so the next item is drawn above this block.

@@ -72,40 +72,40 @@ namespace LorlaLia.Reports.LabelSimplifiedReport
             SetPageSize();
             SetPageMarginBorders(175,35);
             SetPageOrientation();
-            ReportSettings.ShouldDrawHeader = false;
-            ReportSettings.ShouldDrawFooter = false;
+            Settings.ShowHeaderOnFirstPage = false;
+            Settings.ShowFooter = false;
 
-            var optimizationRenderSettingsGeneral = optimizationRenderSettingsGeneralFactory();
+            var optimizationRenderSettingsGeneral = optimizationRenderSettingsGeneralFactory.CreatePrintSettings();
         }
 
         private void SetPageOrientation()
         {
-            ReportSettings.PageOrientation = PageOrientation.Horizontal;
+            Settings.Orientation = PageOrientation.Landscape;
         }
 
         private void SetPageMarginBorders(float pageBorder, float bottom)
         {
-            ReportSettings.GetPageMarginBuilder().SetBottom(bottom);
-            ReportSettings.GetPageMarginBuilder().SetLeft(pageBorder);
-            ReportSettings.GetPageMarginBuilder().SetRight(pageBorder);
-            ReportSettings.GetPageMarginBuilder().SetTop(pageBorder);
+            Settings.Margin.Bottom = bottom;
+            Settings.Margin.Left = pageBorder;
+            Settings.Margin.Right = pageBorder;
+            Settings.Margin.Top = pageBorder;
         }
 
         private void SetPageSize()
         {
-            ReportSettings.SetPageSize(_pageSizeFactory.Isolabel());
+            Settings.PageSize = _pageSizeFactory.CreateA4();
         }
 
         private string GetEdgingMaterialCode(string edgingName)
         {
             var edgingMaterialCode = "";
-            if (_processedJobResultsHolder.GetJobMaterials().GetEdgingMaterials().Any())
+            if (_processedJobResultsHolder.UsedMaterials.UsedEdgingMaterials.Any())
             {
-                var edgingMaterial = _processedJobResultsHolder.GetJobMaterials().GetEdgingMaterials().FirstOrDefault(x => x.Name == edgingName);
-                // A barcode on the edging material is preferred over its code. An unknown name, or
-                // no edging materials at all, gives an empty string, so that side prints with
-                // nothing after the colon.
-                edgingMaterialCode = edgingMaterial != null ? !String.IsNullOrEmpty(edgingMaterial.BarCode) ? edgingMaterial.BarCode : edgingMaterial.Code : "";
+                var edgingMaterial = _processedJobResultsHolder.UsedMaterials.UsedEdgingMaterials.FirstOrDefault(x => x.UID == edgingName);
+                // An import code on the edging material is preferred over its short name. An
+                // unknown UID, or no edging materials at all, gives an empty string, so that side
+                // prints with nothing after the colon.
+                edgingMaterialCode = edgingMaterial != null ? !String.IsNullOrEmpty(edgingMaterial.ImportCode) ? edgingMaterial.ImportCode : edgingMaterial.ShortName : "";
             }
             return edgingMaterialCode;
         }
@@ -117,7 +117,7 @@ namespace LorlaLia.Reports.LabelSimplifiedReport
         /// </summary>
         private string FitTextToCell(ref string currentTextValue, float cellWidth, float fontSize)
         {
-            return CheckForCellHeightAndWidth(ref currentTextValue, _arialFontFactory.Create(), fontSize, cellWidth, false);
+            return TrimTextToFit(ref currentTextValue, _arialFontFactory.Get(), fontSize, cellWidth, false);
         }
 
         /// <summary>
@@ -138,11 +138,11 @@ namespace LorlaLia.Reports.LabelSimplifiedReport
             // Each of the four equal columns gets a quarter of the page width. The fitting widths
             // below subtract 4 for cell spacing, so on a 600-wide page a two-column cell fits text
             // to 296 and the job name row fits it to 596.
-            var columnWidth = ReportSettings.GetPageSize().GetRectangle().Width / numColumns;
+            var columnWidth = Settings.PageSize.Size.Width / numColumns;
             var table = _pdfTableFactory.Create(
                 numColumns,
-                _pdfCellFactory.Create(),
-                _rightToLeftText.IsRightToLeft(),
+                _pdfCellFactory.CreateDefaultCell(),
+                _rightToLeftText.TextLeftToRight,
                 new List<float>
                 {
                     1f,
@@ -162,48 +162,48 @@ namespace LorlaLia.Reports.LabelSimplifiedReport
 
             // A single space stands in for a missing company name, so the row keeps its height
             // instead of collapsing.
-            var companyLabelValue = String.IsNullOrEmpty(_settingsCompany.Name) ? " " : _settingsCompany.Name;
+            var companyLabelValue = String.IsNullOrEmpty(_settingsCompany.CompanyName) ? " " : _settingsCompany.CompanyName;
             AddLabelCell(companyLabelValue, materialFont, numColumns, table, Element.ALIGN_CENTER);
 
-            var lengthLabelValue = Headers.Length + Headers.Colon + " " + _convertMeasurementToText.ConvertMeasurementTo2DigitPrecisionAndUnit(panel.Panel.Length);
+            var lengthLabelValue = Headers.Length + Headers.Colon + " " + _convertMeasurementToText.ConvertBaseMeasureToString(panel.LinkedOptimizationInputPiece.Length);
             AddLabelCell(FitTextToCell(ref lengthLabelValue, columnWidth * 2 - 4, 12), tableFont, 2, table, Element.ALIGN_LEFT);
 
-            var widthLabelValue = Headers.Width + Headers.Colon + " " + _convertMeasurementToText.ConvertMeasurementTo2DigitPrecisionAndUnit(panel.Panel.Width);
+            var widthLabelValue = Headers.Width + Headers.Colon + " " + _convertMeasurementToText.ConvertBaseMeasureToString(panel.LinkedOptimizationInputPiece.Width);
             AddLabelCell(FitTextToCell(ref widthLabelValue, columnWidth * 2 - 4, 12), tableFont, 2, table, Element.ALIGN_LEFT);
 
-            var edgeXaLabelValue = Headers.Edge + " " + Headers.X + Headers.A + Headers.Colon + " " + GetEdgingMaterialCode(panel.Panel.Edging.Xea);
+            var edgeXaLabelValue = Headers.Edge + " " + Headers.X + Headers.A + Headers.Colon + " " + GetEdgingMaterialCode(panel.LinkedOptimizationInputPiece.Edging.Length1MaterialUid);
             AddLabelCell(FitTextToCell(ref edgeXaLabelValue, columnWidth * 2 - 4, 16), headerFont, 2, table, Element.ALIGN_LEFT);
 
-            var edgeYaLabelValue = Headers.Edge + " " + Headers.Y + Headers.A + Headers.Colon + " " + GetEdgingMaterialCode(panel.Panel.Edging.Yea);
+            var edgeYaLabelValue = Headers.Edge + " " + Headers.Y + Headers.A + Headers.Colon + " " + GetEdgingMaterialCode(panel.LinkedOptimizationInputPiece.Edging.Width1MaterialUid);
             AddLabelCell(FitTextToCell(ref edgeYaLabelValue, columnWidth * 2 - 4, 16), headerFont, 2, table, Element.ALIGN_LEFT);
 
-            var edgeXbLabelValue = Headers.Edge + " " + Headers.X + Headers.B + Headers.Colon + " " + GetEdgingMaterialCode(panel.Panel.Edging.Xeb);
+            var edgeXbLabelValue = Headers.Edge + " " + Headers.X + Headers.B + Headers.Colon + " " + GetEdgingMaterialCode(panel.LinkedOptimizationInputPiece.Edging.Length2MaterialUid);
             AddLabelCell(FitTextToCell(ref edgeXbLabelValue, columnWidth * 2 - 4, 16), headerFont, 2, table, Element.ALIGN_LEFT);
 
-            var edgeYbLabelValue = Headers.Edge + " " + Headers.Y + Headers.B + Headers.Colon + " " + GetEdgingMaterialCode(panel.Panel.Edging.Yeb);
+            var edgeYbLabelValue = Headers.Edge + " " + Headers.Y + Headers.B + Headers.Colon + " " + GetEdgingMaterialCode(panel.LinkedOptimizationInputPiece.Edging.Width2MaterialUid);
             AddLabelCell(FitTextToCell(ref edgeYbLabelValue, columnWidth * 2 - 4, 16), headerFont, 2, table, Element.ALIGN_LEFT);
 
-            var jobNameLabelValue = Headers.Job + " " + Headers.Name + Headers.Colon + " " + _job.Details.Name;
+            var jobNameLabelValue = Headers.Job + " " + Headers.Name + Headers.Colon + " " + _job.Details.Code;
             AddLabelCell(FitTextToCell(ref jobNameLabelValue, columnWidth * 4 - 4, 16), headerFont, 4, table, Element.ALIGN_LEFT);
 
             var referenceLabelValue = Headers.Reference + Headers.Colon + " " + _job.Details.Reference;
             AddLabelCell(FitTextToCell(ref referenceLabelValue, columnWidth * 2 - 4, 16), headerFont, 2, table, Element.ALIGN_LEFT);
 
-            var customerLabelValue = Headers.Customer + Headers.Colon + " " + _job.Customer.Name;
+            var customerLabelValue = Headers.Customer + Headers.Colon + " " + _job.Client.Name;
             AddLabelCell(FitTextToCell(ref customerLabelValue, columnWidth * 2 - 4, 16), headerFont, 2, table, Element.ALIGN_LEFT);
 
             string dateLabelValue, noBarcodeLabelValue, barcodeLabelValue;
-            var jobDate = _job.Details.Date;
+            var jobDate = _job.Details.DateRequired;
             dateLabelValue = jobDate.ToShortDateString();
             AddLabelCell(FitTextToCell(ref dateLabelValue, columnWidth * 2 - 4, 16), headerFont, 2, table, Element.ALIGN_LEFT);
             noBarcodeLabelValue = Headers.NoBarcode;
             // Code 39 text needs asterisks as start and stop characters for the barcode font to
             // render a scannable symbol. A job barcode "123" becomes "*123*".
-            barcodeLabelValue = "*" + _job.Details.Barcode + "*";
-            // The barcode is drawn in the 48 pt barcode font only when IsAssembliesVa() is true.
-            // Otherwise the same two-column slot shows the no-barcode text, so the grid layout
-            // stays the same.
-            if (_lorlaLiaEnvironment.IsAssembliesVa())
+            barcodeLabelValue = "*" + _job.Details.Code + "*";
+            // The barcode is drawn in the 48 pt barcode font only when the business edition is
+            // active. Otherwise the same two-column slot shows the no-barcode text, so the grid
+            // layout stays the same.
+            if (_lorlaLiaEnvironment.IsBusinessEditionActive)
             {
                 AddLabelCell(barcodeLabelValue, barcodeFont, 2, table, Element.ALIGN_CENTER);
             }
@@ -234,9 +234,9 @@ namespace LorlaLia.Reports.LabelSimplifiedReport
             headerLabelCell.HorizontalAlignment = horizontalAlignment;
             headerLabelCell.PaddingBottom = 2f;
             headerLabelCell.Colspan = cellColSpan;
-            // The ascender is used only for right-to-left text, so cell heights in left-to-right
+            // The ascender is used only for left-to-right text, so cell heights in right-to-left
             // layouts are left as they are.
-            if (_rightToLeftText.IsRightToLeft())
+            if (_rightToLeftText.TextLeftToRight)
             {
                 headerLabelCell.UseAscender = true;
             }
@@ -245,7 +245,7 @@ namespace LorlaLia.Reports.LabelSimplifiedReport
 
         protected override void GenerateContents(Document document, PdfWriter writer)
         {
-            var arialBase = _arialFontFactory.Create();
+            var arialBase = _arialFontFactory.Get();
 
             var headerFont = new iTextSharp.text.Font(arialBase, 16);
 
@@ -253,20 +253,20 @@ namespace LorlaLia.Reports.LabelSimplifiedReport
 
             var materialFont = new iTextSharp.text.Font(arialBase, 10, iTextSharp.text.Font.BOLD);
 
-            var barcodeBase = _threeOfNineFontFactory.Create();
+            var barcodeBase = _threeOfNineFontFactory.Get();
             var barcodeFont = new iTextSharp.text.Font(barcodeBase, 48);
 
-            IUniqueOptimizedSheets uniqueOptimizedSheets = _processedJobResultsHolder.GetUniqueOptimizedPanelSheets();
+            IUniqueOptimizedSheets uniqueOptimizedSheets = _processedJobResultsHolder.UniqueOptimizedSheets;
 
             // With no results, a notice table is added instead of labels. The loops below then do
             // nothing, so the document holds only that notice.
             if (!uniqueOptimizedSheets.Any())
             {
-                document.Add(_noDataTableBuilder.Create());
+                document.Add(_noDataTableBuilder.Build());
             }
 
             // sheetNumber counts every physical copy across all unique sheets, so a sheet with
-            // Amount() of 3 takes three consecutive numbers. panelNumber restarts at 1 on each
+            // Occurances of 3 takes three consecutive numbers. panelNumber restarts at 1 on each
             // copy.
             var sheetNumber = 0;
             var total = 0;
@@ -275,26 +275,26 @@ namespace LorlaLia.Reports.LabelSimplifiedReport
             // unique sheets with amounts 2 and 1 and with 5 and 4 panels give 2*5 + 1*4 = 14.
             foreach (var panelJob in uniqueOptimizedSheets)
             {
-                for (var i = 0; i < panelJob.Amount(); i+=1)
+                for (var i = 0; i < panelJob.Occurances; i+=1)
                 {
-                    total += panelJob.Panels.Count();
+                    total += panelJob.LayoutPanels.Count();
                 }
             }
 
             foreach (var panelJob in uniqueOptimizedSheets)
             {
-                for (var i = 0; i < panelJob.Amount(); i += 1)
+                for (var i = 0; i < panelJob.Occurances; i += 1)
                 {
                     sheetNumber += 1;
                     var panelNumber = 0;
-                    foreach (var panel in panelJob.Panels)
+                    foreach (var panel in panelJob.LayoutPanels)
                     {
                         panelNumber += 1;
                         progressed += 1;
                         // The sheet total passed here is the sum of all amounts, matching how
                         // sheetNumber advances. With amounts 2 and 1 the labels read "Sheet 1 of
                         // 3" through "Sheet 3 of 3".
-                        document.Add(CreateTable(headerFont, tableFont, materialFont, panel, sheetNumber, uniqueOptimizedSheets.Sum(x => x.Amount()), panelNumber, panelJob.Panels.Count(), barcodeFont));
+                        document.Add(CreateTable(headerFont, tableFont, materialFont, panel, sheetNumber, uniqueOptimizedSheets.Sum(x => x.Occurances), panelNumber, panelJob.LayoutPanels.Count(), barcodeFont));
                         // A page break is added only after labels that are not the last one, so
                         // the document never ends with a blank page. This relies on total being
                         // counted in the same order as the loop below.

@@ -24,23 +24,23 @@ namespace LorlaLia.Reports.LabelSimplifiedReport
             // must match the LabelSimplified constructor's parameter order, because several of
             // them may share a type and would not be caught if swapped.
             this.Report = new LabelSimplified(
-                SingletonHolder023.c6e571da7cb6d67c4643b71fc566d2931(reportDetails),
-                SingletonHolder105.c6e571da7cb6d67c4643b71fc566d2931(reportDetails),
-                SingletonHolder099.c6e571da7cb6d67c4643b71fc566d2931(reportDetails),
-                SingletonHolder025.c6e571da7cb6d67c4643b71fc566d2931(reportDetails),
-                SingletonHolder017.c6e571da7cb6d67c4643b71fc566d2931(reportDetails),
-                SingletonHolder127.c6e571da7cb6d67c4643b71fc566d2931(reportDetails),
-                SingletonHolder076.c6e571da7cb6d67c4643b71fc566d2931(reportDetails),
-                SingletonHolder111.c6e571da7cb6d67c4643b71fc566d2931(reportDetails),
-                SingletonHolder048.c6e571da7cb6d67c4643b71fc566d2931(reportDetails),
-                DetailSource10.c6e571da7cb6d67c4643b71fc566d2931(reportDetails),
-                DetailSource11.c6e571da7cb6d67c4643b71fc566d2931(reportDetails),
+                reportDetails.Job,
+                reportDetails.PageSizeFactory,
+                reportDetails.PageMarginFactory,
+                reportDetails.ReportSectionHeaderBuilder,
+                reportDetails.ReportSectionFooterBuilder,
+                reportDetails.RightToLeftText,
+                reportDetails.ArialFontFactory,
+                reportDetails.PhraseFactory,
+                reportDetails.PdfTableFactory,
+                reportDetails.ProcessedJobResultsHolder,
+                reportDetails.OptimizationRenderSettingsGeneralFactory,
                 reportDetails.ConvertMeasurementToText,
-                DetailSource13.c6e571da7cb6d67c4643b71fc566d2931(reportDetails),
-                SingletonHolder102.c6e571da7cb6d67c4643b71fc566d2931(reportDetails),
-                SingletonHolder003.c6e571da7cb6d67c4643b71fc566d2931(reportDetails),
-                SingletonHolder098.c6e571da7cb6d67c4643b71fc566d2931(reportDetails),
-                SingletonHolder095.c6e571da7cb6d67c4643b71fc566d2931(reportDetails));
+                reportDetails.SettingsCompany,
+                reportDetails.LorlaLiaEnvironment,
+                reportDetails.NoDataTableBuilder,
+                reportDetails.ThreeOfNineFontFactory,
+                reportDetails.PdfCellFactory);
             // The category is stored as an int at offset 696 in the embedded data and cast to
             // ReportCategory. A stored value that matches no enum member is still accepted by the
             // cast.
@@ -60,25 +60,25 @@ namespace LorlaLia.Reports.LabelSimplifiedReport
             {
                 // The array length and every slot index come from the embedded data. The array is
                 // rebuilt on each get, so the title always uses the converter's current output.
-                string[] parts = StringArrayFactory.c8c61c919b29cda26e6a0e9247b3104d2(EmbeddedDataReader.ReadInt32(628));
+                string[] parts = new string[EmbeddedDataReader.ReadInt32(628)];
                 // If an index read here falls outside the array length read above, the get throws
                 // IndexOutOfRangeException.
-                parts[EmbeddedDataReader.ReadInt32(632)] = TitlePart.c5b06b491aeeaae94dc44edcd6a979ef5();
+                parts[EmbeddedDataReader.ReadInt32(632)] = LorlaLia.Languages.Properties.Resources.PieceLabelsPerSheet;
                 parts[EmbeddedDataReader.ReadInt32(636)] = EmbeddedStringReader.ReadInternedString(7);
-                parts[EmbeddedDataReader.ReadInt32(640)] = SingletonHolder107.c5b06b491aeeaae94dc44edcd6a979ef5();
+                parts[EmbeddedDataReader.ReadInt32(640)] = LorlaLia.Languages.Properties.Resources.Labels;
                 parts[EmbeddedDataReader.ReadInt32(644)] = EmbeddedStringReader.ReadInternedString(12);
-                parts[EmbeddedDataReader.ReadInt32(648)] = SingletonHolder082.c5b06b491aeeaae94dc44edcd6a979ef5();
+                parts[EmbeddedDataReader.ReadInt32(648)] = LorlaLia.Languages.Properties.Resources.Layout;
                 parts[EmbeddedDataReader.ReadInt32(652)] = EmbeddedStringReader.ReadInternedString(1);
                 // Each double is 8 bytes, which is why the next index offset jumps from 660 to
                 // 668, and from 684 to 680's successor.
-                parts[EmbeddedDataReader.ReadInt32(656)] = MeasurementTextFormatter.c6e571da7cb6d67c4643b71fc566d2931(this.measurementConverter, EmbeddedDataReader.ReadDouble(660));
+                parts[EmbeddedDataReader.ReadInt32(656)] = this.measurementConverter.ConvertBaseMeasureToString(EmbeddedDataReader.ReadDouble(660));
                 parts[EmbeddedDataReader.ReadInt32(668)] = EmbeddedStringReader.ReadInternedString(1);
-                parts[EmbeddedDataReader.ReadInt32(672)] = SingletonHolder069.c5b06b491aeeaae94dc44edcd6a979ef5();
+                parts[EmbeddedDataReader.ReadInt32(672)] = LorlaLia.Languages.Properties.Resources.x;
                 parts[EmbeddedDataReader.ReadInt32(676)] = EmbeddedStringReader.ReadInternedString(1);
-                parts[EmbeddedDataReader.ReadInt32(680)] = MeasurementTextFormatter.c6e571da7cb6d67c4643b71fc566d2931(this.measurementConverter, EmbeddedDataReader.ReadDouble(684));
+                parts[EmbeddedDataReader.ReadInt32(680)] = this.measurementConverter.ConvertBaseMeasureToString(EmbeddedDataReader.ReadDouble(684));
                 // The parts are joined in array-index order, not in the order they are assigned
                 // here.
-                return SingletonHolder070.c5b06b491aeeaae94dc44edcd6a979ef5(parts);
+                return string.Concat(parts);
             }
         }
 

@@ -110,7 +110,7 @@ namespace LorlaLia.Reports.LayoutReport
             // margin.
             setPageMargins( EmbeddedData.ReadSingle( 820 ), EmbeddedData.ReadSingle( 824 ) );
             setOrientation();
-            ShowSectionHeader = EmbeddedData.ReadInt32( 828 ) != 0;
+            Settings.StartOnNewPage = EmbeddedData.ReadInt32( 828 ) != 0;
 
             _pdfCellExtensions = pdfCellExtensions;
             // Built after _pdfCellExtensions is assigned, because it is passed in here. It also
@@ -119,7 +119,7 @@ namespace LorlaLia.Reports.LayoutReport
                 pdfCellHolder, phraseHolder, processedJobsResultsHolder,
                 uniqueLayoutDisplayGenerator, currentLayout, convertMeasurementToText, _pdfCellExtensions, this );
 
-            optimizationRenderSettingsGeneral = optimizationRenderSettingsGeneralFactory.Create();
+            optimizationRenderSettingsGeneral = optimizationRenderSettingsGeneralFactory.CreatePrintSettings();
 
             _normalizeRect = new LorlaLia.OptimizationRender.General.NormalizeRect();
             this.lorlaLiaEnvironment = lorlaLiaEnvironment;
@@ -127,20 +127,20 @@ namespace LorlaLia.Reports.LayoutReport
 
         private void setOrientation()
         {
-            this.LayoutOrientation = (PageOrientation)EmbeddedData.ReadInt32( 412 );
+            Settings.Orientation = (PageOrientation)EmbeddedData.ReadInt32( 412 );
         }
 
         private void setPageMargins( float margin, float topMargin )
         {
-            PageMargins.Top = topMargin;
-            PageMargins.Left = margin;
-            PageMargins.Right = margin;
-            PageMargins.Bottom = margin;
+            Settings.Margin.Top = topMargin;
+            Settings.Margin.Left = margin;
+            Settings.Margin.Right = margin;
+            Settings.Margin.Bottom = margin;
         }
 
         private void setPageHeight()
         {
-            PageHeight = pageSizeFactory.Height;
+            Settings.PageSize = pageSizeFactory.CreateA4();
         }
 
         private PdfPTable createLayoutSummaryTable( iTextSharp.text.Font arial12RegularFont,
@@ -149,9 +149,9 @@ namespace LorlaLia.Reports.LayoutReport
                                                     string materialName )
         {
             PdfPTable materialListTable =
-                    pdfTableFactory.createTable( EmbeddedData.ReadInt32( 416 ), createHeaderCell(),
-                                                 rightToLeftText: _rightToLeftText.getRightToLeft(),
-                                                 columnWidths: new List<float>
+                    pdfTableFactory.Create( EmbeddedData.ReadInt32( 416 ), createHeaderCell(),
+                                                 runLeftToRight: _rightToLeftText.TextLeftToRight,
+                                                 columnWidthPercentages: new List<float>
                                                          {
                                                                  EmbeddedData.ReadSingle( 420 ),
                                                                  EmbeddedData.ReadSingle( 424 ),
@@ -163,9 +163,9 @@ namespace LorlaLia.Reports.LayoutReport
             // The first row holds the material's description, its thickness and an empty cell,
             // before the column headings.
             addTableCell( arial12BoldFont, EmbeddedData.ReadInt32( 440 ), materialListTable,
-                          getMaterial( materialName ).Description );
+                          getMaterial( materialName ).Name );
             addTableCell( arial12BoldFont, EmbeddedData.ReadInt32( 444 ), materialListTable,
-                          string.Concat( "Thickness", ": ", getMaterial( materialName ).ThicknessText ) );
+                          string.Concat( "Thickness", ": ", getMaterial( materialName ).ThicknessString ) );
             addTableCell( arial12BoldFont, EmbeddedData.ReadInt32( 448 ), materialListTable, string.Empty );
 
             addHeaderCell( "Panel", arial12RegularFont, materialListTable );
@@ -186,11 +186,11 @@ namespace LorlaLia.Reports.LayoutReport
 
         private void addTableCell( Font font, int colspan, PdfPTable table, String text )
         {
-            PdfPCell cell = new PdfPCell( phraseHolder.create( text, font ) );
+            PdfPCell cell = new PdfPCell( phraseHolder.Create( text, font ) );
             cell.Colspan = colspan;
-            _pdfCellExtensions.setPadding( cell, EmbeddedData.ReadSingle( 452 ), EmbeddedData.ReadSingle( 456 ),
+            _pdfCellExtensions.SetPadding( cell, EmbeddedData.ReadSingle( 452 ), EmbeddedData.ReadSingle( 456 ),
                                            EmbeddedData.ReadSingle( 460 ), EmbeddedData.ReadSingle( 464 ) );
-            _pdfCellExtensions.setBorderWidths( cell, EmbeddedData.ReadSingle( 468 ), EmbeddedData.ReadSingle( 472 ),
+            _pdfCellExtensions.SetBorderWidth( cell, EmbeddedData.ReadSingle( 468 ), EmbeddedData.ReadSingle( 472 ),
                                                 EmbeddedData.ReadSingle( 476 ), EmbeddedData.ReadSingle( 480 ) );
             cell.HorizontalAlignment = EmbeddedData.ReadInt32( 484 );
             table.AddCell( cell );
@@ -198,10 +198,10 @@ namespace LorlaLia.Reports.LayoutReport
 
         private void addHeaderCell( String text, Font font, PdfPTable table )
         {
-            PdfPCell cell = new PdfPCell( phraseHolder.create( text, font ) );
-            _pdfCellExtensions.setPadding( cell, EmbeddedData.ReadSingle( 488 ), EmbeddedData.ReadSingle( 492 ),
+            PdfPCell cell = new PdfPCell( phraseHolder.Create( text, font ) );
+            _pdfCellExtensions.SetPadding( cell, EmbeddedData.ReadSingle( 488 ), EmbeddedData.ReadSingle( 492 ),
                                            EmbeddedData.ReadSingle( 496 ), EmbeddedData.ReadSingle( 500 ) );
-            _pdfCellExtensions.setBorderWidths( cell, EmbeddedData.ReadSingle( 504 ), EmbeddedData.ReadSingle( 508 ),
+            _pdfCellExtensions.SetBorderWidth( cell, EmbeddedData.ReadSingle( 504 ), EmbeddedData.ReadSingle( 508 ),
                                                 EmbeddedData.ReadSingle( 512 ), EmbeddedData.ReadSingle( 516 ) );
             cell.HorizontalAlignment = EmbeddedData.ReadInt32( 520 );
             table.AddCell( cell );
@@ -210,22 +210,22 @@ namespace LorlaLia.Reports.LayoutReport
         private void addPanelRow( PanelBinding panelBinding, Font font, PdfPTable table )
         {
             string label, length, width;
-            int panelNumber = panelBinding.Panel.Number;
+            int panelNumber = panelBinding.Panel.SymbolIndex;
             label = panelNumber.ToString();
             // In one label mode the panel number is shown as letters instead of digits, to match
             // the labels in the diagram.
-            if ( (int)optimizationRenderSettingsGeneral.PanelLabelMode == EmbeddedData.ReadInt32( 524 ) )
+            if ( (int)optimizationRenderSettingsGeneral.PieceSymbolOption == EmbeddedData.ReadInt32( 524 ) )
             {
-                label = PanelNumberFormatter.toLetters( panelBinding.Panel.Number );
+                label = SheetPanelSymbolConverter.ConvertNumberToLetter( panelBinding.Panel.SymbolIndex );
             }
-            table.AddCell( phraseHolder.create( label, font ) );
+            table.AddCell( phraseHolder.Create( label, font ) );
 
-            length = _converter.convertToText( panelBinding.Panel.Dimensions.Length );
-            width = _converter.convertToText( panelBinding.Panel.Dimensions.Width );
-            table.AddCell( phraseHolder.create( determineSheetFight( length, width ), font ) );
-            table.AddCell( phraseHolder.create( determineSheetFightEdging( length, width ), font ) );
+            length = _converter.ConvertBaseMeasureToString( panelBinding.Panel.LinkedOptimizationInputPiece.Length );
+            width = _converter.ConvertBaseMeasureToString( panelBinding.Panel.LinkedOptimizationInputPiece.Width );
+            table.AddCell( phraseHolder.Create( determineSheetFight( length, width ), font ) );
+            table.AddCell( phraseHolder.Create( determineSheetFightEdging( length, width ), font ) );
             // Index holds how many panels of this size are on the sheet.
-            table.AddCell( phraseHolder.create( panelBinding.Index.ToString(), font ) );
+            table.AddCell( phraseHolder.Create( panelBinding.Index.ToString(), font ) );
         }
 
         private PdfPCell createHeaderCell()
@@ -241,27 +241,27 @@ namespace LorlaLia.Reports.LayoutReport
             headerCell.MinimumHeight = EmbeddedData.ReadSingle( 620 );
             headerCell.BackgroundColor = new BaseColor( EmbeddedData.ReadInt32( 624 ), EmbeddedData.ReadInt32( 628 ),
                                                         EmbeddedData.ReadInt32( 632 ) );
-            headerCell.UseAscender = _rightToLeftText.getRightToLeft();
+            headerCell.UseAscender = _rightToLeftText.TextLeftToRight;
             return headerCell;
         }
 
 
         private string determineSheetFight( string left, string right )
         {
-            return settingsLocalization.ShowLengthFirst ? left : right;
+            return settingsLocalization.DimensionsDisplayLengthFirst ? left : right;
         }
 
         private string determineSheetFightEdging( string left, string right )
         {
-            return settingsLocalization.ShowLengthFirst ? right : left;
+            return settingsLocalization.DimensionsDisplayLengthFirst ? right : left;
         }
 
         private ISheetMaterial getMaterial(string materialName)
         {
-            // Matches on the exact material name and gives null when no material has that name.
-            // The summary table reads members from it straight away.
-            return processedJobsResultsHolder.ProcessedJobResults.materialsUsed
-                    .FirstOrDefault( m => m.materialName == materialName );
+            // Matches on the exact material UID and gives null when no used material has it. The
+            // summary table reads members from it straight away.
+            return processedJobsResultsHolder.UsedMaterials.UsedSheetMaterials
+                    .FirstOrDefault( m => m.UID == materialName );
         }
 
         private PdfPTable createMaterialListTable( iTextSharp.text.Font arial12RegularFont,
@@ -269,9 +269,9 @@ namespace LorlaLia.Reports.LayoutReport
                                                     iTextSharp.text.Font arial16BoldFont )
         {
             PdfPTable materialListTable =
-                    pdfTableFactory.createTable( EmbeddedData.ReadInt32( 528 ), pdfCellHolder.create(),
-                                                 rightToLeftText: _rightToLeftText.getRightToLeft(),
-                                                 columnWidths: new List<float>
+                    pdfTableFactory.Create( EmbeddedData.ReadInt32( 528 ), pdfCellHolder.CreateDefaultCell2(),
+                                                 runLeftToRight: _rightToLeftText.TextLeftToRight,
+                                                 columnWidthPercentages: new List<float>
                                                          {
                                                                  EmbeddedData.ReadSingle( 532 ),
                                                                  EmbeddedData.ReadSingle( 536 )
@@ -281,24 +281,24 @@ namespace LorlaLia.Reports.LayoutReport
             materialListTable.SpacingAfter = EmbeddedData.ReadSingle( 548 );
 
             PdfPCell firstCellOnTable = new PdfPCell(
-                    infoBlockBuilder.createInfoBlockTable( currentJob, arial12RegularFont, arial16BoldFont ) );
+                    infoBlockBuilder.BuildInfoBlockHeader( currentJob, arial12RegularFont, arial16BoldFont ) );
             firstCellOnTable.Colspan = EmbeddedData.ReadInt32( 552 );
             firstCellOnTable.HorizontalAlignment = EmbeddedData.ReadInt32( 556 );
-            _pdfCellExtensions.setPadding( firstCellOnTable, EmbeddedData.ReadSingle( 560 ), EmbeddedData.ReadSingle( 564 ),
+            _pdfCellExtensions.SetPadding( firstCellOnTable, EmbeddedData.ReadSingle( 560 ), EmbeddedData.ReadSingle( 564 ),
                                            EmbeddedData.ReadSingle( 568 ), EmbeddedData.ReadSingle( 572 ) );
 
-            IEnumerable<IOptimizedPanel> allPanelsInOptimizedLayout = currentLayout.allOptimizedPanels;
+            IEnumerable<IOptimizedPanel> allPanelsInOptimizedLayout = currentLayout.LayoutPanels;
             Dictionary<string, PanelBinding> materialsUsed =
                     createMaterialsUsed( allPanelsInOptimizedLayout );
 
-            string materialName = currentLayout.Sheet.MaterialName;
+            string materialName = currentLayout.Material.MaterialUid;
 
             PdfPCell layoutSummaryTable = new PdfPCell(
                     createLayoutSummaryTable( arial12RegularFont, arial12BoldFont, materialsUsed, materialName ) );
             layoutSummaryTable.Colspan = EmbeddedData.ReadInt32( 576 );
             // The summary cell is given the printable width, meaning the page width less the left
             // and right margins.
-            layoutSummaryTable.Right = PageSetup.PageSize.Width - PageMargins.Left - PageMargins.Right;
+            layoutSummaryTable.Right = Settings.PageSize.Size.Width - Settings.Margin.Left - Settings.Margin.Right;
             layoutSummaryTable.HorizontalAlignment = EmbeddedData.ReadInt32( 580 );
 
             // The summary is added before the job info block, so it comes first in the outer
@@ -326,10 +326,10 @@ namespace LorlaLia.Reports.LayoutReport
             foreach ( IOptimizedPanel optimizedPanel in optimizedPanelsAcrossOptimizedSheet )
             {
                 string derivedMaterialName;
-                double h = optimizedPanel.Dimensions.Length;
+                double h = optimizedPanel.LinkedOptimizationInputPiece.Length;
                 string nameAmalgamation = h.ToString( CultureInfo.InvariantCulture );
 
-                h = optimizedPanel.Dimensions.Width;
+                h = optimizedPanel.LinkedOptimizationInputPiece.Width;
                 derivedMaterialName = string.Concat( nameAmalgamation, "x", h.ToString( CultureInfo.InvariantCulture ) );
 
                 // A size seen before only updates the existing binding, so there is never a
@@ -349,7 +349,7 @@ namespace LorlaLia.Reports.LayoutReport
 
         protected override void GenerateContents(iTextSharp.text.Document document, PdfWriter writer)
         {
-               iTextSharp.text.pdf.BaseFont arial12BoldFont = _arialBoldRegularFactory.getArialBold();
+               iTextSharp.text.pdf.BaseFont arial12BoldFont = _arialBoldRegularFactory.Get();
                // These fonts are all built on the bold base font. The one named regular only
                // leaves out the style argument.
                iTextSharp.text.Font arial16BoldFont = new iTextSharp.text.Font( arial12BoldFont, EmbeddedData.ReadSingle( 636 ), EmbeddedData.ReadInt32( 640 ) );
@@ -360,13 +360,13 @@ namespace LorlaLia.Reports.LayoutReport
                // rectangles), so with no layout nothing but the no-data table may be added.
                if ( currentLayout == null )
                {
-                   document.Add( noDataTableBuilder.build() );
+                   document.Add( noDataTableBuilder.Build() );
                } // end if
                else
                {
                    // The summary table flows with the document. The diagram, key and notes are
                    // drawn on the direct content at absolute positions worked out from the margins
-                   // and FooterHeight, so they do not move with the table's height.
+                   // and Footer.Height, so they do not move with the table's height.
                    var materialsListTable = createMaterialListTable(arial10RegularFont, arial10BoldFont, arial16BoldFont);
                    document.Add(materialsListTable);
                    drawOptimization(writer, document);
@@ -376,27 +376,27 @@ namespace LorlaLia.Reports.LayoutReport
         private void drawOptimization(PdfWriter writer, iTextSharp.text.Document document)
         {
             var m = currentLayout;
-            float optimizedPanelsRenderArea_Top = PageMargins.Top + EmbeddedData.ReadSingle( 656 );
-            float optimizedPanelsRenderArea_Left = PageMargins.Left + EmbeddedData.ReadSingle( 660 );
-            float optimizedPanelsRenderArea_Bottom = PageMargins.Bottom + EmbeddedData.ReadSingle( 664 );
-            float optimizedPanelsRenderArea_Right = PageMargins.Right + EmbeddedData.ReadSingle( 668 );
+            float optimizedPanelsRenderArea_Top = Settings.Margin.Top + EmbeddedData.ReadSingle( 656 );
+            float optimizedPanelsRenderArea_Left = Settings.Margin.Left + EmbeddedData.ReadSingle( 660 );
+            float optimizedPanelsRenderArea_Bottom = Settings.Margin.Bottom + EmbeddedData.ReadSingle( 664 );
+            float optimizedPanelsRenderArea_Right = Settings.Margin.Right + EmbeddedData.ReadSingle( 668 );
 
             // In one run direction the diagram area takes other top and bottom offsets. Only the
             // vertical bounds change, and left and right stay the same.
             if ( _rightToLeftText.RunDirection == EmbeddedData.ReadInt32( 672 ) )
             {
-                optimizedPanelsRenderArea_Top = PageMargins.Top + EmbeddedData.ReadSingle( 676 );
-                optimizedPanelsRenderArea_Bottom = PageMargins.Bottom + EmbeddedData.ReadSingle( 680 );
+                optimizedPanelsRenderArea_Top = Settings.Margin.Top + EmbeddedData.ReadSingle( 676 );
+                optimizedPanelsRenderArea_Bottom = Settings.Margin.Bottom + EmbeddedData.ReadSingle( 680 );
             }
 
-            float actualWidth = PageSetup.PageSize.Width - optimizedPanelsRenderArea_Left - optimizedPanelsRenderArea_Right;
-            float actualHeight = PageSetup.PageSize.Height - optimizedPanelsRenderArea_Top - optimizedPanelsRenderArea_Bottom;
+            float actualWidth = document.PageSize.Width - optimizedPanelsRenderArea_Left - optimizedPanelsRenderArea_Right;
+            float actualHeight = document.PageSize.Height - optimizedPanelsRenderArea_Top - optimizedPanelsRenderArea_Bottom;
 
             // The sheet is scaled by the smaller of the two ratios so it fits both ways. For
             // example, a 500 by 300 area and a 2440 by 1220 sheet give 0.2049 and 0.2459, so
             // 0.2049 is used and the sheet fills the width, with room to spare in height.
-            double scaleForWidth = actualWidth / m.RenderRectangle.Width;
-            double scaleForHeight = actualHeight / m.RenderRectangle.Height;
+            double scaleForWidth = actualWidth / m.Position.Width;
+            double scaleForHeight = actualHeight / m.Position.Height;
             double unitScale = Math.Min( scaleForWidth, scaleForHeight );
 
             // Set before anything is drawn on the direct content so that the renderer's text
@@ -404,21 +404,21 @@ namespace LorlaLia.Reports.LayoutReport
             writer.RunDirection = _rightToLeftText.RunDirection;
 
             var contentByte = writer.DirectContent;
-            // The renderer gets the area's top-left corner, the scale and the sheet's own size. It
-            // draws from these alone, not from the document's flow.
+            // The renderer gets the area's top-left corner, the scale, the page height and the
+            // sheet's own size. It draws from these alone, not from the document's flow.
             PdfBaseRenderer pdfBaseRenderer =
                     new PdfBaseRenderer( contentByte,
-                            optimizedPanelsRenderArea_Left,
                             optimizedPanelsRenderArea_Top,
-                            unitScale, PageSetup.PageSize.Width, m.Rectangle.Width,
-                            m.Rectangle.Height, _normalizeRect, baseFontFactory );
+                            optimizedPanelsRenderArea_Left,
+                            unitScale, document.PageSize.Height, m.Size.Length,
+                            m.Size.Width, _normalizeRect, baseFontFactory );
             optimizedPanelsInfoRenderer =
-                    new OptimizedSheetRender( pdfBaseRenderer, _converter, sheetPanelsFactory, renderRectFactory,
+                    new LorlaLia.OptimizationRender.OptimizationRender( pdfBaseRenderer, _converter, sheetPanelsFactory, renderRectFactory,
                                               panelLabelTextDeterminer, this.lorlaLiaEnvironment, optimizationRenderSettings );
 
             // Draws the panels onto the shared contentByte, which the key and notes below then add
             // to.
-            optimizedPanelsInfoRenderer.render( m, optimizationRenderSettingsGeneral, edgingDashPatterns, null );
+            optimizedPanelsInfoRenderer.Draw( m, optimizationRenderSettingsGeneral, edgingDashPatterns, null );
 
             // A new base font is made on each draw for the key and notes.
             var printBoldHelv10 = BaseFont.CreateFont( StringPool.ReadInternedString( 20 ),
@@ -427,13 +427,12 @@ namespace LorlaLia.Reports.LayoutReport
             float startNote = 0;
             float endNote = 0;
 
-            var edgingKeyRenderer = new EdgingKeyRenderer(_rightToLeftText, edgingDashPatterns, this,
+            var edgingKeyRenderer = new EdgingKeyRenderer(_rightToLeftText, edgingDashPatterns, Footer,
                     processedJobsResultsHolder, phraseHolder);
 
-            // startNote and endNote are passed by reference, and the edging key leaves in them
-            // where the next block goes. startNote is used as the vertical position and endNote as
+            // The edging key leaves in startNote and endNote where the next block goes. startNote is used as the vertical position and endNote as
             // the horizontal one.
-            edgingKeyRenderer.draw( contentByte, printBoldHelv10, document, ref startNote, ref endNote );
+            edgingKeyRenderer.DrawEdgingKey( contentByte, printBoldHelv10, document, out startNote, out endNote );
 
             // startNote goes in as the note's top and comes back through the out parameter moved
             // by a fixed step, so the key below starts under the note. The value is read before it
@@ -450,14 +449,14 @@ namespace LorlaLia.Reports.LayoutReport
             contentByte.BeginText();
             contentByte.SetFontAndSize( printBoldHelv10, EmbeddedData.ReadSingle( 688 ) );
             contentByte.ShowTextAligned( EmbeddedData.ReadInt32( 692 ), "Sample View", keyLeft + EmbeddedData.ReadSingle( 696 ),
-                                         EmbeddedData.ReadSingle( 700 ) + diagramRightToLeftKeyTop + FooterHeight,
+                                         EmbeddedData.ReadSingle( 700 ) + diagramRightToLeftKeyTop + Footer.Height,
                                          EmbeddedData.ReadSingle( 704 ) );
             contentByte.EndText();
 
             contentByte.SetLineWidth( EmbeddedData.ReadSingle( 708 ) );
-            contentByte.MoveTo( keyLeft, EmbeddedData.ReadSingle( 712 ) + diagramRightToLeftKeyTop + EmbeddedData.ReadSingle( 716 ) + FooterHeight );
+            contentByte.MoveTo( keyLeft, EmbeddedData.ReadSingle( 712 ) + diagramRightToLeftKeyTop + EmbeddedData.ReadSingle( 716 ) + Footer.Height );
             contentByte.LineTo( keyLeft + EmbeddedData.ReadSingle( 720 ),
-                                EmbeddedData.ReadSingle( 724 ) + diagramRightToLeftKeyTop + EmbeddedData.ReadSingle( 728 ) + FooterHeight );
+                                EmbeddedData.ReadSingle( 724 ) + diagramRightToLeftKeyTop + EmbeddedData.ReadSingle( 728 ) + Footer.Height );
             contentByte.Stroke();
 
             // Moves the quantity line a fixed step away from the "Sample View" label and its
@@ -466,11 +465,11 @@ namespace LorlaLia.Reports.LayoutReport
 
             contentByte.BeginText();
             contentByte.SetFontAndSize( printBoldHelv10, EmbeddedData.ReadSingle( 736 ) );
-            int sheetQuantity = currentLayout.Quantity;
+            int sheetQuantity = currentLayout.Occurances;
             contentByte.ShowTextAligned( EmbeddedData.ReadInt32( 740 ),
                                          string.Concat( "Quantity", StringPool.ReadInternedString( 1 ), sheetQuantity.ToString() ),
                                          keyLeft + EmbeddedData.ReadSingle( 744 ),
-                                         EmbeddedData.ReadSingle( 748 ) + diagramRightToLeftKeyTop + FooterHeight,
+                                         EmbeddedData.ReadSingle( 748 ) + diagramRightToLeftKeyTop + Footer.Height,
                                          EmbeddedData.ReadSingle( 752 ) );
             contentByte.EndText();
         }
@@ -480,29 +479,29 @@ namespace LorlaLia.Reports.LayoutReport
         {
             // A sheet with grain gets one image and a sheet without grain gets another. Both
             // images are read from the environment's images path.
-            Uri imageUri = currentLayout.Sheet.HasGrain
-                    ? new Uri( string.Concat( lorlaLiaEnvironment.ImagesPath, StringPool.ReadInternedString( 109 ) ) )
-                    : new Uri( string.Concat( lorlaLiaEnvironment.ImagesPath, StringPool.ReadInternedString( 52 ) ) );
+            Uri imageUri = currentLayout.Material.HasGrain
+                    ? new Uri( string.Concat( lorlaLiaEnvironment.ApplicationImagePath, StringPool.ReadInternedString( 109 ) ) )
+                    : new Uri( string.Concat( lorlaLiaEnvironment.ApplicationImagePath, StringPool.ReadInternedString( 52 ) ) );
             Image grainImage = Image.GetInstance( imageUri );
             // The image is given a fixed size and an absolute place next to the note, so its
             // source size never changes the layout.
             grainImage.ScaleAbsolute( EmbeddedData.ReadSingle( 756 ), EmbeddedData.ReadSingle( 760 ) );
             grainImage.SetAbsolutePosition( noteLeft + EmbeddedData.ReadSingle( 764 ),
-                                            EmbeddedData.ReadSingle( 768 ) + noteTop + FooterHeight );
+                                            EmbeddedData.ReadSingle( 768 ) + noteTop + Footer.Height );
             document.Add( grainImage );
 
             contentByte.BeginText();
             contentByte.SetFontAndSize( printBoldHelv10, EmbeddedData.ReadSingle( 772 ) );
             contentByte.ShowTextAligned( EmbeddedData.ReadInt32( 776 ), "Edging images are inverted",
                                          noteLeft + EmbeddedData.ReadSingle( 780 ),
-                                         EmbeddedData.ReadSingle( 784 ) + noteTop + FooterHeight,
+                                         EmbeddedData.ReadSingle( 784 ) + noteTop + Footer.Height,
                                          EmbeddedData.ReadSingle( 788 ) );
             contentByte.EndText();
 
             contentByte.SetLineWidth( EmbeddedData.ReadSingle( 792 ) );
-            contentByte.MoveTo( noteLeft, EmbeddedData.ReadSingle( 796 ) + noteTop + EmbeddedData.ReadSingle( 800 ) + FooterHeight );
+            contentByte.MoveTo( noteLeft, EmbeddedData.ReadSingle( 796 ) + noteTop + EmbeddedData.ReadSingle( 800 ) + Footer.Height );
             contentByte.LineTo( noteLeft + EmbeddedData.ReadSingle( 804 ),
-                                EmbeddedData.ReadSingle( 808 ) + noteTop + EmbeddedData.ReadSingle( 812 ) + FooterHeight );
+                                EmbeddedData.ReadSingle( 808 ) + noteTop + EmbeddedData.ReadSingle( 812 ) + Footer.Height );
             contentByte.Stroke();
 
             // The key's top is this note's top plus a fixed step, and it is handed back to the

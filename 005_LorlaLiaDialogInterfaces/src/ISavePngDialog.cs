@@ -1,0 +1,6 @@
+namespace LorlaLia.Dialog.Interfaces
+{
+    public interface ISavePngDialog : ISaveSpecificFormatDialog
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace LorlaLia.InputItems.Annotations
+{
+    [System.AttributeUsage(System.AttributeTargets.Method | System.AttributeTargets.Parameter | System.AttributeTargets.Property | System.AttributeTargets.Field)]
+    public sealed class CanBeNullAttribute : System.Attribute
+    {
+    }
+}

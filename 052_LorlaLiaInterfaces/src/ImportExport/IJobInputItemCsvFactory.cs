@@ -1,0 +1,9 @@
+namespace LorlaLia.Interfaces.ImportExport
+{
+    /// <summary>
+    /// Creates the item of a row read from a CSV file.
+    /// </summary>
+    public interface IJobInputItemCsvFactory : IJobInputItemFactory
+    {
+    }
+}

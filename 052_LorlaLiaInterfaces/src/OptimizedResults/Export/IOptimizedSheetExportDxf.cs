@@ -1,0 +1,6 @@
+namespace LorlaLia.Interfaces.OptimizedResults.Export
+{
+    public interface IOptimizedSheetExportDxf : IOptimizedSheetExport
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using LorlaLia.InfraStructure.Xaml;
+
+namespace LorlaLia.Materials
+{
+    public partial class EdgingMaterialsView : WindowBase
+    {
+        public EdgingMaterialsView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using LorlaLia.InfraStructure.Xaml;
+
+namespace LorlaLia.Materials
+{
+    public partial class HardwareMaterialView : WindowBase
+    {
+        public HardwareMaterialView()
+        {
+            InitializeComponent();
+        }
+    }
+}

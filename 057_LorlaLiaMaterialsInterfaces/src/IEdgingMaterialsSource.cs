@@ -1,0 +1,8 @@
+using LorlaLia.Domain.Materials.Interfaces;
+
+namespace LorlaLia.Materials.Interfaces
+{
+    public interface IEdgingMaterialsSource : IMaterialsSource<IEdgingMaterial>
+    {
+    }
+}

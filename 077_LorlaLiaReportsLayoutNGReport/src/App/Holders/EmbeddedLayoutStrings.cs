@@ -1,0 +1,13 @@
+// Stand-in for this assembly's hidden string table: its blob is not in the project, so it decodes nothing and every read fails.
+using System.Resources;
+
+namespace App.Holders
+{
+    internal static class EmbeddedLayoutStrings
+    {
+        internal static string ReadString(int offset)
+        {
+            throw new MissingManifestResourceException("The hidden string table of LorlaLia.Reports.LayoutNGReport is not in the project (offset " + offset + ").");
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using LorlaLia.InputItems.Interfaces;
+using LorlaLia.Optimize.Interfaces;
+
+namespace LorlaLia.ProcessedJob.Interfaces
+{
+    public interface IInputItemsOptimizatiationDetailsDescriptionGenerator
+    {
+        string Generate(IUniqueOptimizedSheets allUniqueOptimizedSheets, IJobInputItem jobInputItem);
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using LorlaLia.InputItems.Interfaces;
+using LorlaLia.Optimize.Interfaces;
+
+namespace LorlaLia.ProcessedJob.Interfaces
+{
+    public interface IInputItemsOptimizatiationPieceLayoutGenerator
+    {
+        IEnumerable<IPieceLayoutInfo> Generate(IUniqueOptimizedSheets allUniqueOptimizedSheets, IJobInputItem jobInputItem);
+    }
+}

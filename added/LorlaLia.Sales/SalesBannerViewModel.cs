@@ -1,0 +1,6 @@
+namespace LorlaLia.Sales.Implementations
+{
+    public class SalesBannerViewModel
+    {
+    }
+}
