@@ -6,18 +6,17 @@
 using LorlaLia.Domain.Job.Interfaces;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Interfaces;
-using LorlaLia.Versioning.Interfaces;
 using Properties = LorlaLia.Languages.Properties.Resources;
 
 namespace LorlaLia
 {
     public class ApplicationTitle: IApplicationTitle
     {
-        readonly ILorlaLiaVersion _version;
+        readonly IVersion _version;
         readonly IJobFile _jobFile;
         readonly ILorlaLiaEnvironment _lorlaLiaEnvironment;
 
-        public ApplicationTitle(ILorlaLiaVersion version,IJobFile jobFile,ILorlaLiaEnvironment lorlaLiaEnvironment)
+        public ApplicationTitle(IVersion version,IJobFile jobFile,ILorlaLiaEnvironment lorlaLiaEnvironment)
         {
             _lorlaLiaEnvironment = lorlaLiaEnvironment;
             _version = version;

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using A;
-using LorlaLia.Dialog.Implementations.Jobs;
+using LorlaLia.Jobs;
 using LorlaLia.Interfaces;
 
 namespace LorlaLia
@@ -68,12 +68,12 @@ namespace LorlaLia
 
         private bool OpenLorlaLia3Argument(String arg)
         {
-            return (arg.IsEqualTo(versionArg) && arg.IsEqualTo(getVersionArg) && arg.IsEqualTo(runningArg));
+            return (arg.Equals(versionArg) && arg.Equals(getVersionArg) && arg.Equals(runningArg));
         }
 
         private bool LorlaLia3ArgumentWithFile(String arg)
         {
-            return arg.IsEqualTo(versionArg);
+            return arg.Equals(versionArg);
         }
     }
 }

@@ -11,91 +11,100 @@
  * resolution.
  */
 using Autofac;
+using Licensing.Core;
 using log4net;
+using LorlaLia.About;
 using LorlaLia.Analytics.ContainerBindings;
 using LorlaLia.CLI.ContainerBindings;
 using LorlaLia.CLI.Implementations;
 using LorlaLia.Core.ContainerBindings;
+using LorlaLia.Csv;
+using LorlaLia.Csv.Interfaces;
+using LorlaLia.Customers;
 using LorlaLia.DataFiles.ContainerBindings;
-using LorlaLia.Dialog.Implementations;
-using LorlaLia.Dialog.Implementations.CabMaster;
-using LorlaLia.Dialog.Implementations.ExportRender.Export;
-using LorlaLia.Dialog.Implementations.Factories;
-using LorlaLia.Dialog.Implementations.General;
-using LorlaLia.Dialog.Implementations.GrainMatch.Render;
-using LorlaLia.Dialog.Implementations.ImportExport;
-using LorlaLia.Dialog.Implementations.ImportExport.Clipboard;
-using LorlaLia.Dialog.Implementations.ImportExport.Csv;
-using LorlaLia.Dialog.Implementations.ImportExport.Excel;
-using LorlaLia.Dialog.Implementations.ImportExport.Xml.CsvSettings.Export;
-using LorlaLia.Dialog.Implementations.ImportExport.Xml.CsvSettings.Import;
-using LorlaLia.Dialog.Implementations.InputItems;
-using LorlaLia.Dialog.Implementations.InputItems.Export.Csv;
-using LorlaLia.Dialog.Implementations.InputItems.Export.Excel;
-using LorlaLia.Dialog.Implementations.InputItems.Import;
-using LorlaLia.Dialog.Implementations.Jobs;
-using LorlaLia.Dialog.Implementations.Jobs.CreateNewJob;
-using LorlaLia.Dialog.Implementations.Jobs.OpenJob;
-using LorlaLia.Dialog.Implementations.Jobs.SaveJob;
-using LorlaLia.Dialog.Implementations.Jobs.SaveJobAs;
-using LorlaLia.Dialog.Implementations.KdMax;
-using LorlaLia.Dialog.Implementations.Library;
-using LorlaLia.Dialog.Implementations.MassChange;
-using LorlaLia.Dialog.Implementations.Materials.Export.Csv;
-using LorlaLia.Dialog.Implementations.Materials.Import.Csv;
-using LorlaLia.Dialog.Implementations.OptimizedResults;
-using LorlaLia.Dialog.Implementations.Print;
-using LorlaLia.Dialog.Implementations.Render;
-using LorlaLia.Dialog.Implementations.Services;
-using LorlaLia.Dialog.Implementations.SketchUp;
-using LorlaLia.Dialog.Implementations.SummarizedResults;
-using LorlaLia.Dialog.Implementations.Support;
+using LorlaLia.Dialog;
+using LorlaLia.Dialog.Interfaces;
 using LorlaLia.Domain.ContainerBindings;
+using LorlaLia.Domain.Job.Dialogs;
 using LorlaLia.Domain.Job.Interfaces;
+using LorlaLia.Domain.Library;
+using LorlaLia.Domain.Library.Interfaces;
 using LorlaLia.Domain.Materials.Interfaces;
+using LorlaLia.Dxf;
+using LorlaLia.Experimental;
 using LorlaLia.Exports.ContainerBindings;
+using LorlaLia.Factories;
 using LorlaLia.Imports.ContainerBindings;
-using LorlaLia.Imports.Interfaces;
+using LorlaLia.ImportExport;
+using LorlaLia.ImportExport.Clipboard;
+using LorlaLia.ImportExport.Csv;
+using LorlaLia.Infrastructure;
 using LorlaLia.Infrastructure.ContainerBindings;
-using LorlaLia.Infrastrucutre.Xaml.Interfaces;
-using LorlaLia.Infrastrucutre.Xaml.Interfaces.AutoComplete;
+using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Infrastructure.Interfaces.Csv;
-using LorlaLia.Infrastructure.Xaml.Interfaces.OptimizationLayoutRenderer;
-using LorlaLia.InfraStructure.Xaml.Implementations;
-using LorlaLia.InfraStructure.Xaml.Implementations.Input;
-using LorlaLia.InfraStructure.Xaml.Implementations.OptimizationLayoutRenderer;
+using LorlaLia.InfraStructure.Xaml;
+using LorlaLia.Infrastrucutre.Xaml.Interfaces.AutoComplete;
+using LorlaLia.InputItems;
 using LorlaLia.InputItems.ContainerBindings;
+using LorlaLia.InputItems.Export;
+using LorlaLia.InputItems.Import;
 using LorlaLia.InputItems.Interfaces;
-using LorlaLia.InputItemsBaseTemplate.Interfaces;
+using LorlaLia.InputItems.MassChanges;
 using LorlaLia.Interfaces;
-using LorlaLia.Interfaces.CabMaster;
 using LorlaLia.Interfaces.Clipboard;
-using LorlaLia.Interfaces.Dialog;
-using LorlaLia.Interfaces.Export;
+using LorlaLia.Interfaces.Csv;
 using LorlaLia.Interfaces.Import;
 using LorlaLia.Interfaces.ImportExport;
 using LorlaLia.Interfaces.InputItems;
-using LorlaLia.Interfaces.InputItems.Import;
 using LorlaLia.Interfaces.Jobs;
 using LorlaLia.Interfaces.Jobs.CreateNewJob;
 using LorlaLia.Interfaces.Jobs.OpenJob;
 using LorlaLia.Interfaces.Jobs.SaveJobAs;
-using LorlaLia.Interfaces.KdMax;
-using LorlaLia.Interfaces.Materials.Import.Csv;
 using LorlaLia.Interfaces.OptimizedResults.Export;
+using LorlaLia.Interfaces.Print;
 using LorlaLia.Interfaces.Render;
 using LorlaLia.Interfaces.Services;
 using LorlaLia.Interfaces.Support;
+using LorlaLia.Jobs;
+using LorlaLia.Jobs.CreateNewJob;
+using LorlaLia.Jobs.OpenJob;
+using LorlaLia.Jobs.SaveJobAs;
+using LorlaLia.LabourResources;
 using LorlaLia.Languages;
-using LorlaLia.Licensing.ContainerBindings;
+using LorlaLia.Library;
+using LorlaLia.Licensing.Interfaces;
+using LorlaLia.MassAction.ChangeAllMaterials;
+using LorlaLia.Materials;
+using LorlaLia.Materials.Csv;
+using LorlaLia.Materials.Interfaces;
 using LorlaLia.Menu;
+using LorlaLia.OptimizationRender;
+using LorlaLia.OptimizationRender.BaseRenderers;
+using LorlaLia.OptimizationRender.General;
+using LorlaLia.OptimizationRender.Interfaces;
+using LorlaLia.OptimizedResults;
+using LorlaLia.OptimizedResults.Export;
 using LorlaLia.Optimize.ContainerBindings;
 using LorlaLia.OSEnvironment.ContainerBindings;
 using LorlaLia.Presentation.ContainerBindings;
-using LorlaLia.Report.Interfaces;
+using LorlaLia.Presentation.Settings;
+using LorlaLia.Presentation.Settings.General;
+using LorlaLia.Presentation.Settings.Interfaces;
+using LorlaLia.Print;
+using LorlaLia.ProcessedJob;
+using LorlaLia.ProcessedJob.Interfaces;
 using LorlaLia.Reports.ContainerBindings;
 using LorlaLia.Sales.ContainerBindings;
+using LorlaLia.Sales.Implementations;
+using LorlaLia.Services;
+using LorlaLia.SummarizedResults;
+using LorlaLia.Support;
+using LorlaLia.Themes;
+using LorlaLia.UpdatesAvailable;
 using LorlaLia.Versioning.ContainerBindings;
+using LorlaLia.Versioning.Interfaces;
+using LorlaLia.Wrappers;
+using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Events;
 
 namespace LorlaLia
@@ -183,7 +192,7 @@ namespace LorlaLia
             builder.RegisterModule(new AnalyticsContainerBindings());
             // The minute count from GetCrackDetectTimerReductionInMinutes is passed unchanged. It
             // is 0 when the option is absent or its argument is not an integer.
-            builder.RegisterModule(new LicenseContainerBindings(crackDetectReductionInMinutes));
+            builder.RegisterModule(new LicensingModule(crackDetectReductionInMinutes));
             builder.RegisterModule(new OptimizeContainerBindings());
             builder.RegisterModule(new DomainContainerBindings());
             builder.RegisterModule(new DataFilesContainerBindings());
@@ -196,19 +205,12 @@ namespace LorlaLia
             // creates a new instance for every resolution. SingleInstance gives one shared
             // instance per registration, not per type, so a type registered twice has two separate
             // shared instances.
-            builder.RegisterType<OpenDialogCreationFactory>().As<IOpenDialogCreationFactory>().SingleInstance();
-            builder.RegisterType<SaveDialogCreationFactory>().As<ISaveDialogCreationFactory>().SingleInstance();
 
             // ILanguage was already registered inside RegisterLanguages, which ran earlier, so
             // this later registration becomes the default. Each SingleInstance registration keeps
             // its own object, so resolving IEnumerable<ILanguage> yields two distinct Language
             // instances.
             builder.RegisterType<Language>().As<ILanguage>().SingleInstance();
-            // No lifetime is set, so every consumer of the interface gets a new
-            // DefaultPanelLabelTextDeterminer. The same class is registered again further down by
-            // its concrete type as SingleInstance. Asking by class therefore returns one shared
-            // object, while asking by interface returns a fresh one each time.
-            builder.RegisterType<DefaultPanelLabelTextDeterminer>().As<IDefaultPanelLabelTextDeterminer>();
             // The same class is registered again below by its concrete type. The two registrations
             // hold separate singletons, so state kept in the one behind the interface is not
             // visible through the class-typed one.
@@ -219,7 +221,6 @@ namespace LorlaLia
             builder.RegisterType<LibraryRepositoryWriter>().As<ILibraryRepositoryWriter>();
             builder.RegisterType<LibraryRepositoryReader>().As<ILibraryRepositoryReader>();
             builder.RegisterType<PanelPreviewGroovingRenderer>().As<IDefaultPanelPreviewGroovingRenderer>();
-            builder.RegisterType<SetupWizardSettingsOptionSelectorViewModelDialogFactory>().As<SetupWizardSettingsOptionSelectorViewModelDialogFactory>();
             // Has a transient lifetime: each resolution of ILorlaLiaApplication constructs a fresh
             // LorlaLiaApplication along with its dependencies.
             builder.RegisterType<LorlaLiaApplication>().As<ILorlaLiaApplication>();
@@ -235,37 +236,21 @@ namespace LorlaLia
             builder.RegisterType<OptimizationSettingsGroovingSelectorFactory>().As<IOptimizationSettingsGroovingSelectorFactory>().SingleInstance();
             builder.RegisterType<OpenJobFileRequest>().As<IOpenJobFileRequest>().SingleInstance();
             // Shared and resolvable only by class, so every component that asks for
-            // AppEnvironmentLogger gets the same instance.
-            builder.RegisterType<AppEnvironmentLogger>().As<AppEnvironmentLogger>().SingleInstance();
+            // AppEnviromentLogger gets the same instance.
+            builder.RegisterType<AppEnviromentLogger>().As<AppEnviromentLogger>().SingleInstance();
 
             builder.RegisterType<FileExtensions>().As<IFileExtensions>().SingleInstance();
-            // Both KdMax import actions are registered by concrete type only. A consumer must name
-            // the specific one it needs, because nothing here picks between them.
-            builder.RegisterType<InputItemsImportKdMaxPreVersion6_1Action>().As<InputItemsImportKdMaxPreVersion6_1Action>().SingleInstance();
-            builder.RegisterType<InputItemsImportKdMaxVersion6_1Action>().As<InputItemsImportKdMaxVersion6_1Action>().SingleInstance();
-            builder.RegisterType<InputItemsImportCabMaster>().As<InputItemsImportCabMaster>().SingleInstance();
-            builder.RegisterType<InputItemsImportSketchUp>().As<InputItemsImportSketchUp>().SingleInstance();
-            builder.RegisterType<InputItemsImportCsvAction>().As<IInputItemsImportCsvAction>().SingleInstance();
-            // Fully qualified names pin the exact implementation and interface among the many
-            // imported namespaces. This pair maps the CSV export action to its interface; the next
-            // line does the same for Excel.
-            builder.RegisterType<LorlaLia.Dialog.Implementations.InputItems.Export.Csv.InputItemsExportCsvAction>().As<LorlaLia.Interfaces.InputItems.Export.IInputItemsExportCsvAction>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.InputItems.Export.Excel.InputItemsExportExcelAction>().As<LorlaLia.Interfaces.InputItems.Export.IInputItemsExportExcelAction>().SingleInstance();
+            builder.RegisterType<InputItemsImportCsvAction>().As<IInputItemsImportAction>().SingleInstance();
             builder.RegisterType<InputItemsImportSelectionDialog>().As<InputItemsImportSelectionDialog>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.InputItems.Export.InputItemsExportSelectionDialog>().As<LorlaLia.Dialog.Implementations.InputItems.Export.InputItemsExportSelectionDialog>().SingleInstance();
-            // RowSplitterClipboard is registered again later under IRowSplitter. Each registration
-            // has its own singleton, so consumers of IRowSplitterClipboard and of IRowSplitter
-            // hold different objects.
-            builder.RegisterType<RowSplitterClipboard>().As<IRowSplitterClipboard>().SingleInstance();
-            builder.RegisterType<PieceNameAutoCompleteItems>().As<IPieceNameAutoCompleteItems>().SingleInstance();
-            builder.RegisterType<PieceNotesAutoCompleteItems>().As<IPieceNotesAutoCompleteItems>().SingleInstance();
+            builder.RegisterType<LorlaLia.InputItems.Export.InputItemsExportSelectionDialog>().As<LorlaLia.InputItems.Export.InputItemsExportSelectionDialog>().SingleInstance();
+            builder.RegisterType<PieceNameAutoCompleteItems>().As<IAutoCompleteItems>().SingleInstance();
             builder.RegisterType<LanguageSettingsChangedNotification>().As<ILanguageSettingsChangedNotification>().SingleInstance();
             builder.RegisterType<StartupPromptDefaultLanguage>().As<StartupPromptDefaultLanguage>().SingleInstance();
             // Shared and resolved by class; a single DefaultMaterialsCreator instance serves every
             // consumer for the container's lifetime.
             builder.RegisterType<DefaultMaterialsCreator>().As<DefaultMaterialsCreator>().SingleInstance();
             builder.RegisterType<CustomersViewModelFactory>().As<CustomersViewModelFactory>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.CustomerViewModelFactory>().As<LorlaLia.Dialog.Implementations.CustomerViewModelFactory>().SingleInstance();
+            builder.RegisterType<CustomerViewModelFactory>().As<CustomerViewModelFactory>().SingleInstance();
             // This concrete-type registration keeps an instance separate from the
             // ITaxSettingsSelectorFactory registration near the top of the list.
             builder.RegisterType<TaxSettingsSelectorFactory>().As<TaxSettingsSelectorFactory>().SingleInstance();
@@ -276,15 +261,12 @@ namespace LorlaLia
             builder.RegisterType<ImageValidator>().As<ImageValidator>().SingleInstance();
             builder.RegisterType<ImageOpenDialogFactory>().As<ImageOpenDialogFactory>().SingleInstance();
             builder.RegisterType<MeasurementSettingsChangedNotification>().As<IMeasurementSettingsChangedNotification>().SingleInstance();
-            // Shares no instance with the interface registration of the same class near the top,
-            // which is transient.
-            builder.RegisterType<DefaultPanelLabelTextDeterminer>().As<DefaultPanelLabelTextDeterminer>().SingleInstance();
-            builder.RegisterType<MissingMaterialReplacerDialogFactory>().As<IMissingMaterialReplacerDialogFactory>().SingleInstance();
+            builder.RegisterType<PanelLabelTextDeterminer>().As<PanelLabelTextDeterminer>().SingleInstance();
             builder.RegisterType<CustomerSelectorViewDialogFactory>().As<CustomerSelectorViewDialogFactory>().SingleInstance();
             builder.RegisterType<MassChangeSelectionDialog>().As<MassChangeSelectionDialog>().SingleInstance();
             builder.RegisterType<SpecificFileTypeSaveFileDialogFactory>().As<ISpecificFileTypeSaveFileDialogFactory>().SingleInstance();
             builder.RegisterType<ZipSaveDialogFactory>().As<IZipSaveDialogFactory>().SingleInstance();
-            // Each material kind (hardware, edging, sheet and labour resource) has a matching CSV
+            // Each material kind (hardware, edging and sheet) has a matching CSV
             // import type and export type. All of them are registered by concrete type and shared.
             builder.RegisterType<ImportHardwareMaterialsFromCsv>().As<ImportHardwareMaterialsFromCsv>().SingleInstance();
             builder.RegisterType<ExportHardwareMaterialsAsCsv>().As<ExportHardwareMaterialsAsCsv>().SingleInstance();
@@ -292,12 +274,8 @@ namespace LorlaLia
             builder.RegisterType<ExportEdgingMaterialsAsCsv>().As<ExportEdgingMaterialsAsCsv>().SingleInstance();
             builder.RegisterType<ImportSheetMaterialsFromCsv>().As<ImportSheetMaterialsFromCsv>().SingleInstance();
             builder.RegisterType<ExportSheetMaterialsAsCsv>().As<ExportSheetMaterialsAsCsv>().SingleInstance();
-            builder.RegisterType<ExportLabourResourcesAsCsv>().As<ExportLabourResourcesAsCsv>().SingleInstance();
-            builder.RegisterType<ImportLabourResourcesFromCsv>().As<ImportLabourResourcesFromCsv>().SingleInstance();
-            builder.RegisterType<SaveDialogFactory>().As<ISaveDialogFactory>().SingleInstance();
             builder.RegisterType<CurrencySelectorViewModelDialogFactory>().As<CurrencySelectorViewModelDialogFactory>().SingleInstance();
             builder.RegisterType<CsvSaveDialogFactory>().As<ICsvSaveDialogFactory>().SingleInstance();
-            builder.RegisterType<ExcelSaveDialogFactory>().As<IExcelSaveDialogFactory>().SingleInstance();
             builder.RegisterType<LibraryItemsViewModelFactory>().As<LibraryItemsViewModelFactory>().SingleInstance();
             builder.RegisterType<LibraryItemFactory>().As<ILibraryItemFactory>().SingleInstance();
             // Transient, so each resolution of ILibraryItem gives a new item. LibraryItemFactory,
@@ -316,8 +294,7 @@ namespace LorlaLia
             builder.RegisterType<ExportAllUniqueLayoutsToDirectory>().As<IExportAllUniqueLayoutsToDirectory>().SingleInstance();
             builder.RegisterType<SelectDirectoryDialogWrapper>().As<ISelectDirectoryDialogWrapper>().SingleInstance();
             builder.RegisterType<OptimizationDiagramExportAllLayoutsRequest>().As<IOptimizationDiagramExportAllLayoutsRequest>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.ExportRender.Export.ExportLayoutsDialog>().As<LorlaLia.Dialog.Implementations.ExportRender.Export.ExportLayoutsDialog>().SingleInstance();
-            builder.RegisterType<SendToMachineDialog>().As<SendToMachineDialog>().SingleInstance();
+            builder.RegisterType<LorlaLia.OptimizedResults.Export.ExportLayoutsDialog>().As<LorlaLia.OptimizedResults.Export.ExportLayoutsDialog>().SingleInstance();
             builder.RegisterType<AvailableExportFormatsFactory>().As<AvailableExportFormatsFactory>().SingleInstance();
             // The on-new-canvas renderer is exposed through its interface.
             // CanvasOptimizationLayoutRenderer further down is registered only by class, so the
@@ -333,16 +310,8 @@ namespace LorlaLia
             builder.RegisterType<SaveDxfDialog>().As<ISaveDxfDialog>().SingleInstance();
             builder.RegisterType<SaveDialog>().As<ISaveDialog>().SingleInstance();
             builder.RegisterType<PromptDialog>().As<IPromptDialog>().SingleInstance();
-            builder.RegisterType<LorlaLia.InfraStructure.Xaml.Implementations.Timer.TimerOnUIThreadFactory>().As<ITimerOnUIThreadFactory>().SingleInstance();
-            // IInputItemAddDeterminer is registered twice in a row, the second time through a
-            // fully qualified type name. Whatever type each name binds to, the second registration
-            // is the default for a single dependency. IEnumerable<IInputItemAddDeterminer> yields
-            // both, each as its own singleton.
-            builder.RegisterType<InputItemAddDeterminer>().As<IInputItemAddDeterminer>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.InputItems.InputItemAddDeterminer>().As<IInputItemAddDeterminer>().SingleInstance();
+            builder.RegisterType<TimerOnUIThreadFactory>().As<Infrastrucutre.Xaml.Interfaces.ITimerOnUIThreadFactory>().SingleInstance();
             builder.RegisterType<InputItemAdd>().As<IInputItemAdd>().SingleInstance();
-            builder.RegisterType<AddInputItemRequest>().As<IAddInputItemRequest>().SingleInstance();
-            builder.RegisterType<ChangeToInputItemsTabRequest>().As<IChangeToInputItemsTabRequest>().SingleInstance();
             builder.RegisterType<DefaultInputItemAdder>().As<IDefaultInputItemAdder>().SingleInstance();
             builder.RegisterType<OptimizeRunner>().As<IOptimizeRunner>().SingleInstance();
             // Registered once and shared, so every consumer works on the same IInputItemCollection
@@ -350,7 +319,6 @@ namespace LorlaLia
             builder.RegisterType<InputItemCollection>().As<IInputItemCollection>().SingleInstance();
 
             builder.RegisterType<CsvOpenDialogFactory>().As<ICsvOpenDialogFactory>().SingleInstance();
-            builder.RegisterType<XmlOpenDialogFactory>().As<IXmlOpenDialogFactory>().SingleInstance();
             builder.RegisterType<CsvExportSettingsSelectorViewFactory>().As<CsvExportSettingsSelectorViewFactory>().SingleInstance();
             builder.RegisterType<MaterialSubSizeDialog>().As<MaterialSubSizeDialog>().SingleInstance();
             builder.RegisterType<SheetSubSizeViewModelFactory>().As<SheetSubSizeViewModelFactory>().SingleInstance();
@@ -374,7 +342,6 @@ namespace LorlaLia
             builder.RegisterType<JobMaterialsChangedNotification>().As<IJobMaterialsChangedNotification>().SingleInstance();
             builder.RegisterType<OptimizationLayoutCanvasFactory>().As<OptimizationLayoutCanvasFactory>().SingleInstance();
             builder.RegisterType<CanvasOptimizationLayoutRenderer>().As<CanvasOptimizationLayoutRenderer>().SingleInstance();
-            builder.RegisterType<GrainMatchPreviewRenderer>().As<GrainMatchPreviewRenderer>().SingleInstance();
             builder.RegisterType<OptimizationDiagramZoomRequest>().As<IOptimizationDiagramZoomRequest>().SingleInstance();
             builder.RegisterType<ScaleToView>().As<IScaleToView>().SingleInstance();
             builder.RegisterType<Zoom>().As<IZoom>().SingleInstance();
@@ -382,43 +349,37 @@ namespace LorlaLia
             builder.RegisterType<OptimizationDiagramRotateRequest>().As<IOptimizationDiagramRotateRequest>().SingleInstance();
             builder.RegisterType<OptimizationDiagramFlipRequest>().As<IOptimizationDiagramFlipRequest>().SingleInstance();
             builder.RegisterType<OptimizationDiagramScaleToFitRequest>().As<IOptimizationDiagramScaleToFitRequest>().SingleInstance();
-            builder.RegisterType<OptimizedResultsRenderSideBarViewModel>().As<OptimizedResultsRenderSideBarViewModel>().SingleInstance();
-            // ShowOptimizationEngineSettingsRequest is the type behind
+            builder.RegisterType<TabOptimizedResultsRenderSideBarViewModel>().As<TabOptimizedResultsRenderSideBarViewModel>().SingleInstance();
+            // ShowOptimizationTimeSettingsRequest is the type behind
             // IShowOptimizationTimeSettingsRequest, so code that asks for that interface gets this
             // class.
-            builder.RegisterType<ShowOptimizationEngineSettingsRequest>().As<IShowOptimizationTimeSettingsRequest>().SingleInstance();
+            builder.RegisterType<ShowOptimizationTimeSettingsRequest>().As<IShowOptimizationTimeSettingsRequest>().SingleInstance();
             // Each change or completion notification is a single shared object. A component that
             // raises one and the components that listen to it resolve the same instance.
             builder.RegisterType<OptimizationSettingsChangedNotification>().As<IOptimizationSettingsChangedNotification>().SingleInstance();
             builder.RegisterType<OptimizationMaterialChangedNotification>().As<IOptimizationMaterialChangedNotification>().SingleInstance();
             builder.RegisterType<OptimizationLayoutChangedNotification>().As<IOptimizationLayoutChangedNotification>().SingleInstance();
             builder.RegisterType<OptimizationCompletedNotification>().As<IOptimizationCompletedNotification>().SingleInstance();
-            builder.RegisterType<OptimizedResultsOverlayViewModel>().As<OptimizedResultsOverlayViewModel>().SingleInstance();
+            builder.RegisterType<TabOptimizedResultsOverlayViewModel>().As<TabOptimizedResultsOverlayViewModel>().SingleInstance();
             // The PNG and cuts DXF prompt types are registered here by interface and again later
             // by class. Those are separate registrations with separate singletons.
             builder.RegisterType<PromptOptimizedSheetExportPng>().As<IPromptOptimizedSheetExportPng>().SingleInstance();
             builder.RegisterType<PromptOptimizedSheetExportCutsDxf>().As<IPromptOptimizedSheetExportDxf>().SingleInstance();
             builder.RegisterType<PromptOptimizedSheetExportPanelsDxf>().As<IPromptOptimizedSheetExportPanelsDxf>().SingleInstance();
-            builder.RegisterType<OptimizedResultsRenderAreaViewModel>().As<OptimizedResultsRenderAreaViewModel>().SingleInstance();
-            builder.RegisterType<OptimizedResultsBottomNavigationViewModel>().As<OptimizedResultsBottomNavigationViewModel>().SingleInstance();
-            builder.RegisterType<OptimizedResultsReoptimizeOverlayViewModel>().As<OptimizedResultsReoptimizeOverlayViewModel>().SingleInstance();
-            builder.RegisterType<OptimizedResultsExpansionLegendViewModel>().As<OptimizedResultsExpansionLegendViewModel>().SingleInstance();
-            builder.RegisterType<OptimizedResultsAddInputItemOverlayViewModel>().As<OptimizedResultsAddInputItemOverlayViewModel>().SingleInstance();
+            builder.RegisterType<TabOptimizedResultsRenderArea>().As<TabOptimizedResultsRenderArea>().SingleInstance();
+            builder.RegisterType<TabOptimizedResultsBottomNavigationViewModel>().As<TabOptimizedResultsBottomNavigationViewModel>().SingleInstance();
+            builder.RegisterType<TabOptimizedResultsReoptimizeOverlayViewModel>().As<TabOptimizedResultsReoptimizeOverlayViewModel>().SingleInstance();
+            builder.RegisterType<TabOptimizedResultsAddInputItemOverlayViewModel>().As<TabOptimizedResultsAddInputItemOverlayViewModel>().SingleInstance();
             builder.RegisterType<InputItemsAdder>().As<IInputItemsAdder>().SingleInstance();
             builder.RegisterType<FileOpenJob>().As<IFileOpenJob>().SingleInstance();
             // CsvSheetMaterialSourceFactory is registered again further down with the same class
             // and lifetime. The later registration is the default, and the two keep separate
             // instances.
             builder.RegisterType<CsvSheetMaterialSourceFactory>().As<CsvSheetMaterialSourceFactory>().SingleInstance();
-            builder.RegisterType<OpenJob>().As<IOpenJob>().SingleInstance();
-            builder.RegisterType<InputItemDragDropHandler>().As<IInputItemDragDropHandler>().SingleInstance();
             builder.RegisterType<PromptOpenJobService>().As<IPromptOpenJobService>().SingleInstance();
             builder.RegisterType<JobOpenFileFactory>().As<IJobOpenFileFactory>().SingleInstance();
-            builder.RegisterType<OpenJobActionFactory>().As<IOpenJobActionFactory>().SingleInstance();
             builder.RegisterType<JobPersistanceNotification>().As<IJobPersistanceNotification>().SingleInstance();
             builder.RegisterType<JobLoaderNotification>().As<IJobLoaderNotification>().SingleInstance();
-            builder.RegisterType<LastAddedItemCache>().As<ILastAddedItemCache>().SingleInstance();
-            builder.RegisterType<InputItemAddFactory>().As<IInputItemAddFactory>().SingleInstance();
             builder.RegisterType<JobFileExists>().As<IJobFileExists>().SingleInstance();
             builder.RegisterType<JobSave>().As<IJobSave>().SingleInstance();
             builder.RegisterType<JobSaveAs>().As<IJobSaveAs>().SingleInstance();
@@ -430,95 +391,51 @@ namespace LorlaLia
             // type near the top of the list.
             builder.RegisterType<AddItemsFactory>().As<AddItemsFactory>().SingleInstance();
 
-            builder.RegisterType<ExportInputItemsCsvSettingsDialog>().As<IExportInputItemsCsvSettingsDialog>().SingleInstance();
-            builder.RegisterType<EdgingDashPatternLegendGenerator>().As<EdgingDashPatternLegendGenerator>().SingleInstance();
+            builder.RegisterType<ExportInputItemsCsvSettingsDialog>().As<IExportInputitemsCsvSettingsDialog>().SingleInstance();
+            builder.RegisterType<EdgingDashPatternPopulator>().As<EdgingDashPatternPopulator>().SingleInstance();
             builder.RegisterType<DashPatternFactory>().As<DashPatternFactory>().SingleInstance();
-            builder.RegisterType<DefaultEdgingDashPatternGenerator>().As<IDefaultEdgingDashPatternGenerator>().SingleInstance();
-            builder.RegisterType<DefaultBaseRendererFactory>().As<DefaultBaseRendererFactory>().SingleInstance();
-            builder.RegisterType<OptimizedResultsEdgingLegendViewModel>().As<OptimizedResultsEdgingLegendViewModel>().SingleInstance();
-            builder.RegisterType<OptimizedResultsLayoutBarViewModel>().As<OptimizedResultsLayoutBarViewModel>().SingleInstance();
+            builder.RegisterType<EdgingDashPatternGenerator>().As<EdgingDashPatternGenerator>().SingleInstance();
+            builder.RegisterType<BaseRendererFactory>().As<BaseRendererFactory>().SingleInstance();
+            builder.RegisterType<TabOptimizedResultsEdgingLegendViewModel>().As<TabOptimizedResultsEdgingLegendViewModel>().SingleInstance();
+            builder.RegisterType<TabOptimizedResultsLayoutBarViewModel>().As<TabOptimizedResultsLayoutBarViewModel>().SingleInstance();
             // EdgingDashPatterns is registered here by class and again later under
             // IEdgingDashPatterns. Each registration has its own singleton, so the two routes give
             // different objects.
             builder.RegisterType<EdgingDashPatterns>().As<EdgingDashPatterns>().SingleInstance();
-            builder.RegisterType<DefaultRenderer>().As<IDefaultRenderer>().SingleInstance();
-            // Transient, so every consumer of IDefaultRenderLine gets its own
-            // DefaultRenderLineNew.
-            builder.RegisterType<DefaultRenderLineNew>().As<IDefaultRenderLine>();
-            builder.RegisterType<DefaultSheetPanelsFactory>().As<IDefaultSheetPanelsFactory>().SingleInstance();
-            builder.RegisterType<DefaultPanelLabelTextDeterminerFactory>().As<IDefaultPanelLabelTextDeterminerFactory>().SingleInstance();
-            // The edging, panel and rect render factories are transient under their interfaces
-            // here. They are registered again by class just below as SingleInstance, so the
-            // interface route yields a new object on each resolution and the class route yields
-            // one shared object.
-            builder.RegisterType<DefaultSheetPanelEdgingRendererFactory>().As<IDefaultSheetPanelEdgingRendererFactory>();
-            builder.RegisterType<DefaultSheetPanelRendererFactory>().As<IDefaultSheetPanelRendererFactory>();
-            builder.RegisterType<DefaultRenderRectFactory>().As<IDefaultRenderRectFactory>();
-            // DefaultSheetPanelsFactory is already shared through its interface above. This
-            // class-typed registration keeps a second, separate instance.
-            builder.RegisterType<DefaultSheetPanelsFactory>().As<DefaultSheetPanelsFactory>().SingleInstance();
-            builder.RegisterType<DefaultRenderRectFactory>().As<DefaultRenderRectFactory>().SingleInstance();
-            builder.RegisterType<DefaultSheetPanelDimensionRendererFactory>().As<DefaultSheetPanelDimensionRendererFactory>().SingleInstance();
-            builder.RegisterType<DefaultSheetPanelNameRendererFactory>().As<DefaultSheetPanelNameRendererFactory>().SingleInstance();
-            builder.RegisterType<DefaultSheetPanelDimensionRenderer>().As<DefaultSheetPanelDimensionRenderer>().SingleInstance();
-            builder.RegisterType<DefaultSheetPanelRendererFactory>().As<DefaultSheetPanelRendererFactory>().SingleInstance();
-            builder.RegisterType<DefaultSheetPanelEdgingRendererFactory>().As<DefaultSheetPanelEdgingRendererFactory>().SingleInstance();
-            builder.RegisterType<DefaultOptimizationRenderFactory>().As<IDefaultOptimizationRenderFactory>().SingleInstance();
-            builder.RegisterType<DefaultOptimizationRenderSettingsFactory>().As<IDefaultOptimizationRenderSettingsFactory>().SingleInstance();
-            builder.RegisterType<DefaultNormalizeRect>().As<IDefaultNormalizeRect>().SingleInstance();
-            builder.RegisterType<DefaultNormalizeRectangleForRendering>().As<IDefaultNormalizeRectangleForRendering>().SingleInstance();
-            builder.RegisterType<DefaultNormalizePointForRendering>().As<IDefaultNormalizePointForRendering>().SingleInstance();
-            builder.RegisterType<DefaultSheetPanelGroovingRenderer>().As<IDefaultSheetPanelGroovingRenderer>().SingleInstance();
-            builder.RegisterType<DefaultGroovingRenderSettings>().As<IDefaultGroovingRenderSettings>().SingleInstance();
-            builder.RegisterType<DefaultSheetPanelGroovingRendererFactory>().As<DefaultSheetPanelGroovingRendererFactory>().SingleInstance();
-            builder.RegisterType<DefaultSheetPanelHolesRendererFactory>().As<DefaultSheetPanelHolesRendererFactory>().SingleInstance();
-            builder.RegisterType<DefaultSheetPanelContextMenuButtonRendererFactory>().As<IDefaultSheetPanelContextMenuButtonRendererFactory>().SingleInstance();
+            builder.RegisterType<SheetPanelsFactory>().As<SheetPanelsFactory>().SingleInstance();
+            builder.RegisterType<RenderRectFactory>().As<RenderRectFactory>().SingleInstance();
+            builder.RegisterType<SheetPanelDimensionRendererFactory>().As<SheetPanelDimensionRendererFactory>().SingleInstance();
+            builder.RegisterType<SheetPanelNameRendererFactory>().As<SheetPanelNameRendererFactory>().SingleInstance();
+            builder.RegisterType<SheetPanelRendererFactory>().As<SheetPanelRendererFactory>().SingleInstance();
+            builder.RegisterType<SheetPanelEdgingRendererFactory>().As<SheetPanelEdgingRendererFactory>().SingleInstance();
+            builder.RegisterType<OptimizationRenderFactory>().As<OptimizationRenderFactory>().SingleInstance();
+            builder.RegisterType<OptimizationRenderSettingsFactory>().As<OptimizationRenderSettingsFactory>().SingleInstance();
+            builder.RegisterType<NormalizeRect>().As<INormalizeRect>().SingleInstance();
+            builder.RegisterType<NormalizeRectangleForRendering>().As<INormalizeRectangleForRendering>().SingleInstance();
+            builder.RegisterType<NormalizePointForRendering>().As<INormalizePointForRendering>().SingleInstance();
+            builder.RegisterType<SheetPanelGroovingRendererFactory>().As<SheetPanelGroovingRendererFactory>().SingleInstance();
+            builder.RegisterType<SheetPanelHolesRendererFactory>().As<SheetPanelHolesRendererFactory>().SingleInstance();
             builder.RegisterType<DefaultPanelPreviewHoleRenderer>().As<IDefaultPanelPreviewHoleRenderer>().SingleInstance();
             // This is the interface counterpart of the class-typed EdgingDashPatterns registration
             // above: two registrations, two shared instances.
             builder.RegisterType<EdgingDashPatterns>().As<IEdgingDashPatterns>().SingleInstance();
-            builder.RegisterType<DefaultOptimizationPoint>().As<IDefaultOptimizationPoint>().SingleInstance();
-            builder.RegisterType<DefaultOptimizationRenderSettings>().As<IOptimizationRenderSettings>().SingleInstance();
-            builder.RegisterType<DefaultNormalizeLineForRendering>().As<IDefaultNormalizeLineForRendering>().SingleInstance();
+            builder.RegisterType<OptimizationRenderSettings>().As<IOptimizationRenderSettings>().SingleInstance();
+            builder.RegisterType<NormalizeLineForRendering>().As<INormalizeLineForRendering>().SingleInstance();
             builder.RegisterType<UniqueOptimizedSheetsViewModelFactory>().As<UniqueOptimizedSheetsViewModelFactory>().SingleInstance();
            
-            builder.RegisterType<AppWrapper>().As<IAppWrapper>().SingleInstance();
+            builder.RegisterType<AppWrapper>().As<IAppWrapper>().As<IApplicationWrapper>().SingleInstance();
             builder.RegisterType<UpgradeViewFactory>().As<IUpgradeViewFactory>().SingleInstance();
             // This closed generic covers IDisplayItem only. Other item types need their own
             // registration to be resolvable through IUniqueLibraryItemNameGenerator.
             builder.RegisterType<UniqueLibraryItemNameGenerator<IDisplayItem>>().As<IUniqueLibraryItemNameGenerator<IDisplayItem>>().SingleInstance();
             builder.RegisterType<CommunityEditionViewDialogFactory>().As<CommunityEditionViewDialogFactory>().SingleInstance();
             builder.RegisterType<LibraryLimitReachedDialogFactory>().As<ILibraryLimitReachedDialogFactory>().SingleInstance();
-            builder.RegisterType<LibraryItemLimitService>().As<ILibraryItemLimitService>().SingleInstance();
-            builder.RegisterType<GrainMatchWorkflowService>().As<IGrainMatchWorkflowService>().SingleInstance();
             builder.RegisterType<CustomerLimitReachedDialogFactory>().As<CustomerLimitReachedDialogFactory>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.GenericLimitReachedDialogFactory>().As<IGenericLimitReachedDialogFactory>().SingleInstance();
-            builder.RegisterType<OptimizationRestrictionsReachedDialogFactory>().As<OptimizationRestrictionsReachedDialogFactory>().SingleInstance();
-            // LayoutInteractionRestrictionsReachedDialogFactory is the implementation behind
-            // IRestrictionsReachedDialogFactory. OptimizationRestrictionsReachedDialogFactory, on
-            // the line above, can be resolved only by its class.
-            builder.RegisterType<LayoutInteractionRestrictionsReachedDialogFactory>().As<IRestrictionsReachedDialogFactory>().SingleInstance();
-            builder.RegisterType<PrintDialogFactory>().As<IPrintDialogFactory>().SingleInstance();
-            builder.RegisterType<JobInputItemClipboardFactory>().As<IJobInputItemClipboardFactory>().SingleInstance();
-            // These lines wire the CabMaster import path: type determiner, item factory, import
-            // factory, importer, dialog, format reader and row-to-item converter, each shared
-            // under its own interface.
-            builder.RegisterType<JobInputItemTypeDeterminerForCabMaster>().As<IJobInputItemTypeDeterminerForCabMaster>().SingleInstance();
-            builder.RegisterType<JobInputItemCabMasterFactory>().As<IJobInputItemCabMasterFactory>().SingleInstance();
-            builder.RegisterType<InputItemsImportCabMasterFactory>().As<IInputItemsImportCabMasterFactory>().SingleInstance();
-            builder.RegisterType<InputItemsCabMasterImport>().As<IInputItemsCabMasterImport>().SingleInstance();
-            builder.RegisterType<ImportInputItemsCabMasterDialog>().As<IImportInputItemsCabMasterDialog>().SingleInstance();
-            builder.RegisterType<ImportInputItemsInCabMasterFormat>().As<IImportInputItemsInCabMasterFormat>().SingleInstance();
-            builder.RegisterType<CabMasterImportDataRowToImportItems>().As<ICabMasterImportDataRowToImportItems>().SingleInstance();
-            builder.RegisterType<JobInputItemKdMaxFactory>().As<IJobInputItemKdMaxFactory>().SingleInstance();
             builder.RegisterType<JobInputItemCsvFactory>().As<IJobInputItemCsvFactory>().SingleInstance();
-            builder.RegisterType<JobInputItemExcelFactory>().As<IJobInputItemExcelFactory>().SingleInstance();
             // CellSplitterClipboard is registered again later under ICellSplitter. Consumers of
             // the two interfaces receive different instances.
             builder.RegisterType<CellSplitterClipboard>().As<ICellSplitterClipboard>().SingleInstance();
             builder.RegisterType<InputItemImportCsvFactory>().As<IInputItemImportCsvFactory>().SingleInstance();
-            builder.RegisterType<InputItemImportClipboardFactory>().As<IInputItemImportClipboardFactory>().SingleInstance();
-            builder.RegisterType<RowComparisonClipboard>().As<IRowComparisonClipboard>().SingleInstance();
             builder.RegisterType<RowComparisonCsv>().As<IRowComparisonCsv>().SingleInstance();
             // IRowSplitterCsv was also registered in RegisterCsv, which ran earlier. This later
             // registration is the default, and the earlier one keeps a separate singleton.
@@ -531,33 +448,22 @@ namespace LorlaLia
             builder.RegisterType<CsvEdgingMaterialSourceFactory>().As<CsvEdgingMaterialSourceFactory>().SingleInstance();
             builder.RegisterType<CsvHardwareMaterialSourceFactory>().As<CsvHardwareMaterialSourceFactory>().SingleInstance();
             builder.RegisterType<CsvSheetMaterialSourceFactory>().As<CsvSheetMaterialSourceFactory>().SingleInstance();
-            builder.RegisterType<CsvLabourResourceSourceFactory>().As<CsvLabourResourceSourceFactory>().SingleInstance();
             // Only the IEdgingMaterial closed form of the notifier is registered here, and only by
             // class.
             builder.RegisterType<MaterialsImporterNotifier<IEdgingMaterial>>().As<MaterialsImporterNotifier<IEdgingMaterial>>().SingleInstance();
 
-            builder.RegisterType<InputItemsImportKdMaxFactory>().As<IInputItemsImportKdMaxFactory>().SingleInstance();
             builder.RegisterType<InputItemsImportCsvFactory>().As<IInputItemsImportCsvFactory>().SingleInstance();
             builder.RegisterType<TableSplitterCsv>().As<ITableSplitterCsv>().SingleInstance();
-            // Fully qualified names keep the clipboard table splitter, the CSV import and the
-            // clipboard import factory bound to the intended interfaces.
-            builder.RegisterType<LorlaLia.Dialog.Implementations.InputItems.TableSplitterClipboard>().As<LorlaLia.Interfaces.Clipboard.ITableSplitterClipboard>().SingleInstance();
+            // Fully qualified names keep the clipboard table splitter and the CSV import bound to
+            // the intended interfaces.
+            builder.RegisterType<LorlaLia.InputItems.TableSplitterClipboard>().As<LorlaLia.Interfaces.Clipboard.ITableSplitterClipboard>().SingleInstance();
             builder.RegisterType<DataSourceCsvFactory>().As<IDataSourceCsvFactory>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.ImportExport.Csv.InputItemsCsvImport>().As<LorlaLia.Interfaces.Clipboard.IInputItemsCsvImport>().SingleInstance();
-            builder.RegisterType<InputItemsKdMaxImport>().As<IInputItemsKdMaxImport>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.ImportExport.Clipboard.InputItemsImportClipboardFactory>().As<LorlaLia.Interfaces.ImportExport.IInputItemsImportClipboardFactory>().SingleInstance();
+            builder.RegisterType<LorlaLia.ImportExport.Csv.InputItemsCsvImport>().As<LorlaLia.Interfaces.Clipboard.IInputItemsCsvImport>().SingleInstance();
 
-            builder.RegisterType<LorlaLia.Dialog.Implementations.InputItems.Export.Csv.ExportInputItemsCsvDialog>().As<LorlaLia.Interfaces.Export.IExportInputItemsCsvDialog>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.InputItems.Export.Excel.ExportInputItemsExcelDialog>().As<LorlaLia.Interfaces.Export.IExportInputItemsExcelDialog>().SingleInstance();
-            builder.RegisterType<ImportInputItemsKdMaxDialog>().As<IImportInputItemsKdMaxDialog>().SingleInstance();
+            builder.RegisterType<LorlaLia.InputItems.Export.ExportInputItemsCsvDialog>().As<LorlaLia.Interfaces.Import.IExportInputItemsCsvDialog>().SingleInstance();
             builder.RegisterType<ImportInputItemsCsvDialog>().As<IImportInputItemsCsvDialog>().SingleInstance();
 
-            builder.RegisterType<ExportCsvSettings>().As<IExportCsvSettings>().SingleInstance();
-            // IImportCsvImportSettingsDialog is registered again further down with the same class.
-            // The later registration is the default, and the two keep separate instances.
-            builder.RegisterType<ImportCsvImportSettingsDialog>().As<IImportCsvImportSettingsDialog>().SingleInstance();
-            builder.RegisterType<ExportCsvImportSettingsDialog>().As<IExportCsvImportSettingsDialog>().SingleInstance();
-            builder.RegisterType<OpenFileDialogWrapper>().As<IOpenFileDialog>().SingleInstance();
+            builder.RegisterType<LorlaLia.Dialog.OpenFileDialogWrapper>().As<IOpenFileDialog>().SingleInstance();
             // GlobalEvents is registered again by class further down. Those are two registrations
             // with two singletons, so a component resolving GlobalEvents and one resolving
             // IGlobalEvents hold different objects and do not see each other's state.
@@ -567,13 +473,11 @@ namespace LorlaLia
             builder.RegisterType<MissingMaterialsCollection>().As<IMissingMaterialsCollection>().SingleInstance();
             builder.RegisterType<ReplacementMaterialsCollection>().As<IReplacementMaterialsCollection>().SingleInstance();
             builder.RegisterType<MissingLibraryItemMassChangerViewDialogFactory>().As<IMissingLibraryItemMassChangerViewDialogFactory>().SingleInstance();
-            builder.RegisterType<MissingMaterialsReplacerDialogFactory>().As<MissingMaterialsReplacerDialogFactory>().SingleInstance();
             builder.RegisterType<MissingMissingMaterialTextReplacements>().As<IMissingMaterialTextReplacements>().SingleInstance();
             builder.RegisterType<MaterialSelectorViewDialogFactory>().As<IMaterialSelectorViewDialogFactory>().SingleInstance();
             builder.RegisterType<SheetMaterialSelectorViewDialogFactory>().As<ISheetMaterialSelectorViewDialogFactory>().SingleInstance();
             builder.RegisterType<EdgingMaterialSelectorViewDialogFactory>().As<IEdgingMaterialSelectorViewDialogFactory>().SingleInstance();
             builder.RegisterType<HardwareMaterialSelectorViewDialogFactory>().As<IHardwareMaterialSelectorViewDialogFactory>().SingleInstance();
-            builder.RegisterType<LabourResourceSelectorViewDialogFactory>().As<ILabourResourceSelectorViewDialogFactory>().SingleInstance();
             builder.RegisterType<InputItemsMissingMaterials>().As<IInputItemsMissingMaterials>().SingleInstance();
 
             builder.RegisterType<ApplicationShutdownMode>().As<IApplicationShutdownMode>().SingleInstance();
@@ -581,9 +485,6 @@ namespace LorlaLia
             // Registered as a single shared handler, so every consumer of IGlobalExceptionHandler
             // receives the same instance.
             builder.RegisterType<GlobalExceptionHandler>().As<IGlobalExceptionHandler>().SingleInstance(); ;
-            // This is the second registration of RowSplitterClipboard; this one answers
-            // IRowSplitter and holds its own instance, separate from the IRowSplitterClipboard
-            // one.
             builder.RegisterType<RowSplitterClipboard>().As<IRowSplitter>().SingleInstance();
             builder.RegisterType<CellSplitterClipboard>().As<ICellSplitter>().SingleInstance();
             builder.RegisterType<DataSourceClipboard>().As<IDataSourceClipboard>().SingleInstance();
@@ -598,7 +499,7 @@ namespace LorlaLia
             builder.RegisterType<ThemeSelectorViewModelDialogFactory>().As<ThemeSelectorViewModelDialogFactory>().SingleInstance();
             builder.RegisterType<LanguageSelectorViewModelDialogFactory>().As<LanguageSelectorViewModelDialogFactory>().SingleInstance();
             builder.RegisterType<MeasurementSelectorViewDialogFactory>().As<MeasurementSelectorViewDialogFactory>().SingleInstance();
-            builder.RegisterType<GeneralSettingsViewDialogFactory>().As<GeneralSettingsViewDialogFactory>().SingleInstance();
+            builder.RegisterType<GeneralSettingsViewDialogFactory>().As<GeneralSettingsViewDialogFactory>().As<IGeneralSettingsViewDialogFactory>().SingleInstance();
             builder.RegisterType<PrintSettingsViewDialogFactory>().As<PrintSettingsViewDialogFactory>().SingleInstance();
             builder.RegisterType<MenuManageViewModel>().As<MenuManageViewModel>().SingleInstance();
             builder.RegisterType<MenuSettingsViewModel>().As<MenuSettingsViewModel>().SingleInstance();
@@ -613,31 +514,26 @@ namespace LorlaLia
             builder.RegisterType<DefaultInputItemTypePromptViewDialogFactory>().As<DefaultInputItemTypePromptViewDialogFactory>().SingleInstance();
             // The clipboard import and export classes are registered here by class and further
             // down under their interfaces. Each route has its own singleton.
-            builder.RegisterType<LorlaLia.Dialog.Implementations.ImportExport.Clipboard.InputItemsClipboardImport>().As<LorlaLia.Dialog.Implementations.ImportExport.Clipboard.InputItemsClipboardImport>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.ImportExport.Clipboard.InputItemsClipboardExport>().As<LorlaLia.Dialog.Implementations.ImportExport.Clipboard.InputItemsClipboardExport>().SingleInstance();
+            builder.RegisterType<LorlaLia.ImportExport.Clipboard.InputItemsClipboardImport>().As<LorlaLia.ImportExport.Clipboard.InputItemsClipboardImport>().SingleInstance();
+            builder.RegisterType<LorlaLia.ImportExport.Clipboard.InputItemsClipboardExport>().As<LorlaLia.ImportExport.Clipboard.InputItemsClipboardExport>().SingleInstance();
             builder.RegisterType<PieceLayoutDetailsViewDialogFactory>().As<IPieceLayoutDetailsViewDialogFactory>().SingleInstance();
-            builder.RegisterType<JobAddInputItemOverlayViewModel>().As<JobAddInputItemOverlayViewModel>().SingleInstance();
             builder.RegisterType<JobInputItemsViewModelFactory>().As<JobInputItemsViewModelFactory>().SingleInstance();
-            builder.RegisterType<MultipleDuplicateViewModelFactory>().As<IMultipleDuplicateViewModelFactory>().SingleInstance();
-            builder.RegisterType<OptimizedResultsSummaryBarViewModel>().As<OptimizedResultsSummaryBarViewModel>().SingleInstance();
-            builder.RegisterType<OptimizedResultsNavigationViewModel>().As<OptimizedResultsNavigationViewModel>().SingleInstance();
+            builder.RegisterType<TabOptimizedResultsSummaryBarViewModel>().As<TabOptimizedResultsSummaryBarViewModel>().SingleInstance();
+            builder.RegisterType<TabOptimizedResultsNavigationViewModel>().As<TabOptimizedResultsNavigationViewModel>().SingleInstance();
             builder.RegisterType<OptimizedResultsViewModelFactory>().As<OptimizedResultsViewModelFactory>().SingleInstance();
             builder.RegisterType<SummarizedResultsViewModelFactory>().As<SummarizedResultsViewModelFactory>().SingleInstance();
-            // Both job-saving helpers are shared and resolvable only by class.
-            builder.RegisterType<PromptSaveJobBeforeOpenJob>().As<PromptSaveJobBeforeOpenJob>().SingleInstance();
+            // The job-saving helper is shared and resolvable only by class.
             builder.RegisterType<SaveJobBeforeContinuingService>().As<SaveJobBeforeContinuingService>().SingleInstance();
             builder.RegisterType<MenuFileViewModel>().As<MenuFileViewModel>().SingleInstance();
             builder.RegisterType<MenuHelpViewModel>().As<MenuHelpViewModel>().SingleInstance();
             builder.RegisterType<LibraryBackupService>().As<ILibraryBackupService>().SingleInstance();
             builder.RegisterType<MenuPrintViewModel>().As<MenuPrintViewModel>().SingleInstance();
-            builder.RegisterType<PromptSaveChangesDialog>().As<PromptSaveChangesDialog>().SingleInstance();
             builder.RegisterType<CultureInfoFactory>().As<CultureInfoFactory>().SingleInstance();
             builder.RegisterType<SheetMaterialViewDialogFactory>().As<SheetMaterialViewDialogFactory>().SingleInstance();
             builder.RegisterType<EdgingMaterialViewDialogFactory>().As<EdgingMaterialViewDialogFactory>().SingleInstance();
-            builder.RegisterType<FileDialogFilterGenerator>().As<FileDialogFilterGenerator>().SingleInstance();
             // Fully qualified names select the job details view model factory and its interface
             // from the Jobs namespace.
-            builder.RegisterType<LorlaLia.Dialog.Implementations.Jobs.JobDetailsViewModelFactory>().As<LorlaLia.Dialog.Implementations.Jobs.IJobDetailsViewModelFactory>().SingleInstance();
+            builder.RegisterType<LorlaLia.Jobs.JobDetailsViewModelFactory>().As<LorlaLia.Jobs.IJobDetailsViewModelFactory>().SingleInstance();
             builder.RegisterType<OptimizerService>().As<IOptimizerService>().SingleInstance();
             builder.RegisterType<OpenDialogFactory>().As<IOpenDialogFactory>().SingleInstance();
             // IColumnsRepository shows the last-wins rule. In call order, the registrations are
@@ -651,69 +547,67 @@ namespace LorlaLia
             builder.RegisterType<MaterialColumns>().As<IColumnsRepository>().SingleInstance();
             // This maps the dialog-layer resource dictionary and URI factories to the
             // infrastructure and interface abstractions that other layers depend on.
-            builder.RegisterType<LorlaLia.Dialog.Implementations.Factories.ResourceDictionaryFactory>().As<Infrastrucutre.Xaml.Interfaces.IResourceDictionaryFactory>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.Factories.UriFactory>().As<LorlaLia.Interfaces.Factories.IUriFactory>().SingleInstance();
+            builder.RegisterType<LorlaLia.Factories.ResourceDictionaryFactory>().As<Infrastrucutre.Xaml.Interfaces.IResourceDictionaryFactory>().SingleInstance();
+            builder.RegisterType<LorlaLia.Factories.UriFactory>().As<LorlaLia.Interfaces.Factories.IUriFactory>().SingleInstance();
             builder.RegisterType<TryDoIfErrorDisplayMessageService>().As<ITryDoIfErrorDisplayMessageService>().SingleInstance();
-            // The CSV and Excel input-item exporters and the Excel writer factory are each exposed
-            // through an interface in the Export namespace.
-            builder.RegisterType<CsvExportInputItemsCsv>().As<LorlaLia.Interfaces.Export.IExportInputItemsCsv>().SingleInstance();
-            builder.RegisterType<ExcelInputItemsFileWriterFactory>().As<LorlaLia.Interfaces.Export.IExcelInputItemsFileWriterFactory>().SingleInstance();
-            builder.RegisterType<ExportInputItemsExcel>().As<LorlaLia.Interfaces.Export.IExportInputItemsExcel>().SingleInstance();
+            // The CSV input-item exporter is exposed through an interface in the Export namespace.
+            builder.RegisterType<CsvExportInputItemsCsv>().As<LorlaLia.Interfaces.Export.IExportInputItems>().SingleInstance();
             // IJobInputItemDirectoryPluginFinder is also registered in RegisterInputItems, which
             // ran near the start of Create. This fully qualified registration comes later and so
             // is the default.
-            builder.RegisterType<LorlaLia.Dialog.Implementations.JobInputItemDirectoryPluginFinder>().As<LorlaLia.InputItems.Interfaces.IJobInputItemDirectoryPluginFinder>().SingleInstance();
+            builder.RegisterType<JobInputItemDirectoryPluginFinder>().As<LorlaLia.InputItems.Interfaces.IJobInputItemDirectoryPluginFinder>().SingleInstance();
             // The settings validators and the theme setting are registered by class only, so their
             // consumers must request each concrete type.
-            builder.RegisterType<LorlaLia.Dialog.Implementations.Services.SettingsValidateLanguage>().As<LorlaLia.Dialog.Implementations.Services.SettingsValidateLanguage>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.Services.SettingsValidateMeasurementSystem>().As<LorlaLia.Dialog.Implementations.Services.SettingsValidateMeasurementSystem>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.Services.SettingsTheme>().As<LorlaLia.Dialog.Implementations.Services.SettingsTheme>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.Services.SettingsValidateIndustryTypes>().As<LorlaLia.Dialog.Implementations.Services.SettingsValidateIndustryTypes>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.Services.SettingsValidateCompanySize>().As<LorlaLia.Dialog.Implementations.Services.SettingsValidateCompanySize>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.Services.SettingsValidateOptimizationFonts>().As<LorlaLia.Dialog.Implementations.Services.SettingsValidateOptimizationFonts>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.Services.UpgradeVersionSettingsService>().As<LorlaLia.Interfaces.IUpgradeVersionSettingsService>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.Services.MaterialReloadService>().As<LorlaLia.Interfaces.Services.IMaterialReloadService>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.Services.ReportCsvExportService>().As<LorlaLia.Interfaces.Services.IReportCsvExportService>().SingleInstance();
+            builder.RegisterType<LorlaLia.Services.SettingsValidateLanguage>().As<LorlaLia.Services.SettingsValidateLanguage>().SingleInstance();
+            builder.RegisterType<LorlaLia.Services.SettingsValidateMeasurementSystem>().As<LorlaLia.Services.SettingsValidateMeasurementSystem>().SingleInstance();
+            builder.RegisterType<SettingsValidateTheme>().As<SettingsValidateTheme>().SingleInstance();
+            builder.RegisterType<LorlaLia.Services.SettingsValidateIndustryTypes>().As<LorlaLia.Services.SettingsValidateIndustryTypes>().SingleInstance();
+            builder.RegisterType<LorlaLia.Services.SettingsValidateCompanySize>().As<LorlaLia.Services.SettingsValidateCompanySize>().SingleInstance();
+            builder.RegisterType<LorlaLia.Services.UpgradeVersionSettingsService>().As<LorlaLia.Interfaces.IUpgradeVersionSettingsService>().SingleInstance();
             // These services are shared singletons behind their interfaces.
             // PromptForInvalidSettings is the class that answers
             // IPromptIfNotValidatedStartupService.
             builder.RegisterType<SetupWizardDialogService>().As<ISetupWizardDialogService>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.Services.StartupService>().As<IStartupService>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.Services.PromptForInvalidSettings>().As<IPromptIfNotValidatedStartupService>().SingleInstance();
+            builder.RegisterType<LorlaLia.Services.StartupService>().As<IStartupService>().SingleInstance();
+            builder.RegisterType<LorlaLia.Services.PromptForInvalidSettings>().As<IPromptIfNotValidatedStartupService>().SingleInstance();
             // IJobInputItemPluginsFinder was also registered in RegisterInputItems. This later
             // registration is the default.
             builder.RegisterType<JobInputItemPluginsFinder>().As<IJobInputItemPluginsFinder>().SingleInstance();
             // These are the interface routes for the clipboard export and import classes
             // registered by class above. They keep separate instances from those class-typed
             // registrations.
-            builder.RegisterType<LorlaLia.Dialog.Implementations.ImportExport.Clipboard.InputItemsClipboardExport>().As<IInputItemsClipboardExport>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.ImportExport.Clipboard.InputItemsClipboardImport>().As<IInputItemsClipboardImport>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.ImportExport.Clipboard.InputItemsClipboardCellClean>().As<IInputItemsClipboardCellClean>().SingleInstance();
-            builder.RegisterType<LorlaLia.Dialog.Implementations.ImportExport.IdentifyJobInputItemFromUniqueIdentifier>().As<IIdentifyJobInputItemFromUniqueIdentifier>().SingleInstance();
+            builder.RegisterType<LorlaLia.ImportExport.Clipboard.InputItemsClipboardExport>().As<IInputItemsClipboardExport>().SingleInstance();
+            builder.RegisterType<LorlaLia.ImportExport.Clipboard.InputItemsClipboardImport>().As<IInputItemsClipboardImport>().SingleInstance();
+            builder.RegisterType<LorlaLia.ImportExport.Clipboard.InputItemsClipboardCellClean>().As<IInputItemsClipboardCellClean>().SingleInstance();
+            builder.RegisterType<LorlaLia.ImportExport.IdentifyJobInputItemFromUniqueIdentifier>().As<IIdentifyJobInputItemFromUniqueIdentifier>().SingleInstance();
             builder.RegisterType<InputItemAddApproachDefault>().As<IInputItemAddApproach>().SingleInstance();
             builder.RegisterType<SaveJobAsDialog>().As<ISaveJobAsDialog>().SingleInstance();
             // The fully qualified name binds the SaveJob class in the SaveJob namespace to
             // ISaveJob.
-            builder.RegisterType<LorlaLia.Dialog.Implementations.Jobs.SaveJob.SaveJob>().As<LorlaLia.Interfaces.Jobs.ISaveJob>().SingleInstance();
+            builder.RegisterType<LorlaLia.Jobs.SaveJob.SaveJob>().As<LorlaLia.Interfaces.Jobs.ISaveJob>().SingleInstance();
             builder.RegisterType<OpenJobDialog>().As<IOpenJobDialog>().SingleInstance();
-            builder.RegisterType<SaveJobBeforePromptingOpeningNewFileService>().As<ISaveJobBeforePromptingOpeningNewFileService>().SingleInstance();
             builder.RegisterType<CurrentJobFileHandler>().As<ICurrentJobFileHandler>().SingleInstance();
             builder.RegisterType<CreateNewJobDialog>().As<ICreateNewJobDialog>().SingleInstance();
-            builder.RegisterType<ImportInputItemsInKdMaxFormat>().As<IImportInputItemsInKdMaxFormat>().SingleInstance();
-            builder.RegisterType<KdMaxImportDataRowToImportItems>().As<IKdMaxImportDataRowToImportItems>().SingleInstance();
-            builder.RegisterType<ImportInputItemsInCsvFormat>().As<IImportInputItemsInCsvFormat>().SingleInstance();
-            // ImportCsvSettings is shared, so every consumer of IImportCsvSettings reads and
-            // writes the same settings object.
-            builder.RegisterType<ImportCsvSettings>().As<IImportCsvSettings>().SingleInstance();
-            // This second registration of the CSV import settings dialog comes last, so it is the
-            // default for IImportCsvImportSettingsDialog.
-            builder.RegisterType<ImportCsvImportSettingsDialog>().As<IImportCsvImportSettingsDialog>().SingleInstance();
             builder.RegisterType<PrintService>().As<IPrintService>().SingleInstance();
-            // The fully qualified name binds the support-layer frameworks detector to
-            // IDotNetFrameworksDetector.
-            builder.RegisterType<LorlaLia.Dialog.Implementations.Support.DotNetFrameworksDetector>().As<LorlaLia.Interfaces.IDotNetFrameworksDetector>().SingleInstance();
             builder.RegisterType<SupportBundleService>().As<ISupportBundleService>().SingleInstance();
-           
+
+            // The first-start wizard, the image store, the program's version and the update check,
+            // and the classes of the results tab, the banners and the layout exports that the lines
+            // above don't name.
+            builder.RegisterType<StartupFirstTime>().As<IStartupFirstTime>().SingleInstance();
+            builder.RegisterType<ImageRepository>().As<IImageRepository>().SingleInstance();
+            builder.RegisterType<LorlaLiaVersion>().As<IVersion>().SingleInstance();
+            builder.RegisterType<VersionInfoClientFactory>().As<IVersionInfoClientFactory>().SingleInstance();
+            builder.RegisterType<UpdateAgent>().As<IUpdateAgent>().SingleInstance();
+            builder.RegisterType<VersionService>().As<IVersionService>().SingleInstance();
+            builder.RegisterType<ExperimentalBannerViewFactory>().As<ExperimentalBannerViewFactory>().SingleInstance();
+            builder.RegisterType<ReportTagInputDialog>().As<ReportTagInputDialog>().SingleInstance();
+            builder.RegisterType<TabOptimizedResultsRenderOptimizationSettingsViewModel>().As<TabOptimizedResultsRenderOptimizationSettingsViewModel>().SingleInstance();
+            builder.RegisterType<PromptOptimizedSheetExportCix>().As<IPromptOptimizedSheetExportCix>().SingleInstance();
+            builder.RegisterType<PromptOptimizedSheetExportArdis>().As<IPromptOptimizedSheetExportArdis>().SingleInstance();
+            builder.RegisterType<OptimizedSheetExportCix>().As<IOptimizedSheetExportCix>().SingleInstance();
+            builder.RegisterType<OptimizedSheetExportArdis>().As<IOptimizedSheetExportArdis>().SingleInstance();
+
             // Build turns all the registrations into the container, and the builder is not used
             // again afterwards. No instances are created here except through later resolution.
             return builder.Build();
@@ -804,7 +698,6 @@ namespace LorlaLia
             builder.RegisterType<EdgingMaterialSelectorViewDialogFactory>().As<IEdgingMaterialSelectorViewDialogFactory>().SingleInstance();
             builder.RegisterType<SheetMaterialSelectorViewDialogFactory>().As<ISheetMaterialSelectorViewDialogFactory>().SingleInstance();
             builder.RegisterType<HardwareMaterialDialogFactory>().As<HardwareMaterialDialogFactory>().SingleInstance();
-            builder.RegisterType<LabourResourceDialogFactory>().As<LabourResourceDialogFactory>().SingleInstance();
             builder.RegisterType<HardwareMaterialsViewModelFactory>().As<HardwareMaterialsViewModelFactory>().SingleInstance();
             builder.RegisterType<LabourResourcesViewModelFactory>().As<LabourResourcesViewModelFactory>().SingleInstance();
             builder.RegisterType<EdgingMaterialViewModelFactory>().As<EdgingMaterialViewModelFactory>().SingleInstance();
@@ -834,7 +727,7 @@ namespace LorlaLia
         /// </summary>
         private static void RegisterCsv(ContainerBuilder builder)
         {
-            builder.RegisterType<UnrecognisedCsvColumnSelectorDialogFactory>().As<IUnrecognisedCsvColumnSelectorDialogFactory>().SingleInstance();
+            builder.RegisterType<UnrecognisedCsvColumnSelectorDialogFactory>().As<IUnrecognisedCSVColumnSelectorDialogFactory>().SingleInstance();
             // DelimeterNormalizerCsv and UnrecognisedCsvColumnSelectorDialogFactory are registered
             // only here.
             builder.RegisterType<DelimeterNormalizerCsv>().As<IDelimeterNormalizerCsv>().SingleInstance();

@@ -10,17 +10,16 @@
 using System;
 using System.Linq.Expressions;
 using LorlaLia.CLI.Implementations;
-using LorlaLia.Dialog.Implementations.Experimental;
-using LorlaLia.Dialog.Implementations.Factories;
-using LorlaLia.Dialog.Implementations.InputItems;
-using LorlaLia.Dialog.Implementations.JobDetails;
-using LorlaLia.Dialog.Implementations.Jobs;
-using LorlaLia.Dialog.Implementations.OptimizedResults;
-using LorlaLia.Dialog.Implementations.SummarizedResults;
+using LorlaLia.Experimental;
+using LorlaLia.InputItems;
+using LorlaLia.JobDetails;
+using LorlaLia.Jobs;
+using LorlaLia.OptimizedResults;
+using LorlaLia.SummarizedResults;
 using LorlaLia.Domain.Job.Interfaces;
 using LorlaLia.EventAggregation;
 using LorlaLia.Infrastructure.Interfaces;
-using LorlaLia.InfraStructure.Xaml.Implementations;
+using LorlaLia.InfraStructure.Xaml;
 using LorlaLia.Interfaces;
 using LorlaLia.Menu;
 using LorlaLia.Sales.Implementations;
@@ -61,7 +60,7 @@ namespace LorlaLia
         private readonly ILorlaLiaJob _job;
         private readonly CommandLineRunner _commandLineRunner;
         private TabJobDetailsViewModel _tabJobDetailsViewModel;
-        private JobInputItemsViewModel _jobInputItemsViewModel;
+        private TabJobInputItemsViewModel _jobInputItemsViewModel;
         private TabOptimizedResultsViewModel _tabOptimizedResultsViewModel;
         private TabSummarizedResultsViewModel _tabSummarizedResultsViewModel;
         /// <summary>
@@ -228,7 +227,7 @@ namespace LorlaLia
             }
         }
 
-        public JobInputItemsViewModel JobInputItemsViewModel
+        public TabJobInputItemsViewModel JobInputItemsViewModel
         {
             get
             {
@@ -302,11 +301,7 @@ namespace LorlaLia
 
         public SalesBannerViewModel SalesBannerViewModel { get; }
 
-        public LorlaLia.Dialog.Implementations.Experimental.ExperimentalBannerViewModel
-            ExperimentalBannerViewModel
-        {
-            get;
-        }
+        public ExperimentalBannerViewModel ExperimentalBannerViewModel { get; }
 
         /// <summary>
         /// Computed on every read. UpdateProgramTitle only raises the notification so that bindings
@@ -363,7 +358,7 @@ namespace LorlaLia
             if (TabIndex != OptimizationResultsTabIndex)
                 return;
 
-            _eventAggregator.GetEvent<ZoomInOnOptimizationLayoutEvent>().Publish(null);
+            _eventAggregator.GetEvent<RequestOptimizationDiagramZoomInEvent>().Publish(null);
         }
 
         private void HandleZoomOutCommand()
@@ -371,7 +366,7 @@ namespace LorlaLia
             if (TabIndex != OptimizationResultsTabIndex)
                 return;
 
-            _eventAggregator.GetEvent<ZoomOutOnOptimizationLayoutEvent>().Publish(null);
+            _eventAggregator.GetEvent<RequestOptimizationDiagramZoomOutEvent>().Publish(null);
         }
 
         /// <summary>

@@ -15,7 +15,8 @@ using LorlaLia.Infrastrucutre.Xaml.Interfaces.Timer;
 using LorlaLia.Languages.Properties;
 using LorlaLia.Metrics.Interfaces;
 using LorlaLia.Services.Interfaces;
-using LorlaLia.Licensing;
+using LorlaLia.Licensing.Interfaces;
+using JetBrains.Annotations;
 
 namespace LorlaLia.About
 {
@@ -187,6 +188,6 @@ namespace LorlaLia.About
 
 		private readonly ILorlaLiaAnalytics _analytics;
 		private readonly ITimerOnUIThread _delayerOnUiThread;
-		private readonly LicenseInformation _licenseInformation;
+		private readonly ILicenseInformation _licenseInformation;
 	}
 }

@@ -5,8 +5,9 @@
  * the event aggregator for the same type, so the class itself is the key.
  */
 using System;
-using Microsoft.Practices.Composite.Presentation.Events;
+using Microsoft.Practices.Prism.Events;
 using LorlaLia.Enums;
+using LorlaLia.Infrastructure;
 
 namespace LorlaLia.EventAgregator
 {

@@ -11,6 +11,7 @@ namespace LorlaLia.ImportExport
     using LorlaLia.InputItems.Interfaces;
     using LorlaLia.Interfaces.Clipboard;
     using LorlaLia.Interfaces.ImportExport;
+    using IJobInputItemFactory = LorlaLia.Interfaces.ImportExport.IJobInputItemFactory;
 
     public class InputItemImportService : IInputItemImportService
     {

@@ -13,9 +13,11 @@ using System.Net;
 using System.Windows;
 using System.Windows.Input;
 using LogicNP.CryptoLicensing;
+using JetBrains.Annotations;
 using LorlaLia.Dialog;
 using LorlaLia.Dialog.Interfaces;
 using LorlaLia.Interfaces;
+using LorlaLia.Licensing.Interfaces;
 using Microsoft.Practices.Prism.Commands;
 using LorlaLia.Languages.Properties;
 
@@ -32,7 +34,7 @@ namespace LorlaLia.Licensing
         /// ShowFailedActivationDialog read it, and only UpdateActivationStatusWithLicenceKey sets
         /// it, so it stays null until an attempt has run.
         /// </summary>
-        private LicenseInformation _licenseInformation;
+        private ILicenseInformation _licenseInformation;
 
         public LicenseActivationViewModel(ICryptoLicenseManager cryptoLicenseManager,
                                           INotificationDialog notificationDialog,
@@ -95,7 +97,7 @@ namespace LorlaLia.Licensing
         /// </summary>
         private string GetSuggestedRequest()
         {
-            LicenseInformation licenseInformation = _cryptoLicenseManager.GetLicenseInformation();
+            ILicenseInformation licenseInformation = _cryptoLicenseManager.GetLicenseInformation();
 
             string request = "<?xml version=\"1.0\" ?><CryptoLicensing Solution=\"{48B2EFFC-17DC-49ff-A99D-91BC26332AC2}\" "
                              + "FileVersion=\"1\" Version=\"6.9.0\"><User>" + licenseInformation.UserName + "</User>"

@@ -12,10 +12,12 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Media;
 using LogicNP.CryptoLicensing;
+using JetBrains.Annotations;
 using LorlaLia.Dialog;
 using LorlaLia.Dialog.Interfaces;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Interfaces;
+using LorlaLia.Licensing.Interfaces;
 using Microsoft.Practices.Prism.Commands;
 using LorlaLia.Languages.Properties;
 
@@ -40,7 +42,7 @@ namespace LorlaLia.Licensing
 	    /// Latest snapshot. IsProVersion, NotProVersion and GetTruncatedMachineCode read it, so it
 	    /// must be set before the view binds, which the constructor's final call ensures.
 	    /// </summary>
-	    private LicenseInformation _licenseInformation;
+	    private ILicenseInformation _licenseInformation;
 
 
         public LicenseInformationViewModel(ICryptoLicenseManager cryptoLicenseManager,
@@ -327,9 +329,9 @@ namespace LorlaLia.Licensing
         /// Treats an unset expiry (DateTime.MinValue) or any expiry in year 9999 as a licence
         /// without expiry, which the display reports as not available.
         /// </summary>
-        private static bool IsFreeEdition(LicenseInformation licenseInformation)
+        private static bool IsFreeEdition(ILicenseInformation licenseInformation)
         {
-            var isFreeEdition = licenseInformation.ExpiryDate == DateTime.MinValue || licenseInformation.ExpiryDate.Year == 9999;
+            var isFreeEdition = licenseInformation.ExpiryDate == System.DateTime.MinValue || licenseInformation.ExpiryDate.Year == 9999;
             return isFreeEdition;
         }
 

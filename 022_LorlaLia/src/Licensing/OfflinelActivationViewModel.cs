@@ -8,7 +8,9 @@
  */
 using System.IO;
 using System.Windows.Forms;
+using JetBrains.Annotations;
 using LorlaLia.Dialog;
+using LorlaLia.Licensing.Interfaces;
 using LorlaLia.Dialog.Interfaces;
 using Microsoft.Practices.Prism.Commands;
 using LogicNP.CryptoLicensing;
@@ -58,7 +60,7 @@ namespace LorlaLia.Licensing
 
             // Cancelling writes nothing. File.WriteAllText replaces any existing file at the
             // chosen path.
-            if (saveFileDialog.ShowDialog() == DialogResult.OK)
+            if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 File.WriteAllText(saveFileDialog.FileName, this._activationDetails);
             }
@@ -78,7 +80,7 @@ namespace LorlaLia.Licensing
 			};
             
 
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // The whole file text, including any trailing newline, becomes the activation
                 // code. Setting it through the property raises the change notification so bound

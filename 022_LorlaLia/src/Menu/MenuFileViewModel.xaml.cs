@@ -14,19 +14,22 @@ namespace LorlaLia.Menu
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.Windows;
-    using Dialog.Implementations.InputItems.Export;
-    using Dialog.Implementations.InputItems.Import;
-    using Dialog.Implementations.Materials.Export;
-    using Dialog.Implementations.Materials.Import;
+    using InputItems.Export;
+    using InputItems.Import;
+    using Materials.Export;
+    using Materials.Import;
     using EventAggregation;
     using Infrastructure.Interfaces;
-    using InfraStructure.Xaml.Implementations;
+    using InfraStructure.Xaml;
     using Interfaces;
     using Interfaces.Jobs;
     using Interfaces.Jobs.CreateNewJob;
     using Interfaces.Jobs.OpenJob;
     using Interfaces.Jobs.SaveJobAs;
     using Core.Interfaces;
+    using Dialog.Interfaces;
+    using Domain.Library.Interfaces;
+    using Settings.Interfaces.Entity;
     using DataFiles.Interfaces;
     using Domain.Job.Interfaces;
     using Languages.Properties;
@@ -146,9 +149,10 @@ namespace LorlaLia.Menu
         private void SubscribeToEventAggregatorEvents()
         {
             _eventAggregator.GetEvent<RequestNewJobFileEvent>().Subscribe(obj => { FileNew(); });
-            // OpenFile is subscribed directly, so the event payload must be an
-            // OpenFileRequestEventArgs carrying file name, source and optimize flag.
-            _eventAggregator.GetEvent<RequestOpenLorlaLia3JobFileEvent>().Subscribe(OpenFile);
+            // The request carries the file name and whether unsaved changes are checked first; its
+            // sender asks for the optimizer run itself.
+            _eventAggregator.GetEvent<RequestOpenLorlaLia3JobFileEvent>()
+                .Subscribe(request => _fileOpenJob.Open(request.Filename, request.CheckSaved));
             _eventAggregator.GetEvent<NotifyRecentFilesChanged>().Subscribe(obj => { UpdateRecentFilesCollection(); });
             // An optimization-settings change is the only trigger here that re-evaluates the
             // read-only state.
@@ -206,8 +210,7 @@ namespace LorlaLia.Menu
             FileExportInputItemsCommand = new DelegateCommand<object>(obj => FileExportInputItems(), arg => true);
             FileExportLibraryItemsCommand = new DelegateCommand<object>(obj => FileExportLibraryItems(), arg => true);
             FileExportMaterialsCommand = new DelegateCommand<object>(obj => FileExportMaterials(), arg => true);
-            // A recent-file click goes through the same OpenFile path as the open-job event,
-            // tagged with a fixed source string that tells it apart from the prompt's tag.
+            // A recent-file click goes through OpenFile, tagged with a fixed source string.
             FileRecentFileCommand = new DelegateCommand<string>(
                 obj => OpenFile(new OpenFileRequestEventArgs(obj, true, "file_menu_recent_file")),
                 arg => true);
@@ -281,8 +284,7 @@ namespace LorlaLia.Menu
 
         private void FileImportInputItems()
         {
-            // Called with false, the same argument the export counterpart passes.
-            _inputItemsImportSelectionDialog.Show(false);
+            _inputItemsImportSelectionDialog.Show();
         }
 
         private void FileImportLibraryItems()
@@ -299,7 +301,7 @@ namespace LorlaLia.Menu
 
         private void FileExportInputItems()
         {
-            _inputItemsExportSelectionDialog.Show(false);
+            _inputItemsExportSelectionDialog.Show();
         }
 
         private void FileExportLibraryItems()
@@ -314,9 +316,7 @@ namespace LorlaLia.Menu
 
         private void FileOpenPrompt()
         {
-            // The "file_menu" tag tells this entry point apart from the "file_menu_recent_file"
-            // tag used for recent-file opens.
-            _promptOpenJobService.Open("file_menu");
+            _promptOpenJobService.Open();
         }
 
         /// <summary>
@@ -325,12 +325,13 @@ namespace LorlaLia.Menu
         /// </summary>
         private void OpenFile(OpenFileRequestEventArgs arguments)
         {
-            _fileOpenJob.Open(arguments.Filename, arguments.Source);
+            // Unsaved changes of the current job are checked before the file opens.
+            _fileOpenJob.Open(arguments.Filename, true);
             if (arguments.Optimize)
             {
                 // Both flags are set: the run should switch to the optimization tab and is marked
                 // as coming from a file load.
-                _eventAggregator.GetEvent<RequestRunOptimizer>().Publish(new RunOptimizerEventArgs
+                _eventAggregator.GetEvent<RequestRunOptimizationOnJobEvent>().Publish(new OptimizerRunEventArgs
                 {
                     SwitchToOptimizationTab = true,
                     LoadingFromFile = true

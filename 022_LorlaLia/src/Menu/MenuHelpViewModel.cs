@@ -10,7 +10,7 @@ using System;
 using System.Windows;
 using LorlaLia.EventAggregation;
 using LorlaLia.Infrastructure.Interfaces;
-using LorlaLia.InfraStructure.Xaml.Implementations;
+using LorlaLia.InfraStructure.Xaml;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using LorlaLia.Infrastrucutre.Xaml.Interfaces;
@@ -18,12 +18,14 @@ using LorlaLia.Licensing.Interfaces;
 using LorlaLia.OSEnvironment.Interfaces;
 using LorlaLia.Interfaces;
 using LorlaLia.Core.Interfaces;
-using LorlaLia.Dialog.Implementations.Licensing;
+using LorlaLia.Licensing;
 using LorlaLia.Versioning.Interfaces;
-using LorlaLia.Analytics.Interfaces;
 using log4net;
-using LorlaLia.Dialog.Implementations;
-using LorlaLia.Attributes.Implementations;
+using LorlaLia.About;
+using LorlaLia.DateTime.Interfaces;
+using INotificationDialog = LorlaLia.Dialog.Interfaces.INotificationDialog;
+using IPromptDialog = LorlaLia.Dialog.Interfaces.IPromptDialog;
+using LorlaLia.Services.Interfaces;
 
 namespace LorlaLia.Menu
 {
@@ -35,13 +37,13 @@ namespace LorlaLia.Menu
         private readonly ILorlaLiaEnvironment _lorlaLiaEnvironment;
         private readonly INotificationDialog _notificationDialog;
         /// <summary>
-        /// The licence manager, prompt dialog, version, date-time source, web browser service,
-        /// application wrapper, shutdown service and logger are only forwarded to each new
+        /// The licence manager, prompt dialog and version are only forwarded to each new
         /// LicenseInformationViewModel; no other method here reads them.
         /// </summary>
         private readonly ICryptoLicenseManager _cryptoLicenseManager;
         private readonly IPromptDialog _promptDialog;
-        private readonly LorlaLia.Versioning.Interfaces.ILorlaLiaVersion _version;
+        private readonly IVersion _version;
+        private readonly ILorlaLiaAnalytics _analytics;
         private readonly ILorlaLiaDateTime _lorlaLiaDateTime;
         private readonly LorlaLia.Interfaces.Support.ISupportBundleService _supportBundleService;
         private readonly IWindowsExplorerService _windowsExplorerService;
@@ -58,8 +60,8 @@ namespace LorlaLia.Menu
                                  ICryptoLicenseManager cryptoLicenseManager,
                                  INotificationDialog notificationDialog,
                                  IPromptDialog promptDialog,
-                                 ILorlaLiaVersion version,
-                                 IAnalytics analytics,
+                                 IVersion version,
+                                 ILorlaLiaAnalytics analytics,
                                  ILorlaLiaDateTime lorlaLiaDateTime,
                                  LorlaLia.Interfaces.Support.ISupportBundleService supportBundleService,
                                  IWindowsExplorerService windowsExplorerService,
@@ -168,7 +170,7 @@ namespace LorlaLia.Menu
             // A new view and view model are built on every call, so no licence dialog state is
             // carried from one opening to the next.
             var licenseInformationView = new LicenseInformationView();
-            var licenseInformationViewModel = new LicenseInformationViewModel(_cryptoLicenseManager, _notificationDialog, _promptDialog, _version, _lorlaLiaEnvironment, _lorlaLiaDateTime, _webBrowserService, _applicationWrapper, _applicationShutdown, _logger);
+            var licenseInformationViewModel = new LicenseInformationViewModel(_cryptoLicenseManager, _notificationDialog, _promptDialog, _version, _lorlaLiaEnvironment);
             licenseInformationView.DataContext = licenseInformationViewModel;
             licenseInformationView.ShowDialogModal();
         }

@@ -7,10 +7,13 @@
 using System;
 using LorlaLia.EventAggregation;
 using LorlaLia.Infrastructure.Interfaces;
-using LorlaLia.InfraStructure.Xaml.Implementations;
+using LorlaLia.InfraStructure.Xaml;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using LorlaLia.Dialog.Implementations;
+using LorlaLia.Customers;
+using LorlaLia.Domain.Library;
+using LorlaLia.LabourResources;
+using LorlaLia.Materials;
 
 namespace LorlaLia.Menu
 {

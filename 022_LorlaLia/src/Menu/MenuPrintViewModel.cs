@@ -1,7 +1,6 @@
 /*
- * Backs the print menu, routing its commands and the PrintReportEvent and PrintLabelEvent
- * subscriptions into two methods that map a PrintReportOption to a result index for the print
- * service. Report commands are enabled only while no add-input-item overlay should be visible and
+ * Backs the print menu, routing its commands and the print event subscriptions into two methods
+ * that map a PrintReportOption to a result index for the print service. Report commands are enabled only while no add-input-item overlay should be visible and
  * no re-optimisation is required; label commands are always enabled.
  * RequestUpdateOptimizedOverlayEvent triggers a change notification for AllowReports so bindings
  * read it again.
@@ -12,9 +11,9 @@ using LorlaLia.EventAggregation;
 using LorlaLia.Report.Interfaces;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using LorlaLia.InfraStructure.Xaml.Implementations;
-using LorlaLia.Dialog.Implementations.OptimizedResults;
-using LorlaLia.Interfaces;
+using LorlaLia.InfraStructure.Xaml;
+using LorlaLia.OptimizedResults;
+using LorlaLia.Interfaces.Print;
 
 namespace LorlaLia.Menu
 {
@@ -24,8 +23,8 @@ namespace LorlaLia.Menu
 
         public MenuPrintViewModel(IEventAggregator eventAggregator,
                                     IPrintService printService,
-                                    OptimizedResultsAddInputItemOverlayViewModel optimizedResultsAddInputItemOverlayViewModel,
-                                    OptimizedResultsReoptimizeOverlayViewModel optimizedResultsReoptimizeOverlayViewModel)
+                                    TabOptimizedResultsAddInputItemOverlayViewModel optimizedResultsAddInputItemOverlayViewModel,
+                                    TabOptimizedResultsReoptimizeOverlayViewModel optimizedResultsReoptimizeOverlayViewModel)
         {
             _printService = printService;
             // The overlay view models are kept only so AllowReports can read their current state.
@@ -33,21 +32,22 @@ namespace LorlaLia.Menu
             OptimizedResultsReoptimizeOverlayViewModel = optimizedResultsReoptimizeOverlayViewModel;
             FilePrintReportCommand = new DelegateCommand<object>(obj => PrintReport(PrintReportOption.Single), arg7 => AllowReports);
             FilePrintReportCombinedCommand = new DelegateCommand<object>(obj => PrintReport(PrintReportOption.Combined), arg7 => AllowReports);
-            // The label commands pass only Single or Batch, while a PrintLabelEvent publisher can
-            // still pass Combined.
+            // The label commands pass only Single or Batch.
             FilePrintLabelCommand = new DelegateCommand<object>(obj => PrintLabel(PrintReportOption.Single), arg8 => true);
             FilePrintBatchReportCommand = new DelegateCommand<object>(obj => PrintReport(PrintReportOption.Batch), arg9 => AllowReports);
             FilePrintBatchLabelCommand = new DelegateCommand<object>(obj => PrintLabel(PrintReportOption.Batch), arg10 => true);
-            // Subscribers receive the option from the publisher and go through exactly the same
-            // mapping as the menu commands.
-            eventAggregator.GetEvent<PrintReportEvent>().Subscribe(PrintReport);
-            eventAggregator.GetEvent<PrintLabelEvent>().Subscribe(PrintLabel);
+            // The results tab publishes these for its current layout, so they print as Single, and
+            // its batch events as Batch, through the same mapping as the menu commands.
+            eventAggregator.GetEvent<PrintReportEvent>().Subscribe(x => PrintReport(PrintReportOption.Single));
+            eventAggregator.GetEvent<PrintLabelEvent>().Subscribe(x => PrintLabel(PrintReportOption.Single));
+            eventAggregator.GetEvent<PrintBatchReportEvent>().Subscribe(x => PrintReport(PrintReportOption.Batch));
+            eventAggregator.GetEvent<PrintBatchLabelEvent>().Subscribe(x => PrintLabel(PrintReportOption.Batch));
             eventAggregator.GetEvent<RequestUpdateOptimizedOverlayEvent>().Subscribe(x => UpdateAllowReports());
         }
 
-        private OptimizedResultsReoptimizeOverlayViewModel OptimizedResultsReoptimizeOverlayViewModel { get; set; }
+        private TabOptimizedResultsReoptimizeOverlayViewModel OptimizedResultsReoptimizeOverlayViewModel { get; set; }
 
-        private OptimizedResultsAddInputItemOverlayViewModel OptimizedResultsAddInputItemOverlayViewModel { get; set; }
+        private TabOptimizedResultsAddInputItemOverlayViewModel OptimizedResultsAddInputItemOverlayViewModel { get; set; }
 
         public DelegateCommand<object> FilePrintReportCombinedCommand { get; private set; }
 
@@ -60,7 +60,7 @@ namespace LorlaLia.Menu
         public DelegateCommand<object> FilePrintBatchLabelCommand { get; private set; }
 
         public bool AllowReports =>
-            !OptimizedResultsAddInputItemOverlayViewModel.ShouldBeVisible &&
+            !OptimizedResultsAddInputItemOverlayViewModel.DisplayMoreInputPiecesRequired &&
             !OptimizedResultsReoptimizeOverlayViewModel.DisplayReoptimizationRequired;
 
         private void UpdateAllowReports()

@@ -7,10 +7,12 @@
  * so nothing here reloads after them. The only state is the injected collaborators and the
  * commands, all set once in the constructor, and the event subscriptions are made last.
  */
-using LorlaLia.Dialog.Implementations;
-using LorlaLia.InfraStructure.Xaml.Implementations;
+using LorlaLia.Presentation.Settings;
+using LorlaLia.Presentation.Settings.Interfaces;
+using LorlaLia.InfraStructure.Xaml;
 using LorlaLia.Interfaces;
-using LorlaLia.InputItemsBaseTemplate.Interfaces;
+using LorlaLia.Domain.Job.Dialogs;
+using LorlaLia.Infrastructure;
 using LorlaLia.Domain.Job.Interfaces;
 using LorlaLia.EventAggregation;
 using LorlaLia.Infrastructure.Interfaces;
@@ -150,7 +152,7 @@ namespace LorlaLia.Menu
 
             // Every can-execute delegate here returns true, so each menu item is always enabled
             // and CanExecuteChanged never needs raising. The command parameter is dropped, so this
-            // route always passes a null tab index, unlike the event route.
+            // route always opens the first tab, unlike the event route.
             GeneralSettingsCommand = new DelegateCommand<object>(obj => ShowGeneralSettingsDialog(), arg => true);
             // Bound as a method group: the command parameter reaches ShowPrintSettingsDialog,
             // which does not use it.
@@ -299,9 +301,8 @@ namespace LorlaLia.Menu
         /// </summary>
         private void SubsribeToEvents()
         {
-            // The method group fixes this event's payload as a nullable int. A publisher can
-            // therefore open general settings at a chosen tab, and a null payload matches what the
-            // menu command does.
+            // The method group takes this event's OptionsTab payload, so a publisher can open
+            // general settings at a chosen tab.
             _eventAggregator.GetEvent<ShowOptionsViewEvent>().Subscribe(ShowGeneralSettingsDialog);
             // Whatever payload this event carries is passed into ShowPrintSettingsDialog and
             // ignored there.
@@ -398,10 +399,10 @@ namespace LorlaLia.Menu
         }
 
         /// <summary>
-        /// tabIndex comes from the ShowOptionsViewEvent payload, or is null when the menu command
-        /// is used. It is passed on unchanged, and the factory's return value is dropped.
+        /// tabIndex comes from the ShowOptionsViewEvent payload, or is the first tab when the menu
+        /// command is used. It is passed on unchanged.
         /// </summary>
-        private void ShowGeneralSettingsDialog(int? tabIndex = null)
+        private void ShowGeneralSettingsDialog(OptionsTab tabIndex = OptionsTab.JobDefaultDetails)
         {
             _generalSettingsViewDialogFactory.Create(tabIndex);
         }

@@ -58,8 +58,9 @@ namespace LorlaLia.OptimizedResults
                 rotated
                 );
             // New renderers are built on each call and bound to the canvas passed in, so one
-            // instance of this class can draw onto different canvases in turn.
-            var baseRenderer = _baseRendererFactory.Create(optimizationLayout, _normalizeRect, _normalizePointForRendering);
+            // instance of this class can draw onto different canvases in turn; each gets its own
+            // copy of the settings just updated.
+            var baseRenderer = _baseRendererFactory.Create(optimizationLayout, _normalizeRect, _normalizePointForRendering, _optimizationRenderSettingsFactory.Copy());
             var optimizationRender = _optimizationRenderFactory.Create(baseRenderer, _convertMeasurementToText);
             optimizationRender.Draw(uniqueOptimizedSheet, optimizationRenderSettingsGeneral, edgingDashPatterns);
         }
@@ -70,7 +71,7 @@ namespace LorlaLia.OptimizedResults
             _optimizationRenderSettingsFactory.Update(
                 1, uniqueOptimizedSheet.Position.Height,
                 uniqueOptimizedSheet.Position.Width, viewOrientation, false);
-            var baseRenderer = _baseRendererFactory.Create(optimizationLayout, _normalizeRect, _normalizePointForRendering);
+            var baseRenderer = _baseRendererFactory.Create(optimizationLayout, _normalizeRect, _normalizePointForRendering, _optimizationRenderSettingsFactory.Copy());
             var optimizationRender = _optimizationRenderFactory.Create(baseRenderer, _convertMeasurementToText);
             optimizationRender.Draw(uniqueOptimizedSheet, optimizationRenderSettingsGeneral, edgingDashPatterns);
         }

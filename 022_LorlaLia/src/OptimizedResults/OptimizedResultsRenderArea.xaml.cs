@@ -111,6 +111,16 @@ namespace LorlaLia.OptimizedResults
         }
 
         /// <summary>
+        /// Tells the render area how much room the layout has, for scale-to-fit.
+        /// </summary>
+        private void ScrollViewer_SizeChanged(object sender, SizeChangedEventArgs e)
+        {
+            var renderArea = DataContext as TabOptimizedResultsRenderArea;
+            if (renderArea != null)
+                renderArea.SetContainerSize(e.NewSize.Width, e.NewSize.Height);
+        }
+
+        /// <summary>
         /// Mouse down over the scroll viewer - remember where the drag starts
         /// and capture the mouse.
         /// </summary>

@@ -7,8 +7,6 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Win32;
 using LorlaLia.Dialog;
 using LorlaLia.InfraStructure.Xaml;
-using LorlaLia.Interfaces.Dialog;
-using LorlaLia.Interfaces.Files;
 
 namespace LorlaLia.OptimizedResults
 {

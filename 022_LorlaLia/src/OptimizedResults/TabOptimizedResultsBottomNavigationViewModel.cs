@@ -9,7 +9,6 @@
 using System.Windows;
 using Microsoft.Practices.Prism.Commands;
 using LorlaLia.Interfaces.Jobs;
-using LorlaLia.Interfaces.Optimization;
 using LorlaLia.Interfaces;
 using LorlaLia.InfraStructure.Xaml;
 

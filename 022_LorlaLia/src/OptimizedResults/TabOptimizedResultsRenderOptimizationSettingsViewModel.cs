@@ -1,6 +1,6 @@
 /*
  * Backs the hint that offers the optimization time settings. It reports whether the configured
- * optimization level is below five stars, and it exposes a command that asks the injected request
+ * optimization level is below the best, and it exposes a command that asks the injected request
  * service to show the time settings. Both services arrive through the constructor and are only
  * read afterwards.
  */
@@ -36,7 +36,7 @@ namespace LorlaLia.OptimizedResults
         /// The level is read from the settings on every get, and this class raises no
         /// PropertyChanged for it.
         /// </summary>
-        public bool NotMaxOptimizationLevel {get { return settingsOptimizer.OptimizationLevel != OptimizationLevels.FiveStars; }}
+        public bool NotMaxOptimizationLevel {get { return settingsOptimizer.OptimizationLevel != OptimizationLevels.Best; }}
         public DelegateCommand<object> OptimizationSettingsTimeCommand { get; private set; }
     }
 }

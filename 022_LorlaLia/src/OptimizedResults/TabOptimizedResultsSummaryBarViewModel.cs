@@ -20,7 +20,6 @@ using LorlaLia.Languages.Properties;
 using LorlaLia.Measurements.Interfaces;
 using LorlaLia.Optimize.Interfaces;
 using LorlaLia.Infrastructure.OptimizationRenderSettings;
-using LorlaLia.Infrastructure.Utility.StringFormatting;
 
 namespace LorlaLia.OptimizedResults
 {
@@ -130,7 +129,7 @@ namespace LorlaLia.OptimizedResults
             {
                 _selectedSheetSummaryVisibility = value;
 
-                OnPropertyChanged(SelectedSheetSummaryVisibility.GetPropertyName());
+                OnPropertyChanged(() => SelectedSheetSummaryVisibility);
             }
         }
 

@@ -1,6 +1,6 @@
 /*
  * Opens the batch label selection window. Show builds a PrintBatchSelectViewModel fixed to the
- * Labels report category, with the batch-labels title and prompt text. It makes that view model
+ * Label report category, with the batch-labels title and prompt text. It makes that view model
  * the DataContext of a new PrintBatchSelectView, shows the window through ShowDialogModal and
  * returns the same view model to the caller.
  */
@@ -36,7 +36,7 @@ namespace LorlaLia.Reports
             // A new view model and window are built on every call, so anything kept between calls
             // lives only in the injected settings objects.
             var printSelectViewModel = new PrintBatchSelectViewModel(
-                ReportCategory.Labels,
+                ReportCategory.Label,
                 _settingsBatchPrint,
                 _reportCategories,
                 _notificationDialog,

@@ -1,6 +1,6 @@
 /*
  * Opens the batch report selection window. Show builds a PrintBatchSelectViewModel for the
- * Standard report category, with the batch-reports title and prompt text. It binds that view model
+ * Report category, with the batch-reports title and prompt text. It binds that view model
  * as the DataContext of a new PrintBatchSelectView, shows the window through ShowDialogModal and
  * returns the view model to the caller.
  */
@@ -36,7 +36,7 @@ namespace LorlaLia.Reports
             // Only the category and the two resource texts set this dialog apart from the label
             // dialog, because both use the same view model and window.
             var printSelectViewModel = new PrintBatchSelectViewModel(
-                ReportCategory.Standard,
+                ReportCategory.Report,
                 _settingsBatchPrint,
                 _reportCategories,
                 _notificationDialog,

@@ -1,7 +1,7 @@
 /*
  * Opens the shared batch selection window with a title and message the caller supplies. The
  * constructor stores the header and display text with the injected services. Show builds a
- * PrintBatchSelectViewModel for the Standard report category, binds it to a new
+ * PrintBatchSelectViewModel for the Report category, binds it to a new
  * PrintBatchSelectView, shows the window through ShowDialogModal and returns the view model.
  */
 using LorlaLia.InfraStructure.Xaml;
@@ -20,7 +20,7 @@ namespace LorlaLia.Reports
         private readonly INotificationDialog _notificationDialog;
         /// <summary>
         /// The header and display message come from the constructor, so a single class can serve
-        /// any Standard-category selection with its own wording.
+        /// any Report-category selection with its own wording.
         /// </summary>
         private readonly string _header;
         private readonly string _displayMessage;
@@ -40,9 +40,9 @@ namespace LorlaLia.Reports
 
         public PrintBatchSelectViewModel Show()
         {
-            // The category is always Standard here; only the texts vary with the instance.
+            // The category is always Report here; only the texts vary with the instance.
             var printSelectViewModel = new PrintBatchSelectViewModel(
-                ReportCategory.Standard,
+                ReportCategory.Report,
                 _settingsBatchPrint,
                 _reportCategories,
                 _notificationDialog,

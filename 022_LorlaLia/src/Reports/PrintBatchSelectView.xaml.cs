@@ -12,7 +12,7 @@ namespace LorlaLia.Reports
     /// <summary>
     /// Interaction logic for PrintBatchSelectView.xaml
     /// </summary>
-    public partial class PrintBatchSelectView : WindowBase
+    public partial class PrintBatchSelectView : InfraStructure.Xaml.WindowBase
     {
         public PrintBatchSelectView()
         {

@@ -2,7 +2,7 @@
  * Sets default measurement units, language and optimization method, passing each call to an
  * injected selector or settings object.
  */
-using LorlaLia.Annotations;
+using JetBrains.Annotations;
 using LorlaLia.Interfaces;
 using LorlaLia.Measurements.Interfaces;
 using LorlaLia.Presentation.Settings.Interfaces;
@@ -43,7 +43,7 @@ namespace LorlaLia.Services
         public void SetDefaultOptimizationMethodSelector()
         {
             // The default method optimizes by input piece size.
-            _settingsOptimizer.OptimizationType = OptimizationType.InputPiecesSize;
+            _settingsOptimizer.OptimizationType = 0;
         }
     }
 }

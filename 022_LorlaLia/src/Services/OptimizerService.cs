@@ -6,7 +6,7 @@
  * dialog ends the run with null before the job is touched.
  */
 using System.Diagnostics.CodeAnalysis;
-using LorlaLia.Annotations;
+using JetBrains.Annotations;
 using LorlaLia.Domain.GeneratedItems.Interfaces;
 using LorlaLia.Domain.Job.Interfaces;
 using LorlaLia.Domain.Materials;

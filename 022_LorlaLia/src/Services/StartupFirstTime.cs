@@ -107,7 +107,7 @@ namespace LorlaLia.Services
         {
             _settingsLocalization.Theme = "Light";
             _settingsLocalization.Language = "en-US";
-            _settingsLocalization.MeasurementType = MeasurementTypes.Inches;
+            _settingsLocalization.MeasurementType = MeasurementTypes.InchesBase32;
         }
 
         private void CreateDefaultMaterials()

@@ -16,6 +16,7 @@ using LorlaLia.Domain.Customers.Interfaces;
 using LorlaLia.Domain.Library.Interfaces;
 using LorlaLia.Domain.Materials.Interfaces;
 using LorlaLia.EventAggregation;
+using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Infrastrucutre.Xaml.Interfaces.AutoComplete;
 using LorlaLia.Interfaces;
 using LorlaLia.Metrics.Interfaces;

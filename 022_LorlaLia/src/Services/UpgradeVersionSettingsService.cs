@@ -16,7 +16,7 @@ using LorlaLia.Interfaces;
 using LorlaLia.Languages;
 using LorlaLia.Optimize.Interfaces;
 using LorlaLia.Presentation.Settings;
-using LorlaLia.Properties;
+using LorlaLia.Languages.Properties;
 using Microsoft.Practices.Prism.Events;
 
 namespace LorlaLia.Services
@@ -119,7 +119,7 @@ namespace LorlaLia.Services
             }
             if (userSettingsAreAtVersion <= version3400)
             {
-                _settingsLocalization.MeasurementType = LorlaLia.Measurements.Interfaces.MeasurementTypes.Imperial;
+                _settingsLocalization.MeasurementType = LorlaLia.Measurements.Interfaces.MeasurementTypes.InchesBase32;
             }
             if (userSettingsAreAtVersion < version3100)
             {
@@ -127,9 +127,9 @@ namespace LorlaLia.Services
             }
             if (userSettingsAreAtVersion <= version3200)
             {
-                // Only users on UserCanRotate are prompted, and the callback passed in moves them
-                // to DisplayInterlockArrowButtons.
-                if (_inputItemPanelSettings.PieceRotationType == LorlaLia.Settings.Interfaces.PieceRotationTypes.UserCanRotate)
+                // Only users whose pieces always rotate are prompted, and the callback passed in
+                // moves them to the default rotation, where pieces rotate only without grain.
+                if (_inputItemPanelSettings.PieceRotationType == (int)LorlaLia.Optimize.Interfaces.CanRotateOptions.Yes)
                 {
                     _promptDialog.PromptYesNo(Resources.LorlaLiaHasBeenUpdated, Resources.DefaultButtonsHaveBeenModified, DisplayInterlockArrowButtonsInsteadOf_UserCanRotate);
                 }
@@ -214,7 +214,7 @@ namespace LorlaLia.Services
         /// </summary>
         private void DisplayInterlockArrowButtonsInsteadOf_UserCanRotate()
         {
-            _inputItemPanelSettings.PieceRotationType = LorlaLia.Settings.Interfaces.PieceRotationTypes.DisplayInterlockArrowButtons;
+            _inputItemPanelSettings.PieceRotationType = (int)LorlaLia.Optimize.Interfaces.CanRotateOptions.IfNoGrain;
         }
     }
 }

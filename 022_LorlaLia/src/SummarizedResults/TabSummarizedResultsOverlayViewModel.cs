@@ -12,6 +12,7 @@ using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.InfraStructure.Xaml;
 using LorlaLia.Interfaces;
 using LorlaLia.Interfaces.Jobs;
+using LorlaLia.OptimizedResults;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 
@@ -21,7 +22,7 @@ namespace LorlaLia.SummarizedResults
     {
         public TabSummarizedResultsOverlayViewModel(IEventAggregator eventAggregator,
             TabSummarizedResultsReoptimizeOverlayViewModel tabSummarizedResultsReoptimizeOverlayViewModel,
-            TabSummarizedResultsAddInputItemOverlayViewModel tabSummarizedResultsAddInputItemOverlayViewModel)
+            TabOptimizedResultsAddInputItemOverlayViewModel tabSummarizedResultsAddInputItemOverlayViewModel)
         {
             TabSummarizedResultsReoptimizeOverlayViewModel = tabSummarizedResultsReoptimizeOverlayViewModel;
             TabSummarizedResultsAddInputItemOverlayViewModel = tabSummarizedResultsAddInputItemOverlayViewModel;
@@ -29,7 +30,7 @@ namespace LorlaLia.SummarizedResults
         }
 #pragma warning disable 1591
         public TabSummarizedResultsReoptimizeOverlayViewModel TabSummarizedResultsReoptimizeOverlayViewModel { get; private set; }
-        public TabSummarizedResultsAddInputItemOverlayViewModel TabSummarizedResultsAddInputItemOverlayViewModel { get; private set; }
+        public TabOptimizedResultsAddInputItemOverlayViewModel TabSummarizedResultsAddInputItemOverlayViewModel { get; private set; }
 #pragma warning restore 1591
 
 

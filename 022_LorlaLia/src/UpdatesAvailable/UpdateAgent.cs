@@ -11,7 +11,7 @@ using System.Reflection;
 using System.Threading;
 using LorlaLia.Handlers;
 using LorlaLia.Interfaces;
-using LorlaLia.Licensing;
+using LorlaLia.Licensing.Interfaces;
 using LorlaLia.Services;
 using LorlaLia.VersionInfo;
 
@@ -108,7 +108,7 @@ namespace LorlaLia.UpdatesAvailable
         {
             // Runs on the thread pool, so the license lookup does not block the caller of
             // CheckForUpdates.
-            LicenseInformation licenseInformation = _cryptoLicenseManager.GetLicenseInformation();
+            ILicenseInformation licenseInformation = _cryptoLicenseManager.GetLicenseInformation();
             _versionServer.GetVersionNumberAndUpdateURLAndMachineInfoAsync(licenseInformation.MachineCode, _version.ToString());
         }
     }

@@ -12,7 +12,7 @@ namespace LorlaLia.Wrappers
     /// <summary>
     /// Wrapper class for a WPF application
     /// </summary>
-    public class AppWrapper : IAppWrapper
+    public class AppWrapper : IAppWrapper, Licensing.Interfaces.IApplicationWrapper
     {
         #region Private Member Variables
         /// <summary>

@@ -11,6 +11,7 @@ using LorlaLia.Dialog;
 using LorlaLia.Interfaces.Clipboard;
 using LorlaLia.Interfaces.ImportExport;
 using LorlaLia.Csv;
+using LorlaLia.Infrastructure.Interfaces;
 
 #endregion
 

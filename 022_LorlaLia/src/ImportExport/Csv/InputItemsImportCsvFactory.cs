@@ -1,9 +1,9 @@
 /*
  * Holds every collaborator an input-item import needs, all received once through the constructor,
  * and assembles a new InputItemsImportService from them on each Create call. Most dependencies are
- * passed on as injected, so every service shares the same instances. Two are obtained at each
- * creation: the row splitter is read from the table splitter, and the item importer comes from a
- * fresh call to its factory.
+ * passed on as injected, so every service shares the same instances. Three are obtained at each
+ * creation: the row and cell splitters are read from the CSV table splitter, and the item importer
+ * comes from a fresh call to its factory.
  */
 #region Using Directives
 
@@ -68,7 +68,7 @@ namespace LorlaLia.ImportExport.Csv
             // plugins, cell splitter, identifier lookup, import columns, library items,
             // mass-changer dialog factory, notification dialog. Keep this order when adding a
             // dependency.
-            return new InputItemsImportService(_rowComparison, _tableSplitter.RowSplitter, _inputItemCsvFactory.Create(), _settingsCsv, _availableInputItemPlugins, _cellSplitter, _identifyJobInputItemFromUniqueIdentifier, _importColumns, _libraryItems, _missingLibraryItemMassChangerViewDialogFactory, _notificationDialog);
+            return new InputItemsImportService(_rowComparison, _tableSplitter.RowSplitter, _inputItemCsvFactory.Create(), _settingsCsv, _availableInputItemPlugins, _tableSplitter.CellSplitter, _identifyJobInputItemFromUniqueIdentifier, _importColumns, _libraryItems, _missingLibraryItemMassChangerViewDialogFactory, _notificationDialog);
         }
         #endregion
 

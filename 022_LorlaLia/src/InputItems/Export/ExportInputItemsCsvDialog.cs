@@ -7,6 +7,7 @@
 using LorlaLia.Dialog.Interfaces;
 using LorlaLia.Interfaces.Export;
 using LorlaLia.Interfaces.Import;
+using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Metrics.Interfaces;
 using LorlaLia.Settings.Interfaces;
 

@@ -12,16 +12,18 @@ namespace LorlaLia.InputItems.MassChanges
 {
   public class MissingMissingMaterialTextReplacements : IMissingMaterialTextReplacements
   {
-    private readonly MissingMateiralsMassMaterialChangerDialogFactory _missingMateiralsMassMaterialChangerDialogFactory;
+    private readonly IMissingMaterialChangerDialogFactory _missingMateiralsMassMaterialChangerDialogFactory;
+    private readonly IMissingMaterialsCollection _missingMaterialsCollection;
 
-    public MissingMissingMaterialTextReplacements(MissingMateiralsMassMaterialChangerDialogFactory missingMateiralsMassMaterialChangerDialogFactory)
+    public MissingMissingMaterialTextReplacements(IMissingMaterialChangerDialogFactory missingMateiralsMassMaterialChangerDialogFactory, IMissingMaterialsCollection missingMaterialsCollection)
     {
       _missingMateiralsMassMaterialChangerDialogFactory = missingMateiralsMassMaterialChangerDialogFactory;
+      _missingMaterialsCollection = missingMaterialsCollection;
     }
 
     public IEnumerable<IMaterialReplacement> ReplaceMissingMaterialsDialog(IReplacementMaterialsGroupAsText replacementMaterialsGroupAsText)
     {
-      MissingMaterialMassChangeViewModel massChange = _missingMateiralsMassMaterialChangerDialogFactory.Create(replacementMaterialsGroupAsText);
+      MissingMaterialMassChangeViewModel massChange = _missingMateiralsMassMaterialChangerDialogFactory.Create(replacementMaterialsGroupAsText, _missingMaterialsCollection);
       // Anything but true, including an unset result, returns an empty list, so neither the job
       // items nor the saved substitutes change; GetReplacements is reached only when the dialog
       // was accepted.

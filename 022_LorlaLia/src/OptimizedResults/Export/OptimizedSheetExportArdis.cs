@@ -85,7 +85,7 @@ namespace LorlaLia.OptimizedResults.Export
                 1,
                 optimizedSheetResults.Position.Height,
                 optimizedSheetResults.Position.Width,
-                RenderOrientation.Normal,
+                RenderOrientation.Vertical,
                 false);
 
             var settings = _optimizationRenderSettingsGeneralFactory.CreateScreenSettings();

@@ -88,13 +88,13 @@ namespace LorlaLia.OptimizedResults.Export
                 _convertMeasurementToText);
 
             // This runs before CreateScreenSettings, feeding the injected factory this sheet's
-            // height and width together with normal orientation; moving it after the next line
-            // would make the settings come from whatever the factory held before.
+            // height and width together with the upright (vertical) orientation; moving it after
+            // the next line would make the settings come from whatever the factory held before.
             _optimizationRenderSettingsFactory.Update(
                 1,
                 optimizedSheetResults.Position.Height,
                 optimizedSheetResults.Position.Width,
-                RenderOrientation.Normal,
+                RenderOrientation.Vertical,
                 false);
 
             var settings = _optimizationRenderSettingsGeneralFactory.CreateScreenSettings();

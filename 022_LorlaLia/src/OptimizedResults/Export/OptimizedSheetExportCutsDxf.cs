@@ -82,11 +82,11 @@ namespace LorlaLia.OptimizedResults.Export
                 return false;
             }
 
-			// Inches, MilliMeters and Metric take the first branch. Any other measurement type
+			// InchesDecimal, Millimeters and Centimeters take the first branch. Any other measurement type
 			// takes the second, which differs only in the value inserted at index 9.
-			if (_settingsLocalization.MeasurementType == Measurements.Interfaces.MeasurementTypes.Inches ||
-			    _settingsLocalization.MeasurementType == MeasurementTypes.MilliMeters ||
-			    _settingsLocalization.MeasurementType == MeasurementTypes.Metric)
+			if (_settingsLocalization.MeasurementType == Measurements.Interfaces.MeasurementTypes.InchesDecimal ||
+			    _settingsLocalization.MeasurementType == MeasurementTypes.Millimeters ||
+			    _settingsLocalization.MeasurementType == MeasurementTypes.Centimeters)
 			{
 			    var readAllLines = File.ReadAllLines(fileName);
 			    var list = readAllLines.ToList();

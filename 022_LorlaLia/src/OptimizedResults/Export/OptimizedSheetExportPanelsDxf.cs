@@ -105,23 +105,23 @@ namespace LorlaLia.OptimizedResults.Export
                 return false;
             }
 
-            // English, Fractional and FeetAndInches all get inch units; every other measurement
+            // InchesDecimal, InchesBase32 and FeetBase32 all get inch units; every other measurement
             // type falls into the millimetre branch.
-            if (_settingsLocalization.MeasurementType == MeasurementTypes.English
-                || _settingsLocalization.MeasurementType == MeasurementTypes.Fractional
-                || _settingsLocalization.MeasurementType == MeasurementTypes.FeetAndInches)
+            if (_settingsLocalization.MeasurementType == MeasurementTypes.InchesDecimal
+                || _settingsLocalization.MeasurementType == MeasurementTypes.InchesBase32
+                || _settingsLocalization.MeasurementType == MeasurementTypes.FeetBase32)
             {
                 // The whole file is read back, four lines are inserted, and the file is rewritten.
                 // List.Insert at index 7 needs the saved file to have at least seven lines, or it
                 // throws ArgumentOutOfRangeException to the caller. The inserted lines are the
-                // header variable name, its group code 70, the value, and a group code 0 that
-                // starts the next entry.
+                // header variable name, its group code 70, the value, and the group code 9 of the
+                // header variable that follows.
                 var lines = File.ReadAllLines(fileName).ToList();
                 lines.Insert(7, "$INSUNITS");
                 lines.Insert(8, " 70");
                 // In the DXF standard an $INSUNITS value of 1 means inches.
                 lines.Insert(9, "     1");
-                lines.Insert(10, "  0");
+                lines.Insert(10, "  9");
                 File.WriteAllLines(fileName, lines);
             }
             else
@@ -131,7 +131,7 @@ namespace LorlaLia.OptimizedResults.Export
                 lines.Insert(8, " 70");
                 // In the DXF standard an $INSUNITS value of 4 means millimetres.
                 lines.Insert(9, "     4");
-                lines.Insert(10, "  0");
+                lines.Insert(10, "  9");
                 File.WriteAllLines(fileName, lines);
             }
 

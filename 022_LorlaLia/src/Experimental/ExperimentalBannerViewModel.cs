@@ -1,0 +1,8 @@
+using LorlaLia.InfraStructure.Xaml;
+
+namespace LorlaLia.Experimental
+{
+    public class ExperimentalBannerViewModel : ViewModelBase
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace LorlaLia.LabourResources
+{
+    public partial class LabourResourcesView : InfraStructure.Xaml.WindowBase
+    {
+        public LabourResourcesView()
+        {
+            InitializeComponent();
+        }
+    }
+}

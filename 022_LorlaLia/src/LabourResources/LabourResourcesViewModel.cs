@@ -1,0 +1,8 @@
+using LorlaLia.InfraStructure.Xaml;
+
+namespace LorlaLia.LabourResources
+{
+    public class LabourResourcesViewModel : ViewModelBase
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace LorlaLia.Reports
+{
+    public partial class PrintSelectView : InfraStructure.Xaml.WindowBase
+    {
+        public PrintSelectView()
+        {
+            InitializeComponent();
+        }
+    }
+}
