@@ -1,5 +1,5 @@
 /*
- * Builds the chooser for bulk job-part changes. The three injected actions go into a fixed list,
+ * Builds the chooser for bulk job-part changes. The eight injected actions go into a fixed list,
  * which is wrapped with both item sets in a MassChangesSelectionViewModel. That view model is
  * bound to a new MassChangesSelectionView, which is opened through ShowDialogModal. The chosen
  * action runs from inside that view model, so Show itself applies no change.
@@ -18,10 +18,22 @@ namespace LorlaLia.MassAction.ChangeAllMaterials
 		private readonly MassMaterialsChangeAction _massMaterialsChangeAction;
 		private readonly MaterialsChangeByTagAction _materialsChangeByTagAction;
 		private readonly PanelSizeChangeAction _panelSizeChangeAction;
+		private readonly MassSelectedMaterialsChangeAction _massSelectedMaterialsChangeAction;
+		private readonly MaterialsChangeAllByTagAction _materialsChangeAllByTagAction;
+		private readonly MaterialsChangeSelectedByTagAction _materialsChangeSelectedByTagAction;
+		private readonly PanelSizeChangeAllAction _panelSizeChangeAllAction;
+		private readonly PanelSizeChangeSelectedAction _panelSizeChangeSelectedAction;
 		private readonly ILorlaLiaAnalytics _lorlaLiaAnalytics;
 
-		public MassChangeSelectionDialog( MassMaterialsChangeAction massMaterialsChangeAction, MaterialsChangeByTagAction materialsChangeByTagAction,PanelSizeChangeAction panelSizeChangeAction, ILorlaLiaAnalytics lorlaLiaAnalytics )
+		public MassChangeSelectionDialog( MassMaterialsChangeAction massMaterialsChangeAction, MaterialsChangeByTagAction materialsChangeByTagAction,PanelSizeChangeAction panelSizeChangeAction, ILorlaLiaAnalytics lorlaLiaAnalytics,
+			MassSelectedMaterialsChangeAction massSelectedMaterialsChangeAction, MaterialsChangeAllByTagAction materialsChangeAllByTagAction, MaterialsChangeSelectedByTagAction materialsChangeSelectedByTagAction,
+			PanelSizeChangeAllAction panelSizeChangeAllAction, PanelSizeChangeSelectedAction panelSizeChangeSelectedAction )
 		{
+			_massSelectedMaterialsChangeAction = massSelectedMaterialsChangeAction;
+			_materialsChangeAllByTagAction = materialsChangeAllByTagAction;
+			_materialsChangeSelectedByTagAction = materialsChangeSelectedByTagAction;
+			_panelSizeChangeAllAction = panelSizeChangeAllAction;
+			_panelSizeChangeSelectedAction = panelSizeChangeSelectedAction;
 			_panelSizeChangeAction = panelSizeChangeAction;
 			_lorlaLiaAnalytics = lorlaLiaAnalytics;
 			_massMaterialsChangeAction = massMaterialsChangeAction; 
@@ -38,7 +50,12 @@ namespace LorlaLia.MassAction.ChangeAllMaterials
 								  {
 									  _massMaterialsChangeAction,
                                       _materialsChangeByTagAction,
-									  _panelSizeChangeAction
+									  _panelSizeChangeAction,
+									  _massSelectedMaterialsChangeAction,
+									  _materialsChangeAllByTagAction,
+									  _materialsChangeSelectedByTagAction,
+									  _panelSizeChangeAllAction,
+									  _panelSizeChangeSelectedAction
 								  };
 
 			var vm = new MassChangesSelectionViewModel( allItems, selectedItems, massActions );

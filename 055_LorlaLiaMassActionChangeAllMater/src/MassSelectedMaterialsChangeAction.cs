@@ -21,7 +21,7 @@ namespace LorlaLia.MassAction.ChangeAllMaterials
     public class MassSelectedMaterialsChangeAction : IMassChangeAction
     {
         #region Members
-        private readonly ReplaceExistingMaterialsDialog _materialTextReplacements;
+        private readonly IReplaceExistingMaterialsDialog _materialTextReplacements;
         private readonly IJobInputItemsChangedNotification _jobInputItemsChangedNotification;
         private readonly ILorlaLiaEnvironment _lorlaLiaEnvironment;
         private readonly IUpgradeViewFactory _upgradeViewFactory;
@@ -29,7 +29,7 @@ namespace LorlaLia.MassAction.ChangeAllMaterials
         #endregion
 
         #region Construction
-        public MassSelectedMaterialsChangeAction(ReplaceExistingMaterialsDialog materialTextReplacements, 
+        public MassSelectedMaterialsChangeAction(IReplaceExistingMaterialsDialog materialTextReplacements, 
             IJobInputItemsChangedNotification jobInputItemsChangedNotification, ILorlaLiaEnvironment lorlaLiaEnvironment, 
             IUpgradeViewFactory upgradeViewFactory, ILorlaLiaAnalytics lorlaLiaAnalytics)
         {
@@ -50,7 +50,7 @@ namespace LorlaLia.MassAction.ChangeAllMaterials
         {
             get
             {
-                var region = _lorlaLiaEnvironment.IsBusinessEdition ? "" : " (Requires " + Resources.LorlaLiaPro + ")";
+                var region = _lorlaLiaEnvironment.IsBusinessEditionActive ? "" : " (Requires " + Resources.LorlaLiaPro + ")";
                 return Resources.ChangeSelectedMaterials + region;
             }
         }
@@ -59,7 +59,7 @@ namespace LorlaLia.MassAction.ChangeAllMaterials
         {
             get
             {
-                return _lorlaLiaEnvironment.IsBusinessEdition;
+                return _lorlaLiaEnvironment.IsBusinessEditionActive;
             }
         }
         #endregion Properties
@@ -74,7 +74,7 @@ namespace LorlaLia.MassAction.ChangeAllMaterials
             var materialsData = GetMaterialsDataFromItems(selectedItems);
             // ToList materialises the dialog result once, so the emptiness checks and the nested
             // loop all see the same replacements.
-            var changes = _materialTextReplacements.Show(materialsData, Resources.ChangeSelectedMaterials).ToList();
+            var changes = _materialTextReplacements.Show(materialsData, materialsData, selectedItems.Count()).MaterialReplacements.ToList();
 
 			// When this returns true, the upgrade dialog has already been shown and nothing the
 			// user picked is applied.

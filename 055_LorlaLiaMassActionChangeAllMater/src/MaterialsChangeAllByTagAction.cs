@@ -41,15 +41,15 @@ namespace LorlaLia.MassAction.ChangeAllMaterials
         public void Execute(IEnumerable<IJobInputItem> allItems, IEnumerable<IJobInputItem> selectedItems)
         {
 			_analytics.TrackFeature("Change All Materials By Tag");
-			// Passing true here, where the selected-items tag action passes false with the
-			// selection, is the only difference in how the two actions build the dialog.
-			var massChangeByTagDialogViewModel = _massChangeByTagDialogFactory.Create(_replacementMaterialsTagCollection, allItems, true);
+			// Every item is passed as both item sets, where the selected-items tag action passes
+			// the selection twice; that is the only difference in how the two actions build the dialog.
+			var massChangeByTagDialogViewModel = _massChangeByTagDialogFactory.Create(_replacementMaterialsTagCollection, allItems, allItems);
             if (ShouldCancel(massChangeByTagDialogViewModel))
                 return;
             // Each replacement is applied to every item in turn; an empty result changes nothing.
-            var replacementsFrom = massChangeByTagDialogViewModel.GetReplacements();
+            var replacementsFrom = massChangeByTagDialogViewModel.GetReplacements().MaterialReplacementWrappers;
             foreach (var replacementMaterialWrapper in replacementsFrom)
-				_materialTagMassChanger.ReplaceMaterialByTag(allItems, replacementMaterialWrapper.MaterialTagWrapper, replacementMaterialWrapper.ReplacementMaterialUid);
+				_materialTagMassChanger.ReplaceMaterialByTag(allItems, replacementMaterialWrapper.MaterialTagWrapper, replacementMaterialWrapper.ReplacementMaterial.UID);
         }
 
         /// <summary>
@@ -72,12 +72,12 @@ namespace LorlaLia.MassAction.ChangeAllMaterials
 	    public string Name
 	    {
 		    get {
-			    var regions = _lorlaLiaEnvironment.IsBusinessEdition ? "" : " (Requires " + Resources.LorlaLiaPro + ")";
+			    var regions = _lorlaLiaEnvironment.IsBusinessEditionActive ? "" : " (Requires " + Resources.LorlaLiaPro + ")";
 			    return Resources.ChangeAllMaterialsByTag + regions;
 		    }
 	    }
 
-	    public bool CanExecute => _lorlaLiaEnvironment.IsBusinessEdition;
+	    public bool CanExecute => _lorlaLiaEnvironment.IsBusinessEditionActive;
 	    #endregion
     }
 }

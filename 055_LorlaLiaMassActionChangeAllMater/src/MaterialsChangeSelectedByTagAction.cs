@@ -43,16 +43,16 @@ namespace LorlaLia.MassAction.ChangeAllMaterials
 		public void Execute(IEnumerable<IJobInputItem> allItems, IEnumerable<IJobInputItem> selectedItems)
 		{
 			_analytics.TrackFeature("Mass Change Panel Materials By Tag");
-			// The third argument is false here, while the all-items tag action passes true along
-			// with every item.
-			var massChangeByTagDialogViewModel = _massChangeByTagDialogFactory.Create(_replacementMaterialsTagCollection, selectedItems, false);
+			// The selection is passed as both item sets, while the all-items tag action passes
+			// every item twice.
+			var massChangeByTagDialogViewModel = _massChangeByTagDialogFactory.Create(_replacementMaterialsTagCollection, selectedItems, selectedItems);
 			if (ShouldCancel(massChangeByTagDialogViewModel)) return;
 
             // Replacements are applied one after another, in the order the view model returns
             // them, each over the whole selection.
-            var replacementsFrom = massChangeByTagDialogViewModel.GetReplacements();
+            var replacementsFrom = massChangeByTagDialogViewModel.GetReplacements().MaterialReplacementWrappers;
             foreach (var replacementMaterialWrapper in replacementsFrom)
-				_materialTagMassChanger.ReplaceMaterialByTag(selectedItems, replacementMaterialWrapper.MaterialTagWrapper, replacementMaterialWrapper.ReplacementMaterialUid);
+				_materialTagMassChanger.ReplaceMaterialByTag(selectedItems, replacementMaterialWrapper.MaterialTagWrapper, replacementMaterialWrapper.ReplacementMaterial.UID);
 		}
 
 		/// <summary>
@@ -70,12 +70,12 @@ namespace LorlaLia.MassAction.ChangeAllMaterials
 		public string Name
         {
 			get {
-				var regions = _lorlaLiaEnvironment.IsBusinessEdition ? "" : " (Requires " + Resources.LorlaLiaPro + ")";
+				var regions = _lorlaLiaEnvironment.IsBusinessEditionActive ? "" : " (Requires " + Resources.LorlaLiaPro + ")";
 				return Resources.ChangeSelectedMaterialsByTag + regions;
 			}
         }
 
-        public bool CanExecute => _lorlaLiaEnvironment.IsBusinessEdition;
+        public bool CanExecute => _lorlaLiaEnvironment.IsBusinessEditionActive;
         #endregion
     }
 }

@@ -35,7 +35,7 @@ namespace LorlaLia.MassAction.ChangeAllMaterials
 			_analytics.TrackFeature("Mass change Section Size");
             // The dialog is built over every item, not the selection, and uses the all-panels
             // title.
-            var panelSizeMassChangeDialogViewModel = _panelSizeMassChangeDialogFactory.Create(allItems, Resources.ChangeAllPanelSizes);
+            var panelSizeMassChangeDialogViewModel = _panelSizeMassChangeDialogFactory.Create(allItems, allItems, Resources.ChangeAllPanelSizes);
             if (ShouldCancel(panelSizeMassChangeDialogViewModel)) return;
 
 			var replacementSizes = panelSizeMassChangeDialogViewModel.ReplacementSizes;
@@ -66,14 +66,14 @@ namespace LorlaLia.MassAction.ChangeAllMaterials
         {
             get
             {
-                var regions = _lorlaLiaEnvironment.IsBusinessEdition ? "" : " (Requires " + Resources.LorlaLiaPro + ")";
+                var regions = _lorlaLiaEnvironment.IsBusinessEditionActive ? "" : " (Requires " + Resources.LorlaLiaPro + ")";
                 return Resources.ChangeAllPanelSizes + regions;
             }
         }
 
         public bool CanExecute
         {
-            get { return _lorlaLiaEnvironment.IsBusinessEdition; }
+            get { return _lorlaLiaEnvironment.IsBusinessEditionActive; }
         }
     }
 }

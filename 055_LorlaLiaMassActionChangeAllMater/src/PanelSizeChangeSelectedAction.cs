@@ -34,7 +34,7 @@ namespace LorlaLia.MassAction.ChangeAllMaterials
         {
 			_analytics.TrackFeature("Mass Change Selected Panel Sizes");
             // The title passed here is the same resource the command's label is built from.
-            var panelSizeMassChangeDialogViewModel = _panelSizeMassChangeDialogFactory.Create(selectedItems, Resources.ChangeSelectedPanelSizes);
+            var panelSizeMassChangeDialogViewModel = _panelSizeMassChangeDialogFactory.Create(selectedItems, selectedItems, Resources.ChangeSelectedPanelSizes);
             if (ShouldCancel(panelSizeMassChangeDialogViewModel))
                 return;
             // Each size replacement is applied separately over the whole selection, in the order
@@ -64,14 +64,14 @@ namespace LorlaLia.MassAction.ChangeAllMaterials
             {
                 // The same edition test as CanExecute decides whether the label carries the
                 // required-edition suffix.
-                var regions = _lorlaLiaEnvironment.IsBusinessEdition ? "" : " (Requires " + Resources.LorlaLiaPro + ")";
+                var regions = _lorlaLiaEnvironment.IsBusinessEditionActive ? "" : " (Requires " + Resources.LorlaLiaPro + ")";
                 return Resources.ChangeSelectedPanelSizes + regions;
             }
         }
 
         public bool CanExecute
         {
-            get { return _lorlaLiaEnvironment.IsBusinessEdition; }
+            get { return _lorlaLiaEnvironment.IsBusinessEditionActive; }
         }
     }
 }

@@ -32,6 +32,7 @@ namespace MassChange.Tests
         private readonly Fake<IReplaceExistingMaterialsByTagDialog> _tagDialog = new Fake<IReplaceExistingMaterialsByTagDialog>();
         private readonly Fake<IReplacePanelSizesDialog> _sizesDialog = new Fake<IReplacePanelSizesDialog>();
         private readonly Fake<IJobInputItemSizeMassChanger> _sizeChanger = new Fake<IJobInputItemSizeMassChanger>();
+        private readonly Fake<IPanelSizeMassChangeDialogFactory> _sizesDialogFactory = new Fake<IPanelSizeMassChangeDialogFactory>();
 
         static MassChangeTests()
         {
@@ -40,11 +41,15 @@ namespace MassChange.Tests
 
         private MassChangesSelectionViewModel Chooser(IEnumerable<IJobInputItem> allItems, IEnumerable<IJobInputItem> selectedItems)
         {
+            // The two older by-tag actions are left out: their dialog's view model is WPF, which Mono lacks.
             return new MassChangesSelectionViewModel(allItems, selectedItems, new List<IMassChangeAction>
             {
                 new MassMaterialsChangeAction(_materialsDialog.Object, _jobChanged.Object, _analytics.Object, _upgrade.Object, _environment.Object),
                 new MaterialsChangeByTagAction(_tagDialog.Object, new MaterialTagMassChanger(), _environment.Object, _upgrade.Object, _analytics.Object),
-                new PanelSizeChangeAction(_sizesDialog.Object, _sizeChanger.Object, _environment.Object, _upgrade.Object, _analytics.Object)
+                new PanelSizeChangeAction(_sizesDialog.Object, _sizeChanger.Object, _environment.Object, _upgrade.Object, _analytics.Object),
+                new MassSelectedMaterialsChangeAction(_materialsDialog.Object, _jobChanged.Object, _environment.Object, _upgrade.Object, _analytics.Object),
+                new PanelSizeChangeAllAction(_sizesDialogFactory.Object, _sizeChanger.Object, _environment.Object, _upgrade.Object, _analytics.Object),
+                new PanelSizeChangeSelectedAction(_sizesDialogFactory.Object, _sizeChanger.Object, _environment.Object, _upgrade.Object, _analytics.Object)
             });
         }
 
@@ -100,6 +105,46 @@ namespace MassChange.Tests
             Assert.Equal(new object[] { "Change All Materials", 2L }, _analytics.CallsTo("TrackEvent").Single());
             Assert.Empty(_upgrade.Calls);
             Assert.True(chooser.CloseWindow);
+        }
+
+        [Fact]
+        public void BusinessEdition_ChangingTheMaterialsOfTheSelectedItems_ReplacesThemOnlyThere_AndTellsTheJob()
+        {
+            _environment.On("IsBusinessEditionActive", true);
+            var door = Item("Oak", "oak");
+            var shelf = Item("Oak", "oak");
+            AnswerMaterials(true, new MaterialReplacement("Oak", "oak", "walnut", typeof(ISheetMaterial)));
+            var chooser = Chooser(new[] { door.Object, shelf.Object }, new[] { door.Object });
+            chooser.SelectedMassChangeActions = chooser.AvailableActions.OfType<MassSelectedMaterialsChangeAction>().Single();
+
+            chooser.RunActionCommand.Execute(null);
+
+            var shown = _materialsDialog.CallsTo("Show").Single();
+            Assert.Equal(new[] { "oak" }, ((IReplacementMaterialsGroupAsText)shown[1]).SheetMaterials.Select(m => m.UID));
+            Assert.Equal(1, shown[2]);
+            Assert.Equal(new object[] { "oak", "walnut", typeof(ISheetMaterial), "Oak" }, door.CallsTo("ReplaceMaterialsMatchingID").Single());
+            Assert.Equal(1, Count(door, "Validate"));
+            Assert.Equal(0, Count(shelf, "ReplaceMaterialsMatchingID"));
+            Assert.Single(_jobChanged.CallsTo("NotifyChanged"));
+            Assert.Equal("Mass Change Panel Selected Materials", _analytics.CallsTo("TrackFeature").Single()[0]);
+            Assert.Empty(_upgrade.Calls);
+        }
+
+        [Theory]
+        [InlineData(typeof(PanelSizeChangeAllAction), "Mass change Section Size")]
+        [InlineData(typeof(PanelSizeChangeSelectedAction), "Mass Change Selected Panel Sizes")]
+        public void ChangingPanelSizes_OfAllOrTheSelectedItems_StopsAtTheHiddenTitleOfItsDialog(Type action, string feature)
+        {
+            var panel = Item("Oak", "oak");
+            var chooser = Chooser(new[] { panel.Object }, new[] { panel.Object });
+            chooser.SelectedMassChangeActions = chooser.AvailableActions.Single(a => a.GetType() == action);
+
+            var error = Assert.Throws<TypeInitializationException>(() => chooser.RunActionCommand.Execute(null));
+
+            Assert.Equal("Embedded.EncodedStringTable", error.TypeName);
+            Assert.Equal(feature, _analytics.CallsTo("TrackFeature").Single()[0]);
+            Assert.Empty(_sizesDialogFactory.Calls);
+            Assert.Empty(_sizeChanger.Calls);
         }
 
         [Fact]

@@ -700,6 +700,36 @@ namespace LorlaLia.Languages.Properties {
             }
         }
         
+        public static string ChangeAllMaterialsByTag {
+            get {
+                return ResourceManager.GetString("ChangeAllMaterialsByTag", resourceCulture);
+            }
+        }
+        
+        public static string ChangeAllPanelSizes {
+            get {
+                return ResourceManager.GetString("ChangeAllPanelSizes", resourceCulture);
+            }
+        }
+        
+        public static string ChangeSelectedMaterials {
+            get {
+                return ResourceManager.GetString("ChangeSelectedMaterials", resourceCulture);
+            }
+        }
+        
+        public static string ChangeSelectedMaterialsByTag {
+            get {
+                return ResourceManager.GetString("ChangeSelectedMaterialsByTag", resourceCulture);
+            }
+        }
+        
+        public static string ChangeSelectedPanelSizes {
+            get {
+                return ResourceManager.GetString("ChangeSelectedPanelSizes", resourceCulture);
+            }
+        }
+        
         public static string Charge {
             get {
                 return ResourceManager.GetString(Embedded.EncodedStringTable.ReadString(6147), resourceCulture);
