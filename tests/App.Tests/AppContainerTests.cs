@@ -1,19 +1,11 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Autofac;
 using Autofac.Core;
 using Container.Tests;
-using LorlaLia.Exports.ContainerBindings;
-using LorlaLia.Imports.ContainerBindings;
-using LorlaLia.InputItems.ContainerBindings;
 using LorlaLia.OptimizationRender;
 using LorlaLia.OptimizationRender.BaseRenderers;
 using LorlaLia.OptimizationRender.Interfaces;
-using LorlaLia.Presentation.ContainerBindings;
-using LorlaLia.Reports.ContainerBindings;
-using LorlaLia.Sales.ContainerBindings;
-using LorlaLia.Versioning.ContainerBindings;
 using Xunit;
 
 namespace App.Tests
@@ -32,20 +24,9 @@ namespace App.Tests
             _program.Dispose();
         }
 
-        private static IEnumerable<Module> ModulesOfTheStart(bool enableAlpha = false)
-        {
-            yield return new ReportsContainerBindings(enableAlpha);
-            yield return new ExportsContainerBindings();
-            yield return new ImportsContainerBindings();
-            yield return new PresentationContainerBindings();
-            yield return new InputItemsContainerBindings();
-            yield return new VersioningContainerBindings();
-            yield return new SalesContainerBindings();
-        }
-
         private static void RegisterRender(ContainerBuilder builder)
         {
-            foreach (var module in ModulesOfTheStart()) builder.RegisterModule(module);
+            foreach (var module in MainProgram.ModulesOfTheStart()) builder.RegisterModule(module);
             foreach (var type in new[] { typeof(SheetPanelsFactory), typeof(RenderRectFactory), typeof(SheetPanelDimensionRendererFactory),
                          typeof(SheetPanelNameRendererFactory), typeof(SheetPanelRendererFactory), typeof(SheetPanelEdgingRendererFactory),
                          typeof(SheetPanelGroovingRendererFactory), typeof(SheetPanelHolesRendererFactory), typeof(OptimizationRenderFactory),
@@ -62,7 +43,7 @@ namespace App.Tests
         public void EveryServiceOfTheStartModules_IsResolved()
         {
             var builder = new ContainerBuilder();
-            foreach (var module in ModulesOfTheStart()) builder.RegisterModule(module);
+            foreach (var module in MainProgram.ModulesOfTheStart()) builder.RegisterModule(module);
             var services = builder.Build().ComponentRegistry.Registrations.SelectMany(r => r.Services).OfType<TypedService>()
                 .Select(s => s.ServiceType).ToList();
             using (var container = _program.Start(standIns: RegisterRender))

@@ -7,7 +7,8 @@ namespace InputItems.Tests
     /// <summary>
     /// Mono has no PresentationFramework either. The plug-in finder's catalogs read all the types of
     /// the host and of the plug-ins, whose views derive from WPF's Window and hold named grids,
-    /// borders and combo boxes, and whose input checks derive from its ValidationRule; for the test
+    /// borders and combo boxes (and the main program's missing-materials list, whose Create makes a
+    /// CompositeCollection), and whose input checks derive from its ValidationRule; for the test
     /// run only, this answers that load with empty types of those names. The tested paths never make
     /// a view or a check; a panel's own validation reads a ValidationResult (below).
     /// </summary>
@@ -28,6 +29,7 @@ namespace InputItems.Tests
                 module.DefineType("System.Windows.Controls.ValidationRule", TypeAttributes.Public | TypeAttributes.Abstract).CreateType();
                 foreach (var control in new[] { "Grid", "Border", "ComboBox", "UserControl", "Canvas" })
                     module.DefineType("System.Windows.Controls." + control, TypeAttributes.Public).CreateType();
+                module.DefineType("System.Windows.Data.CompositeCollection", TypeAttributes.Public).CreateType();
                 DefineValidationResult(module);
                 return _assembly = builder;
             };

@@ -1,0 +1,109 @@
+using System.Collections.Generic;
+using Autofac;
+using Autofac.Core;
+using LorlaLia;
+using LorlaLia.Domain.Job.Interfaces;
+using LorlaLia.InputItems.Interfaces;
+using LorlaLia.Exports.ContainerBindings;
+using LorlaLia.Imports.ContainerBindings;
+using LorlaLia.ImportExport.Csv;
+using LorlaLia.InputItems;
+using LorlaLia.InputItems.ContainerBindings;
+using LorlaLia.InputItems.Export;
+using LorlaLia.InputItems.MassChanges;
+using LorlaLia.Interfaces;
+using LorlaLia.Interfaces.Jobs;
+using LorlaLia.Interfaces.Jobs.CreateNewJob;
+using LorlaLia.Interfaces.Jobs.OpenJob;
+using LorlaLia.Interfaces.Services;
+using LorlaLia.Jobs;
+using LorlaLia.Jobs.CreateNewJob;
+using LorlaLia.Jobs.OpenJob;
+using LorlaLia.Presentation.ContainerBindings;
+using LorlaLia.Presentation.Settings;
+using LorlaLia.Presentation.Settings.Interfaces;
+using LorlaLia.Reports.ContainerBindings;
+using LorlaLia.Sales.ContainerBindings;
+using LorlaLia.Services;
+using LorlaLia.SummarizedResults;
+using LorlaLia.Versioning.ContainerBindings;
+
+namespace App.Tests
+{
+    /// <summary>
+    /// What ContainerFactory adds to the modules Container.Tests starts: the other modules of the
+    /// start, in its order, and its own registrations of the main program's classes that the menus'
+    /// services take, each made the way ContainerFactory makes it (same class, same service, same
+    /// lifetime). Only what ContainerFactory registers is here: a service it leaves out stays out.
+    /// </summary>
+    public static class MainProgram
+    {
+        public static IEnumerable<Module> ModulesOfTheStart(bool enableAlpha = false)
+        {
+            yield return new ReportsContainerBindings(enableAlpha);
+            yield return new ExportsContainerBindings();
+            yield return new ImportsContainerBindings();
+            yield return new PresentationContainerBindings();
+            yield return new InputItemsContainerBindings();
+            yield return new VersioningContainerBindings();
+            yield return new SalesContainerBindings();
+        }
+
+        public static void Register(ContainerBuilder builder)
+        {
+            foreach (var module in ModulesOfTheStart()) builder.RegisterModule(module);
+
+            // The job and its file.
+            builder.RegisterType<JobFile>().As<IJobFile>().SingleInstance();
+            builder.RegisterType<JobFileExists>().As<IJobFileExists>().SingleInstance();
+            builder.RegisterType<InputItemCollection>().As<IInputItemCollection>().SingleInstance();
+            builder.RegisterType<MissingMaterialsCollection>().As<IMissingMaterialsCollection>().SingleInstance();
+            builder.RegisterType<MissingMissingMaterialTextReplacements>().As<IMissingMaterialTextReplacements>().SingleInstance();
+            builder.RegisterType<InputItemsMissingMaterials>().As<IInputItemsMissingMaterials>().SingleInstance();
+            builder.RegisterType<JobInputItemsChangedNotification>().As<IJobInputItemsChangedNotification>().SingleInstance();
+            builder.RegisterType<JobLoaderNotification>().As<IJobLoaderNotification>().SingleInstance();
+            builder.RegisterType<JobPersistanceNotification>().As<IJobPersistanceNotification>().SingleInstance();
+
+            // File > New, Open, Save, Save As and the recent files.
+            builder.RegisterType<NewJobAction>().As<INewJobAction>().SingleInstance();
+            builder.RegisterType<CreateNewJobDialog>().As<ICreateNewJobDialog>().SingleInstance();
+            builder.RegisterType<SaveJobBeforeContinuingService>().As<SaveJobBeforeContinuingService>().SingleInstance();
+            builder.RegisterType<JobSave>().As<IJobSave>().SingleInstance();
+            builder.RegisterType<JobSaveAs>().As<IJobSaveAs>().SingleInstance();
+            builder.RegisterType<LorlaLia.Jobs.SaveJob.SaveJob>().As<ISaveJob>().SingleInstance();
+            builder.RegisterType<FileOpenJob>().As<IFileOpenJob>().SingleInstance();
+            builder.RegisterType<JobOpenFileFactory>().As<IJobOpenFileFactory>().SingleInstance();
+            builder.RegisterType<PromptOpenJobService>().As<IPromptOpenJobService>().SingleInstance();
+            builder.RegisterType<OpenJobDialog>().As<IOpenJobDialog>().SingleInstance();
+
+            // File > Export input items (CSV).
+            builder.RegisterType<CsvExportInputItemsCsv>().As<LorlaLia.Interfaces.Export.IExportInputItems>().SingleInstance();
+            builder.RegisterType<ExportInputItemsCsvDialog>().As<LorlaLia.Interfaces.Import.IExportInputItemsCsvDialog>().SingleInstance();
+
+            // The summary tab, which follows the optimisation results.
+            builder.RegisterType<TabSummarizedResultsContentsViewModel>().As<TabSummarizedResultsContentsViewModel>().SingleInstance();
+
+            // The library (File > Import/Export library items).
+            builder.RegisterType<LorlaLia.Domain.Library.LibraryItems>().As<LorlaLia.Domain.Library.Interfaces.ILibraryItems>().SingleInstance();
+            builder.RegisterType<LorlaLia.Domain.Library.LibraryRepositoryWriter>().As<LorlaLia.Domain.Library.Interfaces.ILibraryRepositoryWriter>();
+            builder.RegisterType<LorlaLia.Domain.Library.LibraryRepositoryReader>().As<LorlaLia.Domain.Library.Interfaces.ILibraryRepositoryReader>();
+            builder.RegisterType<LorlaLia.Domain.Library.LibraryItemFactory>().As<LorlaLia.Domain.Library.Interfaces.ILibraryItemFactory>().SingleInstance();
+            builder.RegisterType<LorlaLia.Domain.Library.LibraryItem>().As<LorlaLia.Domain.Library.Interfaces.ILibraryItem>();
+            builder.RegisterType<AddItemsFactory>().As<IAddItemsFactory>();
+            builder.RegisterType<LorlaLia.Domain.Library.UniqueLibraryItemNameGenerator<IDisplayItem>>().As<LorlaLia.Domain.Library.Interfaces.IUniqueLibraryItemNameGenerator<IDisplayItem>>().SingleInstance();
+            builder.RegisterType<LorlaLia.Domain.Library.LibraryRestoreService>().As<LorlaLia.Domain.Library.Interfaces.ILibraryRestoreService>().SingleInstance();
+            builder.RegisterType<LorlaLia.Domain.Library.LibraryBackupService>().As<LorlaLia.Domain.Library.Interfaces.ILibraryBackupService>().SingleInstance();
+
+            // Manage > Customers.
+            builder.RegisterType<LorlaLia.Customers.CustomersViewModelFactory>().As<LorlaLia.Customers.CustomersViewModelFactory>().SingleInstance();
+            builder.RegisterType<LorlaLia.Customers.CustomerViewModelFactory>().As<LorlaLia.Customers.CustomerViewModelFactory>().SingleInstance();
+            builder.RegisterType<LorlaLia.Customers.CustomerLimitReachedDialogFactory>().As<LorlaLia.Customers.CustomerLimitReachedDialogFactory>().SingleInstance();
+
+            // Settings > Language, and the settings saved when the main window closes.
+            builder.RegisterType<LanguageSelector>().As<ILanguageSelector>().SingleInstance();
+            builder.RegisterType<GlobalEvents>().As<IGlobalEvents>().SingleInstance();
+            builder.RegisterType<WindowReloadEvents>().As<IWindowReloadEvents>().SingleInstance();
+            builder.RegisterType<ApplicationShutdownMode>().As<IApplicationShutdownMode>().SingleInstance();
+        }
+    }
+}
