@@ -26,6 +26,7 @@ namespace LorlaLia.Presentation.ContainerBindings
             builder.RegisterType<OptimizationSettingsFontSelectorFactory>().AsSelf().As<IOptimizationSettingsFontSelectorFactory>().SingleInstance();
             builder.RegisterType<OptimizationSettingsHolesSelectorFactory>().As<IOptimizationSettingsHolesSelectorFactory>().SingleInstance();
             builder.RegisterType<PanelItemDefaultsViewModelFactory>().AsSelf().As<IPanelItemDefaultsViewModelFactory>().SingleInstance();
+            builder.RegisterType<EdgingItemDefaultsViewModelFactory>().As<IEdgingItemDefaultsViewModelFactory>().SingleInstance();
             builder.RegisterType<OptionsSettingsViewDialogFactory>().AsSelf().As<IOptionsSettingsViewDialogFactory>().SingleInstance();
             builder.RegisterType<SummarySettingsSelectorFactory>().AsSelf().SingleInstance();
             builder.RegisterType<IndustryTypesViewModelFactory>().AsSelf().SingleInstance();

@@ -51,7 +51,7 @@ namespace LorlaLia.Reports.ContainerBindings
             builder.RegisterType<DashPatterns>().As<IDashPatterns>().SingleInstance();
             builder.RegisterType<ReportsDirectoryPluginFinder>().As<IReportsDirectoryPluginFinder>().SingleInstance();
             builder.RegisterType<ReportsPluginsFinder>().As<IReportsPluginsFinder>().SingleInstance();
-            builder.RegisterType<ReportCategories>().As<IReportCategories>().SingleInstance();
+            builder.RegisterType<ReportCategories>().As<IReportCategories>().AsSelf().SingleInstance();
 
             // Printing writes each report to a PDF file and opens it. The report and label commands
             // pass the reports on to the one plain print command.

@@ -1470,5 +1470,71 @@ namespace LorlaLia.Languages.Properties {
                 return ResourceManager.GetString("CIX_LowerCase", resourceCulture);
             }
         }
+        
+        public static string SupportBundleCreatedSuccessfully {
+            get {
+                return ResourceManager.GetString("SupportBundleCreatedSuccessfully", resourceCulture);
+            }
+        }
+        
+        public static string FileLocation {
+            get {
+                return ResourceManager.GetString("FileLocation", resourceCulture);
+            }
+        }
+        
+        public static string FileName {
+            get {
+                return ResourceManager.GetString("FileName", resourceCulture);
+            }
+        }
+        
+        public static string FileSize {
+            get {
+                return ResourceManager.GetString("FileSize", resourceCulture);
+            }
+        }
+        
+        public static string LabourResources {
+            get {
+                return ResourceManager.GetString("LabourResources", resourceCulture);
+            }
+        }
+        
+        public static string CombinedReport {
+            get {
+                return ResourceManager.GetString("CombinedReport", resourceCulture);
+            }
+        }
+        
+        public static string PrintSettings {
+            get {
+                return ResourceManager.GetString("PrintSettings", resourceCulture);
+            }
+        }
+        
+        public static string SetupWizard {
+            get {
+                return ResourceManager.GetString("SetupWizard", resourceCulture);
+            }
+        }
+        
+        public static string OptimizationEngine {
+            get {
+                return ResourceManager.GetString("OptimizationEngine", resourceCulture);
+            }
+        }
+        
+        public static string InputItemTypeReplacements {
+            get {
+                return ResourceManager.GetString("InputItemTypeReplacements", resourceCulture);
+            }
+        }
+        
+        public static string BundleFilesForSupport {
+            get {
+                return ResourceManager.GetString("BundleFilesForSupport", resourceCulture);
+            }
+        }
     }
 }

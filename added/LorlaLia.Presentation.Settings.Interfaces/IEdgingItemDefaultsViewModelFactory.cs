@@ -1,0 +1,7 @@
+namespace LorlaLia.Presentation.Settings.Interfaces
+{
+    public interface IEdgingItemDefaultsViewModelFactory
+    {
+        void ShowDialog();
+    }
+}

@@ -1,0 +1,7 @@
+namespace LorlaLia.Presentation.Settings.Interfaces
+{
+    public interface IPrintSettingsViewDialogFactory
+    {
+        void Create();
+    }
+}
