@@ -25,6 +25,7 @@ using LorlaLia.DataFiles.ContainerBindings;
 using LorlaLia.Dialog;
 using LorlaLia.Dialog.Interfaces;
 using LorlaLia.Domain.ContainerBindings;
+using LorlaLia.Domain.Job;
 using LorlaLia.Domain.Job.Dialogs;
 using LorlaLia.Domain.Job.Interfaces;
 using LorlaLia.Domain.Library;
@@ -63,6 +64,8 @@ using LorlaLia.Interfaces.Jobs.SaveJobAs;
 using LorlaLia.Interfaces.OptimizedResults.Export;
 using LorlaLia.Interfaces.Print;
 using LorlaLia.Interfaces.Render;
+using LorlaLia.Interfaces.Invoices.Export;
+using LorlaLia.Invoice.Export;
 using LorlaLia.Interfaces.Services;
 using LorlaLia.Interfaces.Support;
 using LorlaLia.Jobs;
@@ -91,6 +94,7 @@ using LorlaLia.Presentation.Settings;
 using LorlaLia.Presentation.Settings.General;
 using LorlaLia.Presentation.Settings.Interfaces;
 using LorlaLia.Print;
+using LorlaLia.Reports;
 using LorlaLia.ProcessedJob;
 using LorlaLia.ProcessedJob.Interfaces;
 using LorlaLia.Reports.ContainerBindings;
@@ -220,7 +224,7 @@ namespace LorlaLia
             builder.RegisterType<NotificationDialogWithoutLogging>().As<NotificationDialogWithoutLogging>();
             builder.RegisterType<LibraryRepositoryWriter>().As<ILibraryRepositoryWriter>();
             builder.RegisterType<LibraryRepositoryReader>().As<ILibraryRepositoryReader>();
-            builder.RegisterType<PanelPreviewGroovingRenderer>().As<IDefaultPanelPreviewGroovingRenderer>();
+            builder.RegisterType<PanelPreviewGroovingRenderer>().As<IPanelPreviewGroovingRenderer>();
             // Has a transient lifetime: each resolution of ILorlaLiaApplication constructs a fresh
             // LorlaLiaApplication along with its dependencies.
             builder.RegisterType<LorlaLiaApplication>().As<ILorlaLiaApplication>();
@@ -325,7 +329,6 @@ namespace LorlaLia
             builder.RegisterType<SheetSubSizesViewModelFactory>().As<SheetSubSizesViewModelFactory>().SingleInstance();
 
             builder.RegisterType<NewJobAction>().As<INewJobAction>().SingleInstance();
-            builder.RegisterType<TabSummarizedResultsAddInputItemOverlayViewModel>().As<TabSummarizedResultsAddInputItemOverlayViewModel>().SingleInstance();
             builder.RegisterType<TabSummarizedResultsReoptimizeOverlayViewModel>().As<TabSummarizedResultsReoptimizeOverlayViewModel>().SingleInstance();
             // These summarized-results view models are SingleInstance, so they keep their state
             // for the container's lifetime. Resolving one a second time returns the same object
@@ -415,7 +418,7 @@ namespace LorlaLia
             builder.RegisterType<NormalizePointForRendering>().As<INormalizePointForRendering>().SingleInstance();
             builder.RegisterType<SheetPanelGroovingRendererFactory>().As<SheetPanelGroovingRendererFactory>().SingleInstance();
             builder.RegisterType<SheetPanelHolesRendererFactory>().As<SheetPanelHolesRendererFactory>().SingleInstance();
-            builder.RegisterType<DefaultPanelPreviewHoleRenderer>().As<IDefaultPanelPreviewHoleRenderer>().SingleInstance();
+            builder.RegisterType<DefaultPanelPreviewHoleRenderer>().As<IPanelPreviewHoleRenderer>().SingleInstance();
             // This is the interface counterpart of the class-typed EdgingDashPatterns registration
             // above: two registrations, two shared instances.
             builder.RegisterType<EdgingDashPatterns>().As<IEdgingDashPatterns>().SingleInstance();
@@ -500,7 +503,7 @@ namespace LorlaLia
             builder.RegisterType<LanguageSelectorViewModelDialogFactory>().As<LanguageSelectorViewModelDialogFactory>().SingleInstance();
             builder.RegisterType<MeasurementSelectorViewDialogFactory>().As<MeasurementSelectorViewDialogFactory>().SingleInstance();
             builder.RegisterType<GeneralSettingsViewDialogFactory>().As<GeneralSettingsViewDialogFactory>().As<IGeneralSettingsViewDialogFactory>().SingleInstance();
-            builder.RegisterType<PrintSettingsViewDialogFactory>().As<PrintSettingsViewDialogFactory>().SingleInstance();
+            builder.RegisterType<PrintSettingsViewDialogFactory>().As<PrintSettingsViewDialogFactory>().As<IPrintSettingsViewDialogFactory>().SingleInstance();
             builder.RegisterType<MenuManageViewModel>().As<MenuManageViewModel>().SingleInstance();
             builder.RegisterType<MenuSettingsViewModel>().As<MenuSettingsViewModel>().SingleInstance();
             builder.RegisterType<MenuEditViewModel>().As<MenuEditViewModel>().SingleInstance();
@@ -567,7 +570,7 @@ namespace LorlaLia
             // These services are shared singletons behind their interfaces.
             // PromptForInvalidSettings is the class that answers
             // IPromptIfNotValidatedStartupService.
-            builder.RegisterType<SetupWizardDialogService>().As<ISetupWizardDialogService>().SingleInstance();
+            builder.RegisterType<StartupFirstTime>().As<ISetupWizardDialogService>().SingleInstance();
             builder.RegisterType<LorlaLia.Services.StartupService>().As<IStartupService>().SingleInstance();
             builder.RegisterType<LorlaLia.Services.PromptForInvalidSettings>().As<IPromptIfNotValidatedStartupService>().SingleInstance();
             // IJobInputItemPluginsFinder was also registered in RegisterInputItems. This later
@@ -607,6 +610,43 @@ namespace LorlaLia
             builder.RegisterType<PromptOptimizedSheetExportArdis>().As<IPromptOptimizedSheetExportArdis>().SingleInstance();
             builder.RegisterType<OptimizedSheetExportCix>().As<IOptimizedSheetExportCix>().SingleInstance();
             builder.RegisterType<OptimizedSheetExportArdis>().As<IOptimizedSheetExportArdis>().SingleInstance();
+
+            // What the menus' services take and no line above names: optimisation, the print and
+            // import/export dialogs, the library file, the invoice export and the mass changes.
+            builder.RegisterType<CreateGeneratedMaterialsFromJob>().As<ICreateGeneratedMaterialsFromJob>().SingleInstance();
+            builder.RegisterType<PrintSelectDialogFactory>().As<IPrintSelectDialogFactory>().SingleInstance();
+            builder.RegisterType<PrintReportSelectDialogFactory>().As<IPrintReportSelectDialogFactory>().SingleInstance();
+            builder.RegisterType<PrintLabelSelectDialogFactory>().As<IPrintLabelSelectDialogFactory>().SingleInstance();
+            builder.RegisterType<PrintBatchReportsSelectDialog>().As<IPrintBatchReportsSelectDialog>().SingleInstance();
+            builder.RegisterType<PrintBatchLabelsSelectDialog>().As<IPrintBatchLabelsSelectDialog>().SingleInstance();
+            builder.RegisterType<SafeFileDeleter>().As<ISafeFileDeleter>().SingleInstance();
+            builder.RegisterType<ImportInputItems>().As<IImportInputItems>().SingleInstance();
+            builder.RegisterType<LastPieceImportSettingsUpdater>().As<LastPieceImportSettingsUpdater>().SingleInstance();
+            builder.RegisterType<InputItemsIExportCsvAction>().As<IInputItemsExportAction>().SingleInstance();
+            builder.RegisterType<CsvQuotedLineWriter>().As<ICsvLineWriter>().SingleInstance();
+            builder.RegisterType<CsvLineItemElementWriterFactory>().As<CsvLineItemElementWriterFactory>().SingleInstance();
+            builder.RegisterType<CsvItemToText>().As<CsvItemToText>().SingleInstance();
+            builder.RegisterType<ExportInvoiceToCsv>().As<IExportInvoiceToCsv>().SingleInstance();
+            builder.RegisterType<XmlFileLibraryRepositoryReader>().As<IXmlFileLibraryRepositoryReader>().SingleInstance();
+            builder.RegisterType<XmlFileLibraryRepositoryWriter>().As<IXmlFileLibraryRepositoryWriter>().SingleInstance();
+            builder.RegisterType<MissingMaterialChangerDialogFactory>().As<IMissingMaterialChangerDialogFactory>().SingleInstance();
+            builder.RegisterType<MassMaterialsChangeAction>().As<MassMaterialsChangeAction>().SingleInstance();
+            builder.RegisterType<MaterialsChangeByTagAction>().As<MaterialsChangeByTagAction>().SingleInstance();
+            builder.RegisterType<PanelSizeChangeAction>().As<PanelSizeChangeAction>().SingleInstance();
+            builder.RegisterType<MassSelectedMaterialsChangeAction>().As<MassSelectedMaterialsChangeAction>().SingleInstance();
+            builder.RegisterType<MaterialsChangeAllByTagAction>().As<MaterialsChangeAllByTagAction>().SingleInstance();
+            builder.RegisterType<MaterialsChangeSelectedByTagAction>().As<MaterialsChangeSelectedByTagAction>().SingleInstance();
+            builder.RegisterType<PanelSizeChangeAllAction>().As<PanelSizeChangeAllAction>().SingleInstance();
+            builder.RegisterType<PanelSizeChangeSelectedAction>().As<PanelSizeChangeSelectedAction>().SingleInstance();
+            builder.RegisterType<MaterialMassChangeByTagDialogFactory>().As<IMaterialMassChangeByTagDialogFactory>().SingleInstance();
+            builder.RegisterType<ReplacementMaterialsTagCollection>().As<IReplacementMaterialsTagCollection>().SingleInstance();
+            builder.RegisterType<MaterialTagMassChanger>().As<IMaterialTagMassChanger>().SingleInstance();
+            builder.RegisterType<PanelSizeMassChangeDialogFactory>().As<IPanelSizeMassChangeDialogFactory>().SingleInstance();
+            builder.RegisterType<ReplaceExistingMaterialsDialog>().As<IReplaceExistingMaterialsDialog>().SingleInstance();
+            builder.RegisterType<ReplaceExistingMaterialsByTagDialog>().As<IReplaceExistingMaterialsByTagDialog>().SingleInstance();
+            builder.RegisterType<ReplacePanelSizesDialog>().As<IReplacePanelSizesDialog>().SingleInstance();
+            builder.RegisterType<ReplacementMassMaterialChangerDialogFactory>().As<IReplacementMassMaterialChangerDialogFactory>().SingleInstance();
+            builder.RegisterType<MassMaterialChangerDialogFactory>().As<IMassMaterialChangerDialogFactory>().SingleInstance();
 
             // Build turns all the registrations into the container, and the builder is not used
             // again afterwards. No instances are created here except through later resolution.

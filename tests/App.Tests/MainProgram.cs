@@ -104,6 +104,18 @@ namespace App.Tests
             builder.RegisterType<GlobalEvents>().As<IGlobalEvents>().SingleInstance();
             builder.RegisterType<WindowReloadEvents>().As<IWindowReloadEvents>().SingleInstance();
             builder.RegisterType<ApplicationShutdownMode>().As<IApplicationShutdownMode>().SingleInstance();
+
+            // The lines ContainerFactory adds for the open, import/export, summary and library services.
+            builder.RegisterType<MissingMaterialChangerDialogFactory>().As<IMissingMaterialChangerDialogFactory>().SingleInstance();
+            builder.RegisterType<LorlaLia.ImportExport.ImportInputItems>().As<LorlaLia.Interfaces.Import.IImportInputItems>().SingleInstance();
+            builder.RegisterType<LorlaLia.ImportExport.LastPieceImportSettingsUpdater>().As<LorlaLia.ImportExport.LastPieceImportSettingsUpdater>().SingleInstance();
+            builder.RegisterType<InputItemsIExportCsvAction>().As<IInputItemsExportAction>().SingleInstance();
+            builder.RegisterType<LorlaLia.Domain.Job.CsvQuotedLineWriter>().As<ICsvLineWriter>().SingleInstance();
+            builder.RegisterType<LorlaLia.Domain.Job.CsvLineItemElementWriterFactory>().As<LorlaLia.Domain.Job.CsvLineItemElementWriterFactory>().SingleInstance();
+            builder.RegisterType<LorlaLia.Domain.Job.CsvItemToText>().As<LorlaLia.Domain.Job.CsvItemToText>().SingleInstance();
+            builder.RegisterType<LorlaLia.Invoice.Export.ExportInvoiceToCsv>().As<LorlaLia.Interfaces.Invoices.Export.IExportInvoiceToCsv>().SingleInstance();
+            builder.RegisterType<LorlaLia.Domain.Library.XmlFileLibraryRepositoryReader>().As<LorlaLia.Domain.Library.Interfaces.IXmlFileLibraryRepositoryReader>().SingleInstance();
+            builder.RegisterType<LorlaLia.Domain.Library.XmlFileLibraryRepositoryWriter>().As<LorlaLia.Domain.Library.Interfaces.IXmlFileLibraryRepositoryWriter>().SingleInstance();
         }
     }
 }

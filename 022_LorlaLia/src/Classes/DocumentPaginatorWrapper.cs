@@ -128,7 +128,7 @@ namespace LorlaLia.Classes
           _typeface = new Typeface("Calibri");
         // The text is the resource prefix, the one-based page number, then PageHeader; at y -24 it
         // sits above the content, inside the top margin once the whole page is translated.
-        var text = new FormattedText(LorlaLia.Properties.Resources.Page + (pageNumber + 1) + _PageHeader,
+        var text = new FormattedText(LorlaLia.Languages.Properties.Resources.Page + (pageNumber + 1) + _PageHeader,
                 System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight, _typeface, 14, Brushes.Black);
         ctx.DrawText(text, new Point(0, -24));
         }
@@ -149,7 +149,7 @@ namespace LorlaLia.Classes
         {
         if (_typeface == null)
           _typeface = new Typeface("Calibri");
-        var text = new FormattedText(LorlaLia.Properties.Resources.GeneratedUsingLorlaLia,
+        var text = new FormattedText(LorlaLia.Languages.Properties.Resources.GeneratedUsingLorlaLia,
                 System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight, _typeface, 14, Brushes.Black);
 
         // The footer is drawn 24 units below the inner page height, inside the bottom margin.

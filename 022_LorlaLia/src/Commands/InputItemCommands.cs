@@ -21,7 +21,7 @@ namespace LorlaLia.Commands
         /// WPF matches routed commands by instance, not by name. Callers and bindings must
         /// therefore use these properties rather than build new commands with the same name.
         /// </summary>
-        public static RoutedUICommand PiecesOptimizedRoutedCommand { get; } = new RoutedUICommand(Labels.PiecesOptimized, "PiecesOptimized", typeof(InputItemCommands));
+        public static RoutedUICommand PiecesOptimizedRoutedCommand { get; } = new RoutedUICommand(Resources.OptimizationLayouts, "PiecesOptimized", typeof(InputItemCommands));
 #region piece commands 
         public static RoutedUICommand PieceEditRoutedCommand { get; } = new RoutedUICommand(Resources.Edit, "Edit", typeof(InputItemCommands));
 
@@ -29,15 +29,15 @@ namespace LorlaLia.Commands
 
         public static RoutedUICommand PieceDuplicateRoutedCommand { get; } = new RoutedUICommand(Resources.Duplicate, "Duplicate", typeof(InputItemCommands));
 
-        public static RoutedUICommand CreateLibraryItemRoutedCommand { get; } = new RoutedUICommand(Resources.CreateStock, "CreateStock", typeof(InputItemCommands));
+        public static RoutedUICommand CreateLibraryItemRoutedCommand { get; } = new RoutedUICommand(Resources.AddToLibrary, "CreateStock", typeof(InputItemCommands));
 
-        public static RoutedUICommand UpdateLibraryItemRoutedCommand { get; } = new RoutedUICommand(Resources.UpdateStock, "UpdateStock", typeof(InputItemCommands));
+        public static RoutedUICommand UpdateLibraryItemRoutedCommand { get; } = new RoutedUICommand(Resources.UpdateInLibrary, "UpdateStock", typeof(InputItemCommands));
 
         public static RoutedUICommand PieceGroupRoutedCommand { get; } = new RoutedUICommand(Resources.Group, "PiecesGroup", typeof(InputItemCommands));
 
-        public static RoutedUICommand PieceUnGroupRoutedCommand { get; } = new RoutedUICommand(Resources.UnGroup, "PiecesGroup", typeof(InputItemCommands));
+        public static RoutedUICommand PieceUnGroupRoutedCommand { get; } = new RoutedUICommand(Resources.Ungroup, "PiecesGroup", typeof(InputItemCommands));
 
-        public static RoutedUICommand MoveOutOfGroupRoutedCommand { get; } = new RoutedUICommand(Resources.MoveOutOfGroup, "MoveOutOfGroup", typeof(InputItemCommands));
+        public static RoutedUICommand MoveOutOfGroupRoutedCommand { get; } = new RoutedUICommand(Resources.MoveOut, "MoveOutOfGroup", typeof(InputItemCommands));
 
         public static RoutedUICommand MoveUpRoutedCommand { get; } = new RoutedUICommand(Resources.MoveUp, "MoveItemUp", typeof(InputItemCommands));
 

@@ -69,9 +69,9 @@ namespace LorlaLia.ImportExport
             var groups = iterateOver.OfType<IGroupInputItem>();
             foreach (var group in groups)
             {
-                // The search goes down only through children at Level.Second, so a parent nested
+                // The search goes down only through children at Level.ParentChild, so a parent nested
                 // below that level is not found.
-                var foundItem = Find(inputItem, group.Items.Where(i => i.Level == Level.Second));
+                var foundItem = Find(inputItem, group.Items.Where(i => i.Level == Level.ParentChild));
                 if (foundItem != null)
                     return foundItem;
             }

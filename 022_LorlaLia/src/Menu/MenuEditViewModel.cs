@@ -1,6 +1,6 @@
 /*
- * Backs the Edit menu. Its entries are the input items' routed commands, which the input items
- * tab handles, so the view model holds nothing of its own.
+ * Backs the Edit menu. Its entry, mass changes, is the main view model's command, so this view
+ * model holds nothing of its own.
  */
 using LorlaLia.InfraStructure.Xaml;
 

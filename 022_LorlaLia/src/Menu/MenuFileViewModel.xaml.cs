@@ -316,7 +316,9 @@ namespace LorlaLia.Menu
 
         private void FileOpenPrompt()
         {
-            _promptOpenJobService.Open();
+            // The "file_menu" tag tells this entry point apart from the "file_menu_recent_file"
+            // tag used for recent-file opens.
+            _promptOpenJobService.Open("file_menu");
         }
 
         /// <summary>

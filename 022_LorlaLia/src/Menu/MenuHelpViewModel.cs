@@ -116,32 +116,32 @@ namespace LorlaLia.Menu
         /// </summary>
         private void BrowseToSendFeedbackPage()
         {
-            _eventAggregator.GetEvent<RequestOpenWebsiteEvent>().Publish(new RequestOpenWebsiteEventArgs(_lorlaLiaEnvironment.HttpLinkToContactWebsite, "send_feedback"));
+            _eventAggregator.GetEvent<RequestOpenWebsiteEvent>().Publish(new RequestOpenWebsiteEventArgs(_lorlaLiaEnvironment.LinkToContactWebsite, "send_feedback"));
         }
 
         private void BrowseToReportABugPage()
         {
-            _eventAggregator.GetEvent<RequestOpenWebsiteEvent>().Publish(new RequestOpenWebsiteEventArgs(_lorlaLiaEnvironment.HttpLinkToReportABugPage, "report_a_bug"));
+            _eventAggregator.GetEvent<RequestOpenWebsiteEvent>().Publish(new RequestOpenWebsiteEventArgs(_lorlaLiaEnvironment.LinkToReportABugPage, "report_a_bug"));
         }
 
         private void BrowseToSuggestAFeaturePage()
         {
-            _eventAggregator.GetEvent<RequestOpenWebsiteEvent>().Publish(new RequestOpenWebsiteEventArgs(_lorlaLiaEnvironment.HttpLinkToSuggestAFeaturePage, "request_a_feature"));
+            _eventAggregator.GetEvent<RequestOpenWebsiteEvent>().Publish(new RequestOpenWebsiteEventArgs(_lorlaLiaEnvironment.LinkToSuggestAFeaturePage, "request_a_feature"));
         }
 
         private void BrowseToHowDoIPage()
         {
-            _eventAggregator.GetEvent<RequestOpenWebsiteEvent>().Publish(new RequestOpenWebsiteEventArgs(_lorlaLiaEnvironment.HttpLinkToHowDoIPage, "how_do_i"));
+            _eventAggregator.GetEvent<RequestOpenWebsiteEvent>().Publish(new RequestOpenWebsiteEventArgs(_lorlaLiaEnvironment.LinkToHowDoIPage, "how_do_i"));
         }
 
         private void BrowseToTutorialsPage()
         {
-            _eventAggregator.GetEvent<RequestOpenWebsiteEvent>().Publish(new RequestOpenWebsiteEventArgs(_lorlaLiaEnvironment.HttpLinkToTutorialsWebsite, "tutorials"));
+            _eventAggregator.GetEvent<RequestOpenWebsiteEvent>().Publish(new RequestOpenWebsiteEventArgs(_lorlaLiaEnvironment.LinkToTutorialsWebsite, "tutorials"));
         }
 
         private void BrowseToReleaseNotesPage()
         {
-            _eventAggregator.GetEvent<RequestOpenWebsiteEvent>().Publish(new RequestOpenWebsiteEventArgs(_lorlaLiaEnvironment.HttpLinkToReleaseNotesWebsite, "release_notes"));
+            _eventAggregator.GetEvent<RequestOpenWebsiteEvent>().Publish(new RequestOpenWebsiteEventArgs(_lorlaLiaEnvironment.LinkToReleaseNotesWebsite, "release_notes"));
         }
 
         public DelegateCommand<object> HelpAboutCommand { get; }

@@ -22,6 +22,9 @@ using Microsoft.Practices.Prism.Events;
 using System;
 using LorlaLia.Interfaces.Services;
 using LorlaLia.InputItems.Interfaces;
+// The optimisation engine (time/level) and the panel labelling (piece symbols) are set in these two dialogs.
+using OptimizationSettingsEngineSelectorDialogFactory = LorlaLia.Presentation.Settings.OptimizationSettingsTimeSelectorDialogFactory;
+using OptimizationSettingsPanelLabellingSelectorFactory = LorlaLia.Presentation.Settings.OptimizationSettingsLayoutGroupingSelectorFactory;
 
 namespace LorlaLia.Menu
 {
@@ -331,7 +334,7 @@ namespace LorlaLia.Menu
         /// </summary>
         private void ToolsChangeDisplayLanguage()
         {
-            var languageSelectionPromt = _languageSelectorViewModelDialogFactory.Prompt(true);
+            var languageSelectionPromt = _languageSelectorViewModelDialogFactory.Prompt();
 
             if (!languageSelectionPromt.DialogResult)
                 return;

@@ -17,7 +17,7 @@ using LorlaLia.Settings.Interfaces.Entity;
 
 namespace LorlaLia.Services
 {
-    public class StartupFirstTime : IStartupFirstTime
+    public class StartupFirstTime : IStartupFirstTime, ISetupWizardDialogService
     {
         private readonly ISettingsMiscWrapper _settingsMiscWrapper;
         private readonly DefaultMaterialsCreator _defaultMaterialsCreator;
@@ -97,6 +97,21 @@ namespace LorlaLia.Services
             PromptForConfigs();
             CreateDefaultMaterials();
             SetFirstTimeSettings();
+        }
+
+        /// <summary>
+        /// The setup wizard of the settings menu: the same choice and dialog sequence, without
+        /// the first-start defaults and materials. False when the choice is closed unconfirmed.
+        /// </summary>
+        public bool ShowDialog()
+        {
+            var firstTimeSettingsOptionSelectorViewModel = _firstTimeSettingsOptionSelectorViewModelDialogFactory.ShowDialog();
+            if (!firstTimeSettingsOptionSelectorViewModel.DialogResult)
+                return false;
+
+            var steps = firstTimeSettingsOptionSelectorViewModel.IsDetailedSetup ? _firstTimeAdvancedStartup : _firstTimeQuickStartup;
+            steps.ForEach(step => step());
+            return true;
         }
 
         /// <summary>

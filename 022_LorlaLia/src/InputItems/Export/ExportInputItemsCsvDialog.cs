@@ -35,8 +35,8 @@ namespace LorlaLia.InputItems.Export
             ISaveFileDialog dialog = _csvSaveDialogFactory.CreateDialog(_settingsLastRememberedPath.LastPieceImportExportPath, _settingsLastRememberedPath.LastPieceImportExportFileName);
             var result = dialog.ShowDialog();
 
-            // Only ResultOk leads to a save; every other outcome returns the do-nothing result.
-            if (result == LorlaLiaDialogResult.ResultOk)
+            // Only OK leads to a save; every other outcome returns the do-nothing result.
+            if (result == LorlaLiaDialogResult.OK)
             {
                 return new ExportCsvDialogResultSave(dialog.FileName, _exportInputItems, _analytics);
             }

@@ -37,8 +37,8 @@ namespace LorlaLia.InputItems.Import
 
             var result = dialog.ShowDialog();
 
-            // Any outcome other than ResultOk is treated as cancel.
-            if (result == LorlaLiaDialogResult.ResultOk)
+            // Any outcome other than OK is treated as cancel.
+            if (result == LorlaLiaDialogResult.OK)
             {
                 return new ImportCsvDialogResultOpen(dialog.FileName, _importInputItems, _notificationDialog);
             }

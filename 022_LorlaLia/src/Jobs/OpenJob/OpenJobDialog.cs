@@ -26,7 +26,7 @@ namespace LorlaLia.Jobs.OpenJob
         {
             var dialog = _openDialogFactory.CreateOpen(Resources.LorlaLiaDocuments + "|*.mc4j;*.mxc|" + Resources.AllFiles + "|*.*", ".mc4j",
                                                        _settingsLastRememberedPath.LastOpenSavePath, _settingsLastRememberedPath.LastOpenSaveFileName, true);
-            if (dialog.ShowDialog() == LorlaLiaDialogResult.ResultOk)
+            if (dialog.ShowDialog() == LorlaLiaDialogResult.OK)
                 _fileOpenJob.Open(dialog.FileName, false);
         }
     }

@@ -1,0 +1,10 @@
+namespace LorlaLia.InputItems
+{
+    public partial class PieceLayoutDetailsView
+    {
+        public PieceLayoutDetailsView()
+        {
+            InitializeComponent();
+        }
+    }
+}

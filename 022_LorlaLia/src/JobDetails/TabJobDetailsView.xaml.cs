@@ -1,0 +1,10 @@
+namespace LorlaLia.JobDetails
+{
+    public partial class TabJobDetailsView
+    {
+        public TabJobDetailsView()
+        {
+            InitializeComponent();
+        }
+    }
+}

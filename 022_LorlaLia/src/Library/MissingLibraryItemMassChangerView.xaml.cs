@@ -1,0 +1,10 @@
+namespace LorlaLia.Library
+{
+    public partial class MissingLibraryItemMassChangerView
+    {
+        public MissingLibraryItemMassChangerView()
+        {
+            InitializeComponent();
+        }
+    }
+}
