@@ -67,7 +67,7 @@ namespace LorlaLia.InputItems.Plugins.Group
             foreach (IDisplayItem item in inputGroupInputItem.Items)
             {
                 importId++;
-                output += item.CreateClipboardText(importId, importParentId);
+                output += item.CreateClipboardText(importId, importParentId) + new char();
             }
                 
             return output;
