@@ -5,9 +5,9 @@
  */
 using System.Collections.Generic;
 
-namespace Lorlalia.Themes
+namespace LorlaLia.Themes
 {
-    public class Theme
+    public class Theme : ITheme
     {
         private static Theme lorlaLia = new Theme("LorlaLia", "LorlaLia", @"/Common/CommonSettings/Themes/LorlaLia.xaml");
         private static Theme classic = new Theme("LorlaLiaClassic", "LorlaLia Classic", @"/Common/CommonSettings/Themes/LorlaLiaClassic.xaml");

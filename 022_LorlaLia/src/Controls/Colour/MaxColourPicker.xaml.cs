@@ -272,11 +272,11 @@ namespace LorlaLia.Controls.Colour {
         /// </summary>
         private void InitializeColour() {
             // Colour is the target of a two-way multibinding over the Text of aValue, rValue,
-            // gValue and bValue, so typed values reach Colour through ColourPickerMultiBinding,
+            // gValue and bValue, so typed values reach Colour through ArgbToColorConverter,
             // and every change to Colour, from dragging or buttons, is pushed back to the boxes
             // immediately.
             MultiBinding colourBinding = new MultiBinding();
-            colourBinding.Converter = new ColourPickerMultiBinding();
+            colourBinding.Converter = new InfraStructure.Xaml.ArgbToColorConverter();
             colourBinding.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
             colourBinding.Mode = BindingMode.TwoWay;
             // The child bindings are added in A, R, G, B order, and that is the order in which the

@@ -55,7 +55,7 @@ namespace LorlaLia.InputItems.MassChanges
       _clienttMaterialSubstitutes = new Dictionary<string, string>();
       _materialSubstitutes = materialSubstitutes;
       _materialsGroup = materialsGroup;
-      // Loading must come before Create below, because Create receives this dictionary; the out
+      // Loading must come before Create below, because Create receives this dictionary; the ref
       // parameter also replaces the empty dictionary assigned just above.
       LoadMaterialSubstitutes(_materialSubstitutes);
       _replacementMaterialsGroup = materialsCollection.Create(replacementMaterialsGroupAsText, _clienttMaterialSubstitutes);
@@ -105,7 +105,7 @@ namespace LorlaLia.InputItems.MassChanges
     }
     private void LoadMaterialSubstitutes(IMaterialSubstitutes materialSubstitutes)
     {
-      materialSubstitutes.Load(out _clienttMaterialSubstitutes);
+      materialSubstitutes.Load(ref _clienttMaterialSubstitutes);
     }
     private void SaveMaterialSubstitutes(IMaterialSubstitutes materialSubstitutes)
     {
