@@ -89,8 +89,8 @@ namespace LorlaLia.Infrastructure.Print
         {
             if (disposing)
             {
-                _memoryStream.Dispose();
-                _document.Dispose();
+                _memoryStream?.Dispose();
+                _document?.Dispose();
             }
         }
 

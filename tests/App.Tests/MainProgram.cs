@@ -107,6 +107,8 @@ namespace App.Tests
 
             // The lines ContainerFactory adds for the open, import/export, summary and library services.
             builder.RegisterType<MissingMaterialChangerDialogFactory>().As<IMissingMaterialChangerDialogFactory>().SingleInstance();
+            builder.RegisterType<LorlaLia.MassAction.ChangeAllMaterials.MaterialSubstitutes>().As<IMaterialSubstitutes>().SingleInstance();
+            builder.RegisterType<MaterialSelectorViewDialogFactory>().As<LorlaLia.Materials.Interfaces.IMaterialSelectorViewDialogFactory>().SingleInstance();
             builder.RegisterType<LorlaLia.ImportExport.ImportInputItems>().As<LorlaLia.Interfaces.Import.IImportInputItems>().SingleInstance();
             builder.RegisterType<LorlaLia.ImportExport.LastPieceImportSettingsUpdater>().As<LorlaLia.ImportExport.LastPieceImportSettingsUpdater>().SingleInstance();
             builder.RegisterType<InputItemsIExportCsvAction>().As<IInputItemsExportAction>().SingleInstance();

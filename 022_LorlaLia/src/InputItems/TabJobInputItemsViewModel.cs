@@ -212,7 +212,6 @@ namespace LorlaLia.InputItems
         private void ShowMassChanges()
         {
             _massChangeSelectionDialog.Show(Items.GetJobInputItems(), Items.GetSelectedJobInputItems());
-            Change(() => { });
         }
 
         private void AddSelectedItemsToLibrary()

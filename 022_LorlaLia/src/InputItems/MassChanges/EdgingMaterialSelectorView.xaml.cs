@@ -1,0 +1,10 @@
+namespace LorlaLia.InputItems.MassChanges
+{
+    public partial class EdgingMaterialSelectorView
+    {
+        public EdgingMaterialSelectorView()
+        {
+            InitializeComponent();
+        }
+    }
+}
