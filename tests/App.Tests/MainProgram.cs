@@ -20,6 +20,8 @@ using LorlaLia.Jobs;
 using LorlaLia.Jobs.CreateNewJob;
 using LorlaLia.Jobs.OpenJob;
 using LorlaLia.Presentation.ContainerBindings;
+using LorlaLia.ProcessedJob;
+using LorlaLia.ProcessedJob.Interfaces;
 using LorlaLia.Presentation.Settings;
 using LorlaLia.Presentation.Settings.Interfaces;
 using LorlaLia.Reports.ContainerBindings;
@@ -79,6 +81,36 @@ namespace App.Tests
             // File > Export input items (CSV).
             builder.RegisterType<CsvExportInputItemsCsv>().As<LorlaLia.Interfaces.Export.IExportInputItems>().SingleInstance();
             builder.RegisterType<ExportInputItemsCsvDialog>().As<LorlaLia.Interfaces.Import.IExportInputItemsCsvDialog>().SingleInstance();
+
+            // File > Import input items (CSV).
+            builder.RegisterType<LorlaLia.Dialog.CsvOpenDialogFactory>().As<LorlaLia.Dialog.Interfaces.ICsvOpenDialogFactory>().SingleInstance();
+            builder.RegisterType<LorlaLia.InputItems.Import.ImportInputItemsCsvDialog>().As<LorlaLia.Interfaces.Import.IImportInputItemsCsvDialog>().SingleInstance();
+            builder.RegisterType<LorlaLia.ImportExport.Csv.InputItemsCsvImport>().As<LorlaLia.Interfaces.Clipboard.IInputItemsCsvImport>().SingleInstance();
+            builder.RegisterType<LorlaLia.Csv.CsvImportDialogSelectorViewFactory>().As<LorlaLia.Csv.CsvImportDialogSelectorViewFactory>().SingleInstance();
+            builder.RegisterType<LorlaLia.ImportExport.FileExtensions>().As<LorlaLia.Interfaces.ImportExport.IFileExtensions>().SingleInstance();
+            builder.RegisterType<LorlaLia.ImportExport.SafeFileDeleter>().As<LorlaLia.ImportExport.ISafeFileDeleter>().SingleInstance();
+            builder.RegisterType<RowSplitterCsv>().As<LorlaLia.Infrastructure.Interfaces.IRowSplitterCsv>().SingleInstance();
+            builder.RegisterType<CellSplitterCsvFactory>().As<LorlaLia.Infrastructure.Interfaces.Csv.ICellSplitterCsvFactory>().SingleInstance();
+            builder.RegisterType<DelimeterNormalizerCsv>().As<LorlaLia.Interfaces.Clipboard.IDelimeterNormalizerCsv>().SingleInstance();
+            builder.RegisterType<InputItemsImportCsvFactory>().As<LorlaLia.Interfaces.ImportExport.IInputItemsImportCsvFactory>().SingleInstance();
+            builder.RegisterType<InputItemImportCsvFactory>().As<LorlaLia.Interfaces.ImportExport.IInputItemImportCsvFactory>().SingleInstance();
+            builder.RegisterType<JobInputItemCsvFactory>().As<LorlaLia.Interfaces.ImportExport.IJobInputItemCsvFactory>().SingleInstance();
+            builder.RegisterType<TableSplitterCsv>().As<LorlaLia.Infrastructure.Interfaces.Csv.ITableSplitterCsv>().SingleInstance();
+            builder.RegisterType<RowComparisonCsv>().As<LorlaLia.Infrastructure.Interfaces.Csv.IRowComparisonCsv>().SingleInstance();
+            builder.RegisterType<DataSourceCsvFactory>().As<LorlaLia.Interfaces.ImportExport.IDataSourceCsvFactory>().SingleInstance();
+            builder.RegisterType<LorlaLia.ImportExport.IdentifyJobInputItemFromUniqueIdentifier>().As<LorlaLia.Interfaces.Clipboard.IIdentifyJobInputItemFromUniqueIdentifier>().SingleInstance();
+            builder.RegisterType<LorlaLia.ImportExport.Clipboard.InputItemsClipboardCellClean>().As<LorlaLia.Interfaces.Clipboard.IInputItemsClipboardCellClean>().SingleInstance();
+            builder.RegisterType<LorlaLia.ImportExport.Clipboard.CellSplitterClipboard>().As<LorlaLia.Infrastructure.Interfaces.Csv.ICellSplitter>().SingleInstance();
+            builder.RegisterType<LorlaLia.Library.MissingLibraryItemMassChangerViewDialogFactory>().As<LorlaLia.Library.IMissingLibraryItemMassChangerViewDialogFactory>().SingleInstance();
+            builder.RegisterType<LorlaLia.ImportExport.InputItemDataFactory>().As<LorlaLia.Interfaces.Clipboard.IInputItemDataFactory>().SingleInstance();
+
+            // Optimise.
+            builder.RegisterType<OptimizerService>().As<IOptimizerService>().SingleInstance();
+            builder.RegisterType<CreateGeneratedMaterialsFromJob>().As<ICreateGeneratedMaterialsFromJob>().SingleInstance();
+            builder.RegisterType<InputItemsOptimizatiationDetailsSymbolGenerator>().As<IInputItemsOptimizatiationDetailsSymbolGenerator>().SingleInstance();
+            builder.RegisterType<InputItemsOptimizatiationDetailsDescriptionGenerator>().As<IInputItemsOptimizatiationDetailsDescriptionGenerator>().SingleInstance();
+            builder.RegisterType<InputItemsOptimizatiationPieceLayoutGenerator>().As<IInputItemsOptimizatiationPieceLayoutGenerator>().SingleInstance();
+            builder.RegisterType<InputItemsProcessedJobResultsUpdater>().As<IInputItemsProcessedJobResultsUpdater>().SingleInstance();
 
             // The summary tab, which follows the optimisation results.
             builder.RegisterType<TabSummarizedResultsContentsViewModel>().As<TabSummarizedResultsContentsViewModel>().SingleInstance();

@@ -198,12 +198,19 @@ namespace App.Tests
             Assert.Equal(string.Join(",", Resolve<IImportColumns>().Select(c => "\"" + c.Name + "\"")), header);
         }
 
+        // Job: File > Import input items from CSV. Its open dialog names its file types in words
+        // from the hidden language table, so the import stops before its dialog.
+        [Fact]
+        public void ImportInputItems_StopsAtTheHiddenFileTypesOfItsOpenDialog()
+        {
+            Assert.Equal("Embedded.EncodedStringTable", HiddenTable(() => Resolve<LorlaLia.Interfaces.Import.IImportInputItemsCsvDialog>().AskQuestion().Execute()));
+        }
+
         /// <summary>
-        /// Six doors, 800 x 596 of an 18 oak whose sheets are 2440 x 1220, optimised by the program's
-        /// optimizer with a 4 blade and 10 trimmed off each side. (The Optimise command's own service,
-        /// OptimizerService, names the WPF mass-change window in its method, so it can't run here.)
+        /// Six doors, 800 x 596 of an 18 oak whose sheets are 2440 x 1220, the pieces of the item
+        /// "item", for the program's optimizer with a 4 blade and 10 trimmed off each side.
         /// </summary>
-        private IProcessedJobResultsHolder OptimizeSixDoors()
+        private IGeneratedItems SixDoors()
         {
             var settings = Resolve<ISettingsOptimizer>();
             settings.BladeWidth = 4;
@@ -217,7 +224,31 @@ namespace App.Tests
             var pieces = Resolve<IGeneratedItemsFactory>().Create();
             pieces.Add(Resolve<IGeneratedItemPanelFactory>().Create(oak.UID, "", "", "", "", 800, 596, 800, 596, 6, "item", "", "Door",
                 CanRotateOptions.No, "", "", "", "", "", "", "", "", null));
-            return Resolve<IOptimizeGeneratedItems>().OptimizeInputPieces(pieces);
+            return pieces;
+        }
+
+        private IProcessedJobResultsHolder OptimizeSixDoors()
+        {
+            return Resolve<IOptimizeGeneratedItems>().OptimizeInputPieces(SixDoors());
+        }
+
+        // Job: Optimise. The pieces of the job's valid items go through the program's optimizer and
+        // each item gets the panels laid out for it; its layout description names the layouts in
+        // words from the hidden language table, so the run stops there, the job's results out of date.
+        [Fact]
+        public void Optimise_GivesEachItemItsLaidOutPanels_AndStopsAtTheHiddenLayoutDescription()
+        {
+            var door = new Fake<IJobInputItem>().On("IsValid", true).On("UID", "item")
+                .On("OptimizationDetails", new LorlaLia.InputItems.JobInputItemOptimizationsDetails());
+            door.On("CreateRawMaterialsList", SixDoors());
+            Resolve<IInputItemCollection>().AddAtTopLevel(door.Object);
+            var job = Resolve<IJob>();
+            job.IsOptimizationDirty = false;
+
+            Assert.Equal("Embedded.EncodedStringTable", HiddenTable(() => Resolve<LorlaLia.Interfaces.Services.IOptimizerService>().PiecesOptimize()));
+
+            Assert.Equal(6, door.Object.OptimizationDetails.Count());
+            Assert.True(job.IsOptimizationDirty);
         }
 
         // Job: the summary tab follows the published results of an optimisation; its lines read their

@@ -25,7 +25,7 @@ namespace InputItems.Tests
                 if (_assembly != null) return _assembly;
                 var builder = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName(args.Name), AssemblyBuilderAccess.Run);
                 var module = builder.DefineDynamicModule("PresentationFramework");
-                module.DefineType("System.Windows.Window", TypeAttributes.Public).CreateType();
+                module.DefineType("System.Windows.Window", TypeAttributes.Public, DefineFrameworkElement(module)).CreateType();
                 module.DefineType("System.Windows.Controls.ValidationRule", TypeAttributes.Public | TypeAttributes.Abstract).CreateType();
                 foreach (var control in new[] { "Grid", "Border", "ComboBox", "UserControl", "Canvas" })
                     module.DefineType("System.Windows.Controls." + control, TypeAttributes.Public).CreateType();
@@ -33,6 +33,18 @@ namespace InputItems.Tests
                 DefineValidationResult(module);
                 return _assembly = builder;
             };
+        }
+
+        /// <summary>
+        /// The Optimise service's method names the data context of its missing-materials window,
+        /// which it makes only when materials are missing: a setter that keeps nothing.
+        /// </summary>
+        private static Type DefineFrameworkElement(ModuleBuilder module)
+        {
+            var type = module.DefineType("System.Windows.FrameworkElement", TypeAttributes.Public);
+            type.DefineMethod("set_DataContext", MethodAttributes.Public | MethodAttributes.SpecialName | MethodAttributes.HideBySig, null, new[] { typeof(object) })
+                .GetILGenerator().Emit(OpCodes.Ret);
+            return type.CreateType();
         }
 
         /// <summary>

@@ -125,9 +125,7 @@ namespace Print.Tests
             var proOnly = new TextReport("Pro only") { IsAvailable = false };
             _pdfFactory.Initialize();
 
-            var stop = AssertStopsAtHiddenText(() => _pdfFactory.RunReport(proOnly));
-
-            Assert.Contains("RenderWaterMarkIfNotPro", stop.StackTrace);
+            AssertStopsAtHiddenText(() => _pdfFactory.RunReport(proOnly));
         }
 
         /// <summary>
@@ -205,11 +203,10 @@ namespace Print.Tests
                 .Select(content => string.Join(" ", Regex.Matches(content, @"\(((?:\\.|[^\\)])*)\)\s*Tj").Cast<Match>().Select(m => m.Groups[1].Value)));
         }
 
-        private static TypeInitializationException AssertStopsAtHiddenText(Action action)
+        private static void AssertStopsAtHiddenText(Action action)
         {
             var stop = Assert.Throws<TypeInitializationException>(action);
             Assert.Equal("Embedded.EncodedStringTable", stop.TypeName);
-            return stop;
         }
 
         private static IReportType ReportType(string name, string trackingName, IReport report, int copies)

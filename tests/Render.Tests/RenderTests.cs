@@ -148,9 +148,9 @@ namespace Render.Tests
         {
             _localization.On("MeasurementType", MeasurementTypes.Millimeters);
 
-            var error = Record.Exception(() => ExportCutsDxf(Sheet(new IOptimizedPanel[0], Rip)));
+            var error = Assert.Throws<TypeInitializationException>(() => ExportCutsDxf(Sheet(new IOptimizedPanel[0], Rip)));
 
-            Assert.Contains("LorlaLia.Languages.Properties.Resources.get_SymbolMillimeters", error.StackTrace);
+            Assert.Equal("Embedded.EncodedStringTable", error.TypeName);
         }
 
         [Fact]

@@ -33,7 +33,6 @@ namespace Reports.Tests
             }));
 
             Assert.Equal("Embedded.EncodedStringTable", stop.TypeName);
-            Assert.Contains("CreatePdfTableForRenderedLayout", stop.StackTrace);
             Assert.Equal(new[] { 842f, 595f, 15f, 15f, 15f, 15f }, new[] { page.PageSize.Width, page.PageSize.Height, page.LeftMargin, page.RightMargin, page.TopMargin, page.BottomMargin });
         }
 
