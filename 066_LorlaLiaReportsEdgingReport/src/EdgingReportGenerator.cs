@@ -231,10 +231,10 @@ namespace LorlaLia.Reports.EdgingReport
 			var contentHeaderFont = new Font(baseFontArial, 8, Font.BOLD);
 			var contentFont = new Font(baseFontArial, 8, Font.NORMAL);
 
-			// Exact type matches are used, so subclasses of EdgingInputItem or HardwareInputItem fall into
-			// neither list and are left out of the report.
-			IEnumerable<IJobInputItem> edgingJobEdgingItems = _Job.InputItems.Where(x => x.GetType() == typeof(EdgingInputItem));
-			IEnumerable<IJobInputItem> edgingJobPurchasedItems = _Job.InputItems.Where(x => x.GetType() == typeof(HardwareInputItem));
+			// The items are picked by the key of the plug-in that made them: the plug-ins load from their
+			// own folder, so their classes are not the ones this report was built against.
+			IEnumerable<IJobInputItem> edgingJobEdgingItems = _Job.InputItems.Where(x => x.InputItemTypeIdentifier == EdgingInputItemDetails.InputUniqueKey);
+			IEnumerable<IJobInputItem> edgingJobPurchasedItems = _Job.InputItems.Where(x => x.InputItemTypeIdentifier == HardwareInputItemDetails.InputUniqueKey);
 
 			// The document is kept in a field so other members of this partial class can add to it
 			// after this call.

@@ -11,7 +11,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using LorlaLia.Controls.Input;
-using LorlaLia.EventAggregation;
+using LorlaLia.EventAgregator;
 using LorlaLiaCommon;
 using LorlaLiaCommon.Measurements;
 using LorlaLiaSettings;
