@@ -74,8 +74,7 @@ namespace LorlaLia.Reports.InvoiceReport
 			var billingAddress4 = job != null ? (job.Client == null ? string.Empty : job.Client.Address) : string.Empty;
 			var companyBillingAddress = string.Concat(billingAddress1, billingAddress2, billingAddress3, billingAddress4);
 
-			// This field holds the VAT number, while the labelled field below holds the NIP
-			// number; they come from two different company settings.
+			// This field and the labelled field below both hold the company's registration number.
 			var companyNIPNumber = settingsCompany != null ? settingsCompany.CompanyRegNumber : string.Empty;
 			var companyNIPNumberLabel = string.Concat(Resources.VatRegistrationNo, Resources.Separator, " ",
 				settingsCompany != null ? settingsCompany.CompanyRegNumber : string.Empty);
@@ -146,7 +145,7 @@ namespace LorlaLia.Reports.InvoiceReport
 		/// ------------------------------------------------------------------------
 		public FooterData GetFooterData(ILorlaLiaEnvironment lorlaLiaEnvironment, ISettingsCompany settingsCompany, ISettingsTax settingsTax)
 		{
-			// Only repository mode puts the company name in the footer; in every other mode the
+			// Only the business edition puts the company name in the footer; otherwise the
 			// demo-version notice is printed. This line and the banking section call methods on
 			// both arguments directly, so neither may be null, unlike in the header.
 			var footerText = lorlaLiaEnvironment.IsBusinessEditionActive ? settingsCompany.CompanyName : Resources.GeneratedUsingLorlaLia;

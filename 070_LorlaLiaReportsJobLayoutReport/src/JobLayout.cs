@@ -274,7 +274,7 @@ namespace LorlaLia.Reports.JobLayoutReport
             pdfPCell.MinimumHeight = 12f;
             pdfPCell.ExtraParagraphSpace = 0f;
             pdfPCell.BackgroundColor = new BaseColor(220, 220, 220);
-            // Header text is kept from wrapping only for right-to-left reports.
+            // Header text is kept from wrapping only when the text direction is left-to-right.
             pdfPCell.NoWrap = m_rightToLeftText.TextLeftToRight;
             return pdfPCell;
         }

@@ -13,13 +13,11 @@ namespace LorlaLia.Reports.JobSummaryReport
     /// </summary>
     public class InfoBlockBuilder
     {
-        private readonly Summary summaryReport;
         private readonly IPdfTableFactory pdfTableFactory;
         private readonly IRightToLeftText rightToLeftText;
         private readonly IPdfCellFactory pdfCellFactory;
         private readonly IPhraseFactory phraseFactory;
         private readonly IProcessedJobResultsHolder jobResultsHolder;
-        private readonly IPdfCellExtensions pdfCellExtensions;
         private readonly IJobSummaryReportDataGenerator jobSummaryReportDataGenerator;
 
         public InfoBlockBuilder(
@@ -32,13 +30,11 @@ namespace LorlaLia.Reports.JobSummaryReport
                 IPdfCellExtensions pdfCellExtensions,
                 IJobSummaryReportDataGenerator jobSummaryReportDataGenerator)
         {
-            this.summaryReport = summaryReport;
             this.pdfTableFactory = pdfTableFactory;
             this.rightToLeftText = rightToLeftText;
             this.pdfCellFactory = pdfCellFactory;
             this.phraseFactory = phraseFactory;
             this.jobResultsHolder = jobResultsHolder;
-            this.pdfCellExtensions = pdfCellExtensions;
             this.jobSummaryReportDataGenerator = jobSummaryReportDataGenerator;
         }
 

@@ -95,7 +95,7 @@ namespace LorlaLia.Reports.LayoutNGReport
             infoHeaderCell.Border = EmbeddedLayoutData.ReadInt32(76);
             _pdfCellExtensions.SetPadding(infoHeaderCell, EmbeddedLayoutData.ReadSingle(80),
                 EmbeddedLayoutData.ReadSingle(84), EmbeddedLayoutData.ReadSingle(88), EmbeddedLayoutData.ReadSingle(92));
-            // In right-to-left mode this cell does not wrap. Text that is too wide is not pushed
+            // For left-to-right text this cell does not wrap. Text that is too wide is not pushed
             // onto a second line, which is why it is fitted to the column width beforehand.
             infoHeaderCell.NoWrap = _rightToLeftText.TextLeftToRight;
             _pdfCellExtensions.SetBorderWidth(infoHeaderCell, EmbeddedLayoutData.ReadSingle(96),

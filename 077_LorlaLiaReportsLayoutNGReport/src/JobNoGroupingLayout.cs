@@ -199,7 +199,7 @@ namespace LorlaLia.Reports.LayoutNGReport
             // instead of digits.
             if ((int)_optimizationRenderSettingsGeneral.PieceSymbolOption == EmbeddedLayoutData.ReadInt32(524))
             {
-                label = SheetPanelSymbolConverter.ConvertNumberToLetter(slot.Panel.SymbolIndex);
+                label = PanelLabelTextDeterminer.NumberToLetters(slot.Panel.SymbolIndex);
             }
             table.AddCell(_phraseFactory.Create(label, titleFont));
             width = _convertMeasurementToText.ConvertBaseMeasureToString(slot.Panel.LinkedOptimizationInputPiece.Width);

@@ -118,7 +118,7 @@ namespace LorlaLia.Reports.JobLayoutSimplifiedReport
 
             _lorlaLiaEnvironment = lorlaLiaEnvironment;
 
-            // The report always begins on a fresh page.
+            // The report begins on a fresh page, as every report does by default.
             Settings.StartOnNewPage = true;
 
             _pdfCellExtensions = pdfCellExtensions;

@@ -70,7 +70,7 @@ namespace LorlaLia.Reports.QuoteReport
             SetPageSize();
             SetFirstPageMarginCorrection(30, 30);
             SetPageOrientation();
-            // Each quote starts on a page of its own.
+            // Each quote starts on a page of its own, as every report does by default.
             Settings.StartOnNewPage = true;
             // Must be created before the info block builder, which receives this instance;
             // swapping the two lines would hand the builder a null.
@@ -245,7 +245,7 @@ namespace LorlaLia.Reports.QuoteReport
             totalsSectionTable.AddCell(subTotalAmountCell);
 
             var taxAmountCell = new PdfPCell(new Paragraph(totalsSectionData.TaxAmount, defaultFont));
-            // Both tax spans follow ShowTax: 2 when tax is shown, otherwise 0 is passed.
+            // Both tax spans follow TaxChargeApply: 2 when tax is charged, otherwise 0 is passed.
             int taxColspan = settingsTax.TaxChargeApply ? 2 : 0;
             int taxTitleColspan = settingsTax.TaxChargeApply ? 2 : 0;
             pdfCellExtensions.SetPadding(taxAmountCell
@@ -280,8 +280,8 @@ namespace LorlaLia.Reports.QuoteReport
             totalsSectionTable.AddCell(taxAmountCell);
 
             var totalAmountCell = new PdfPCell(new Paragraph(totalsSectionData.TotalAmount, defaultFont));
-            // The total row's spans follow TaxInclusivePricing rather than ShowTax, so the two
-            // settings shape the tax and total rows separately.
+            // The total row's spans follow TaxSecondChargeApply rather than TaxChargeApply, so the
+            // two settings shape the tax and total rows separately.
             int totalColspan = settingsTax.TaxSecondChargeApply ? 2 : 0;
             int totalTitleColspan = settingsTax.TaxSecondChargeApply ? 2 : 0;
             pdfCellExtensions.SetPadding(totalAmountCell
@@ -446,7 +446,7 @@ namespace LorlaLia.Reports.QuoteReport
                 , 0
             );
 
-            // Only in QX is the company logo added. It is added before the info block, so it
+            // Only in the business edition is the company logo added. It is added before the info block, so it
             // appears above it.
             if (lorlaLiaEnvironment.IsBusinessEditionActive)
                 infoBlockTable.AddCell(reportCompanyLogoGenerator.GenerateLogo());

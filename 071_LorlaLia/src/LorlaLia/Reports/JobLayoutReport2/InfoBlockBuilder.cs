@@ -65,7 +65,7 @@ namespace LorlaLia.Reports.JobLayoutReport2
             headerCell.VerticalAlignment = 5;
             headerCell.HorizontalAlignment = 1;
             _pdfCellExtensions.SetPadding(headerCell, 2, 2, 2, 2);
-            // In right-to-left mode the text is kept on one line, so it must be shortened by
+            // For left-to-right text the text is kept on one line, so it must be shortened by
             // FitText first or it would spill past the cell.
             headerCell.NoWrap = _rightToLeftText.TextLeftToRight;
             _pdfCellExtensions.SetBorderWidth(headerCell, 1, 1, 1, 1);
@@ -142,8 +142,7 @@ namespace LorlaLia.Reports.JobLayoutReport2
             var referenceText = Resources.Reference + Resources.Separator + " " + job.Details.QuoteNumber;
             table.AddCell(_phraseFactory.Create(FitText(ref referenceText, smallFont, reportWidth - 10), smallFont));
 
-            // RemainingArea is held in square millimetres and shown in square metres. For example,
-            // 2,500,000 mm² is 2.5 m².
+            // The unused sheet area is shown as an area text in the program's measurement system.
             var layoutAreaText = Resources.SheetWastage + Resources.Separator + " " +
                 _convertMeasurementToText.ConvertBaseAreaToString(currentLayout.UsageStatistics.SheetAreaUnused);
             table.AddCell(_phraseFactory.Create(FitText(ref layoutAreaText, smallFont, reportWidth - 10), smallFont));

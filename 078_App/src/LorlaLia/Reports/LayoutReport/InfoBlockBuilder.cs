@@ -53,7 +53,7 @@ namespace LorlaLia.Reports.LayoutReport
         /// Cells fill the two columns row by row, so each pair of Add calls is one row: the layout's
         /// figure on the left and the job's on the right.
         /// </summary>
-        public PdfPTable BuildInfoBlockHeader(IJob job, Font font, Font headerFont)
+        public PdfPTable createInfoBlockTable(IJob job, Font font, Font headerFont)
         {
             var table = _pdfTableFactory.Create(2, _pdfCellFactory.CreateDefaultCell(), _rightToLeftText.TextLeftToRight, new List<float> { 50f, 50f });
             table.WidthPercentage = 100;

@@ -281,7 +281,7 @@ namespace LorlaLia.Reports.LayoutReport
             materialListTable.SpacingAfter = EmbeddedData.ReadSingle( 548 );
 
             PdfPCell firstCellOnTable = new PdfPCell(
-                    infoBlockBuilder.BuildInfoBlockHeader( currentJob, arial12RegularFont, arial16BoldFont ) );
+                    infoBlockBuilder.createInfoBlockTable( currentJob, arial12RegularFont, arial16BoldFont ) );
             firstCellOnTable.Colspan = EmbeddedData.ReadInt32( 552 );
             firstCellOnTable.HorizontalAlignment = EmbeddedData.ReadInt32( 556 );
             _pdfCellExtensions.SetPadding( firstCellOnTable, EmbeddedData.ReadSingle( 560 ), EmbeddedData.ReadSingle( 564 ),
