@@ -206,7 +206,7 @@ namespace LorlaLia.Materials
 
         /// <summary>
         /// Each flag tests the current measurement type against its pair through the matcher, e.g.
-        /// a Foot setting makes PricePerFootShow true.
+        /// a FeetDecimal setting makes PricePerFootShow true.
         /// </summary>
         public bool PricePerMeterShow { get { return _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.Millimeters) || _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.Centimeters); } }
         public bool PricePerFootShow { get { return _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.FeetBase32) || _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.FeetDecimal); } }

@@ -3,6 +3,7 @@
  * model around the material returned by CopyExisting, binds it to a new view, shows the view
  * modally, then reads the view model's DialogResult. Unless that result is false, the edited
  * material goes to the shared list's Update and the whole list is saved through the repository.
+ * AddMaterial does the same for a new material, which is added to the list instead.
  * The factory holds every service the view model needs and passes the same instances into each
  * view model it builds.
  */
@@ -53,6 +54,23 @@ namespace LorlaLia.Materials
             this.imageOpenDialogFactory = imageOpenDialogFactory;
             this.imageValidator = imageValidator;
             this.settingsLocalization = settingsLocalization;
+        }
+
+        /// <summary>
+        /// A new material joins the list, which is then saved, only when its editor is confirmed:
+        /// it is returned then, and null otherwise.
+        /// </summary>
+        public IEdgingMaterial AddMaterial()
+        {
+            var viewModel = new EdgingMaterialViewModel(edgingMaterialFactory.Create(), lorlaLiaEnvironment, imageRepository,
+                edgingMaterials, notificationDialog, settingsTax, measurementMatcher,
+                imageOpenDialogFactory, imageValidator, settingsLocalization);
+            new EdgingMaterialView { DataContext = viewModel }.ShowDialogModal();
+            if (!viewModel.DialogResult) return null;
+
+            edgingMaterials.Add(viewModel.Material.UID, viewModel.Material);
+            edgingMaterialRepository.SaveMaterials(edgingMaterials);
+            return viewModel.Material;
         }
 
         /// <summary>

@@ -12,24 +12,13 @@ using LorlaLia.Settings.Interfaces;
 namespace LorlaLia.Materials
 {
     /// <summary>
-    /// Backs the edging material library screen. A new material is edited in its own
-    /// EdgingMaterialView and joins the collection only when that editor is confirmed; an existing
-    /// one is edited through the EdgingMaterialViewModelFactory.
+    /// Backs the edging material library screen. New and existing materials are edited through the
+    /// EdgingMaterialViewModelFactory.
     /// </summary>
     public class EdgingMaterialsViewModel : MaterialsViewModelBase<IEdgingMaterial>
     {
-        private readonly IMaterialFactory<IEdgingMaterial> edgingMaterialFactory;
-        private readonly IMaterials<IEdgingMaterial> edgingMaterials;
         private readonly IEdgingMaterialRepository edgingMaterialRepository;
-        private readonly ILorlaLiaEnvironment lorlaLiaEnvironment;
-        private readonly IImageRepository imageRepository;
-        private readonly INotificationDialog notificationDialog;
         private readonly EdgingMaterialViewModelFactory edgingMaterialViewModelFactory;
-        private readonly MeasurementMatcher measurementMatcher;
-        private readonly ISettingsTax settingsTax;
-        private readonly ImageOpenDialogFactory imageOpenDialogFactory;
-        private readonly ImageValidator imageValidator;
-        private readonly ISettingsLocalization settingsLocalization;
 
         public EdgingMaterialsViewModel(IBasicApplicationInfrastructure basicApplicationInfrastructure,
             IMaterialFactory<IEdgingMaterial> edgingMaterialFactory,
@@ -54,30 +43,13 @@ namespace LorlaLia.Materials
             : base(edgingMaterials, basicApplicationInfrastructure.ImageRepository, promptDialog, materialsImportEdgingCsvAction,
                 materialsExportEdgingCsvAction, jobMaterialsChangedNotification, exceptionHandler)
         {
-            this.edgingMaterialFactory = edgingMaterialFactory;
-            this.edgingMaterials = edgingMaterials;
             this.edgingMaterialRepository = edgingMaterialRepository;
-            this.lorlaLiaEnvironment = lorlaLiaEnvironment;
-            imageRepository = basicApplicationInfrastructure.ImageRepository;
-            this.notificationDialog = notificationDialog;
             this.edgingMaterialViewModelFactory = edgingMaterialViewModelFactory;
-            this.measurementMatcher = measurementMatcher;
-            this.settingsTax = settingsTax;
-            this.imageOpenDialogFactory = imageOpenDialogFactory;
-            this.imageValidator = imageValidator;
-            this.settingsLocalization = settingsLocalization;
         }
 
         protected override IEdgingMaterial AddMaterial()
         {
-            var viewModel = new EdgingMaterialViewModel(edgingMaterialFactory.Create(), lorlaLiaEnvironment, imageRepository, edgingMaterials,
-                notificationDialog, settingsTax, measurementMatcher, imageOpenDialogFactory, imageValidator, settingsLocalization);
-            new EdgingMaterialView { DataContext = viewModel }.ShowDialogModal();
-            if (!viewModel.DialogResult) return null;
-
-            edgingMaterials.Add(viewModel.Material.UID, viewModel.Material);
-            SaveMaterials();
-            return viewModel.Material;
+            return edgingMaterialViewModelFactory.AddMaterial();
         }
 
         protected override void EditMaterial(IEdgingMaterial material)
@@ -87,7 +59,7 @@ namespace LorlaLia.Materials
 
         protected override void SaveMaterials()
         {
-            edgingMaterialRepository.SaveMaterials(edgingMaterials);
+            edgingMaterialRepository.SaveMaterials(materials);
         }
     }
 }

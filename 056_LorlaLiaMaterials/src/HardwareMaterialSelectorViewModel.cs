@@ -73,7 +73,7 @@ namespace LorlaLia.Materials
         private void ManageMaterials()
         {
             var uid = SelectedMaterial == null ? null : SelectedMaterial.UID;
-            new HardwareMaterialsView { DataContext = hardwareMaterialsViewModelFactory.Create() }.ShowDialogModal();
+            ShowDialogModal<HardwareMaterialsView>(hardwareMaterialsViewModelFactory.Create());
             MaterialsChanged(uid);
         }
 

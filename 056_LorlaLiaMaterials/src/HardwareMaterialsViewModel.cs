@@ -15,7 +15,6 @@ namespace LorlaLia.Materials
     /// </summary>
     public class HardwareMaterialsViewModel : MaterialsViewModelBase<IHardwareMaterial>
     {
-        private readonly IMaterials<IHardwareMaterial> hardwareMaterials;
         private readonly IHardwareMaterialRepository hardwareMaterialRepository;
         private readonly HardwareMaterialDialogFactory hardwareMaterialDialogFactory;
 
@@ -33,7 +32,6 @@ namespace LorlaLia.Materials
             : base(hardwareMaterials, basicApplicationInfrastructure.ImageRepository, promptDialog, materialsImportHardwareCsvAction,
                 materialsExportHardwareCsvAction, jobMaterialsChangedNotification, exceptionHandler)
         {
-            this.hardwareMaterials = hardwareMaterials;
             this.hardwareMaterialRepository = hardwareMaterialRepository;
             this.hardwareMaterialDialogFactory = hardwareMaterialDialogFactory;
         }
@@ -50,7 +48,7 @@ namespace LorlaLia.Materials
 
         protected override void SaveMaterials()
         {
-            hardwareMaterialRepository.SaveMaterials(hardwareMaterials);
+            hardwareMaterialRepository.SaveMaterials(materials);
         }
     }
 }

@@ -21,7 +21,7 @@ namespace LorlaLia.Materials
     /// </summary>
     public abstract class MaterialsViewModelBase<TMaterial> : ViewModelBase where TMaterial : class, IMaterial
     {
-        private readonly IMaterials<TMaterial> materials;
+        protected readonly IMaterials<TMaterial> materials;
         private readonly IImageRepository imageRepository;
         private readonly IPromptDialog promptDialog;
         private readonly IMaterialsImportAction importAction;

@@ -363,7 +363,7 @@ namespace LorlaLia.Materials
     /// </summary>
     public bool PricePerSquareMeterShow
     {
-      // True for SquareMeter or PricePerMillimeter, the same test as
+      // True for Millimeters or Centimeters, the same test as
       // CuttingChargePricePerMeterShow.
       get { return _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.Millimeters)
                    || _measurementMatcher.GenericParse(_settingsLocalization.MeasurementType, MeasurementTypes.Centimeters); }

@@ -230,7 +230,7 @@ namespace LorlaLia.Materials.Csv
             if (priceIndex != -1 && IsNumeric(stringMaterialData[priceIndex]))
             {
                 // The measurement type decides which single price property receives the value,
-                // e.g. with Metric_m a cell of "3.20" sets PricePerMeter. The switch has no
+                // e.g. with Millimeters a cell of "3.20" sets PricePerMeter. The switch has no
                 // default branch, so a measurement type not listed here leaves every price
                 // property unset.
                 switch (_settingsLocalization.MeasurementType)
