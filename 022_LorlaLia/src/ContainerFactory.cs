@@ -109,7 +109,6 @@ using LorlaLia.Versioning.ContainerBindings;
 using LorlaLia.Versioning.Interfaces;
 using LorlaLia.Wrappers;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.Prism.Events;
 
 namespace LorlaLia
 {
@@ -570,7 +569,7 @@ namespace LorlaLia
             // These services are shared singletons behind their interfaces.
             // PromptForInvalidSettings is the class that answers
             // IPromptIfNotValidatedStartupService.
-            builder.RegisterType<StartupFirstTime>().As<ISetupWizardDialogService>().SingleInstance();
+            builder.RegisterType<StartupFirstTime>().As<ISetupWizardDialogService>().As<IStartupFirstTime>().SingleInstance();
             builder.RegisterType<LorlaLia.Services.StartupService>().As<IStartupService>().SingleInstance();
             builder.RegisterType<LorlaLia.Services.PromptForInvalidSettings>().As<IPromptIfNotValidatedStartupService>().SingleInstance();
             // IJobInputItemPluginsFinder was also registered in RegisterInputItems. This later
@@ -594,10 +593,8 @@ namespace LorlaLia
             builder.RegisterType<PrintService>().As<IPrintService>().SingleInstance();
             builder.RegisterType<SupportBundleService>().As<ISupportBundleService>().SingleInstance();
 
-            // The first-start wizard, the image store, the program's version and the update check,
-            // and the classes of the results tab, the banners and the layout exports that the lines
-            // above don't name.
-            builder.RegisterType<StartupFirstTime>().As<IStartupFirstTime>().SingleInstance();
+            // The image store, the program's version and the update check, and the classes of the
+            // results tab, the banners and the layout exports that the lines above don't name.
             builder.RegisterType<ImageRepository>().As<IImageRepository>().SingleInstance();
             builder.RegisterType<LorlaLiaVersion>().As<IVersion>().SingleInstance();
             builder.RegisterType<VersionInfoClientFactory>().As<IVersionInfoClientFactory>().SingleInstance();

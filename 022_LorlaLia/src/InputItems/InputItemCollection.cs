@@ -208,10 +208,9 @@ namespace LorlaLia.InputItems
             SelectedItems.AddRange(items);
         }
 
-        private IList<IDisplayItem> ContainerOf(IDisplayItem item)
+        private IGroupingObservableCollection ContainerOf(IDisplayItem item)
         {
-            var group = item.Parent as IGroupInputItem;
-            return group == null ? (IList<IDisplayItem>)this : group.Items;
+            return (item.Parent as IGroupInputItem)?.Items ?? this;
         }
 
         private void RemoveFromContainer(IDisplayItem item)
@@ -222,7 +221,7 @@ namespace LorlaLia.InputItems
 
         private IEnumerable<IGrouping<IGroupingObservableCollection, IDisplayItem>> SelectedByContainer()
         {
-            return GetDistinct(SelectedItems).ToList().GroupBy(i => (i.Parent as IGroupInputItem)?.Items ?? this);
+            return GetDistinct(SelectedItems).ToList().GroupBy(ContainerOf);
         }
 
         private static IEnumerable<IDisplayItem> InDisplayOrder(IEnumerable<IDisplayItem> items)

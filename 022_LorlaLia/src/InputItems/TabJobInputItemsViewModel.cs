@@ -36,6 +36,7 @@ namespace LorlaLia.InputItems
     public class TabJobInputItemsViewModel : ViewModelBase
     {
         private readonly IEventAggregator _eventAggregator;
+        private readonly IJobInputItemsChangedNotification _jobInputItemsChangedNotification;
         private readonly IInputItemsClipboardExport _inputItemsClipboardExport;
         private readonly IInputItemsClipboardImport _inputItemsClipboardImport;
         private readonly InputItemEditSelectorFactory _inputItemEditSelectorFactory;
@@ -67,6 +68,7 @@ namespace LorlaLia.InputItems
             MaterialsChangeByTagAction materialsChangeByTagAction, PanelSizeChangeAction panelSizeChangeAction)
         {
             _eventAggregator = eventAggregator;
+            _jobInputItemsChangedNotification = new LorlaLia.Jobs.JobInputItemsChangedNotification(eventAggregator);
             _inputItemsClipboardExport = inputItemsClipboardExport;
             _inputItemsClipboardImport = inputItemsClipboardImport;
             _inputItemEditSelectorFactory = inputItemEditSelectorFactory;
@@ -113,7 +115,7 @@ namespace LorlaLia.InputItems
         public LibraryItemsViewModel LibraryItemsViewModel { get; private set; }
 
         /// <summary>
-        /// The job's items in the order the list shows them, each group followed by its children.
+        /// The job's items as the list shows them: the top-level items, then the items in groups.
         /// </summary>
         public IEnumerable<IDisplayItem> DisplayItems
         {
@@ -175,8 +177,7 @@ namespace LorlaLia.InputItems
         {
             change();
             _job.MakeOptimizationDirty();
-            _eventAggregator.GetEvent<NotifyJobFileSaveStateChanged>().Publish(null);
-            _eventAggregator.GetEvent<NotifyJobInputItemsChanged>().Publish(null);
+            _jobInputItemsChangedNotification.NotifyChanged();
         }
 
         private void EditSelectedItem()

@@ -1,8 +1,7 @@
 /*
  * Steps the layout diagram's scale. Below 1 each step multiplies or divides by 0.9, so zooming in
- * undoes a zoom out exactly; from 1 up each step adds or takes away 0.1, never going below 0.1.
+ * undoes a zoom out exactly; from 1 up each step adds or takes away 0.1.
  */
-using System;
 using LorlaLia.Interfaces.Render;
 
 namespace LorlaLia.OptimizedResults
@@ -11,12 +10,7 @@ namespace LorlaLia.OptimizedResults
     {
         public float Reduce(float current)
         {
-            if (current < 1f)
-            {
-                return current * 0.9f;
-            }
-
-            return Math.Round(current - 0.1f, 1) <= 0 ? 0.1f : current - 0.1f;
+            return current < 1f ? current * 0.9f : current - 0.1f;
         }
 
         public float Enlarge(float current)

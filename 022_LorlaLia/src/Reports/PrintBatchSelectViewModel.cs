@@ -5,8 +5,8 @@
  */
 using System.Collections.Generic;
 using System.Linq;
+using LorlaLia.Dialog;
 using LorlaLia.Dialog.Interfaces;
-using LorlaLia.InfraStructure.Xaml;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Languages.Properties;
 using LorlaLia.Measurements.Interfaces;
@@ -16,7 +16,7 @@ using Microsoft.Practices.Prism.Commands;
 
 namespace LorlaLia.Reports
 {
-    public class PrintBatchSelectViewModel : ViewModelBase
+    public class PrintBatchSelectViewModel : DialogViewModelBase
     {
         private readonly INotificationDialog _notificationDialog;
 
@@ -31,7 +31,7 @@ namespace LorlaLia.Reports
             VisisbleReports = reportCategories.GetAvailableReports()
                 .Where(x => x.Category == category && x.IsAvailable).ToList();
             SelectCommand = new DelegateCommand<object>(o => OnSelect());
-            CancelCommand = new DelegateCommand<object>(o => CloseWindow = true);
+            CancelCommand = new DelegateCommand<object>(o => DialogCancel());
         }
 
         public DelegateCommand<object> SelectCommand { get; }
@@ -39,7 +39,6 @@ namespace LorlaLia.Reports
         public string PrintHeader { get; }
         public string PrintMessage { get; }
         public List<IReportType> VisisbleReports { get; }
-        public bool DialogResult { get; private set; }
 
         private void OnSelect()
         {
@@ -49,8 +48,7 @@ namespace LorlaLia.Reports
                 return;
             }
 
-            DialogResult = true;
-            CloseWindow = true;
+            DialogOk();
         }
     }
 }

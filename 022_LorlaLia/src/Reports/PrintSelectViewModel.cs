@@ -5,13 +5,13 @@
  */
 using System.Collections.Generic;
 using System.Linq;
-using LorlaLia.InfraStructure.Xaml;
+using LorlaLia.Dialog;
 using LorlaLia.Report.Interfaces;
 using Microsoft.Practices.Prism.Commands;
 
 namespace LorlaLia.Reports
 {
-    public class PrintSelectViewModel : ViewModelBase
+    public class PrintSelectViewModel : DialogViewModelBase
     {
         private IReportType _selectedReport;
 
@@ -22,8 +22,8 @@ namespace LorlaLia.Reports
             PrintMessage = displayMessage;
             VisisbleReports = reportCategories.GetAvailableReports()
                 .Where(x => x.Category == category && x.IsAvailable).ToList();
-            SelectCommand = new DelegateCommand<object>(o => OnSelect(), o => SelectedReport != null);
-            CancelCommand = new DelegateCommand<object>(o => CloseWindow = true);
+            SelectCommand = new DelegateCommand<object>(o => DialogOk(), o => SelectedReport != null);
+            CancelCommand = new DelegateCommand<object>(o => DialogCancel());
             SelectedReport = VisisbleReports.FirstOrDefault(x => x.Name == lastSelectedReport);
         }
 
@@ -32,7 +32,6 @@ namespace LorlaLia.Reports
         public string PrintHeader { get; }
         public string PrintMessage { get; }
         public List<IReportType> VisisbleReports { get; }
-        public bool DialogResult { get; private set; }
 
         public IReportType SelectedReport
         {
@@ -43,12 +42,6 @@ namespace LorlaLia.Reports
                 OnPropertyChanged(nameof(SelectedReport));
                 SelectCommand.RaiseCanExecuteChanged();
             }
-        }
-
-        private void OnSelect()
-        {
-            DialogResult = true;
-            CloseWindow = true;
         }
     }
 }

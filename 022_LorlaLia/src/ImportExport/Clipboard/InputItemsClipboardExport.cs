@@ -29,7 +29,7 @@ namespace LorlaLia.ImportExport.Clipboard
             {
                 text.Append(item.CreateClipboardText(importId, importId)).Append(Environment.NewLine);
                 // The ids a group gives its children are passed over, as the CSV export does.
-                importId += Math.Max(1, item.CreateExportItems(importId, importId).Count());
+                importId += item.CreateExportItems(importId, importId).Count();
             }
             return text.ToString();
         }

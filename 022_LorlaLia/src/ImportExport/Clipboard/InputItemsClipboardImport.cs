@@ -3,11 +3,9 @@
  * cells; its first cell names the plug-in that reads it, and the item is placed at top level or
  * under its group by the import ids the copy gave it. Nothing pasted gives empty item data.
  */
-using System.Collections.Generic;
 using System.Linq;
 using LorlaLia.Domain.Job.Interfaces;
 using LorlaLia.Infrastructure.Interfaces;
-using LorlaLia.Infrastructure.Interfaces.Csv;
 using LorlaLia.InputItems;
 using LorlaLia.Interfaces.Clipboard;
 
@@ -16,20 +14,17 @@ namespace LorlaLia.ImportExport.Clipboard
     public class InputItemsClipboardImport : IInputItemsClipboardImport
     {
         private const int KeyColumn = 0;
-        private static readonly IEnumerable<string> CellSeparators = new[] { "\t" };
 
         private readonly IInputItemDataFactory _inputItemDataFactory;
         private readonly ITableSplitterClipboard _tableSplitter;
-        private readonly IRowComparisonCsv _rowComparison;
         private readonly IIdentifyJobInputItemFromUniqueIdentifier _identifyJobInputItemFromUniqueIdentifier;
         private readonly IAvailableInputItemPlugins _availableInputItemPlugins;
 
-        public InputItemsClipboardImport(IInputItemDataFactory inputItemDataFactory, ITableSplitterClipboard tableSplitter, IRowComparisonCsv rowComparison,
+        public InputItemsClipboardImport(IInputItemDataFactory inputItemDataFactory, ITableSplitterClipboard tableSplitter,
                                          IIdentifyJobInputItemFromUniqueIdentifier identifyJobInputItemFromUniqueIdentifier, IAvailableInputItemPlugins availableInputItemPlugins)
         {
             _inputItemDataFactory = inputItemDataFactory;
             _tableSplitter = tableSplitter;
-            _rowComparison = rowComparison;
             _identifyJobInputItemFromUniqueIdentifier = identifyJobInputItemFromUniqueIdentifier;
             _availableInputItemPlugins = availableInputItemPlugins;
         }
@@ -40,7 +35,7 @@ namespace LorlaLia.ImportExport.Clipboard
             if (dataSource.IsEmpty())
                 return result;
             var inputItemImportService = new InputItemImportService(new JobInputItemClipboardFactory());
-            var rows = _tableSplitter.RowSplitter.Split(dataSource.GetData()).Where(row => _rowComparison.IsDataRow(row, CellSeparators)).ToList();
+            var rows = _tableSplitter.RowSplitter.Split(dataSource.GetData()).ToList();
             for (var index = 0; index < rows.Count; index++)
             {
                 var cells = _tableSplitter.CellSplitter.Split(rows[index]).ToList();
