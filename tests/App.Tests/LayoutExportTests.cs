@@ -5,17 +5,12 @@ using Autofac;
 using Container.Tests;
 using Infrastructure.Tests;
 using LorlaLia.Dialog.Interfaces;
-using LorlaLia.Domain.GeneratedItems.Interfaces;
 using LorlaLia.Domain.Materials.Interfaces;
 using LorlaLia.Domain.Optimizer.Interfaces;
 using LorlaLia.EventAggregation;
 using LorlaLia.Infrastructure.OptimizationRenderSettings.Interfaces;
 using LorlaLia.Interfaces.OptimizedResults.Export;
-using LorlaLia.OptimizationRender;
-using LorlaLia.OptimizationRender.General;
-using LorlaLia.OptimizationRender.Interfaces;
 using LorlaLia.OptimizedResults;
-using LorlaLia.OptimizedResults.Export;
 using LorlaLia.Optimize.Interfaces;
 using LorlaLia.Settings.Interfaces;
 using Microsoft.Practices.Prism.Events;
@@ -59,26 +54,7 @@ namespace App.Tests
             builder.RegisterInstance(new SaveDialog(FileOf("layout.cix"))).As<ISaveCixDialog>();
             builder.RegisterInstance(new SaveDialog(FileOf("layout.art"))).As<ISaveArdisDialog>();
             builder.RegisterType<LorlaLia.Dxf.LorlaLiaDxfDocument>().As<LorlaLia.Dxf.ILorlaLiaDxfDocument>();
-            builder.RegisterType<OptimizationRenderSettings>().As<IOptimizationRenderSettings>().SingleInstance();
-            foreach (var type in new[] { typeof(OptimizationRenderSettingsFactory), typeof(OptimizationRenderFactory), typeof(SheetPanelsFactory),
-                typeof(SheetPanelRendererFactory), typeof(SheetPanelEdgingRendererFactory), typeof(SheetPanelNameRendererFactory),
-                typeof(SheetPanelDimensionRendererFactory), typeof(SheetPanelGroovingRendererFactory), typeof(SheetPanelHolesRendererFactory),
-                typeof(RenderRectFactory), typeof(PanelLabelTextDeterminer), typeof(DashPatternFactory), typeof(EdgingDashPatternGenerator),
-                typeof(EdgingDashPatternPopulator), typeof(TabOptimizedResultsEdgingLegendViewModel) })
-            {
-                builder.RegisterType(type).AsSelf().SingleInstance();
-            }
-
-            builder.RegisterType<NormalizePointForRendering>().As<INormalizePointForRendering>().SingleInstance();
-            builder.RegisterType<OptimizedSheetExportCutsDxf>().As<IOptimizedSheetExportDxf>().SingleInstance();
-            builder.RegisterType<OptimizedSheetExportPanelsDxf>().As<IOptimizedSheetExportPanelsDxf>().SingleInstance();
-            builder.RegisterType<OptimizedSheetExportCix>().As<IOptimizedSheetExportCix>().SingleInstance();
-            builder.RegisterType<OptimizedSheetExportArdis>().As<IOptimizedSheetExportArdis>().SingleInstance();
-            builder.RegisterType<PromptOptimizedSheetExportCutsDxf>().As<IPromptOptimizedSheetExportDxf>().SingleInstance();
-            builder.RegisterType<PromptOptimizedSheetExportPanelsDxf>().As<IPromptOptimizedSheetExportPanelsDxf>().SingleInstance();
-            builder.RegisterType<PromptOptimizedSheetExportCix>().As<IPromptOptimizedSheetExportCix>().SingleInstance();
-            builder.RegisterType<PromptOptimizedSheetExportArdis>().As<IPromptOptimizedSheetExportArdis>().SingleInstance();
-            builder.RegisterType<ExportAllUniqueLayoutsToDirectory>().As<IExportAllUniqueLayoutsToDirectory>().SingleInstance();
+            MainProgram.RegisterLayoutExport(builder);
         }
 
         /// <summary>
@@ -106,21 +82,9 @@ namespace App.Tests
 
         private IProcessedJobResultsHolder Optimize()
         {
-            var settings = _container.Resolve<ISettingsOptimizer>();
-            settings.BladeWidth = 4;
-            settings.SheetTrimTop = settings.SheetTrimLeft = settings.SheetTrimBottom = settings.SheetTrimRight = 10;
-            var oak = _container.Resolve<IMaterialFactory<ISheetMaterial>>().Create();
-            oak.Name = "Oak";
-            oak.Thickness = 18;
-            oak.Size.SetLength(2440);
-            oak.Size.SetWidth(1220);
-            _container.Resolve<IMaterials<ISheetMaterial>>().Add(oak);
             var edging = _container.Resolve<IMaterialFactory<IEdgingMaterial>>().Create();
             _container.Resolve<IMaterials<IEdgingMaterial>>().Add(edging);
-            var items = _container.Resolve<IGeneratedItemsFactory>().Create();
-            items.Add(_container.Resolve<IGeneratedItemPanelFactory>().Create(oak.UID, edging.UID, "", "", "", 800, 596, 800, 596, 7, "item", "",
-                "Door", CanRotateOptions.No, "", "", "", "", "", "", "", "", null));
-            var results = _container.Resolve<IOptimizeGeneratedItems>().OptimizeInputPieces(items);
+            var results = _container.Resolve<IOptimizeGeneratedItems>().OptimizeInputPieces(MainProgram.OakDoors(_container, 7, edging.UID));
             _container.Resolve<IEventAggregator>().GetEvent<NotifyOptimizerResultsChanged>().Publish(results);
             return results;
         }

@@ -2,33 +2,48 @@ using System.Collections.Generic;
 using Autofac;
 using Autofac.Core;
 using LorlaLia;
+using LorlaLia.Domain.GeneratedItems.Interfaces;
 using LorlaLia.Domain.Job.Interfaces;
-using LorlaLia.InputItems.Interfaces;
+using LorlaLia.Domain.Materials.Interfaces;
 using LorlaLia.Exports.ContainerBindings;
-using LorlaLia.Imports.ContainerBindings;
 using LorlaLia.ImportExport.Csv;
+using LorlaLia.Imports.ContainerBindings;
+using LorlaLia.Infrastructure.OptimizationRenderSettings.Interfaces;
 using LorlaLia.InputItems;
 using LorlaLia.InputItems.ContainerBindings;
 using LorlaLia.InputItems.Export;
+using LorlaLia.InputItems.Interfaces;
 using LorlaLia.InputItems.MassChanges;
 using LorlaLia.Interfaces;
 using LorlaLia.Interfaces.Jobs;
 using LorlaLia.Interfaces.Jobs.CreateNewJob;
 using LorlaLia.Interfaces.Jobs.OpenJob;
+using LorlaLia.Interfaces.OptimizedResults.Export;
 using LorlaLia.Interfaces.Services;
 using LorlaLia.Jobs;
 using LorlaLia.Jobs.CreateNewJob;
 using LorlaLia.Jobs.OpenJob;
+using LorlaLia.OptimizationRender;
+using LorlaLia.OptimizationRender.General;
+using LorlaLia.OptimizationRender.Interfaces;
+using LorlaLia.OptimizedResults;
+using LorlaLia.OptimizedResults.Export;
+using LorlaLia.Optimize.Interfaces;
 using LorlaLia.Presentation.ContainerBindings;
-using LorlaLia.ProcessedJob;
-using LorlaLia.ProcessedJob.Interfaces;
 using LorlaLia.Presentation.Settings;
 using LorlaLia.Presentation.Settings.Interfaces;
+using LorlaLia.ProcessedJob;
+using LorlaLia.ProcessedJob.Interfaces;
 using LorlaLia.Reports.ContainerBindings;
 using LorlaLia.Sales.ContainerBindings;
 using LorlaLia.Services;
+using LorlaLia.Settings.Interfaces;
 using LorlaLia.SummarizedResults;
 using LorlaLia.Versioning.ContainerBindings;
+
+// The core optimizer drives one engine for the whole program, so the test classes, which each
+// optimise a job, run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace App.Tests
 {
@@ -40,9 +55,9 @@ namespace App.Tests
     /// </summary>
     public static class MainProgram
     {
-        public static IEnumerable<Module> ModulesOfTheStart(bool enableAlpha = false)
+        public static IEnumerable<Module> ModulesOfTheStart()
         {
-            yield return new ReportsContainerBindings(enableAlpha);
+            yield return new ReportsContainerBindings(false);
             yield return new ExportsContainerBindings();
             yield return new ImportsContainerBindings();
             yield return new PresentationContainerBindings();
@@ -150,6 +165,56 @@ namespace App.Tests
             builder.RegisterType<LorlaLia.Invoice.Export.ExportInvoiceToCsv>().As<LorlaLia.Interfaces.Invoices.Export.IExportInvoiceToCsv>().SingleInstance();
             builder.RegisterType<LorlaLia.Domain.Library.XmlFileLibraryRepositoryReader>().As<LorlaLia.Domain.Library.Interfaces.IXmlFileLibraryRepositoryReader>().SingleInstance();
             builder.RegisterType<LorlaLia.Domain.Library.XmlFileLibraryRepositoryWriter>().As<LorlaLia.Domain.Library.Interfaces.IXmlFileLibraryRepositoryWriter>().SingleInstance();
+        }
+
+        /// <summary>
+        /// ContainerFactory's registrations of the results tab's layout exports and the renderers
+        /// under them.
+        /// </summary>
+        public static void RegisterLayoutExport(ContainerBuilder builder)
+        {
+            builder.RegisterType<OptimizationRenderSettings>().As<IOptimizationRenderSettings>().SingleInstance();
+            foreach (var type in new[] { typeof(OptimizationRenderSettingsFactory), typeof(OptimizationRenderFactory), typeof(SheetPanelsFactory),
+                typeof(SheetPanelRendererFactory), typeof(SheetPanelEdgingRendererFactory), typeof(SheetPanelNameRendererFactory),
+                typeof(SheetPanelDimensionRendererFactory), typeof(SheetPanelGroovingRendererFactory), typeof(SheetPanelHolesRendererFactory),
+                typeof(RenderRectFactory), typeof(PanelLabelTextDeterminer), typeof(DashPatternFactory), typeof(EdgingDashPatternGenerator),
+                typeof(EdgingDashPatternPopulator), typeof(TabOptimizedResultsEdgingLegendViewModel) })
+            {
+                builder.RegisterType(type).AsSelf().SingleInstance();
+            }
+
+            builder.RegisterType<NormalizePointForRendering>().As<INormalizePointForRendering>().SingleInstance();
+            builder.RegisterType<OptimizedSheetExportCutsDxf>().As<IOptimizedSheetExportDxf>().SingleInstance();
+            builder.RegisterType<OptimizedSheetExportPanelsDxf>().As<IOptimizedSheetExportPanelsDxf>().SingleInstance();
+            builder.RegisterType<OptimizedSheetExportCix>().As<IOptimizedSheetExportCix>().SingleInstance();
+            builder.RegisterType<OptimizedSheetExportArdis>().As<IOptimizedSheetExportArdis>().SingleInstance();
+            builder.RegisterType<PromptOptimizedSheetExportCutsDxf>().As<IPromptOptimizedSheetExportDxf>().SingleInstance();
+            builder.RegisterType<PromptOptimizedSheetExportPanelsDxf>().As<IPromptOptimizedSheetExportPanelsDxf>().SingleInstance();
+            builder.RegisterType<PromptOptimizedSheetExportCix>().As<IPromptOptimizedSheetExportCix>().SingleInstance();
+            builder.RegisterType<PromptOptimizedSheetExportArdis>().As<IPromptOptimizedSheetExportArdis>().SingleInstance();
+            builder.RegisterType<ExportAllUniqueLayoutsToDirectory>().As<IExportAllUniqueLayoutsToDirectory>().SingleInstance();
+        }
+
+        /// <summary>
+        /// Doors, 800 x 596 of an 18 oak whose sheets are 2440 x 1220, edged with the given edging, the
+        /// pieces of the item "item", for the program's optimizer with a 4 blade and 10 trimmed off
+        /// each side.
+        /// </summary>
+        public static IGeneratedItems OakDoors(IComponentContext program, int quantity, string edgingUid)
+        {
+            var settings = program.Resolve<ISettingsOptimizer>();
+            settings.BladeWidth = 4;
+            settings.SheetTrimTop = settings.SheetTrimLeft = settings.SheetTrimBottom = settings.SheetTrimRight = 10;
+            var oak = program.Resolve<IMaterialFactory<ISheetMaterial>>().Create();
+            oak.Name = "Oak";
+            oak.Thickness = 18;
+            oak.Size.SetLength(2440);
+            oak.Size.SetWidth(1220);
+            program.Resolve<IMaterials<ISheetMaterial>>().Add(oak);
+            var pieces = program.Resolve<IGeneratedItemsFactory>().Create();
+            pieces.Add(program.Resolve<IGeneratedItemPanelFactory>().Create(oak.UID, edgingUid, "", "", "", 800, 596, 800, 596, quantity, "item", "",
+                "Door", CanRotateOptions.No, "", "", "", "", "", "", "", "", null));
+            return pieces;
         }
     }
 }

@@ -115,13 +115,7 @@ namespace App.Tests
         /// </summary>
         private static string HiddenTable(Action job)
         {
-            string table = null;
-            for (var exception = Record.Exception(job); exception != null; exception = exception.InnerException)
-            {
-                if (exception is TypeInitializationException stop) table = stop.TypeName;
-            }
-
-            return table;
+            return HiddenTables.Innermost(Record.Exception(job));
         }
 
         // Job: File > New. A job with unsaved changes is asked about first, in words from the hidden
@@ -206,30 +200,9 @@ namespace App.Tests
             Assert.Equal("Embedded.EncodedStringTable", HiddenTable(() => Resolve<LorlaLia.Interfaces.Import.IImportInputItemsCsvDialog>().AskQuestion().Execute()));
         }
 
-        /// <summary>
-        /// Six doors, 800 x 596 of an 18 oak whose sheets are 2440 x 1220, the pieces of the item
-        /// "item", for the program's optimizer with a 4 blade and 10 trimmed off each side.
-        /// </summary>
-        private IGeneratedItems SixDoors()
-        {
-            var settings = Resolve<ISettingsOptimizer>();
-            settings.BladeWidth = 4;
-            settings.SheetTrimTop = settings.SheetTrimLeft = settings.SheetTrimBottom = settings.SheetTrimRight = 10;
-            var oak = Resolve<IMaterialFactory<ISheetMaterial>>().Create();
-            oak.Name = "Oak";
-            oak.Thickness = 18;
-            oak.Size.SetLength(2440);
-            oak.Size.SetWidth(1220);
-            Resolve<IMaterials<ISheetMaterial>>().Add(oak);
-            var pieces = Resolve<IGeneratedItemsFactory>().Create();
-            pieces.Add(Resolve<IGeneratedItemPanelFactory>().Create(oak.UID, "", "", "", "", 800, 596, 800, 596, 6, "item", "", "Door",
-                CanRotateOptions.No, "", "", "", "", "", "", "", "", null));
-            return pieces;
-        }
-
         private IProcessedJobResultsHolder OptimizeSixDoors()
         {
-            return Resolve<IOptimizeGeneratedItems>().OptimizeInputPieces(SixDoors());
+            return Resolve<IOptimizeGeneratedItems>().OptimizeInputPieces(MainProgram.OakDoors(_container, 6, ""));
         }
 
         // Job: Optimise. The pieces of the job's valid items go through the program's optimizer and
@@ -240,7 +213,7 @@ namespace App.Tests
         {
             var door = new Fake<IJobInputItem>().On("IsValid", true).On("UID", "item")
                 .On("OptimizationDetails", new LorlaLia.InputItems.JobInputItemOptimizationsDetails());
-            door.On("CreateRawMaterialsList", SixDoors());
+            door.On("CreateRawMaterialsList", MainProgram.OakDoors(_container, 6, ""));
             Resolve<IInputItemCollection>().AddAtTopLevel(door.Object);
             var job = Resolve<IJob>();
             job.IsOptimizationDirty = false;

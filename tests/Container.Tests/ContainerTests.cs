@@ -37,26 +37,10 @@ namespace Container.Tests
         }
 
         /// <summary>
-        /// The hidden string table a job stopped at (the innermost type that failed to initialise):
-        /// its blob is not in the project.
-        /// </summary>
-        private static string HiddenTable(Exception exception)
-        {
-            string table = null;
-            for (; exception != null; exception = exception.InnerException)
-            {
-                if (exception is TypeInitializationException stop) table = stop.TypeName;
-            }
-
-            return table;
-        }
-
-        /// <summary>
-        /// Resolves every service the modules register. Left out, with what they need that nothing
-        /// in the build provides: the basic infrastructure (an IImageRepository, which nothing
-        /// implements), the CSV import preview (the CSV row and cell splitters, registered by
-        /// ContainerFactory from the main program, RowSplitterCsv written nowhere), the crack
-        /// prevention guard (an IApplicationWrapper, which nothing implements), the licence snapshot
+        /// Resolves every service the modules register. Left out, with what they need that only
+        /// ContainerFactory registers, from the main program: the basic infrastructure (an
+        /// IImageRepository), the CSV import preview (the CSV row and cell splitters), the crack
+        /// prevention guard (an IApplicationWrapper), the licence snapshot
         /// (054's module registers it by type, but it is made of values by the licence manager), and
         /// the measurement selector, whose window-reload events name a WPF Window, so it cannot be
         /// made under Mono.
@@ -134,7 +118,7 @@ namespace Container.Tests
             {
                 Assert.False(container.Resolve<ISettingsFileExistenceChecker>().Exists());
                 container.Resolve<ISettingsFileCreator>().CreateBlank();
-                Assert.Equal("Embedded.EncodedStringTable", HiddenTable(Record.Exception(() => container.Resolve<ISettingsRepositoryReader>().Load())));
+                Assert.Equal("Embedded.EncodedStringTable", HiddenTables.Innermost(Record.Exception(() => container.Resolve<ISettingsRepositoryReader>().Load())));
 
                 container.Resolve<ISettingsDelivery>().StartupDeliveryCharge = 45.5m;
                 container.Resolve<ISettingsRepositoryWriter>().Save();
@@ -142,7 +126,7 @@ namespace Container.Tests
 
             using (var container = _program.Start())
             {
-                Assert.Equal("Embedded.EncodedStringTable", HiddenTable(Record.Exception(() => container.Resolve<ISettingsRepositoryReader>().Load())));
+                Assert.Equal("Embedded.EncodedStringTable", HiddenTables.Innermost(Record.Exception(() => container.Resolve<ISettingsRepositoryReader>().Load())));
                 var job = container.Resolve<IJob>();
                 container.Resolve<IJobFactory>().Reset(job);
 
@@ -191,7 +175,7 @@ namespace Container.Tests
                 container.Resolve<ICustomers>().Add(customer);
                 var customers = container.Resolve<ICustomers>();
 
-                Assert.Equal("EmbeddedAssemblies.StringResolver", HiddenTable(Record.Exception(() => container.Resolve<ICustomerRepository>().SaveCustomers(customers))));
+                Assert.Equal("EmbeddedAssemblies.StringResolver", HiddenTables.Innermost(Record.Exception(() => container.Resolve<ICustomerRepository>().SaveCustomers(customers))));
                 Assert.Equal(new[] { "Acme Ltd" }, customers.Select(c => c.Name));
             }
         }
@@ -228,7 +212,7 @@ namespace Container.Tests
         {
             using (var container = _program.Start(realLicenceManager: true))
             {
-                Assert.Equal("Support.StringDecoder", HiddenTable(Record.Exception(() => container.Resolve<ILorlaLiaEnvironment>())));
+                Assert.Equal("Support.StringDecoder", HiddenTables.Innermost(Record.Exception(() => container.Resolve<ILorlaLiaEnvironment>())));
             }
 
             using (var container = _program.Start(enableAlpha: true))
@@ -310,7 +294,7 @@ namespace Container.Tests
 
                 var exception = Record.Exception(() => container.Resolve<IResultsSummaryFactory>().GenerateSummarizedResults(results));
 
-                Assert.Equal("Embedded.EncodedStringTable", HiddenTable(exception));
+                Assert.Equal("Embedded.EncodedStringTable", HiddenTables.Innermost(exception));
             }
         }
     }

@@ -27,11 +27,11 @@ namespace Container.Tests
 {
     /// <summary>
     /// The program's container as ContainerFactory builds it: the logger and event hub it registers
-    /// itself, then the modules in its order. What it registers from the main program (022, not in
-    /// the build), from the library (031, not in the build) or by names nobody has written stands
-    /// in: 026's dialogs as they are, test fakes for the zip dialogs, the library restore, the job's
-    /// item collection, plug-ins and missing-materials check, and the version (022's, which nothing
-    /// registers). The data folder and the settings file are the program's own settings pointed at
+    /// itself, then the modules in its order. What it registers itself from the main program (022)
+    /// and the library (031) stands in here (App.Tests adds ContainerFactory's own registrations,
+    /// see MainProgram): 026's dialogs as they are, test fakes for the zip dialogs, the library
+    /// restore, the job's item collection, plug-ins and missing-materials check, and the version.
+    /// The data folder and the settings file are the program's own settings pointed at
     /// a temp folder.
     /// </summary>
     public class ProgramContainer : IDisposable
@@ -111,8 +111,8 @@ namespace Container.Tests
         }
 
         /// <summary>
-        /// The job's item collection (InputItemCollection, which ContainerFactory registers and
-        /// nobody has written; its items come from the input item plug-ins, not in the build): empty.
+        /// The job's item collection (022's InputItemCollection, which ContainerFactory registers
+        /// itself): empty.
         /// </summary>
         private static IInputItemCollection ItemCollection()
         {

@@ -39,7 +39,7 @@ namespace MaterialsCsv.Tests
             var before = libraryCount();
             var file = _program.CsvFile("Name|Thickness\r\nOak|18\r\n");
 
-            Assert.Equal(HiddenTable, MaterialsProgram.HiddenTable(Record.Exception(() => importCsv(file))));
+            Assert.Equal(HiddenTable, HiddenTables.Innermost(Record.Exception(() => importCsv(file))));
 
             Assert.Equal(_program.Folder, rememberedFolder());
             Assert.Equal("materials.csv", rememberedName());
@@ -179,7 +179,7 @@ namespace MaterialsCsv.Tests
             _program.Sheet("Oak");
             var source = new Source { Materials = { Read("Birch", 18), Read("Birch", 25) } };
 
-            Assert.Equal(HiddenTable, MaterialsProgram.HiddenTable(Record.Exception(() => new MaterialsImporter<ISheetMaterial>().Import(source, _program.SheetMaterials))));
+            Assert.Equal(HiddenTable, HiddenTables.Innermost(Record.Exception(() => new MaterialsImporter<ISheetMaterial>().Import(source, _program.SheetMaterials))));
             _program.ImporterFactory<ISheetMaterial>(_program.SheetMaterials).Create().Import(source);
 
             Assert.Equal(new[] { "Oak" }, _program.SheetMaterials.Select(m => m.Name));

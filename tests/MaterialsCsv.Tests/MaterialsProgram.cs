@@ -187,20 +187,6 @@ namespace MaterialsCsv.Tests
             return file;
         }
 
-        /// <summary>
-        /// The hidden string table a path stopped at: the innermost type that failed to initialise.
-        /// </summary>
-        public static string HiddenTable(Exception exception)
-        {
-            string table = null;
-            for (; exception != null; exception = exception.InnerException)
-            {
-                if (exception is TypeInitializationException stop) table = stop.TypeName;
-            }
-
-            return table;
-        }
-
         public void Dispose()
         {
             if (Directory.Exists(Folder)) Directory.Delete(Folder, true);

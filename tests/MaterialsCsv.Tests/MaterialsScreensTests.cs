@@ -45,7 +45,7 @@ namespace MaterialsCsv.Tests
             Assert.Single(_program.JobMaterialsChanged.CallsTo("NotifyChanged"));
 
             // The confirmation question reads the hidden table, so removing stops before asking.
-            Assert.Equal(HiddenTable, MaterialsProgram.HiddenTable(Record.Exception(() => screen.RemoveCommand.Execute(null))));
+            Assert.Equal(HiddenTable, HiddenTables.Innermost(Record.Exception(() => screen.RemoveCommand.Execute(null))));
             Assert.Equal(3, _program.SheetMaterials.Count);
         }
 
@@ -84,7 +84,7 @@ namespace MaterialsCsv.Tests
             var editor = _program.SheetMaterialViewModelFactory.Create(sheet);
             Assert.Equal(new[] { "Doors", "Backs" }, editor.ReportTags);
 
-            Assert.Equal(HiddenTable, MaterialsProgram.HiddenTable(Record.Exception(() => editor.SaveCommand.Execute(null))));
+            Assert.Equal(HiddenTable, HiddenTables.Innermost(Record.Exception(() => editor.SaveCommand.Execute(null))));
             Assert.False(editor.IsSaved);
 
             sheet.Name = "Birch";
@@ -106,7 +106,7 @@ namespace MaterialsCsv.Tests
             hardware.Name = "HINGE";
             var editor = new HardwareMaterialViewModel(hardware, _program.HardwareMaterials, _program.Dialog.Object, _program.Tax);
 
-            Assert.Equal(HiddenTable, MaterialsProgram.HiddenTable(Record.Exception(() => editor.SaveCommand.Execute(null))));
+            Assert.Equal(HiddenTable, HiddenTables.Innermost(Record.Exception(() => editor.SaveCommand.Execute(null))));
             Assert.False(editor.DialogResult);
 
             hardware.Name = "Hinge 35 mm";

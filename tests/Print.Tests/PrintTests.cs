@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
-using System.Text.RegularExpressions;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Infrastructure.Tests;
@@ -193,14 +191,11 @@ namespace Print.Tests
         }
 
         /// <summary>
-        /// The text shown on each page (the package has no text extractor, so the strings of each
-        /// page's content stream are read).
+        /// The text shown on each page.
         /// </summary>
         private static IEnumerable<string> Pages(PdfReader reader)
         {
-            return Enumerable.Range(1, reader.NumberOfPages)
-                .Select(page => Encoding.GetEncoding("ISO-8859-1").GetString(reader.GetPageContent(page)))
-                .Select(content => string.Join(" ", Regex.Matches(content, @"\(((?:\\.|[^\\)])*)\)\s*Tj").Cast<Match>().Select(m => m.Groups[1].Value)));
+            return Enumerable.Range(1, reader.NumberOfPages).Select(page => Reports.Tests.ReportPdf.Text(reader, page));
         }
 
         private static void AssertStopsAtHiddenText(Action action)

@@ -1,5 +1,5 @@
 using System;
-using iTextSharp.text;
+using System.Linq;
 using Xunit;
 
 namespace Reports.Tests
@@ -21,17 +21,9 @@ namespace Reports.Tests
         [Fact]
         public void LabelEdgA421Report_SetsUpALandscapeA4WithoutMargins_AndStopsAtTheHiddenTextDirection()
         {
-            var report = new ReportPlugin("LorlaLia.Reports.LabelEdgA421Report").Create(_job.Details).Report;
-            Document page = null;
+            var labels = new ReportPlugin("LorlaLia.Reports.LabelEdgA421Report").Create(_job.Details);
 
-            var stop = Assert.Throws<TypeInitializationException>(() => _pdf.Write((document, writer) =>
-            {
-                page = document;
-                report.Generate(document, writer);
-            }));
-
-            Assert.Equal("Embedded.EncodedStringTable", stop.TypeName);
-            Assert.Equal(new[] { 842f, 595f, 0f, 0f }, new[] { page.PageSize.Width, page.PageSize.Height, page.LeftMargin, page.TopMargin });
+            Assert.Equal(new[] { 842f, 595f, 0f, 0f }, ReportPlugin.GenerateUntilHiddenText(labels, _pdf).Take(4));
         }
 
         public void Dispose()

@@ -1,5 +1,4 @@
 using System;
-using iTextSharp.text;
 using LorlaLia.Report.Interfaces;
 using Xunit;
 
@@ -23,17 +22,9 @@ namespace Reports.Tests
         public void LabelReport_SetsUpItsLandscapePage_AndStopsAtTheHiddenTextDirectionAtTheFirstLabel()
         {
             var labels = new ReportPlugin("LorlaLia.Reports.LabelReport").Create(_job.Details);
-            Document page = null;
 
-            var stop = Assert.Throws<TypeInitializationException>(() => _pdf.Write((document, writer) =>
-            {
-                page = document;
-                labels.Report.Generate(document, writer);
-            }));
-
-            Assert.Equal("Embedded.EncodedStringTable", stop.TypeName);
+            Assert.Equal(new[] { 842f, 595f, 9f, 5f, 9f }, ReportPlugin.GenerateUntilHiddenText(labels, _pdf));
             Assert.Equal(ReportCategory.Label, labels.Category);
-            Assert.Equal(new[] { 842f, 595f, 9f, 5f, 9f }, new[] { page.PageSize.Width, page.PageSize.Height, page.LeftMargin, page.TopMargin, page.BottomMargin });
         }
 
         public void Dispose()
