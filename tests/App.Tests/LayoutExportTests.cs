@@ -84,7 +84,7 @@ namespace App.Tests
         {
             var edging = _container.Resolve<IMaterialFactory<IEdgingMaterial>>().Create();
             _container.Resolve<IMaterials<IEdgingMaterial>>().Add(edging);
-            var results = _container.Resolve<IOptimizeGeneratedItems>().OptimizeInputPieces(MainProgram.OakDoors(_container, 7, edging.UID));
+            var results = _container.Resolve<IOptimizeGeneratedItems>().OptimizeInputPieces(ProgramContainer.OakDoors(_container, 7, edging.UID));
             _container.Resolve<IEventAggregator>().GetEvent<NotifyOptimizerResultsChanged>().Publish(results);
             return results;
         }

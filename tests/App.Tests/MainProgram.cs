@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using Autofac;
 using Autofac.Core;
 using LorlaLia;
-using LorlaLia.Domain.GeneratedItems.Interfaces;
 using LorlaLia.Domain.Job.Interfaces;
-using LorlaLia.Domain.Materials.Interfaces;
 using LorlaLia.Exports.ContainerBindings;
 using LorlaLia.ImportExport.Csv;
 using LorlaLia.Imports.ContainerBindings;
@@ -28,7 +26,6 @@ using LorlaLia.OptimizationRender.General;
 using LorlaLia.OptimizationRender.Interfaces;
 using LorlaLia.OptimizedResults;
 using LorlaLia.OptimizedResults.Export;
-using LorlaLia.Optimize.Interfaces;
 using LorlaLia.Presentation.ContainerBindings;
 using LorlaLia.Presentation.Settings;
 using LorlaLia.Presentation.Settings.Interfaces;
@@ -37,7 +34,6 @@ using LorlaLia.ProcessedJob.Interfaces;
 using LorlaLia.Reports.ContainerBindings;
 using LorlaLia.Sales.ContainerBindings;
 using LorlaLia.Services;
-using LorlaLia.Settings.Interfaces;
 using LorlaLia.SummarizedResults;
 using LorlaLia.Versioning.ContainerBindings;
 
@@ -193,28 +189,6 @@ namespace App.Tests
             builder.RegisterType<PromptOptimizedSheetExportCix>().As<IPromptOptimizedSheetExportCix>().SingleInstance();
             builder.RegisterType<PromptOptimizedSheetExportArdis>().As<IPromptOptimizedSheetExportArdis>().SingleInstance();
             builder.RegisterType<ExportAllUniqueLayoutsToDirectory>().As<IExportAllUniqueLayoutsToDirectory>().SingleInstance();
-        }
-
-        /// <summary>
-        /// Doors, 800 x 596 of an 18 oak whose sheets are 2440 x 1220, edged with the given edging, the
-        /// pieces of the item "item", for the program's optimizer with a 4 blade and 10 trimmed off
-        /// each side.
-        /// </summary>
-        public static IGeneratedItems OakDoors(IComponentContext program, int quantity, string edgingUid)
-        {
-            var settings = program.Resolve<ISettingsOptimizer>();
-            settings.BladeWidth = 4;
-            settings.SheetTrimTop = settings.SheetTrimLeft = settings.SheetTrimBottom = settings.SheetTrimRight = 10;
-            var oak = program.Resolve<IMaterialFactory<ISheetMaterial>>().Create();
-            oak.Name = "Oak";
-            oak.Thickness = 18;
-            oak.Size.SetLength(2440);
-            oak.Size.SetWidth(1220);
-            program.Resolve<IMaterials<ISheetMaterial>>().Add(oak);
-            var pieces = program.Resolve<IGeneratedItemsFactory>().Create();
-            pieces.Add(program.Resolve<IGeneratedItemPanelFactory>().Create(oak.UID, edgingUid, "", "", "", 800, 596, 800, 596, quantity, "item", "",
-                "Door", CanRotateOptions.No, "", "", "", "", "", "", "", "", null));
-            return pieces;
         }
     }
 }

@@ -202,7 +202,7 @@ namespace App.Tests
 
         private IProcessedJobResultsHolder OptimizeSixDoors()
         {
-            return Resolve<IOptimizeGeneratedItems>().OptimizeInputPieces(MainProgram.OakDoors(_container, 6, ""));
+            return Resolve<IOptimizeGeneratedItems>().OptimizeInputPieces(ProgramContainer.OakDoors(_container, 6, ""));
         }
 
         // Job: Optimise. The pieces of the job's valid items go through the program's optimizer and
@@ -213,7 +213,7 @@ namespace App.Tests
         {
             var door = new Fake<IJobInputItem>().On("IsValid", true).On("UID", "item")
                 .On("OptimizationDetails", new LorlaLia.InputItems.JobInputItemOptimizationsDetails());
-            door.On("CreateRawMaterialsList", MainProgram.OakDoors(_container, 6, ""));
+            door.On("CreateRawMaterialsList", ProgramContainer.OakDoors(_container, 6, ""));
             Resolve<IInputItemCollection>().AddAtTopLevel(door.Object);
             var job = Resolve<IJob>();
             job.IsOptimizationDirty = false;

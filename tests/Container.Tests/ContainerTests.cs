@@ -247,20 +247,7 @@ namespace Container.Tests
         /// </summary>
         private static IProcessedJobResultsHolder OptimizeSixDoors(IContainer container)
         {
-            var settings = container.Resolve<ISettingsOptimizer>();
-            settings.BladeWidth = 4;
-            settings.SheetTrimTop = settings.SheetTrimLeft = settings.SheetTrimBottom = settings.SheetTrimRight = 10;
-            var oak = container.Resolve<IMaterialFactory<ISheetMaterial>>().Create();
-            oak.Name = "Oak";
-            oak.Thickness = 18;
-            oak.Size.SetLength(2440);
-            oak.Size.SetWidth(1220);
-            container.Resolve<IMaterials<ISheetMaterial>>().Add(oak);
-            var items = container.Resolve<IGeneratedItemsFactory>().Create();
-            items.Add(container.Resolve<IGeneratedItemPanelFactory>().Create(oak.UID, "", "", "", "", 800, 596, 800, 596, 6, "item", "", "Door",
-                CanRotateOptions.No, "", "", "", "", "", "", "", "", null));
-
-            return container.Resolve<IOptimizeGeneratedItems>().OptimizeInputPieces(items);
+            return container.Resolve<IOptimizeGeneratedItems>().OptimizeInputPieces(ProgramContainer.OakDoors(container, 6, ""));
         }
 
         private IContainer StartWithPlaceholderStandIn()

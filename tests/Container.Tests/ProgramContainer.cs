@@ -12,14 +12,18 @@ using LorlaLia.DataFiles.ContainerBindings;
 using LorlaLia.Dialog;
 using LorlaLia.Dialog.Interfaces;
 using LorlaLia.Domain.ContainerBindings;
+using LorlaLia.Domain.GeneratedItems.Interfaces;
 using LorlaLia.Domain.Job.Interfaces;
 using LorlaLia.Domain.Library.Interfaces;
+using LorlaLia.Domain.Materials.Interfaces;
 using LorlaLia.Infrastructure.ContainerBindings;
 using LorlaLia.InputItems.Interfaces;
 using LorlaLia.Interfaces;
 using LorlaLia.Licensing.Interfaces;
 using LorlaLia.Optimize.ContainerBindings;
+using LorlaLia.Optimize.Interfaces;
 using LorlaLia.OSEnvironment.ContainerBindings;
+using LorlaLia.Settings.Interfaces;
 using LorlaLia.Settings.Interfaces.Entity;
 using Microsoft.Practices.Prism.Events;
 
@@ -119,6 +123,28 @@ namespace Container.Tests
             return new Fake<IInputItemCollection>()
                 .On("GetEnumerator", a => Enumerable.Empty<IDisplayItem>().GetEnumerator())
                 .On("GetJobInputItems", a => Enumerable.Empty<IJobInputItem>()).Object;
+        }
+
+        /// <summary>
+        /// Doors, 800 x 596 of an 18 oak whose sheets are 2440 x 1220, edged with the given edging, the
+        /// pieces of the item "item", for the program's optimizer with a 4 blade and 10 trimmed off
+        /// each side.
+        /// </summary>
+        public static IGeneratedItems OakDoors(IComponentContext program, int quantity, string edgingUid)
+        {
+            var settings = program.Resolve<ISettingsOptimizer>();
+            settings.BladeWidth = 4;
+            settings.SheetTrimTop = settings.SheetTrimLeft = settings.SheetTrimBottom = settings.SheetTrimRight = 10;
+            var oak = program.Resolve<IMaterialFactory<ISheetMaterial>>().Create();
+            oak.Name = "Oak";
+            oak.Thickness = 18;
+            oak.Size.SetLength(2440);
+            oak.Size.SetWidth(1220);
+            program.Resolve<IMaterials<ISheetMaterial>>().Add(oak);
+            var pieces = program.Resolve<IGeneratedItemsFactory>().Create();
+            pieces.Add(program.Resolve<IGeneratedItemPanelFactory>().Create(oak.UID, edgingUid, "", "", "", 800, 596, 800, 596, quantity, "item", "",
+                "Door", CanRotateOptions.No, "", "", "", "", "", "", "", "", null));
+            return pieces;
         }
 
         public void Dispose()

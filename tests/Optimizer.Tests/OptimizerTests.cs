@@ -1,15 +1,10 @@
 using System.Linq;
 using Infrastructure.Tests;
 using LorlaLia.Domain.GeneratedItems;
-using LorlaLia.Domain.Grooving.Interfaces;
-using LorlaLia.Domain.Holes.Interfaces;
 using LorlaLia.Domain.Job.Interfaces;
 using LorlaLia.Domain.Materials;
 using LorlaLia.Domain.Materials.Interfaces;
-using LorlaLia.Domain.Optimizer;
 using LorlaLia.Domain.Optimizer.Interfaces;
-using LorlaLia.Domain.Optimizer.OptimizedSheetLayoutDescriptionGenerators;
-using LorlaLia.Handlers;
 using LorlaLia.Infrastructure;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Measurements;
@@ -263,42 +258,8 @@ namespace Optimizer.Tests
 
         private IProcessedJobResultsHolder Optimize()
         {
-            var engine = new Optimization2DxWrapper();
             var job = new Fake<IJob>().On("Charges", new Fake<IJobCharges>().Object).Object;
-            var positions = new OptimizedPositionFactory(_text);
-            var cuts = new CutFactory();
-            var panels = new OptimizedPanelFactory(new OptimizedPanelEdgingFactory(),
-                new OptimizedPanelGroovingFactory(new Fake<IGroovingFactory>().Object),
-                new OptimizedPanelHolesFactory(new Fake<IHolesFactory>().Object), positions, _localization, _text, job);
-            var coreOptimizerFactory = new CoreOptimizerFactory(
-                new CoreOptimizerRepositorySheetsSetup(engine),
-                new CoreOptimizerInputPiecesSetup(engine, new PieceRotation()),
-                new CoreOptimizerPieceFactory(engine, new OptimizedSheetFactory(new UsedEdgingUidGenerator(), positions)),
-                engine,
-                new RawOptimizerSheetService(engine, panels),
-                new RawOptimizerCutService(engine, cuts, new MultiStageDirectionZeroTrimHandler(engine, cuts), new MultiStageDirectionOneTrimHandler(engine)),
-                new RawOptimizerWastePiecesService(engine),
-                new Optimal2DxSettings(job),
-                new CoreOptimizerSettingsSetup(engine, _environment.Object),
-                new OptimizedSheetsFactory(),
-                new OptimizationForMaterialsResultsFactory(),
-                _settings.Object,
-                new Fake<IExceptionHandler>().Object,
-                _localization,
-                _panelSettings);
-            var layoutDescription = new OptimizedSheetLayoutDescriptionGenerator(new OptimizedPanelUniqueKeyGenerator(_settings.Object));
-            var uniqueSheets = new UniqueOptimizedSheetsFactory(layoutDescription, _sheets, cuts, new OptimizedSheetUniqueKeyGenerator(layoutDescription), positions);
-            var symbols = new OptimizedPartSymbolNumberAssigner(new OptimizedPartSymbolNumberAssignerForSheet(
-                new PanelSignatureGeneratorAbstractFactory(), new OptimizedPartSymbolProcessFactory()));
-            var sheetSizes = SheetSizes();
-            var runner = new OptimizePiecesRunner(new LorlaLia.Domain.Optimizer.Optimizer(symbols, coreOptimizerFactory, uniqueSheets,
-                _settings.Object, _environment.Object), sheetSizes);
-            var subSizes = new OptimizeSubSizes(new OptimizeSubSheetFinder(runner, new SheetSizeFactory()), sheetSizes, new SheetSubsizeValidator());
-
-            return new OptimizeGeneratedItems(new OptimizationPiecesFactory(new OptimizationPieceRotation(), _panelSettings),
-                new OptimizationResultsHolderFactory(_materials, uniqueSheets, new ProcessedJobResultsCharges(job)),
-                new OptimizationResultsForMaterial(_materials, runner, sheetSizes, subSizes),
-                _sheets, _localization).OptimizeInputPieces(_items);
+            return ProgramOptimizer.Optimize(_items, _materials, _sheets, _text, _settings.Object, _environment.Object, _localization, _panelSettings, job);
         }
 
         private SheetSizesFactory SheetSizes()

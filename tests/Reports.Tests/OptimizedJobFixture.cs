@@ -4,19 +4,14 @@ using System.IO;
 using System.Linq;
 using Infrastructure.Tests;
 using LorlaLia.Domain.GeneratedItems;
-using LorlaLia.Domain.Grooving.Interfaces;
-using LorlaLia.Domain.Holes.Interfaces;
 using LorlaLia.Domain.Job.Interfaces;
 using LorlaLia.Domain.Materials;
 using LorlaLia.Domain.Materials.Interfaces;
-using LorlaLia.Domain.Optimizer;
 using LorlaLia.Domain.Optimizer.Interfaces;
-using LorlaLia.Domain.Optimizer.OptimizedSheetLayoutDescriptionGenerators;
 using LorlaLia.Domain.SummarizedResults;
 using LorlaLia.Domain.SummarizedResults.Interfaces;
 using LorlaLia.EventAggregation;
 using LorlaLia.FileSystem;
-using LorlaLia.Handlers;
 using LorlaLia.Infrastructure;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Infrastructure.OptimizationRenderSettings;
@@ -156,41 +151,8 @@ namespace Reports.Tests
 
         private IProcessedJobResultsHolder Optimize()
         {
-            var settings = FakeOf<ISettingsOptimizer>().Object;
-            var environment = FakeOf<ILorlaLiaEnvironment>().Object;
-            var engine = new Optimization2DxWrapper();
-            var positions = new OptimizedPositionFactory(Text);
-            var cuts = new CutFactory();
-            var panels = new OptimizedPanelFactory(new OptimizedPanelEdgingFactory(),
-                new OptimizedPanelGroovingFactory(FakeOf<IGroovingFactory>().Object),
-                new OptimizedPanelHolesFactory(FakeOf<IHolesFactory>().Object), positions, _localization, Text, Job.Object);
-            var coreOptimizerFactory = new CoreOptimizerFactory(
-                new CoreOptimizerRepositorySheetsSetup(engine),
-                new CoreOptimizerInputPiecesSetup(engine, new PieceRotation()),
-                new CoreOptimizerPieceFactory(engine, new OptimizedSheetFactory(new UsedEdgingUidGenerator(), positions)),
-                engine,
-                new RawOptimizerSheetService(engine, panels),
-                new RawOptimizerCutService(engine, cuts, new MultiStageDirectionZeroTrimHandler(engine, cuts), new MultiStageDirectionOneTrimHandler(engine)),
-                new RawOptimizerWastePiecesService(engine),
-                new Optimal2DxSettings(Job.Object),
-                new CoreOptimizerSettingsSetup(engine, environment),
-                new OptimizedSheetsFactory(),
-                new OptimizationForMaterialsResultsFactory(),
-                settings,
-                FakeOf<IExceptionHandler>().Object,
-                _localization,
-                _panelSettings);
-            var layoutDescription = new OptimizedSheetLayoutDescriptionGenerator(new OptimizedPanelUniqueKeyGenerator(settings));
-            var uniqueSheets = new UniqueOptimizedSheetsFactory(layoutDescription, _sheets, cuts, new OptimizedSheetUniqueKeyGenerator(layoutDescription), positions);
-            var symbols = new OptimizedPartSymbolNumberAssigner(new OptimizedPartSymbolNumberAssignerForSheet(
-                new PanelSignatureGeneratorAbstractFactory(), new OptimizedPartSymbolProcessFactory()));
-            var runner = new OptimizePiecesRunner(new LorlaLia.Domain.Optimizer.Optimizer(symbols, coreOptimizerFactory, uniqueSheets, settings, environment), SheetSizes());
-            var subSizes = new OptimizeSubSizes(new OptimizeSubSheetFinder(runner, new SheetSizeFactory()), SheetSizes(), new SheetSubsizeValidator());
-
-            return new OptimizeGeneratedItems(new OptimizationPiecesFactory(new OptimizationPieceRotation(), _panelSettings),
-                new OptimizationResultsHolderFactory(Materials, uniqueSheets, new ProcessedJobResultsCharges(Job.Object)),
-                new OptimizationResultsForMaterial(Materials, runner, SheetSizes(), subSizes),
-                _sheets, _localization).OptimizeInputPieces(Items);
+            return Optimizer.Tests.ProgramOptimizer.Optimize(Items, Materials, _sheets, Text, FakeOf<ISettingsOptimizer>().Object,
+                FakeOf<ILorlaLiaEnvironment>().Object, _localization, _panelSettings, Job.Object);
         }
 
         /// <summary>
