@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Infrastructure.Tests;
@@ -36,9 +37,15 @@ namespace Print.Tests
         private readonly LabelPrintCommand _labelPrintCommand;
         private readonly ReportPathGenerator _pathGenerator;
 
+        /// <summary>
+        /// The notes report loads from the Reports folder, where the plug-in finder finds it.
+        /// </summary>
         static PrintTests()
         {
             PresentationCoreShim.Install();
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, args) => args.Name.StartsWith("LorlaLia.Reports.")
+                ? Assembly.LoadFile(Path.Combine(Path.GetDirectoryName(typeof(PrintTests).Assembly.Location), "Reports", new AssemblyName(args.Name).Name + ".dll"))
+                : null;
         }
 
         public PrintTests()
