@@ -1,5 +1,6 @@
 /*
- * Code-behind for the main window, which loads its XAML-defined content when constructed.
+ * Code-behind for the main window, which loads its XAML-defined content when constructed and hands
+ * its mouse wheel to the view model's MouseWheelCommand (Ctrl + wheel zooms the layout).
  */
 using Application = System.Windows.Application;
 
@@ -10,6 +11,7 @@ namespace LorlaLia
         public MainView()
         {
             InitializeComponent();
+            PreviewMouseWheel += (sender, e) => ((MainViewModel)DataContext).MouseWheelCommand.Execute(e);
         }
     }
 }
