@@ -204,27 +204,30 @@ namespace LorlaLia.Domain.SummarizedResults
         }
 
         /// <summary>
-        /// Adds the wastage percent to the used area, for example 10 square meters at 15 percent
-        /// gives 11.5; a zero percent returns the input unchanged.
+        /// Takes the optimizer's used area from square millimeters to square meters, converting the
+        /// length twice, and adds the wastage percent, for example 10 square meters at 15 percent
+        /// gives 11.5; a zero percent returns the area unchanged.
         /// </summary>
-        private double CalculateSquareMetersUsed(double squareMetersUsed, ISheetMaterial material)
+        private double CalculateSquareMetersUsed(double squareMillimetersUsed, ISheetMaterial material)
         {
+            var squareMetersUsed = _measurementConverter.MillimeterToMeter(_measurementConverter.MillimeterToMeter(squareMillimetersUsed));
             var wastageInSquareMillimeter = (material.WasteagePercent / 100.0) * squareMetersUsed;
             return squareMetersUsed + wastageInSquareMillimeter;
         }
         #region Helper methods
 
         /// <summary>
-        /// Sheet price depends only on the sheet's area, not on how much of it the layout uses.
+        /// Sheet price depends only on the sheet's area, not on how much of it the layout uses; the
+        /// area comes in square millimeters and is priced per square meter.
         /// </summary>
-        private static decimal CalculatePricePerUnit(IUniqueOptimizedSheet layout, ISheetMaterial material)
+        private decimal CalculatePricePerUnit(IUniqueOptimizedSheet layout, ISheetMaterial material)
         {
-            return material.PricePerSquareMeter * (decimal)layout.Size.Area;
+            return material.PricePerSquareMeter * _measurementConverter.MillimeterToMeter(_measurementConverter.MillimeterToMeter((decimal)layout.Size.Area));
         }
 
-        private static decimal CalculateCostPerUnit(IUniqueOptimizedSheet layout, ISheetMaterial material)
+        private decimal CalculateCostPerUnit(IUniqueOptimizedSheet layout, ISheetMaterial material)
         {
-            return material.CostPerSquareMeter * (decimal)layout.Size.Area;
+            return material.CostPerSquareMeter * _measurementConverter.MillimeterToMeter(_measurementConverter.MillimeterToMeter((decimal)layout.Size.Area));
         }
         #endregion
     }

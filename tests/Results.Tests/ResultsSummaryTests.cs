@@ -27,7 +27,7 @@ namespace Results.Tests
 
         private static readonly ISheetMaterial Board = Fake.Of<ISheetMaterial>(new
         {
-            UID = "S1", Name = "Board", PriceMethod = SheetPricingMethod.PerSqm, WasteagePercent = 15.0,
+            UID = "S1", Name = "Board", PriceMethod = SheetPricingMethod.PerSqm, WasteagePercent = 10.0,
             PricePerSquareMeter = 20m, CostPerSquareMeter = 12m, PricePerSquareFoot = 2m, CostPerSquareFoot = 1m,
             PricePerSquareUnit = 0.5m, CostPerSquareUnit = 0.25m, Tax1Apply = true, Tax2Apply = false
         });
@@ -120,20 +120,20 @@ namespace Results.Tests
         }
 
         [Theory]
-        [InlineData(MeasurementTypes.Millimeters, 11.5, 230, 138)]      // 10 m² + 15 % at 20 per m²
-        [InlineData(MeasurementTypes.FeetDecimal, 123.785, 247.57, 123.79)]
-        [InlineData(MeasurementTypes.Generic, 11.5, 5.75, 2.88)]
+        [InlineData(MeasurementTypes.Millimeters, 5.4085, 108.17, 64.91)]   // 4,916,800 mm² + 10 % at 20 per m²
+        [InlineData(MeasurementTypes.FeetDecimal, 58.2164, 116.44, 58.22)]
+        [InlineData(MeasurementTypes.Generic, 5.4085, 2.71, 1.36)]
         public void PanelUsageIsPricedByTheUsedAreaWithWastageInTheUserUnit(MeasurementTypes measurementType, double units, double linePrice, double lineCost)
         {
             _measurementType = measurementType;
             var usage = new ResultsSummaryGeneratePanelUsage(Library(Board), Converter(), ItemFactory(Taxes(true, true, false)), new ResultsSummaryItemsFactory(),
                 Fake.Of<IConvertMeasurementToText>(new { }), Localization());
 
-            AssertStopsAtHiddenText(() => usage.Generate(Job(0m, new[] { Results("S1", 10.0) })));
+            AssertStopsAtHiddenText(() => usage.Generate(Job(0m, new[] { Results("S1", 4916800.0) })));
 
             var line = _createdItems.Single();
             Assert.Equal((decimal)units, line.NumberUnits);
-            Assert.Equal(11.5m, line.BaseMeasureNumberUnits);
+            Assert.Equal(5.4085m, line.BaseMeasureNumberUnits);
             Assert.Equal((decimal)linePrice, line.LinePriceExclTax);
             Assert.Equal((decimal)lineCost, line.LineCost);
             // The material carries the first tax only.
@@ -272,7 +272,7 @@ namespace Results.Tests
             });
         }
 
-        private static IOptimizerResultsForMaterial Results(string materialUid, double squareMetersUsed, params string[] placedPanelUids)
+        private static IOptimizerResultsForMaterial Results(string materialUid, double squareMillimetersUsed, params string[] placedPanelUids)
         {
             var layout = Fake.Of<IUniqueOptimizedSheet>(new { Occurances = 2, Material = Fake.Of<IOptimizedSheetMaterial>(new { MaterialUid = materialUid }) });
             var placed = placedPanelUids.Select(uid => Fake.Of<IOptimizedPanel>(new
@@ -283,7 +283,7 @@ namespace Results.Tests
             {
                 OptimizedUniqueLayouts = Fake.Of<IUniqueOptimizedSheets>(new { Items = new List<IUniqueOptimizedSheet> { layout } }),
                 PlacedPieces = Fake.Of<Optimize.Interfaces.IOptimizedPanels>(new { Items = placed }),
-                UsageStatistics = Fake.Of<IUsageStatistics>(new { SheetAreaUsed = squareMetersUsed })
+                UsageStatistics = Fake.Of<IUsageStatistics>(new { SheetAreaUsed = squareMillimetersUsed })
             });
         }
 
