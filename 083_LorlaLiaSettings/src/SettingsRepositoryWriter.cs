@@ -68,6 +68,7 @@ namespace LorlaLia.Settings
         private readonly ISettingsIndustryTypeWrapperToXElement _settingsIndustryTypeWrapperToXElement;
         private readonly ISettingsCompanyLogoWrapperToXElement _settingsCompanyLogoWrapperToXElement;
         private readonly ISettingsTermsAndConditionsWrapperToXElement _settingsTermsAndConditionsWrapperToXElement;
+        private readonly ISettingsLabelWrapperToXElement _settingsLabelWrapperToXElement;
 
         /// <summary>
         /// Collaborators are stored as given with no null checks; a null one only shows up as a
@@ -99,7 +100,8 @@ namespace LorlaLia.Settings
             IExceptionHandler exceptionHandler,
             ISettingsIndustryTypeWrapperToXElement settingsIndustryTypeWrapperToXElement, 
             ISettingsCompanyLogoWrapperToXElement settingsCompanyLogoWrapperToXElement,
-            ISettingsTermsAndConditionsWrapperToXElement settingsTermsAndConditionsWrapperToXElement)
+            ISettingsTermsAndConditionsWrapperToXElement settingsTermsAndConditionsWrapperToXElement,
+            ISettingsLabelWrapperToXElement settingsLabelWrapperToXElement)
         {
             _settingsSummaryWrapperToXElement = settingsSummaryWrapperToXElement;
             _fileBase = lorlaLiaFileSystem;
@@ -107,6 +109,7 @@ namespace LorlaLia.Settings
             _settingsIndustryTypeWrapperToXElement = settingsIndustryTypeWrapperToXElement;
             _settingsCompanyLogoWrapperToXElement = settingsCompanyLogoWrapperToXElement;
             _settingsTermsAndConditionsWrapperToXElement = settingsTermsAndConditionsWrapperToXElement;
+            _settingsLabelWrapperToXElement = settingsLabelWrapperToXElement;
             _dataXmlCleaner = xmlDataCleaner;
             _settingsCsvToXElement = settingsCsvToXElement;
             _settingsTaxWrapperToXElement = settingsTaxWrapperToXElement;
@@ -167,6 +170,7 @@ namespace LorlaLia.Settings
             elements.AddRange(_settingsCompanyWrapperToXElement.CreateElements());
             elements.AddRange(_settingsLastRememberedPathToXElement.CreateElements());
             elements.AddRange(_settingsUserWrapperToXElement.CreateElements());
+            elements.AddRange(_settingsLabelWrapperToXElement.CreateElements());
             elements.AddRange(_settingsSummaryWrapperToXElement.CreateElements());
             elements.AddRange(_settingsIndustryTypeWrapperToXElement.CreateElements());
             elements.AddRange(_settingsCompanyLogoWrapperToXElement.CreateElements());

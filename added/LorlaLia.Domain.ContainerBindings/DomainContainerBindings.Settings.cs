@@ -100,6 +100,7 @@ namespace LorlaLia.Domain.ContainerBindings
             builder.RegisterType<SettingsCompanyWrapperToXElement>().As<ISettingsCompanyWrapperToXElement>().SingleInstance();
             builder.RegisterType<SettingsLastRememberedPathToXElement>().As<ISettingsLastRememberedPathToXElement>().SingleInstance();
             builder.RegisterType<SettingsUserWrapperToXElement>().As<ISettingsUserWrapperToXElement>().SingleInstance();
+            builder.RegisterType<SettingsLabelWrapperToXElement>().As<ISettingsLabelWrapperToXElement>().SingleInstance();
             builder.RegisterType<SettingsSummaryWrapperToXElement>().As<ISettingsSummaryWrapperToXElement>().SingleInstance();
             builder.RegisterType<SettingsIndustryTypeWrapperToXElement>().As<ISettingsIndustryTypeWrapperToXElement>().SingleInstance();
             builder.RegisterType<SettingsCompanyLogoWrapperToXElement>().As<ISettingsCompanyLogoWrapperToXElement>().SingleInstance();

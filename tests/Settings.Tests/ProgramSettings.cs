@@ -133,7 +133,8 @@ namespace Settings.Tests
             ExceptionHandler,
             new SettingsIndustryTypeWrapperToXElement(IndustryTypes),
             new SettingsCompanyLogoWrapperToXElement(CompanyLogo),
-            new SettingsTermsAndConditionsWrapperToXElement(TermsAndConditions));
+            new SettingsTermsAndConditionsWrapperToXElement(TermsAndConditions),
+            new SettingsLabelWrapperToXElement(Label));
 
         public SettingsLocationRepositoryReader LocationReader => new SettingsLocationRepositoryReader(FileSystem, Environment.Object, Log,
             new ElementSettingsLocationRepositoryLoader(Location, Parser, Environment.Object), ExceptionHandler, Location, Dialog.Object, new LorlaLiaXDocument());

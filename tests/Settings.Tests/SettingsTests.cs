@@ -107,6 +107,12 @@ namespace Settings.Tests
             _program.ExportDiagram.LastArdisSaveFileName = "Job.ardis";
             _program.Csv.Path = "parts.csv";
             _program.Csv.ExportDelimeterChar = ";";
+            _program.Label.LabelHeight = 70;
+            _program.Label.LabelWidth = 105;
+            _program.Label.LabelPaddingLeft = 3;
+            _program.Label.LabelPaddingRight = 4;
+            _program.Label.LabelPaddingTop = 5;
+            _program.Label.LabelPaddingBottom = 6;
 
             _program.Writer.Save();
 
@@ -123,6 +129,7 @@ namespace Settings.Tests
             new ElementSettingsSummaryRepositoryLoader(read.Summary, parser).Load(saved);
             new ElementSettingsCompanyLogoRepositoryLoader(read.CompanyLogo, parser).Load(saved);
             new ElementSettingsTermsAndConditionsRepositoryLoader(read.TermsAndConditions, parser).Load(saved);
+            new ElementSettingsLabelRepositoryLoader(read.Label, parser).Load(saved);
             new ElementSettingsExportDiagramRepositoryLoader(read.ExportDiagram, read.Environment.Object, parser).Load(saved);
             var csv = new ElementSettingsCsvRepositoryLoader(read.Csv, read.Environment.Object, parser);
             AssertStoppedAtHiddenText(Record.Exception(() => csv.Load(saved)));
@@ -147,6 +154,8 @@ namespace Settings.Tests
             Assert.Equal("Job.ardis", read.ExportDiagram.LastArdisSaveFileName);
             Assert.Equal("parts.csv", read.Csv.Path);
             Assert.Equal(";", read.Csv.ExportDelimeterChar);
+            Assert.Equal(new[] { 70, 105, 3, 4, 5, 6 }, new[] { read.Label.LabelHeight, read.Label.LabelWidth, read.Label.LabelPaddingLeft,
+                read.Label.LabelPaddingRight, read.Label.LabelPaddingTop, read.Label.LabelPaddingBottom });
         }
 
         /// <summary>
