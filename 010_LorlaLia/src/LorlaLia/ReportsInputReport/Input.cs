@@ -100,9 +100,9 @@ namespace LorlaLia.ReportsInputReport
                         InsertRowIntoTable(tableRow, rowFont, pdfTable);
                     }
 
-                    // A borderless one-column padded cell closes the table with a gap after the
+                    // A borderless full-width padded cell closes the table with a gap after the
                     // last item row.
-                    var pdfPCell = GetEmptyPaddedCell(1);
+                    var pdfPCell = GetEmptyPaddedCell(reportColumns.Count());
 
                     pdfTable.AddCell(pdfPCell);
 
