@@ -257,9 +257,9 @@ namespace LorlaLia.Reports.ProJobLayoutReport
             foreach (IOptimizedPanel panel in panels)
             {
                 // Panels whose linked input piece has the same length and width share one row. The
-                // key joins both values as invariant-culture text, so three 600 x 400 panels give
-                // the key "600400" and a single entry whose Index is 3.
-                string indexKey = panel.LinkedOptimizationInputPiece.Length.ToString(CultureInfo.InvariantCulture) + panel.LinkedOptimizationInputPiece.Width.ToString(CultureInfo.InvariantCulture);
+                // key joins both values as invariant-culture text with an "x" between them, so three
+                // 600 x 400 panels give the key "600x400" and a single entry whose Index is 3.
+                string indexKey = panel.LinkedOptimizationInputPiece.Length.ToString(CultureInfo.InvariantCulture) + "x" + panel.LinkedOptimizationInputPiece.Width.ToString(CultureInfo.InvariantCulture);
 
                 if (pieceIndexQty.ContainsKey(indexKey))
                 {
