@@ -122,9 +122,8 @@ namespace LorlaLia.Reports.JobNotesReport
                 phraseFactory.Create(job.Details.Notes, font));
 
             table.HeaderRows = 1;
-            // A footer row is also declared, which makes the table take one more row out of those
-            // added.
-            table.FooterRows = 1;
+            // No footer row is declared, so the header row stays a repeating header.
+            table.FooterRows = 0;
             return table;
         }
 
