@@ -39,11 +39,15 @@ namespace LorlaLia.AttachedProperties
             if (img == null)
                 return;
 
+            string key = ev.NewValue as string;
+            if (key == null)
+                return;
+
             // The lookup and the freeze run on a worker thread. Only the Source assignment goes
             // back through the dispatcher.
             ThreadPool.QueueUserWorkItem((d =>
                                    {
-                                       System.Windows.Media.ImageSource imageSource = LorlaLiaDL.Repositories.Images.ImageRepository.Current.GetImage(ev.NewValue.ToString());
+                                       System.Windows.Media.ImageSource imageSource = LorlaLiaDL.Repositories.Images.ImageRepository.Current.GetImage(key);
                                        // Freezing lets the image, built on the worker thread, be
                                        // used on the UI thread that owns the Image.
                                        imageSource.Freeze();
@@ -51,7 +55,7 @@ namespace LorlaLia.AttachedProperties
                                        // assignment itself runs on the UI thread at
                                        // ApplicationIdle priority, after pending input and
                                        // rendering work.
-                                       img.Dispatcher.BeginInvoke(((ThreadStart) (() => img.Source = imageSource)),
+                                       img.Dispatcher.BeginInvoke(((ThreadStart) (() => { if (GetSourceByKey(img) == key) img.Source = imageSource; })),
                                                                                       System.Windows.Threading.DispatcherPriority.ApplicationIdle);
                                    })
                         );
