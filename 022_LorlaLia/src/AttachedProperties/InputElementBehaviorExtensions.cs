@@ -31,15 +31,16 @@ namespace LorlaLia.AttachedProperties
 
         /// <summary>
         /// Targets that are not a TextBox are ignored. Each handler is unsubscribed before it is
-        /// subscribed, so it stays attached once however often the value changes.
+        /// subscribed, so it stays attached once while the value is true and not at all otherwise.
         /// </summary>
         static void HighlightTextOnFocusChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var textBox = d as TextBox;
             if (textBox == null) return;
             textBox.GotKeyboardFocus -= TextBox_GotKeyboardFocus;
-            textBox.GotKeyboardFocus += TextBox_GotKeyboardFocus;
             textBox.GotMouseCapture -= TextBox_GotMouseCapture;
+            if (!(bool)e.NewValue) return;
+            textBox.GotKeyboardFocus += TextBox_GotKeyboardFocus;
             textBox.GotMouseCapture += TextBox_GotMouseCapture;
         }
 
