@@ -206,12 +206,13 @@ namespace LorlaLia.AttachedProperties
             //IF this is a autocomplete textbox,  set the focus to the Text property within its template.
             var element = d as AutoCompleteBox;
 
-            if (element != null)
+            if (element != null && element.Template != null)
             {
                 var findElement = element.Template.FindName("Text",
                                                             element) as TextBox;
 
-                findElement.Focus();
+                if (findElement != null)
+                    findElement.Focus();
             }
 
             // For a ListView, focus goes to the container of the selected item. If there is none
