@@ -18,10 +18,11 @@ namespace LorlaLia.Classes
 
         public static void SaveCanvas(Canvas canvas, int dpi, string filename)
         {
-            // Relies on the canvas having explicit Width and Height, and Measure runs layout at
-            // that size before rendering.
+            // Relies on the canvas having explicit Width and Height, and Measure and Arrange run
+            // layout at that size before rendering.
             Size size = new Size(canvas.Width, canvas.Height);
             canvas.Measure(size);
+            canvas.Arrange(new Rect(size));
 
             // Pixel dimensions are Width and Height truncated to int whatever the dpi, and Pbgra32
             // keeps alpha so transparent areas stay transparent in the PNG. Example: a canvas
