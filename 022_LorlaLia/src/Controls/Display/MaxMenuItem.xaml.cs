@@ -106,13 +106,13 @@ namespace LorlaLia.Controls.Display
                 // The path is the folder text followed directly by the Uri text, with no separator
                 // added, so a value like \Images\menu.png gives folder\Images\menu.png, while a
                 // Uri without a leading separator joins straight onto the folder name.
-                Uri uri = new Uri(_installationFolder + e.NewValue, UriKind.Relative);
-                var bitmap = new BitmapImage(uri);
+                Uri uri = new Uri(_installationFolder + e.NewValue, UriKind.Absolute);
 
                 // When the file is missing, the border keeps whatever background it had; a null
                 // value was already skipped by the type test above.
                 if (File.Exists(_installationFolder + e.NewValue))
                 {
+                    var bitmap = new BitmapImage(uri);
                     menuItem._back.ImageSource = bitmap;
                     menuItem.BorderImage.Background = menuItem._back;
                 }
@@ -126,11 +126,11 @@ namespace LorlaLia.Controls.Display
             {
                 // Same resolution as Picture, but this image fills the border used for the
                 // mouse-over look.
-                Uri uri = new Uri(_installationFolder + e.NewValue, UriKind.Relative);
-                var bitmap = new BitmapImage(uri);
+                Uri uri = new Uri(_installationFolder + e.NewValue, UriKind.Absolute);
 
                 if (File.Exists(_installationFolder + e.NewValue))
                 {
+                    var bitmap = new BitmapImage(uri);
                     menuItem._backBlur.ImageSource = bitmap;
                     menuItem.BorderImageMouseOver.Background = menuItem._backBlur;
                 }
@@ -143,11 +143,11 @@ namespace LorlaLia.Controls.Display
             if (e.NewValue is Uri)
             {
                 // Same resolution again, feeding the gray border.
-                Uri uri = new Uri(_installationFolder + e.NewValue, UriKind.Relative);
-                var bitmap = new BitmapImage(uri);
+                Uri uri = new Uri(_installationFolder + e.NewValue, UriKind.Absolute);
 
                 if (File.Exists(_installationFolder + e.NewValue))
                 {
+                    var bitmap = new BitmapImage(uri);
                     menuItem._backGray.ImageSource = bitmap;
                     menuItem.BorderImageGray.Background = menuItem._backGray;
                 }
