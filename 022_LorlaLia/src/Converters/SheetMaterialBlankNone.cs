@@ -15,7 +15,7 @@ namespace LorlaLia.Converters {
         public SheetMaterialBlankNone() { }
         public object Convert(object value, Type targetType,
             object parameter, System.Globalization.CultureInfo culture) {
-                if (value == SheetMaterial.PleaseSelectMaterial.Name) {
+                if (object.Equals(value, SheetMaterial.PleaseSelectMaterial.Name)) {
                     return "";
                 } else {
                     return value;
