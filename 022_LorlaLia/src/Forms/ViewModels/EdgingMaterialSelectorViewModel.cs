@@ -325,10 +325,11 @@ namespace LorlaLia.Forms.ViewModels
             // the store as the manage dialog left it.
             LoadMaterials();
 
-            if (_filterView.Contains(selectedMaterial))
+            if (selectedMaterial == EdgingMaterial.NoneMaterial || _filterView.Contains(selectedMaterial))
                 SelectedMaterial = selectedMaterial;
             else
                 SelectedMaterial = _filterView.FirstOrDefault();
+            SyncSelectedIndex();
             KeyboardFocusOnList = true;
         }
 
@@ -412,7 +413,8 @@ namespace LorlaLia.Forms.ViewModels
                 _addComposite = true;
                 // The test is a lower-cased prefix match, so the filter "Oak" matches "oak veneer"
                 // but not "Red oak".
-                _filterView = EdgingMaterials.Current.Values.Where(m => m.Name.ToLower().StartsWith(FilterText.ToLower()));
+                string filter = FilterText.ToLower();
+                _filterView = EdgingMaterials.Current.Values.Where(m => m.Name.ToLower().StartsWith(filter));
                 // Counting enumerates the query once, and the +1 accounts for the None entry.
                 TotalAvailableMaterials = _filterView.Count() + 1;
                 this.Materials.Clear();
@@ -422,6 +424,7 @@ namespace LorlaLia.Forms.ViewModels
                 // the list shows None first and the matches after it.
                 this.Materials.Add(EdgingMaterial.NoneMaterial);
                 this.Materials.Add(container);
+                SyncSelectedIndex();
                 _addComposite = false;
             }
         }
@@ -475,6 +478,19 @@ namespace LorlaLia.Forms.ViewModels
             // Stopping first makes each burst of typing produce exactly one reload.
             _timer.Stop();
             LoadMaterials();
+        }
+
+        private void SyncSelectedIndex()
+        {
+            if (SelectedMaterial == EdgingMaterial.NoneMaterial)
+                SelectedIndex = 0;
+            else if (SelectedMaterial != null && _filterView.Contains(SelectedMaterial))
+                SelectedIndex = _filterView.ToList().IndexOf(SelectedMaterial) + 1;
+            else
+            {
+                SelectedMaterial = null;
+                SelectedIndex = -1;
+            }
         }
 
         private bool FilterMatch(IEdgingMaterial material)
