@@ -203,7 +203,7 @@ namespace LorlaLia.Forms.ViewModels
                     {
                         _Material.PriceMethod = Enums.EdgingPricingMethod.PerRollLength;
                         OnPropertyChanged("PriceMethodPerFullRoll");
-                        OnPropertyChanged("PriceMethodPerLength");
+                        OnPropertyChanged("PriceMethodPerMM");
                     }
                 }
             }
@@ -233,7 +233,7 @@ namespace LorlaLia.Forms.ViewModels
                     {
                         _Material.PriceMethod = Enums.EdgingPricingMethod.PerMM;
                         OnPropertyChanged("PriceMethodPerFullRoll");
-                        OnPropertyChanged("PriceMethodPerLength");
+                        OnPropertyChanged("PriceMethodPerMM");
                     }
                 }
             }
@@ -481,7 +481,7 @@ namespace LorlaLia.Forms.ViewModels
         /// <summary>
         /// Joins with a trailing comma after each tag, then trims commas from both ends:
         /// ["Oak","Edge"] gives "Oak,Edge," and then "Oak,Edge"; an empty list gives an empty
-        /// string.
+        /// string. A tag holding a comma is wrapped in double quotes with its quotes doubled.
         /// </summary>
         private void RecordReportTags()
         {
@@ -489,7 +489,10 @@ namespace LorlaLia.Forms.ViewModels
 
             foreach (string t in ReportTags)
             {
-                tags = tags + t + ",";
+                if (t.Contains(","))
+                    tags = tags + "\"" + t.Replace("\"", "\"\"") + "\"" + ",";
+                else
+                    tags = tags + t + ",";
             }
 
             Material.ReportTags = tags.Trim(',');
@@ -575,8 +578,8 @@ namespace LorlaLia.Forms.ViewModels
 
                 if (bValid)
                 {
-                    NewImage = true;
                     NewImagePath = dlg.FileName;
+                    NewImage = true;
                 }
             }
         }
