@@ -305,6 +305,10 @@ namespace LorlaLia.Forms.ViewModels
             {
                 SelectedMaterial = Materials.Values.ToList().ElementAt(selIndex);
             }
+            else
+            {
+                SelectedMaterial = null;
+            }
 
             // Setting true and then false raises two notifications. This lets the view return
             // focus to the list while leaving the flag cleared for the next removal.
