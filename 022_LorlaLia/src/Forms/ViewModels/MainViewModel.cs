@@ -67,6 +67,10 @@ namespace LorlaLia.Forms.ViewModels
         /// </summary>
         private string _currentFileName;
         private UpdateAgent _UpdateAgent;
+        /// <summary>
+        /// Set to true by SaveJob once the job has been written.
+        /// </summary>
+        private bool _lastSaveSucceeded;
 
         public DelegateCommand<object> FileNewCommand { get; private set; }
         public DelegateCommand<object> FileOpenCommand { get; private set; }
@@ -430,7 +434,7 @@ namespace LorlaLia.Forms.ViewModels
         /// </summary>
         private void SaveJobAs(object o)
         {
-            string fileName = "";
+            string fileName = _currentFileName ?? "";
             if (fileName.Trim() == "")
                 fileName = LorlaLia.Properties.Resources.NewJob;
             SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -827,7 +831,7 @@ namespace LorlaLia.Forms.ViewModels
         /// </summary>
         private void Execute_HelpSendFeedbackCommand(object o)
         {
-            Process.Start(new ProcessStartInfo(string.Format("mailto:support@tornetec.com.au?subject=LorlaLia Pro Feedback&body=Name:%20{0}%0D%0AEmail%20Address:%20{1}%0D%0A%0D%0APlease%20type%20your%20feedback%20below%0D%0A", HttpUtility.UrlEncode(LorlaLiaSettings.Settings.UserName), HttpUtility.UrlEncode(LorlaLiaSettings.Settings.UserEmailAddress))));
+            Process.Start(new ProcessStartInfo(string.Format("mailto:support@tornetec.com.au?subject=LorlaLia Pro Feedback&body=Name:%20{0}%0D%0AEmail%20Address:%20{1}%0D%0A%0D%0APlease%20type%20your%20feedback%20below%0D%0A", Uri.EscapeDataString(LorlaLiaSettings.Settings.UserName ?? ""), Uri.EscapeDataString(LorlaLiaSettings.Settings.UserEmailAddress ?? ""))));
 
         }
 
@@ -897,8 +901,8 @@ namespace LorlaLia.Forms.ViewModels
         /// <summary>
         /// Refreshes the pieces' material fallback names before writing, so the saved file matches
         /// the job's current materials. The recent-files entry is added only when Save returns
-        /// without throwing. Any error is shown and swallowed, so callers cannot tell whether the
-        /// save succeeded.
+        /// without throwing. Any error is shown and swallowed; _lastSaveSucceeded is set only when
+        /// the save succeeded.
         /// </summary>
         private void SaveJob()
         {
@@ -911,6 +915,7 @@ namespace LorlaLia.Forms.ViewModels
                 _jobRepository.Save(_currentJob);
 
                 SetLorlaLiaSettingsRecentFile();
+                _lastSaveSucceeded = true;
             }
             catch (Exception ex)
             {
@@ -1041,8 +1046,8 @@ namespace LorlaLia.Forms.ViewModels
         
 
         /// <summary>
-        /// Returns false only when the user picks Cancel on a dirty job. Yes saves, through Save As
-        /// when there is no existing file, and returns true. No returns true without saving. A
+        /// Returns false when the user picks Cancel on a dirty job. Yes saves, through Save As
+        /// when there is no existing file, and returns true only if the save succeeded. No returns true without saving. A
         /// clean job returns true with no prompt.
         /// </summary>
         public bool CheckForCurrentFileChanges()
@@ -1051,7 +1056,12 @@ namespace LorlaLia.Forms.ViewModels
             {
                 MessageBoxResult result = MessageBox.Show(LorlaLia.Properties.Resources.TheCurrentJobHasUnsavedChangesWouldYouLikeToSaveThemNow, LorlaLia.Properties.Resources.SaveChanges, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
                 if (result == MessageBoxResult.Yes)
+                {
+                    _lastSaveSucceeded = false;
                     Execute_SaveJobCommand(new object());
+                    if (!_lastSaveSucceeded)
+                        return false;
+                }
                 if (result == MessageBoxResult.Cancel)
                     return false;
             }
