@@ -340,7 +340,7 @@ namespace LorlaLia.Forms.ViewModels
             System.Windows.Forms.SaveFileDialog dlg = new System.Windows.Forms.SaveFileDialog();
 
             // Set filter for file extension and default file extension 
-            dlg.Filter = Properties.Resources.LorlaLiaDocuments + "|*" + LorlaLiaSettings.Settings.LorlaLiaExtension;
+            dlg.Filter = Properties.Resources.LorlaLiaDocuments + "|*" + LorlaLiaSettings.Settings.LorlaLiaExtension + ".PNG";
             dlg.DefaultExt = LorlaLiaSettings.Settings.LorlaLiaExtension + ".PNG";
             dlg.FileName = System.IO.Path.GetFileName(currentOptimizationFile);
             dlg.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
@@ -494,8 +494,10 @@ namespace LorlaLia.Forms.ViewModels
                     optimizeController.ResetTotals();
 
                     this.OptimizedResults.Clear();
-                    // SelectedOptimizedResults still points to a removed layout at this point, but
-                    // the empty list makes the redraw clear the canvas and every readout refresh.
+                    this.SelectedOptimizedResults = null;
+                    this.IsOptimizeResultsEnabled = false;
+                    // Resetting the selection clears the job's CurrentLayout, and the redraw
+                    // clears the canvas and makes every readout refresh.
                     this.RefreshSelectedOptimizedView(null);
                 }
             }
@@ -1366,6 +1368,9 @@ namespace LorlaLia.Forms.ViewModels
             OnPropertyChanged("SelectedUniqueLayoutPiecesPerLayout");
             OnPropertyChanged("SelectedUniqueLayoutWastage");
             OnPropertyChanged("ShowWhenOptimizedResultSelected");
+            OnPropertyChanged("GrainShowAnyDirection");
+            OnPropertyChanged("GrainShowAlongLength");
+            OnPropertyChanged("GrainLengthRotation");
             
             // Lets other views refresh their totals after each redraw or clear.
             this.eventAggregator.GetEvent<UpdateOptimizedStatsEvent>().Publish(null);
