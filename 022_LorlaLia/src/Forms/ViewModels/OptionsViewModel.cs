@@ -1032,9 +1032,8 @@ namespace LorlaLia.Forms.ViewModels
         if (!ReferenceEquals(_SelectedOptimizationMethod, value))
         {
           _SelectedOptimizationMethod = value;
-          // Raised under the field's own name, which is also the string the OptimizationType
-          // setter raises when the code changes.
-          OnPropertyChanged("_SelectedOptimizationMethod");
+          // Raised under the property name, so the bound combo re-reads the selection.
+          OnPropertyChanged("SelectedOptimizationMethod");
 
           // TAB_0 and TAB_1 are used here as the codes 0 and 1. Any item other than these two
           // instances, including null, leaves OptimizationType unchanged. Example: picking the
@@ -1066,9 +1065,8 @@ namespace LorlaLia.Forms.ViewModels
           if (ReferenceEquals(_SelectedPieceRotationOption, _PieceRotation90DegreesItem)) PieceRotationType = CanRotateOptions.Rotate90Degrees;
 
           // Raised after the mapping, so a listener sees the new PieceRotationType. If the type
-          // changed, the PieceRotationType setter has already raised this same name. Example:
-          // going from None to 90 degrees raises PieceRotationType once and this name twice.
-          OnPropertyChanged("_SelectedPieceRotationOption");
+          // changed, the PieceRotationType setter has already raised the field's name as well.
+          OnPropertyChanged("SelectedPieceRotationOption");
         }
       }
     }
@@ -1086,7 +1084,7 @@ namespace LorlaLia.Forms.ViewModels
           _SelectedPieceEdgingOption = value;
           // Here the notice goes out before the mapping, the reverse of the rotation setter, so a
           // listener on this name runs while PieceEdgingType still holds the old code.
-          OnPropertyChanged("_SelectedPieceEdgingOption");
+          OnPropertyChanged("SelectedPieceEdgingOption");
           // The combo can only produce 0 and 1. LoadFromDisk can still put any stored integer into
           // PieceEdgingType through its setter.
           if (ReferenceEquals(_SelectedPieceEdgingOption, _PieceEdgingOffItem)) PieceEdgingType = 0;  //simply changes UI off, therefore doesnt add anything
@@ -1147,7 +1145,7 @@ namespace LorlaLia.Forms.ViewModels
         if (_SelectedOptimizationWasteage != value)
         {
           _SelectedOptimizationWasteage = value;
-          OnPropertyChanged("_SelectedOptimizationWasteage");
+          OnPropertyChanged("SelectedOptimizationWasteage");
           // Writes through the WastageType setter, which also raises WastageTypeMaximise and
           // WastageTypePlaceAtEnd, so controls bound to those flags follow a combo change.
           if (ReferenceEquals(_SelectedOptimizationWasteage, _WastageMaximiseItem)) WastageType = 0;
