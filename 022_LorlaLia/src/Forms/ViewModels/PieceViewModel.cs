@@ -236,7 +236,7 @@ namespace LorlaLia.Forms.ViewModels
         public string MaterialDimensions
         {
             // Reads Dimensions from the material looked up through Material.
-            get { return Material.Dimensions; }
+            get { var material = Material; return material != null ? material.Dimensions : string.Empty; }
         }
         public ISheetMaterial Material
         {
@@ -922,7 +922,7 @@ namespace LorlaLia.Forms.ViewModels
             var materialInputViewModel = new EdgingMaterialSelectorViewModel(selectedMaterial, title);
 
             var materialListView = new MaterialSelectorView();
-            if (EdgingMaterials.Current.TryGetValue(Piece.MaterialUID, out selectedMaterial))
+            if (EdgingMaterials.Current.TryGetValue(materialUid, out selectedMaterial))
             {
                 materialInputViewModel.SelectedMaterial = selectedMaterial;
             }
