@@ -713,6 +713,7 @@ namespace LorlaLia.Forms.ViewModels
                 NewPiece.UID = Piece.NewUID();
                 Pieces.Add(NewPiece);
             }
+            ExecuteUpdateTotals(null);
         }
         /// <summary>
         /// Removes every piece with IsSelected set, then selects the piece just above the first one
