@@ -113,11 +113,10 @@ namespace LorlaLia.Forms.ViewModels
 
             }
             FileStream fs;
-            // The parts are joined without zero padding: month 3, day 14, hour 9, minute 5 and
-            // second 7 yield "314957" after the year digits. Two prints within one second share a
+            // The parts are joined with zero padding: month 3, day 14, hour 9, minute 5 and
+            // second 7 yield "0314090507" after the year digits. Two prints within one second share a
             // name, and FileMode.Create then overwrites the earlier file.
-            string stringFileName = Convert.ToString(DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString()
-                         + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString());
+            string stringFileName = DateTime.Now.ToString("yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture);
             string fileName = folder + stringFileName + ".txt";
 
             LorlaLia.Reporting.PrintFactory pf = new PrintFactory();
