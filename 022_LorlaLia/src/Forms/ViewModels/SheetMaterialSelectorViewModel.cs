@@ -352,11 +352,11 @@ namespace LorlaLia.Forms.ViewModels
         #region Functions
 
         /// <summary>
-        /// Apart from the website command, these CanExecute handlers always return true.
+        /// Apart from the select and website commands, these CanExecute handlers always return true.
         /// </summary>
         private bool SelectCommandCanExecute(object parameter)
         {
-            return true;
+            return (SelectedMaterial != null);
         }
 
         private bool CancelCommandCanExecute(object parameter)
