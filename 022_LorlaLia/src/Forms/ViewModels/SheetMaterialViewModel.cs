@@ -523,8 +523,9 @@ namespace LorlaLia.Forms.ViewModels
     }
 
     /// <summary>
-    /// Adds a comma after every tag and then trims commas from both ends: tags A and B give "A,B,"
-    /// and then "A,B", and an empty list gives an empty string.
+    /// Adds a comma after every tag and then drops the final comma: tags A and B give "A,B," and
+    /// then "A,B", and an empty list gives an empty string. A tag holding a comma or double quote
+    /// is wrapped in double quotes with its quotes doubled.
     /// </summary>
     private void UpdateReportTagModel()
     {
@@ -532,10 +533,13 @@ namespace LorlaLia.Forms.ViewModels
 
       foreach (string reportTag in ReportTags)
       {
-        tags = tags + reportTag + ",";
+        string field = reportTag;
+        if (field.IndexOf(',') >= 0 || field.IndexOf('\"') >= 0)
+          field = "\"" + field.Replace("\"", "\"\"") + "\"";
+        tags = tags + field + ",";
       }
 
-      Material.ReportTags = tags.Trim(new char[] { ',' });
+      Material.ReportTags = tags.Length > 0 ? tags.Substring(0, tags.Length - 1) : tags;
     }
     #endregion
 
