@@ -424,14 +424,15 @@ namespace LorlaLia.Forms.ViewModels
         }
 
         /// <summary>
-        /// Also called from outside this class to refresh the summary. Only the export command's
-        /// CanExecute is re-raised here.
+        /// Also called from outside this class to refresh the summary. The export and print
+        /// commands' CanExecute is re-raised here.
         /// </summary>
         public void UpdateStats(object obj)
         {
             ResourceResults = LorlaLiaDL.OptimizeResultsSummary.GenerateSummarizedResults(_OptimizeController, _Job, out _totalCostExclTax);
             OnPropertyChanged();
             ResourcesExportCSVCommand.RaiseCanExecuteChanged();
+            ResourcesPrintInvoiceCommand.RaiseCanExecuteChanged();
         }
     }
 }
