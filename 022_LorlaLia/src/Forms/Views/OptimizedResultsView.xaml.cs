@@ -52,6 +52,8 @@ namespace LorlaLia.Forms.Views
             m_worldTimer.Interval = new TimeSpan(0, 0, 0, 0, 20);
             m_worldTimer.Tick += HandleWorldTimerTick;
             m_worldTimer.Start();
+            Loaded += (sender, e) => m_worldTimer.Start();
+            Unloaded += (sender, e) => m_worldTimer.Stop();
         }
 
         private void HandleWorldTimerTick(object sender, EventArgs e)
