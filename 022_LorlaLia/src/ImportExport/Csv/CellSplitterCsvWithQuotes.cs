@@ -70,11 +70,12 @@ namespace LorlaLia.ImportExport.Csv
             for (var i = 0; i < cellsList.Count(); i++)
             {
                 var wihtoutBeginningQuote = RemoveFirstQuote(cellsList[i]);
-                // This uses the same rule as the unquoted splitter, but with the configured quote:
-                // each trim is kept only when what remains does not parse as a decimal.
+                // The leading trim uses the same rule as the unquoted splitter, but with the configured
+                // quote: it is kept only when what remains does not parse as a decimal. The trailing
+                // trim is always kept.
                 cellsList[i] = IsNumber(wihtoutBeginningQuote) ? cellsList[i] : wihtoutBeginningQuote;
                 var withoutEndingQuote = RemoveLastQuote(cellsList[i]);
-                cellsList[i] = IsNumber(withoutEndingQuote) ? cellsList[i] : withoutEndingQuote;
+                cellsList[i] = withoutEndingQuote;
             }
             return cellsList;
         }
