@@ -43,12 +43,14 @@ namespace LorlaLia.ImportExport.Csv
             // comma, other, semicolon, space, tab, regional. Comma and semicolon give "[,;]" and
             // the replacement ","; with none enabled the string is "[]" and the replacement is
             // empty.
-            var replacementDelimeter = delimetersToReplace.Length > 2 ? delimetersToReplace[1].ToString() : "";
-            // Rows are returned untouched when the option is off or when no quote character is
-            // set.
+            var replacementDelimeter = delimetersToReplace.Length > 2 ? (delimetersToReplace[1] == '\\' ? "\t" : delimetersToReplace[1].ToString()) : "";
+            // Rows are returned untouched when the option is off, when no quote character is
+            // set or when no delimiter is enabled.
             if (!_settingsCsv.TreatDelimeterConsecutiveAsOne)
                 return rows;
             if (!(_settingsCsv.QuoteChar.Length > 0))
+                return rows;
+            if (replacementDelimeter.Length == 0)
                 return rows;
 
             for (var i = 0; i < rows.Count; i++)
