@@ -75,6 +75,7 @@ namespace LorlaLia.ImportExport
             catch (Exception ex)
             {
                 _exceptionHandler.HandleWithTracing(ex);
+                return new CreateFileResult { Successful = false, FilePath = "" };
             }
 
             return new CreateFileResult { Successful = true, FilePath = fileTempFullName };
