@@ -65,10 +65,17 @@ namespace LorlaLia.ImportExport
                 if (createFileResult.Successful)
                 {
                     var dataSource = _dataSourceCsvFactory.Create(createFileResult.FilePath, _settingsCsv);
-                    var result = _inputItemsCsvImport.Execute(dataSource);
-                    // Everything after this line works from the parsed result, so the temp copy is
-                    // removed before the job is changed.
-                    _fileExtensions.RemoveFile(createFileResult.FilePath);
+                    IInputItemData result;
+                    try
+                    {
+                        result = _inputItemsCsvImport.Execute(dataSource);
+                    }
+                    finally
+                    {
+                        // Everything after this line works from the parsed result, so the temp copy
+                        // is removed before the job is changed, also when parsing fails.
+                        _fileExtensions.RemoveFile(createFileResult.FilePath);
+                    }
                     _inputItemsMissingMaterials.CheckMissingMaterials(result.JobItems);
                     _job.Items.InsertItems(result.Items);
                     // The original path is passed here rather than the temp copy, which has a GUID
