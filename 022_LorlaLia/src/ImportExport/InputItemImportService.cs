@@ -61,7 +61,7 @@ namespace LorlaLia.ImportExport
 
         IGroupInputItem Find(IDisplayItem inputItem, IEnumerable<IDisplayItem> iterateOver)
         {
-            if (iterateOver.Any(fitem => fitem.ImportID == inputItem.ImportParentID))
+            if (iterateOver.OfType<IGroupInputItem>().Any(fitem => fitem.ImportID == inputItem.ImportParentID))
             {
                 return iterateOver.OfType<IGroupInputItem>().First(fitem => fitem.ImportID == inputItem.ImportParentID);
             }
