@@ -254,7 +254,7 @@ namespace LorlaLia.InputItems
       set
       {
         this.focusedNode = value;
-        this.OnPropertyChanged("FocusedTreeNode");
+        this.OnPropertyChanged("FocusedNode");
       }
     }
 
@@ -489,7 +489,7 @@ namespace LorlaLia.InputItems
 
     private bool CanEditLibraryItem(object parameter)
     {
-      return this.SelectedLibraryItem != null && this.SelectedLibraryItem.GetType() != typeof(NullInputItem);
+      return this.selectedLibraryItem != null && !(this.selectedLibraryItem.DisplayItem is NullInputItem);
     }
 
     private void UpdateLibraryFilter(object param)
@@ -547,6 +547,8 @@ namespace LorlaLia.InputItems
           this.AddItem(promptItem.AddItemPrompt.JobInputItemDetails.UniqueKey);
         }
       }
+
+      this.QuantityToAdd = 1;
     }
 
     private void UpdateKeyboardFocus(object parameter)
