@@ -66,6 +66,9 @@ namespace LorlaLia.Menu
         private void UpdateAllowReports()
         {
             this.OnThePropertyChanged(x => AllowReports);
+            FilePrintReportCommand.RaiseCanExecuteChanged();
+            FilePrintReportCombinedCommand.RaiseCanExecuteChanged();
+            FilePrintBatchReportCommand.RaiseCanExecuteChanged();
         }
 
         private void PrintReport(PrintReportOption option)
