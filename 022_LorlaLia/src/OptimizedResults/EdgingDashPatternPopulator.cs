@@ -37,13 +37,13 @@ namespace LorlaLia.OptimizedResults
         public void PopulateEdgingLegendForUniqueLayout(IUniqueOptimizedSheet uniqueOptimizedSheet, ObservableCollection<EdgingDashPatternViewModel> edgingLayout, IEdgingDashPatterns edgingDashPatterns)
         {
             edgingLayout.Clear();
-            // Entries follow the order of the sheet's UsedEdging. A UID with no pattern ends the
-            // method at once, so the legend keeps only the entries added before it.
+            // Entries follow the order of the sheet's UsedEdging. A UID with no pattern is skipped,
+            // so the legend keeps every other entry.
             foreach (string edgingUID in uniqueOptimizedSheet.UsedEdging)
             {
                 var edgingMaterialName = _edgingMaterials.GetMaterialNameByUID(edgingUID);
                 if (edgingDashPatterns.Keys.All(c => c != edgingUID) )
-                    return;
+                    continue;
                 var pattern = edgingDashPatterns[edgingUID];
                 edgingLayout.Add(new EdgingDashPatternViewModel(edgingMaterialName, pattern));
             }
