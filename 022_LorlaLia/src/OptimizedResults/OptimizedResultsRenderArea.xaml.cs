@@ -53,6 +53,10 @@ namespace LorlaLia.OptimizedResults
             // A 20 ms interval gives about 50 ticks a second.
             worldTimer.Tick += HandleWorldTimerTick;
             worldTimer.Start();
+
+            // Run the timer only while the control is in the visual tree.
+            Loaded += (s, args) => worldTimer.Start();
+            Unloaded += (s, args) => worldTimer.Stop();
         }
 
 
