@@ -572,7 +572,7 @@ namespace LorlaLia.Rendering
         /// Decides whether the top label fits. Vertical room is half the scaled height, less half
         /// the symbol height, less LineThickness (already scaled by the caller), less the scaled
         /// label offset; it must cover the label's text height. Horizontal room is half the scaled
-        /// width less the scaled inset of a banded length edge, taking the smaller of the two
+        /// width less the scaled inset of a banded left or right edge, taking the smaller of the two
         /// sides; it must cover half the label's text width.
         /// </summary>
         private bool DoesHeightLabelFitInPieceBestOnTop(OptimizedPiece MyPiece, IPiece Piece, double LineThickness, double LabelOffset, double OutOffset)
@@ -583,9 +583,9 @@ namespace LorlaLia.Rendering
             int TheEdge1External;
             int TheEdge2External;
 
-            // Each flag is 1 when that length edge is banded and 0 otherwise, so multiplying by it
+            // Each flag is 1 when the edge on that side is banded and 0 otherwise, so multiplying by it
             // subtracts the inset only on banded sides.
-            if (Piece.EdgeLength1MaterialUID == EdgingMaterial.NoneMaterial.UID)
+            if ((MyPiece.IsRotated ? Piece.EdgeWidth1MaterialUID : Piece.EdgeLength1MaterialUID) == EdgingMaterial.NoneMaterial.UID)
             {
                 TheEdge1External = 0;
             }
@@ -594,7 +594,7 @@ namespace LorlaLia.Rendering
                 TheEdge1External = 1;
             }
 
-            if (Piece.EdgeLength2MaterialUID == EdgingMaterial.NoneMaterial.UID)
+            if ((MyPiece.IsRotated ? Piece.EdgeWidth2MaterialUID : Piece.EdgeLength2MaterialUID) == EdgingMaterial.NoneMaterial.UID)
             {
                 TheEdge2External = 0;
             }
@@ -632,7 +632,7 @@ namespace LorlaLia.Rendering
         /// <summary>
         /// Side-label version of the top test with the axes swapped. Room between the left edge and
         /// the symbol is taken across the scaled width, and room along the side is half the scaled
-        /// height less the inset of a banded width edge. The local names Vertical and Horizontal
+        /// height less the inset of a banded top or bottom edge. The local names Vertical and Horizontal
         /// keep their meaning from the top test, so VerticalAvailableSpace here is measured across
         /// the width.
         /// </summary>
@@ -644,7 +644,7 @@ namespace LorlaLia.Rendering
             int TheEdge1External;
             int TheEdge2External;
 
-            if (Piece.EdgeWidth1MaterialUID == EdgingMaterial.NoneMaterial.UID)
+            if ((MyPiece.IsRotated ? Piece.EdgeLength1MaterialUID : Piece.EdgeWidth1MaterialUID) == EdgingMaterial.NoneMaterial.UID)
             {
                 TheEdge1External = 0;
             }
@@ -653,7 +653,7 @@ namespace LorlaLia.Rendering
                 TheEdge1External = 1;
             }
 
-            if (Piece.EdgeWidth2MaterialUID == EdgingMaterial.NoneMaterial.UID)
+            if ((MyPiece.IsRotated ? Piece.EdgeLength2MaterialUID : Piece.EdgeWidth2MaterialUID) == EdgingMaterial.NoneMaterial.UID)
             {
                 TheEdge2External = 0;
             }
@@ -882,8 +882,6 @@ namespace LorlaLia.Rendering
         /// </summary>
         public void DrawSheetWithPieces(OptimizedSheet MySheet, IJob currentJob)
         {
-            ISheetMaterial theMaterial = SheetMaterials.Current[MySheet.LinkedInputSheet.ExternalSheetID];
-
             bool IsSheetToDrawOnJob = true;
             if (MySheet == null)
             {
@@ -892,6 +890,7 @@ namespace LorlaLia.Rendering
 
             if (IsSheetToDrawOnJob)
             {
+                ISheetMaterial theMaterial = SheetMaterials.Current[MySheet.LinkedInputSheet.ExternalSheetID];
                 // Line colours are parsed without a fallback colour, while fills fall back to
                 // white.
                 DrawSheet(MySheet, ColourParsers.ColourFromHex(SheetLineHexColour), DefaultPieceLineThickness, 
