@@ -102,14 +102,14 @@ namespace LorlaLia.Rendering
             double angle = 0;
             double actualWidth = baseFont.GetWidthPoint(Text, (float)FontSize);
             // Height stays the scaled font size for empty text or when the first character has no
-            // box. Otherwise it is the top of that character's bounding box divided by 100.
+            // box. Otherwise it is the top of that character's bounding box scaled to the font size.
             double actualHeight = FontSize;
             if (Text.Length > 0)
             {
                 int[] hBounds = baseFont.GetCharBBox(Text[0]);
                 if (hBounds != null)
                 {
-                    actualHeight = hBounds[3] / 100;
+                    actualHeight = hBounds[3] * FontSize / 1000.0;
                 }
             }
             NormalizeTextForRendering(TextOrientation, HorizontalBehavior, VerticalBehavior, StartX, StartY, UnscaledOffsetX, UnscaledOffsetY, actualWidth, actualHeight, out angle, out StartX, out StartY);
