@@ -68,7 +68,7 @@ namespace LorlaLia.Reporting.Labels
                 else
                 {
                     string And = "";
-                    if (EdgingLeftMaterial != null && EdgingRightMaterial != null)
+                    if (EdgingTopMaterial != null && EdgingBottomMaterial != null)
                         And = (" " + LorlaLia.Properties.Resources.And + " ");
                     horizontalColor = EdgingTopMaterial + And + EdgingBottomMaterial;
                 }
@@ -99,7 +99,7 @@ namespace LorlaLia.Reporting.Labels
             // This suffix follows the long-edge colour only when short edges come after it.
             string EdgingVerticalColorOrAndColor = "";
             if (vCount> 0 && hCount > 0)
-                EdgingVerticalColorOrAndColor = (" " + LorlaLia.Properties.Resources.And);
+                EdgingVerticalColorOrAndColor = (" " + LorlaLia.Properties.Resources.And + " ");
 
             // If no edge value is positive, the label uses the no-edging text, whatever the
             // materials are.
@@ -114,7 +114,7 @@ namespace LorlaLia.Reporting.Labels
                 if (EdgingLeftMaterial == EdgingRightMaterial && EdgingTopMaterial == EdgingBottomMaterial && EdgingLeftMaterial == EdgingTopMaterial
                     && EdgingRightMaterial == EdgingBottomMaterial && EdgingLeftMaterial == EdgingBottomMaterial && EdgingRightMaterial == EdgingTopMaterial)  // all four edging is of same type
                 {
-                    if (vCount > 0) s = s + vCount + LorlaLia.Properties.Resources.L;
+                    if (vCount > 0) s = s + vCount + LorlaLia.Properties.Resources.L + (hCount > 0 ? "" : " " + LorlaLia.Properties.Resources.Color + " " + EdgingLeftMaterial);
                     if (hCount > 0)
                     {
                         if (vCount > 0) s = s + " " + LorlaLia.Properties.Resources.And + " " + hCount + LorlaLia.Properties.Resources.S + " " + LorlaLia.Properties.Resources.Color + " " + EdgingLeftMaterial;
@@ -180,10 +180,10 @@ namespace LorlaLia.Reporting.Labels
                 And2 = (" " + LorlaLia.Properties.Resources.And + " ");
 
             if (lCount > 0)
-                s = s + lCount + " " + LorlaLia.Properties.Resources.Color + " " + LorlaLia.Properties.Resources.Length + " " + LorlaLia.Properties.Resources.Color + " " + widthColor + And2;
+                s = s + lCount + " " + LorlaLia.Properties.Resources.Color + " " + LorlaLia.Properties.Resources.Length + " " + LorlaLia.Properties.Resources.Color + " " + lengthColor + And2;
 
             if (wCount > 0)
-                s = s + wCount + " " + LorlaLia.Properties.Resources.Color + " " + LorlaLia.Properties.Resources.Width + " " + LorlaLia.Properties.Resources.Color + " " + lengthColor;
+                s = s + wCount + " " + LorlaLia.Properties.Resources.Color + " " + LorlaLia.Properties.Resources.Width + " " + LorlaLia.Properties.Resources.Color + " " + widthColor;
 
             // When nothing is banded, s stays empty and becomes the no-edging text; the None text
             // is not removed in this method.
