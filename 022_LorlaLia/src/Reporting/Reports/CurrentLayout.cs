@@ -124,9 +124,9 @@ namespace LorlaLia.Reporting.Reports
             optimizationRenderer.DrawSheetWithPieces(_optimizedSheet, _job);
             string stemp = SheetMaterialName;
              
-            // The page number and sheet count are both passed as 1, because this report covers one
-            // sheet.
-            document.Add(this.BuildHeader(pageNo, _optimizedSheet, 1, stemp, pdfWriter.DirectContent, document, optimizationRenderer));
+            // The page number is passed as 1, because this report covers one sheet; the sheet
+            // count is the number of sheets in the job.
+            document.Add(this.BuildHeader(pageNo, _optimizedSheet, optimizedSheets.Count, stemp, pdfWriter.DirectContent, document, optimizationRenderer));
             pageNo++;
             
             
