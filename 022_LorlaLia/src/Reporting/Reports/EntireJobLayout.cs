@@ -240,7 +240,7 @@ namespace LorlaLia.Reporting.Reports
 
             // The font for the absolutely placed legend text uses CP1252 encoding and is not
             // embedded in the PDF.
-            var baseFont = BaseFont.CreateFont(Assembly.GetExecutingAssembly().Location + "\\arial.ttf", BaseFont.CP1252, false);
+            var baseFont = BaseFont.CreateFont(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\arial.ttf", BaseFont.CP1252, false);
             cb.SetColorFill(new iTextSharp.text.Color(0, 0, 0, 255));
 
             // One legend row per edging dash pattern the renderer used, keyed by edging material
@@ -533,7 +533,7 @@ namespace LorlaLia.Reporting.Reports
             // The job code is added to the title only when it is not empty.
             if (m_Job.JobCode != "")
             {
-                jobCodeFormatted = " (" + m_Job.JobCode;
+                jobCodeFormatted = " (" + m_Job.JobCode + ")";
             }
 
             PdfPCell c1 = new PdfPCell(new Phrase(Resources.JobLayout + jobCodeFormatted, m_TitleTextFont));
@@ -560,7 +560,7 @@ namespace LorlaLia.Reporting.Reports
 
             mainTable.AddCell(zeroCellWithoutBorder);
 
-            mainTable.AddCell(new Phrase(Resources.Layout + " " + Resources.Layout + Strings.Null + sheetIndex + " (" + sheetMaterialName, m_HeaderTextFont));
+            mainTable.AddCell(new Phrase(Resources.Layout + " " + sheetIndex + " (" + sheetMaterialName + ")", m_HeaderTextFont));
             mainTable.AddCell(zeroCellWithoutBorder);
             mainTable.AddCell(zeroCellWithoutBorder);
             mainTable.AddCell(new Phrase(Resources.JobReference + " " + m_Job.JobReference, m_HeaderTextFont));
