@@ -152,9 +152,9 @@ namespace LorlaLia.Reporting.Reports
             float[] widths = new[] { 10f, 10f, 10f, 10f, 5f, 20f, 5f, 10f, 20f };
             dataTbl.SetWidths(widths);
             dataTbl.WidthPercentage = 100;
-            // The first four rows repeat at the top of each page when the list runs over several
+            // The first three rows repeat at the top of each page when the list runs over several
             // pages, so adding or removing a row above the first piece changes what repeats.
-            dataTbl.HeaderRows = 4;
+            dataTbl.HeaderRows = 3;
             dataTbl.DefaultCell.PaddingBottom = 5f;
             dataTbl.DefaultCell.HorizontalAlignment = 1;
             dataTbl.DefaultCell.BorderWidth = 0f;
