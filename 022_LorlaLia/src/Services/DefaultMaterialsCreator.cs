@@ -36,6 +36,7 @@ namespace LorlaLia.Services
 
             try
             {
+                _lorlaLiaFileSystem.CreateDirectory(target);
                 foreach (var dirPath in Directory.GetDirectories(source, "*", SearchOption.AllDirectories))
                     _lorlaLiaFileSystem.CreateDirectory(dirPath.Replace(source, target));
 
