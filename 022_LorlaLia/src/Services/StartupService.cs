@@ -41,8 +41,8 @@ namespace LorlaLia.Services
         /// Each entry pairs a step with the error text shown if it throws, and entries run in list
         /// order.
         /// </summary>
-        private readonly List<Tuple<Action, string>> _actions;
-        private readonly List<Tuple<Action, string>> _actionsAfterWindowLoads;
+        private readonly List<Tuple<Action, Func<string>>> _actions;
+        private readonly List<Tuple<Action, Func<string>>> _actionsAfterWindowLoads;
         private readonly ILibraryRepositoryReader _libraryRepositoryReader;
         private readonly ICustomers _customers;
         private readonly ICustomerRepository _customerRepository;
@@ -78,21 +78,21 @@ namespace LorlaLia.Services
             _settingsLocalization = settingsLocalization;
             _customers = customers;
 
-            _actions = new List<Tuple<Action, string>>();
-            // The error texts are read from the resources when the service is built, so they use
-            // the resource culture in effect at construction.
-            _actions.Add(new Tuple<Action, string>(SetLanguageForDataEntry, Languages.Properties.Resources.ErrorRetrievingRegionalSettings));
-            _actions.Add(new Tuple<Action, string>(LoadEdgingMaterial, Languages.Properties.Resources.ErrorLoadingEdging));
-            _actions.Add(new Tuple<Action, string>(LoadSheetMaterial, Languages.Properties.Resources.ErrorLoadingSheets));
-            _actions.Add(new Tuple<Action, string>(LoadHardwareMaterial, Languages.Properties.Resources.ErrorLoading));
-            _actions.Add(new Tuple<Action, string>(LoadCustomers, Languages.Properties.Resources.ErrorLoading));
-            _actions.Add(new Tuple<Action, string>(autoCompleteItems.Load, Languages.Properties.Resources.ErrorLoadingAutoCompleteItems));
+            _actions = new List<Tuple<Action, Func<string>>>();
+            // The error texts are read from the resources when a step runs, so they use the
+            // resource culture in effect at that time.
+            _actions.Add(new Tuple<Action, Func<string>>(SetLanguageForDataEntry, () => Languages.Properties.Resources.ErrorRetrievingRegionalSettings));
+            _actions.Add(new Tuple<Action, Func<string>>(LoadEdgingMaterial, () => Languages.Properties.Resources.ErrorLoadingEdging));
+            _actions.Add(new Tuple<Action, Func<string>>(LoadSheetMaterial, () => Languages.Properties.Resources.ErrorLoadingSheets));
+            _actions.Add(new Tuple<Action, Func<string>>(LoadHardwareMaterial, () => Languages.Properties.Resources.ErrorLoading));
+            _actions.Add(new Tuple<Action, Func<string>>(LoadCustomers, () => Languages.Properties.Resources.ErrorLoading));
+            _actions.Add(new Tuple<Action, Func<string>>(autoCompleteItems.Load, () => Languages.Properties.Resources.ErrorLoadingAutoCompleteItems));
             // Publishing has no message of its own, so a failure here shows only the separator
             // line and the exception text.
-            _actions.Add(new Tuple<Action, string>(PublishNotifyRecentFilesChangedEvent, string.Empty));
+            _actions.Add(new Tuple<Action, Func<string>>(PublishNotifyRecentFilesChangedEvent, () => string.Empty));
 
-            _actionsAfterWindowLoads = new List<Tuple<Action, string>>();
-            _actionsAfterWindowLoads.Add(new Tuple<Action, string>(LoadLibraryItems, Languages.Properties.Resources.ErrorLoadingLibraryItems));
+            _actionsAfterWindowLoads = new List<Tuple<Action, Func<string>>>();
+            _actionsAfterWindowLoads.Add(new Tuple<Action, Func<string>>(LoadLibraryItems, () => Languages.Properties.Resources.ErrorLoadingLibraryItems));
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace LorlaLia.Services
             // other steps. It uses the message-only variant, while the listed steps also show the
             // exception text.
             _tryDoIfErrorDisplayMessageService.TryDoSomethingIfErrorShowMessage(LoadRegionalSettings, Languages.Properties.Resources.ErrorRetrievingRegionalSettings);
-            _actions.ForEach(action => _tryDoIfErrorDisplayMessageService.TryDoSomethingIfErrorShowMessageWithException(action.Item1, action.Item2));
+            _actions.ForEach(action => _tryDoIfErrorDisplayMessageService.TryDoSomethingIfErrorShowMessageWithException(action.Item1, action.Item2()));
             // The trackers run after all loading and outside any guard, so an exception from them
             // reaches the caller.
             _materialsTracker.Track();
@@ -171,7 +171,7 @@ namespace LorlaLia.Services
         {
             // Uses the same per-step guard as StartUpSettings, so a library load failure is
             // reported and swallowed.
-            _actionsAfterWindowLoads.ForEach(action => _tryDoIfErrorDisplayMessageService.TryDoSomethingIfErrorShowMessageWithException(action.Item1, action.Item2));
+            _actionsAfterWindowLoads.ForEach(action => _tryDoIfErrorDisplayMessageService.TryDoSomethingIfErrorShowMessageWithException(action.Item1, action.Item2()));
         }
     }
 }
