@@ -83,23 +83,26 @@ namespace LorlaLia.UpdatesAvailable
 
         private void VersionServer_GetVersionNumberAndUpdateURLAndMachineInfoCompleted(object sender, GetVersionNumberAndUpdateURLAndMachineInfoCompletedEventArgs e)
         {
+            var raised = false;
             try
             {
                 Version newVersion;
                 var ok = System.Version.TryParse(e.Result, out newVersion);
-                OnCheckForUpdatesCompleted(_version, new LorlaLiaVersion(newVersion), e);
+                var parsedVersion = new LorlaLiaVersion(newVersion);
+                raised = true;
+                OnCheckForUpdatesCompleted(_version, parsedVersion, e);
             }
             catch (TargetInvocationException)
             {
                 // Reading e.Result on a failed or cancelled call throws TargetInvocationException;
                 // when e.Error is set, this call returns without raising the event.
-                OnCheckForUpdatesCompleted(_version, null, e);
+                if (!raised) OnCheckForUpdatesCompleted(_version, null, e);
             }
             catch(Exception exception)
             {
-                // Other exceptions get the same attempt to report a null new version and are then
-                // traced.
-                OnCheckForUpdatesCompleted(_version, null, e);  
+                // Other exceptions get the same attempt to report a null new version, unless the
+                // event was already raised, and are then traced.
+                if (!raised) OnCheckForUpdatesCompleted(_version, null, e);  
                 _exceptionHandler.HandleWithTracing(exception);
             }
         }
