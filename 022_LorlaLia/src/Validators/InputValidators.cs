@@ -41,7 +41,7 @@ namespace LorlaLia.Validators
                 if (value == null) break;
             }
 
-            return (T) value;
+            return value == null ? default(T) : (T) value;
         }
     }
 }
