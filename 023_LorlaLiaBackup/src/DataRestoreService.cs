@@ -43,7 +43,8 @@ namespace LorlaLia.Backup
             // Rejects non-zip input before opening it, so callers can catch this one exception
             // type.
             if (!ZipFile.IsZipFile(file)) throw new InvalidZipFileFormatException();
-            var zipFile = new ZipFile(file);
+            using (var zipFile = new ZipFile(file))
+            {
             var entries = new ObservableCollection<ZipEntry>(zipFile.Entries);
             var destinationFolder = this.lorlaLiaEnvironment.ApplicationDataPath;
             // An empty data path falls back to the current directory so the prefix check below
@@ -75,6 +76,7 @@ namespace LorlaLia.Backup
 
                 // Extracts into the raw data folder, overwriting existing files.
                 zipFile.Extract(entry.FileName, destinationFolder, true);
+            }
             }
         }
 
