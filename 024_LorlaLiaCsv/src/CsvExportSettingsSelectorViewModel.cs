@@ -2,9 +2,9 @@
  * Lets the user edit delimited-text export settings in a modal dialog. The constructor fills blank
  * values in the shared ISettingsCsv, copies every setting into view-model properties and wires
  * three commands. The view binds to those properties, and nothing reaches the settings object
- * until Select runs UpdateSettings. Select then re-applies the blank-value defaults, checks that
- * an enabled quote character differs from the export separator, and closes with DialogOk only when
- * that check passes. Cancel closes without writing anything back.
+ * until Select runs UpdateSettings. Select first checks that an enabled quote character differs
+ * from the export separator and, only when that check passes, writes back, re-applies the
+ * blank-value defaults and closes with DialogOk. Cancel closes without writing anything back.
  */
 using Microsoft.Practices.Prism.Commands;
 using System;
@@ -106,6 +106,7 @@ namespace LorlaLia.Csv
             set
             {
                 _qualifierChar = value;
+                OnPropertyChanged(() => QuoteChar);
                 OnPropertyChanged(() => UseDelimeterOther);
                 OnPropertyChanged(() => TreatDelimeterConsecutiveAsOne);
                 OnPropertyChanged("UseQualifierOther");
@@ -118,6 +119,7 @@ namespace LorlaLia.Csv
             set
             {
                 _exportDelimeterChar = value;
+                OnPropertyChanged(() => ExportDelimeterChar);
                 OnPropertyChanged(() => UseDelimeterOther);
                 OnPropertyChanged("UseQualifierOther");
             }
@@ -213,12 +215,9 @@ namespace LorlaLia.Csv
 
         private void DataSelected(object state)
         {
-            // Writing back first lets SetDefaultsIfEmpty fill blanks in the stored settings. The
-            // check that follows reads the view-model properties, and a failed check returns with
-            // the dialog still open and the settings already updated.
-            UpdateSettings();
-            SetDefaultsIfEmpty();
-
+            // The check reads the view-model properties, and a failed check returns with the
+            // dialog still open and the settings untouched. Writing back afterwards lets
+            // SetDefaultsIfEmpty fill blanks in the stored settings.
             string errorMessage;
 
             ValidateQualifier(out errorMessage);
@@ -227,6 +226,9 @@ namespace LorlaLia.Csv
             {
                 return;
             }
+
+            UpdateSettings();
+            SetDefaultsIfEmpty();
 
             DialogOk();
         }
