@@ -80,9 +80,9 @@ namespace LorlaLia.Csv
         /// <summary>
         /// errorMessage is always filled with the resource text, even on success, so it only means
         /// something when false comes back. A quote that differs from the separator passes. An
-        /// equal pair passes only when both are "," and the comma option is on. For example, quote
+        /// equal pair fails, including when both are "," and the comma option is on. For example, quote
         /// ";" with separator ";" gives false, and quote "," with separator "," and
-        /// UseDelimeterComma true gives true.
+        /// UseDelimeterComma true gives false.
         /// </summary>
         public bool ValidateQualifier(out string errorMessage)
         {
@@ -95,8 +95,8 @@ namespace LorlaLia.Csv
 
             if (DelimiterChar == @"," && UseDelimeterComma)
             {
-                IsValid = true;
-                return true;
+                IsValid = false;
+                return false;
             }
 
             IsValid = false;
