@@ -336,7 +336,7 @@ namespace LorlaLia.Csv
             set
             {
                 csvSettings = value;
-                OnPropertyChanged("CSVSettings");
+                OnPropertyChanged("CsvSettings");
             }
         }
 
