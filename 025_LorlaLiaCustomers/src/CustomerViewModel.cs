@@ -45,6 +45,7 @@ namespace LorlaLia.Customers
                     Process.Start(
                         new ProcessStartInfo(
                             _lorlaLiaEnvironment.LinkToLorlaLiaProUri));
+                process?.Dispose();
             }
         }
 
