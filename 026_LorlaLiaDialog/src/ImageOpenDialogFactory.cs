@@ -39,10 +39,13 @@ namespace LorlaLia.Dialog
         public void OpenImage(string initialDirectory, string fileName, Action<string> openAction)
         {
             var imageOpenDialog = CreateOpen(initialDirectory, fileName);
-            if (imageOpenDialog.ShowDialog() != LorlaLiaDialogResult.OK)
-                return;
+            using (imageOpenDialog as IDisposable)
+            {
+                if (imageOpenDialog.ShowDialog() != LorlaLiaDialogResult.OK)
+                    return;
 
-            openAction(imageOpenDialog.FileName);
+                openAction(imageOpenDialog.FileName);
+            }
         }
     }
 }
