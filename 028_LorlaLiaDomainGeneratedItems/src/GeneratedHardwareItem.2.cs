@@ -355,11 +355,11 @@ namespace LorlaLia.Domain.GeneratedItems
 
 
         /// <summary>
-        /// Raises a change notification for IsForPacksValid only; no value is computed here.
+        /// Raises a change notification for IsValid only; no value is computed here.
         /// </summary>
         public void Validate()
         {
-            OnPropertyChanged("IsForPacksValid");
+            OnPropertyChanged("IsValid");
         }
 
 
