@@ -628,9 +628,9 @@ namespace LorlaLia.Domain.GeneratedItems
 
         private bool IsNotSelected(string materialUid)
         {
-            // Only an exact empty string means "no edging chosen"; a null UID is not treated as
-            // not selected and goes on to the materials lookup.
-            return materialUid == string.Empty;
+            // A null or empty UID means "no edging chosen" and is not looked up in the materials
+            // list.
+            return string.IsNullOrEmpty(materialUid);
         }
 
         /// <summary>
