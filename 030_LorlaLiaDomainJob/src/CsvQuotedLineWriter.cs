@@ -36,9 +36,9 @@ namespace LorlaLia.Domain.Job
 		        stringBuilder.Append(lineItemWriter.CsvLineItem(_csvItemToText.GetItemValue(item)));
 		    }
 
-		    // The last value goes through ToString, not GetItemValue, and Last() throws
+		    // The last value goes through GetItemValue like the others, and Last() throws
 		    // InvalidOperationException when the sequence is empty.
-		    stringBuilder.Append(lineItemWriter.CsvEndOfLineItem(itemList.Last().ToString()));
+		    stringBuilder.Append(lineItemWriter.CsvEndOfLineItem(_csvItemToText.GetItemValue(itemList.Last())));
 		    return stringBuilder.ToString();
 		}
 	}
