@@ -40,11 +40,17 @@ namespace LorlaLia.Domain.Job
          // marking the job dirty; it is unlocked before MakeClean, which does nothing while
          // locked.
          _job.SaveState.Lock();
-         _jobDefaultData.Make(_job);
-         _job.Items.Clear();
-         jobRepositorySource.Load(_job, fileNameWithPath);
-         _missingMaterials.CheckMissingMaterials(_job.InputItems);
-         _job.SaveState.Unlock();
+         try
+         {
+            _jobDefaultData.Make(_job);
+            _job.Items.Clear();
+            jobRepositorySource.Load(_job, fileNameWithPath);
+            _missingMaterials.CheckMissingMaterials(_job.InputItems);
+         }
+         finally
+         {
+            _job.SaveState.Unlock();
+         }
          _job.SaveState.MakeClean();
       }
 
