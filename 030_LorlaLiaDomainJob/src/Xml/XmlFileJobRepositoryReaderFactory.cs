@@ -82,6 +82,10 @@ namespace LorlaLia.Domain.Job.Xml
                                       };
             // Only the first "job" element counts; any further ones are ignored.
             var jobDetails = jobDetailsQuery.FirstOrDefault();
+            if (jobDetails == null)
+            {
+                return;
+            }
             // The ?? "" guards keep every text field on the job non-null even if the parser hands
             // back null, so callers can use the strings without null checks.
             job.Client.Name = jobDetails.ClientName ?? "";
