@@ -101,20 +101,22 @@ namespace LorlaLia.Domain.Library
                 throw new InvalidZipFileFormatException();
             }
 
-            var zip = new ZipFile(path);
-            string libraryPath = _lorlaLiaEnvironment.ApplicationLibraryPath;
-            // Every entry is checked before any is extracted, so a single entry outside the folder
-            // rejects the whole archive and nothing is written.
-            foreach (var entry in zip.Entries)
+            using (var zip = new ZipFile(path))
             {
-                if (!IsInsideFolder(libraryPath, entry.FileName))
+                string libraryPath = _lorlaLiaEnvironment.ApplicationLibraryPath;
+                // Every entry is checked before any is extracted, so a single entry outside the folder
+                // rejects the whole archive and nothing is written.
+                foreach (var entry in zip.Entries)
                 {
-                    throw new InvalidZipFileFormatException();
+                    if (!IsInsideFolder(libraryPath, entry.FileName))
+                    {
+                        throw new InvalidZipFileFormatException();
+                    }
                 }
+                // Passing true overwrites existing files, while library files that are not in the
+                // archive are left in place.
+                zip.ExtractAll(libraryPath, true);
             }
-            // Passing true overwrites existing files, while library files that are not in the
-            // archive are left in place.
-            zip.ExtractAll(libraryPath, true);
         }
 
         private static bool IsInsideFolder(string folder, string entryName)
