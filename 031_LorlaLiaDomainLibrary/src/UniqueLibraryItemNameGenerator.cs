@@ -27,7 +27,7 @@ namespace LorlaLia.Domain.Library
             while (true)
             {
                 counter++;
-                var incrementedName = string.Format(nextName + " ({0})", counter);
+                var incrementedName = nextName + " (" + counter + ")";
                 if (!NameExists(incrementedName, list)) return incrementedName;
             }
            
