@@ -68,12 +68,12 @@ namespace LorlaLia.Domain.Library
                 foreach (var file in Directory.GetFiles(path))
                 {
                     var fileInfo = new FileInfo(file);
-                    // Only the text before the first dot is compared, so extensions and any later
-                    // dotted parts are ignored.
-                    var fileName = fileInfo.Name.Split('.').First();
+                    // The whole generated name is compared, so extensions and any later dotted
+                    // parts after it are ignored.
+                    var fileName = fileInfo.Name;
                     var filePath = GenerateFileName(item);
                     // Every matching file is deleted, so one item can remove several files.
-                    if (fileName == filePath)
+                    if (fileName == filePath || fileName.StartsWith(filePath + ".", StringComparison.Ordinal))
                         File.Delete(file);
                 }
             }
