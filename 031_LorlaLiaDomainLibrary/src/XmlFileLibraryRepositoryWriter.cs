@@ -72,11 +72,12 @@ namespace LorlaLia.Domain.Library
                 foreach (var filePath in Directory.GetFiles(path))
                 {
                     var fileInfo = new FileInfo(filePath);
-                    // Only the text before the first dot is compared, so "Shelf.xml" matches an
-                    // item whose generated name is "Shelf".
-                    var firstPart = fileInfo.Name.Split('.').First();
-                    var generatedFileName = GenerateFileName(item);
-                    if (firstPart == generatedFileName)
+                    // The name without its extension is compared with the name that
+                    // LibraryRepositoryWriter.Save gives the file, so "LibraryPromptShelf 1.5.xml"
+                    // matches an item whose generated name is "Shelf 1.5".
+                    var nameWithoutExtension = Path.GetFileNameWithoutExtension(fileInfo.Name);
+                    var generatedFileName = "LibraryPrompt" + GenerateFileName(item);
+                    if (nameWithoutExtension == generatedFileName)
                         File.Delete(filePath);
                 }
             }
