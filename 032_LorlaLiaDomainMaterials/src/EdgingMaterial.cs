@@ -291,6 +291,8 @@ namespace LorlaLia.Domain.Materials
                 this.rollLength = value;
                 this.OnPropertyChanged("RollLength");
                 this.OnPropertyChanged("PricePerFullRoll");
+                this.OnPropertyChanged("CostPerFullRoll");
+                this.OnPropertyChanged("PricingDescription");
                 this.OnPropertyChanged("AdditonalInfo");
             }
         }
@@ -574,9 +576,10 @@ namespace LorlaLia.Domain.Materials
                     return;
                 }
 
-                // Per-unit machining price is not in the notification list, so views bound to it
-                // are not told when this changes.
+                // Per-unit machining price is in the notification list as well, so views bound to
+                // it are told when this changes.
                 this.machiningPricePerMillimeter = value;
+                this.OnPropertyChanged("MachiningPricePerUnit");
                 this.OnPropertyChanged("MachiningPricePerMillimeter");
                 this.OnPropertyChanged("MachiningPricePerYard");
                 this.OnPropertyChanged("MachiningPricePerFoot");
@@ -725,8 +728,9 @@ namespace LorlaLia.Domain.Materials
                     return;
                 }
 
-                // As with machining price, the per-unit cost gets no notification here.
+                // As with machining price, the per-unit cost is notified here too.
                 this.machiningCostPerMillimeter = value;
+                this.OnPropertyChanged("MachiningCostPerUnit");
                 this.OnPropertyChanged("MachiningCostPerMillimeter");
                 this.OnPropertyChanged("MachiningCostPerYard");
                 this.OnPropertyChanged("MachiningCostPerFoot");
@@ -800,7 +804,7 @@ namespace LorlaLia.Domain.Materials
                 // The cast throws OverflowException when RollLength is beyond the decimal range.
                 decimal pricePerMM = value / (decimal)this.RollLength;
                 
-                if (this.PricePerFullRoll == pricePerMM)
+                if (this.PricePerMillimeter == pricePerMM)
                 {
                     return;
                 }
@@ -972,7 +976,7 @@ namespace LorlaLia.Domain.Materials
                 // Example: a full-roll cost of 80 on a 40000 mm roll stores 0.002 per millimetre.
                 decimal pricePerMM = value / (decimal)this.RollLength;
 
-                if (this.CostPerFullRoll == pricePerMM)
+                if (this.CostPerMillimeter == pricePerMM)
                 {
                     return;
                 }
