@@ -127,7 +127,7 @@ namespace LorlaLia.Domain.Materials
             }
             else
             {
-                string newUID = string.Empty;
+                string newUID = missingMaterials.IndexOf(materialName.ToLower()).ToString();
                 if (!missingMaterials.Contains(materialName.ToLower()))
                 {
                     newUID = missingMaterials.Count.ToString();
