@@ -505,10 +505,10 @@ namespace LorlaLia.Domain.Materials
                 _pricePerSquareMillimeter = value;
                 // Raises the names of the derived views and PricingDescription, since each is
                 // computed from this field and has no change event of its own.
-                OnNotifyPropertyChanged("PricePerMillimeter");
+                OnNotifyPropertyChanged("PricePerSquareMillimeter");
                 OnNotifyPropertyChanged("PricePerSquareFoot");
                 OnNotifyPropertyChanged("PricePerFullSheet");
-                OnNotifyPropertyChanged("PricePerSquareFoot");
+                OnNotifyPropertyChanged("PricePerSquareInch");
                 OnNotifyPropertyChanged("PricePerSquareYard");
                 OnNotifyPropertyChanged("PricePerSquareMeter");
                 OnNotifyPropertyChanged("PricePerSquareUnit");
@@ -589,10 +589,10 @@ namespace LorlaLia.Domain.Materials
             {
                 if (_costPerSquareMillimeter == value) return;
                 _costPerSquareMillimeter = value;
-                OnNotifyPropertyChanged("CostPerMillimeter");
+                OnNotifyPropertyChanged("CostPerSquareMillimeter");
                 OnNotifyPropertyChanged("CostPerSquareFoot");
                 OnNotifyPropertyChanged("CostPerFullSheet");
-                OnNotifyPropertyChanged("CostPerSquareFoot");
+                OnNotifyPropertyChanged("CostPerSquareInch");
                 OnNotifyPropertyChanged("CostPerSquareYard");
                 OnNotifyPropertyChanged("CostPerSquareMeter");
                 OnNotifyPropertyChanged("CostPerSquareUnit");
