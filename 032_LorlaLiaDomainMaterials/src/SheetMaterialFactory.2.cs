@@ -102,10 +102,10 @@ namespace LorlaLia.Domain.Materials
             sheetMaterial.CuttingCostPerCut = (decimal?)doc.Element(ApplicationStrings.CuttingCostPerCutTag) ?? 0.0M;
             sheetMaterial.CuttingChargePerSheet = (bool?) doc.Element(ApplicationStrings.ChargeForSheetCutTag) ?? false;
             sheetMaterial.CuttingChargePerCut = (bool?) doc.Element(ApplicationStrings.ChargeForPieceCutTag) ?? false;
-            // The per-millimetre price is read from the cost tag and the per-millimetre cost from
-            // the price tag.
-            sheetMaterial.CuttingPricePerMillimeter = (decimal?)doc.Element(ApplicationStrings.CostPerLinearMillimeterTag) ?? 0.0M;
-            sheetMaterial.CuttingCostPerMillimeter = (decimal?)doc.Element(ApplicationStrings.PricePerLinearMillimeterTag) ?? 0.0M;
+            // The per-millimetre price is read from the price tag and the per-millimetre cost from
+            // the cost tag.
+            sheetMaterial.CuttingPricePerMillimeter = (decimal?)doc.Element(ApplicationStrings.PricePerLinearMillimeterTag) ?? 0.0M;
+            sheetMaterial.CuttingCostPerMillimeter = (decimal?)doc.Element(ApplicationStrings.CostPerLinearMillimeterTag) ?? 0.0M;
             sheetMaterial.CuttingChargePerUnitLength = (bool?)doc.Element(ApplicationStrings.ChargeByLinearMillimetersTag) ?? false;
             sheetMaterial.Tax1Apply = (bool?) doc.Element(ApplicationStrings.ApplyTax1Tag) ?? true;
             sheetMaterial.Tax2Apply = (bool?)doc.Element(ApplicationStrings.ApplyTax2Tag) ?? true;
