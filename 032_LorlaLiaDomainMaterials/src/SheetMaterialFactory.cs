@@ -44,14 +44,14 @@ namespace LorlaLia.Domain.Materials
             // defined below is the one in force for the Map call that follows.
             Mapper.Reset();
             var subSheets = _sheetSizesFactory.CopyExisting(original.SubSheets);
-            // The target is built through SheetMaterial's own constructor, given the source's
-            // sub-sheet entries and sized from the source; Mapper.Map then fills the remaining
+            // The target is built through SheetMaterial's own constructor, given copies of the
+            // source's sub-sheet entries and sized from the source; Mapper.Map then fills the remaining
             // matching properties, so the result is a new object whose UID equals the original's.
             Mapper.CreateMap<ISheetMaterial, ISheetMaterial>().ConstructUsing((ResolutionContext e) =>
             {
                 var m = new SheetMaterial(_convertMeasurementToText, _settings, _materialValueCalculator);
 
-                foreach (var subSheet in original.SubSheets)
+                foreach (var subSheet in subSheets)
                 {
                     m.SubSheets.Add(subSheet);
                 }
