@@ -28,7 +28,7 @@ namespace LorlaLia.Domain.Materials
             while (true)
             {
                 cnt++;
-                var newName = string.Format(baseNewMaterialName +  " ({0})", cnt);
+                var newName = string.Format("{0} ({1})", baseNewMaterialName, cnt);
                 // With 'Oak' and 'Oak (1)' taken, cnt 1 is skipped and 'Oak (2)' is returned.
                 if (IsNameAlreadyUsed(newName, itemsAsList))continue;
                 return newName;
@@ -38,7 +38,7 @@ namespace LorlaLia.Domain.Materials
         private static string RemoveNumbering(string materialName, string baseNewMaterialName)
         {
             if (materialName.Contains('('))
-                baseNewMaterialName = materialName.Substring(0, materialName.LastIndexOf('('));
+                baseNewMaterialName = materialName.Substring(0, materialName.LastIndexOf('(')).TrimEnd(' ');
             return baseNewMaterialName;
         }
 
