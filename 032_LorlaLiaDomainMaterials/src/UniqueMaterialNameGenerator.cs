@@ -37,7 +37,7 @@ namespace LorlaLia.Domain.Materials
             {
                 iterationCount++;
 
-                var nextName = string.Format(uniqueName + @" ({0})", iterationCount);
+                var nextName = uniqueName + string.Format(@" ({0})", iterationCount);
 
                 if (!NameExists(nextName, itemsList))
                     return nextName;
