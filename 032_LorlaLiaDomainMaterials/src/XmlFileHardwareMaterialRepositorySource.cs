@@ -89,7 +89,7 @@ namespace LorlaLia.Domain.Materials
 			}
 
 			// The target folder is created first so saving into a new folder does not fail.
-			var directory = new DirectoryInfo( Path.GetDirectoryName( path ) );
+			var directory = new DirectoryInfo( Path.GetDirectoryName( Path.GetFullPath( path ) ) );
 
 			if( !directory.Exists )
 				directory.Create();
