@@ -183,8 +183,9 @@ namespace LorlaLia.Domain.Materials
 
 			// Path.GetDirectoryName returns an empty string for a bare file name, and
 			// DirectoryInfo throws on an empty string.
-			var fileInfo = new DirectoryInfo(Path.GetDirectoryName(path));
-			if (!fileInfo.Exists) {
+			var directoryName = Path.GetDirectoryName(path);
+			var fileInfo = string.IsNullOrEmpty(directoryName) ? null : new DirectoryInfo(directoryName);
+			if (fileInfo != null && !fileInfo.Exists) {
 				// The folder is created first so the save does not fail on a new location.
 				fileInfo.Create();
 			}
