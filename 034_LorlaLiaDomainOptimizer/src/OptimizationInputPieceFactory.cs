@@ -61,8 +61,8 @@ namespace LorlaLia.Domain.Optimizer
         {
             var optimizationInputPiece = new OptimizationInputPiece(generatedPanelItem.UID, generatedPanelItem.Height,
                 generatedPanelItem.Width, generatedPanelItem.HeightBeforeEdging,
-                generatedPanelItem.WidthBeforeEdging, generatedPanelItem.Priority,
-                generatedPanelItem.Quantity, generatedPanelItem.CanRotate,
+                generatedPanelItem.WidthBeforeEdging, generatedPanelItem.Quantity,
+                generatedPanelItem.Priority, generatedPanelItem.CanRotate,
                 generatedPanelItem.Name, generatedPanelItem.EdgeLength1MaterialUid,
                 generatedPanelItem.EdgeLength2MaterialUid, generatedPanelItem.EdgeWidth1MaterialUid,
                 generatedPanelItem.EdgeWidth2MaterialUid, -1, generatedPanelItem.MaterialUID,
