@@ -79,7 +79,7 @@ namespace LorlaLia.Domain.Optimizer
             {
                 // Quantity is recomputed per sub-size because a -1 quantity depends on the
                 // matching panels.
-                var quantity    = GetQuantityBasedOnSizeAndMaterial(sheetMaterial, inputPiecesForMaterial, subSize);
+                var quantity    = GetQuantityBasedOnSizeAndMaterial(sheetMaterial, panelsMatchingMatieral, subSize);
                 var newSheetSize = _PanelSizeFactory.Create(subSize.Length, subSize.Width, subSize.Thickness, quantity);
 
                 var optimizerResultsForMaterial = 
