@@ -89,6 +89,10 @@ namespace LorlaLia.Domain.SummarizedResults
                             resultsSummaryItem.PricePerUnit = CalculatePricePerUnit(uniqueLayout, sheetMaterial);
                             resultsSummaryItem.CostPerUnit = CalculateCostPerUnit(uniqueLayout, sheetMaterial);
                             resultsSummaryItem.UnitDescriptions = Languages.Properties.Resources.PerSheet;
+                            resultsSummaryItem.ImportCode = sheetMaterial.ImportCode;
+                            resultsSummaryItem.ApplyTax1 = sheetMaterial.Tax1Apply;
+                            resultsSummaryItem.ApplyTax2 = sheetMaterial.Tax2Apply;
+                            resultsSummaryItem.ItemType = ResultSummaryItemType.Sheet;
                             perUnitDictionary.Add(perUnitkey, resultsSummaryItem);
                         }
                     }
