@@ -20,13 +20,13 @@ namespace LorlaLia.Infrastructure
         {
             try
             {
-                if (File.Exists(@directoryPath))
+                if (Directory.Exists(@directoryPath))
                 {
                     var sid = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
                     var everyone = (NTAccount)sid.Translate(typeof(NTAccount)); // finds correct name for "Everyone" on other languages os windows
-                    FileSecurity fileSecurity = File.GetAccessControl(@directoryPath);
-                    fileSecurity.AddAccessRule(new FileSystemAccessRule(everyone, FileSystemRights.FullControl, AccessControlType.Allow));
-                    File.SetAccessControl(@directoryPath, fileSecurity);
+                    DirectorySecurity directorySecurity = Directory.GetAccessControl(@directoryPath);
+                    directorySecurity.AddAccessRule(new FileSystemAccessRule(everyone, FileSystemRights.FullControl, AccessControlType.Allow));
+                    Directory.SetAccessControl(@directoryPath, directorySecurity);
                 }
             }
             catch (Exception ex)
