@@ -23,8 +23,8 @@ namespace LorlaLia.Infrastructure.ExtensionMethods
         public static int IndexOf<T>(this IEnumerable<T> obj, T value)
         {
             // Non-matching items map to -1 and Max picks the largest index, so this returns the
-            // last match, not the first; -1 when nothing matches. Max throws on an empty sequence.
-            return obj.Select((d, i) => d.Equals(value) ? i : -1).Max();
+            // last match, not the first; -1 when nothing matches. An empty sequence also yields -1.
+            return obj.Select((d, i) => EqualityComparer<T>.Default.Equals(d, value) ? i : -1).DefaultIfEmpty(-1).Max();
         }
 
         /// <summary>
@@ -37,9 +37,9 @@ namespace LorlaLia.Infrastructure.ExtensionMethods
         /// <returns>The index of the object</returns>
         public static int IndexOf<T>(this IEnumerable<T> obj, T value, IEqualityComparer<T> comparer)
         {
-            // Same scheme as the overload above: last matching index, -1 if none, and an empty
-            // sequence throws.
-            return obj.Select((d, i) => comparer.Equals(d, value) ? i : -1).Max();
+            // Same scheme as the overload above: last matching index, -1 if none, including an empty
+            // sequence.
+            return obj.Select((d, i) => comparer.Equals(d, value) ? i : -1).DefaultIfEmpty(-1).Max();
         }
     }
 }
