@@ -87,7 +87,7 @@ namespace LorlaLia.Infrastructure.Implementations
                     return;
                 }
 
-                var itemsFiles = Directory.GetFiles(itemsDir, "database_items*").Where(f => !Path.GetExtension(f).EndsWith("deleted")).ToList();
+                var itemsFiles = Directory.GetFiles(itemsDir, "database_items*").Where(f => !Path.GetExtension(f).EndsWith("deleted") && !f.EndsWith(".thumbnail.png", StringComparison.OrdinalIgnoreCase)).ToList();
                 if (itemsFiles.Count == 0)
                 {
                     SetDeletionCompleted(true);
