@@ -44,9 +44,9 @@ namespace LorlaLia.Infrastructure.Implementations
         public const string MassChangesChangeAllPanelExpansions = "mass_changes_change_all_panel_expansions";
         public const string MassChangesChangePanelExpansions = "mass_changes_change_panel_expansions";
         public const string MassChangesChangePanelSizes = "mass_changes_change_panel_sizes";
-        public const string MassChangesChangeAllPanelSizes = "mass_changes_change_panel_sizes";
+        public const string MassChangesChangeAllPanelSizes = "mass_changes_change_all_panel_sizes";
         public const string MassChangesChangePanelRotation = "mass_changes_change_panel_rotation";
-        public const string MassChangesChangeAllPanelRotation = "mass_changes_change_panel_rotation";
+        public const string MassChangesChangeAllPanelRotation = "mass_changes_change_all_panel_rotation";
         public const string MassChangesChangePanelQuantities = "mass_changes_change_panel_quantities";
         public const string MassChangesChangeAllPanelQuantities = "mass_changes_change_all_panel_quantities";
         public const string MassChangesChangeNotes = "mass_changes_change_notes";
