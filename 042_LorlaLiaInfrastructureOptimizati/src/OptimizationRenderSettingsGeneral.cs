@@ -100,7 +100,7 @@ namespace LorlaLia.Infrastructure.OptimizationRenderSettings
         /// result is a Color struct returned by value, not a shared object.
         /// </summary>
         public Color PieceFillColor => FillColourPiece.ColourFromHex(Colors.White);
-        public Color SheetFillColor => FillColourSheet.ColourFromHex(FillColourSheet.ColourFromHex());
+        public Color SheetFillColor => FillColourSheet.ColourFromHex(Colors.White);
 
         /// <summary>
         /// These properties are plain pass-throughs with no validation or change notification. A
