@@ -39,10 +39,9 @@ namespace LorlaLia.Infrastructure.Print
             if (HasNoCopies(reportList)) return;
             try
             {
-                // Each report's tracking name becomes a key. Two reports with the same tracking
-                // name make ToDictionary throw, and the general catch below reports that as a
-                // printing error.
-                var reportDic = reportList.ToDictionary(x => x.TrackingName, y => "Report");
+                // Each distinct tracking name becomes a key. Reports that share a tracking name
+                // are tracked under a single key.
+                var reportDic = reportList.GroupBy(x => x.TrackingName).ToDictionary(g => g.Key, g => "Report");
 
                 _analytics.TrackEvent("Print", reportDic, null);
                 var filename = _reportFileWriter.CreateFile(reportList, serviceReportFilePath);
@@ -50,10 +49,10 @@ namespace LorlaLia.Infrastructure.Print
             }
             catch (Win32Exception ex)
             {
-                // Matches the exact system message for a file with no associated program, which
-                // gets its own message. Any other Win32 error gets the generic message with the
-                // system text appended.
-                if (ex.Message == "No application is associated with the specified file for this operation")
+                // Matches the system error code for a file with no associated program
+                // (ERROR_NO_ASSOCIATION), which gets its own message. Any other Win32 error gets
+                // the generic message with the system text appended.
+                if (ex.NativeErrorCode == 1155)
                 {
                     _exceptionHandler.HandleWithCustomMessage(ex, Resources.CanNotOpenReport);
                 }
