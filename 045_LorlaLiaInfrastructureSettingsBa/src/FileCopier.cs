@@ -31,6 +31,7 @@ namespace LorlaLia.Infrastructure.SettingsBackup
             catch (Exception e)
             {
                 _lorlaLiaAnalytics.TrackException(e, "An issue occurred in " + GetType().Name + " look in " + MethodBase.GetCurrentMethod().Name);
+                throw;
             }
         }
 
