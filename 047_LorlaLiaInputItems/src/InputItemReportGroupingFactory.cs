@@ -52,8 +52,8 @@ namespace LorlaLia.InputItems
         }
 
         /// <summary>
-        /// Concatenates values with no separator, so rows ("AB","C") and ("A","BC") give the same
-        /// key and are merged.
+        /// Concatenates each value prefixed by its length, so rows ("AB","C") and ("A","BC") give
+        /// different keys.
         /// </summary>
         private static string GetSingleItemColumnsKeyForColumn(IEnumerable<IReportColumn> header)
         {
@@ -62,7 +62,8 @@ namespace LorlaLia.InputItems
             {
                 if(column.ColumnHeader == Resources.Qty)
                     continue;
-                singleItemColumnsKey += column.Value;
+                var value = Convert.ToString(column.Value) ?? "";
+                singleItemColumnsKey += value.Length + ":" + value;
             }
             return singleItemColumnsKey;
         }
