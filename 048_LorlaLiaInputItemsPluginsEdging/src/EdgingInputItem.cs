@@ -21,7 +21,7 @@ namespace LorlaLia.InputItems.Plugins.Edging
         private readonly IGeneratedMaterialBuilder generatedMaterialBuilder;
         private readonly IConvertMeasurementToText convertMeasurement;
         private readonly IMaterials<IEdgingMaterial> edgingMaterials;
-        private readonly EdgingValidationCriteria validationCriteria;
+        private EdgingValidationCriteria validationCriteria;
         private readonly IEdgingItemClipboardText clipboardText;
         private double length;
         private IEdgingMaterial material;
@@ -29,7 +29,8 @@ namespace LorlaLia.InputItems.Plugins.Edging
         private string materialUid;
         private readonly IReportColumns reportColumns;
         private readonly IMissingEdgingMaterialsIdentifier missingMaterialsIdentifier;
-        private readonly EdingItemCollectionGenerator collectionGenerator;
+        private EdingItemCollectionGenerator collectionGenerator;
+        private readonly ISettingsCsv settingsCsv;
 
         #endregion
 
@@ -67,6 +68,7 @@ namespace LorlaLia.InputItems.Plugins.Edging
             this.reportColumns = reportColumns;
             this.missingMaterialsIdentifier = missingEdgingMaterialsIdentifier;
 
+            this.settingsCsv = settingsCsv;
             collectionGenerator = new EdingItemCollectionGenerator(this, settingsCsv);
         }
 
@@ -352,12 +354,9 @@ namespace LorlaLia.InputItems.Plugins.Edging
         {
             var tempTag = reportTag;
 
-            // The leading-separator form is removed first, then the trailing form, then the bare
-            // tag. For example, removing "B" from "A;B;C" leaves "A;C", and removing "A" from
-            // "A;B" leaves "B".
-            ReportTags = ReportTags.Replace(";" + tempTag, "");
-            ReportTags = ReportTags.Replace(tempTag + ";", "");
-            ReportTags = ReportTags.Replace(tempTag, "");
+            // Only whole tags equal to the given tag are removed. For example, removing "B" from
+            // "A;B;C" leaves "A;C", and removing "A" from "A;B" leaves "B".
+            ReportTags = string.Join(";", Array.FindAll(ReportTags.Split(';'), t => t != tempTag));
         }
 
         public IReplacementMaterialsGroupAsText GetAllMaterialsGroupAsText()
@@ -390,13 +389,15 @@ namespace LorlaLia.InputItems.Plugins.Edging
         }
 
         /// <summary>
-        /// MemberwiseClone makes a shallow copy. Injected services, the validation criteria and the
-        /// collection generator are shared with this instance, and both of the last two were built
-        /// around the original item.
+        /// MemberwiseClone makes a shallow copy. Injected services are shared with this instance,
+        /// while the validation criteria and the collection generator are rebuilt around the copy.
         /// </summary>
         public object Clone()
         {
-            return MemberwiseClone();
+            var clone = (EdgingInputItem)MemberwiseClone();
+            clone.validationCriteria = new EdgingValidationCriteria(clone);
+            clone.collectionGenerator = new EdingItemCollectionGenerator(clone, settingsCsv);
+            return clone;
         }        
 
         public void ResetOptimizationDetails()
