@@ -55,8 +55,8 @@ namespace LorlaLia.InputItems.Plugins.Edging
             clipBoardText += inputItem.Note4 + TAB;
             clipBoardText += inputItem.Group + TAB;
             clipBoardText += inputItem.ReportTags + TAB;
-            clipBoardText += importId + TAB;
-            clipBoardText += importParentId + TAB;
+            clipBoardText += importId.ToString() + TAB;
+            clipBoardText += importParentId.ToString() + TAB;
             clipBoardText += TAB;
             clipBoardText += TAB;
             clipBoardText += TAB;
