@@ -33,13 +33,13 @@ namespace LorlaLia.InputItems.Plugins.Edging
             return string.IsNullOrEmpty(edgingInputItem.MaterialTag);
         }
         /// <summary>
-        /// The tag and the UID are matched separately, so an entry is skipped when its tag appears
-        /// on one wrapper and its UID on another, even if no single wrapper has both.
+        /// The tag and the UID are matched together, so an entry is skipped only when
+        /// a single wrapper has both.
         /// </summary>
         static bool TagAndUIDAlreadyExist(IEnumerable<IMaterialTagWrapper> tagWrappers, EdgingInputItem edgingInputItem)
         {
-            return tagWrappers.Any(t => t.Tag == edgingInputItem.MaterialTag) &&
-                   tagWrappers.Any(t => t.MaterialUID == edgingInputItem.MaterialUID);
+            return tagWrappers.Any(t => t.Tag == edgingInputItem.MaterialTag &&
+                                        t.MaterialUID == edgingInputItem.MaterialUID);
         }
 
     }
