@@ -217,12 +217,12 @@ namespace LorlaLia.InputItems.Plugins.Group
         }
 
         /// <summary>
-        /// A group original gets a blank item from Create. Any other item is copied through
+        /// An original of any other type gets a blank item from Create. A group original is copied through
         /// CopyExisting and given a fresh GUID so that the copy does not share the original's UID.
         /// </summary>
         public IDisplayItem CreateNewItemOffExisting(IDisplayItem original)
         {
-            if (ItemIsOfSameType(original))
+            if (!ItemIsOfSameType(original))
             {
                 // Call the normal create function, as the New Item Factory doesn't care about the parameter, certainly NOT could it 'hard code'
                 // plugin dependancies..
