@@ -28,13 +28,14 @@ namespace LorlaLia.InputItems.Plugins.Hardware
         private readonly IGeneratedMaterialBuilder _GeneratedMaterialBuilder;
         private readonly IHardwareItemClipboardText _HardwareItemClipboardText;
         private IHardwareMaterial _Material;
-        private readonly HardwareValidationCriteria _ValidationCriteria;
+        private HardwareValidationCriteria _ValidationCriteria;
         private string _MaterialUID;
         private bool _IsValid;
         private string _MaterialName;
         private readonly IReportColumns _ReportColumns;
         private readonly IMissingHardwareMaterialsIdentifier _MissingHardwareMaterialsIdentifier;
-        private readonly HardwareItemCollectionGenerator _HardwareItemCollectionGenerator;
+        private HardwareItemCollectionGenerator _HardwareItemCollectionGenerator;
+        private readonly ISettingsCsv _SettingsCsv;
         private readonly NameNormalizer _NameNormalizer = new NameNormalizer();
 
         /// <summary>
@@ -45,6 +46,7 @@ namespace LorlaLia.InputItems.Plugins.Hardware
         public HardwareInputItem(string newUid, IMaterials<IHardwareMaterial> hardwareMaterials, IHardwareItemClipboardText hardwareItemClipboardClipboardText, IGeneratedMaterialBuilder generatedMaterialBuilder, IReportColumns reportColumns, IMissingHardwareMaterialsIdentifier missingHardwareMaterialsIdentifier, IJobInputItemFactory jobInputItemFactory, ISettingsCsv settingsCsv)
         {
             JobInputItemFactory = jobInputItemFactory;
+            _SettingsCsv = settingsCsv;
             _HardwareItemCollectionGenerator = new HardwareItemCollectionGenerator(this, settingsCsv);
 
             Quantity = 1;
@@ -293,7 +295,7 @@ namespace LorlaLia.InputItems.Plugins.Hardware
         {
             get
             {
-                var uri = new Uri("pack://application:,,/LorlaLia;component/Images/derivative.png", UriKind.Absolute);
+                var uri = new Uri("pack://application:,,,/LorlaLia;component/Images/derivative.png", UriKind.Absolute);
                 var bitmap = new BitmapImage(uri);
                 return bitmap;
             }
@@ -335,9 +337,12 @@ namespace LorlaLia.InputItems.Plugins.Hardware
 
         public object Clone()
         {
-            // The copy is shallow: it shares every reference field with this item, including the
-            // injected services and the helpers created in the constructor.
-            return MemberwiseClone();
+            // The copy is shallow: it shares the injected services with this item, while the
+            // validation criteria and collection generator are rebuilt for the copy.
+            var clone = (HardwareInputItem)MemberwiseClone();
+            clone._ValidationCriteria = new HardwareValidationCriteria(clone);
+            clone._HardwareItemCollectionGenerator = new HardwareItemCollectionGenerator(clone, _SettingsCsv);
+            return clone;
         }
 
         public string ImportID { get; set; }
