@@ -87,7 +87,7 @@ namespace LorlaLia.InputItems.Plugins.Hardware
         {
             get
             {
-                return "pack://application:,,/Images/hardware.png";
+                return "pack://application:,,,/Images/hardware.png";
             }
         }
         public char ShortCutKey 
