@@ -77,10 +77,14 @@ namespace LorlaLia.InputItems.Plugins.Panel
                         double depth;
                         double x;
                         double y;
-                        // Text that fails to parse in the current culture leaves the value at 0,
-                        // so "abc" for Diameter becomes a converted 0 rather than an error.
-                        double.TryParse(Diameter, out diameter);
-                        double.TryParse(Depth, out depth);
+                        // Text that fails to parse in the current culture keeps the dialog open
+                        // and shows a message instead of saving a value.
+                        if (!double.TryParse(Diameter, out diameter) || !double.TryParse(Depth, out depth))
+                        {
+                            IsSaved = false;
+                            ShowDiameterAndDepthMustBeNumbers();
+                            return;
+                        }
                         // X and Y are already doubles; formatting and reparsing them in the
                         // current culture returns the same value, for example 12.5.
                         double.TryParse(XMeasurement.ToString(), out x);
@@ -109,6 +113,15 @@ namespace LorlaLia.InputItems.Plugins.Panel
                     this.optimizationSettingsHolesSelectorFactory.ShowDialog();
                 },
                 a => true);
+        }
+
+        /// <summary>
+        /// A method of its own, so the Save command loads the message box only when Diameter or
+        /// Depth fails to parse.
+        /// </summary>
+        private void ShowDiameterAndDepthMustBeNumbers()
+        {
+            MessageBox.Show("Diameter and depth must be numbers.", Title);
         }
 
         public DelegateCommand<object> SaveCommand { get; private set; }
