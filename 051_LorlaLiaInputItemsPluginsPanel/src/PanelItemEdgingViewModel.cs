@@ -180,8 +180,8 @@ namespace LorlaLia.InputItems.Plugins.Panel
             if (!dialog.DialogResult) return;
 
             // type is both the switch key in UpdatePanelMaterials and the property name raised
-            // next, so the two must stay identical strings. This path raises only that
-            // notification and publishes no aggregator event.
+            // next, so the two must stay identical strings. The side's property setter raises the
+            // manual-cut notification and publishes the side's aggregator event.
             UpdatePanelMaterials(type, dialog);
 
             OnPropertyChanged(type);
@@ -195,19 +195,19 @@ namespace LorlaLia.InputItems.Plugins.Panel
             switch (type)
             {
                 case "EdgeWidth1MaterialUID":
-                    _panelInputItem.EdgeWidth1MaterialUID = dialog.SelectedMaterial.UID;
+                    EdgeWidth1Material = dialog.SelectedMaterial;
                     break;
 
                 case "EdgeWidth2MaterialUID":
-                    _panelInputItem.EdgeWidth2MaterialUID = dialog.SelectedMaterial.UID;
+                    EdgeWidth2Material = dialog.SelectedMaterial;
                     break;
 
                 case "EdgeLength1MaterialUID":
-                    _panelInputItem.EdgeLength1MaterialUID = dialog.SelectedMaterial.UID;
+                    EdgeLength1Material = dialog.SelectedMaterial;
                     break;
 
                 case "EdgeLength2MaterialUID":
-                    _panelInputItem.EdgeLength2MaterialUID = dialog.SelectedMaterial.UID;
+                    EdgeLength2Material = dialog.SelectedMaterial;
                     break;
             }
         }
