@@ -66,7 +66,7 @@ namespace LorlaLia.InputItems.Plugins.Panel
 
         private static bool Exists(IEnumerable<IMaterialTagWrapper> list, MaterialTagWrapper item)
         {
-            return list.Any(c => c.Tag == item.Tag) && list.Any(c => c.MaterialUID == item.MaterialUID);
+            return list.Any(c => c.Tag == item.Tag && c.MaterialUID == item.MaterialUID);
         }
     }
 }
