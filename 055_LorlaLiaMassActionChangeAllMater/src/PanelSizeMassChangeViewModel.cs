@@ -177,7 +177,7 @@ namespace LorlaLia.MassAction.ChangeAllMaterials
             set
             {
                 _settingsInputItems.FilterMassChangeSizesByName = value;
-                OnPropertyChanged("FilterMassChangeSizesByName");
+                OnPropertyChanged("FilterByName");
                 LoadReplacementSizes();
                 OnPropertyChanged("NoReplacementsAvailable");
             }
@@ -188,7 +188,7 @@ namespace LorlaLia.MassAction.ChangeAllMaterials
             set
             {
                 _settingsInputItems.FilterMassChangeSizesByTag = value;
-                OnPropertyChanged("FilterMassChangeSizesByTag");
+                OnPropertyChanged("FilterByTag");
                 LoadReplacementSizes();
                 OnPropertyChanged("NoReplacementsAvailable");
             }
