@@ -80,7 +80,7 @@ namespace LorlaLia.Materials.Csv
             rowText.Append(string.Format("{0}{1}{0}{2}", mQoute, Resources.Price, mDelimeter));
             // The title tells the reader how the price method value is encoded, since the row
             // writes it as an integer rather than as text.
-            rowText.Append(string.Format("{0}{1}{0}{2}", mQoute, Resources.PriceMethod + " (" + Resources.PerFullRoll + "=" + Resources.Per + "0)", mDelimeter));
+            rowText.Append(string.Format("{0}{1}{0}{2}", mQoute, Resources.PriceMethod + " (" + Resources.PerFullRoll + "=0 " + Resources.Per + "=1)", mDelimeter));
             rowText.Append(string.Format("{0}{1}{0}{2}", mQoute, Resources.DisplayThickness, mDelimeter));
             rowText.Append(string.Format("{0}{1}{0}{2}", mQoute, Resources.MachiningChargeApply, mDelimeter));
             rowText.Append(string.Format("{0}{1}{0}{2}", mQoute, Resources.MachiningChargePrice, mDelimeter));
@@ -163,7 +163,7 @@ namespace LorlaLia.Materials.Csv
                         row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.PricePerMeter, mDelimeter));
                         break;
                     default:
-                        row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.CostPerMillimeter, mDelimeter));
+                        row.Append(string.Format("{0}{1}{0}{2}", mQoute, material.PricePerMillimeter, mDelimeter));
                         break;
                 }
                 // The price method is written as its integer value, matching the encoding given in
