@@ -37,7 +37,7 @@ namespace LorlaLia.Materials.Csv
 
 		public void WriteMaterials(string path, IEnumerable<ISheetMaterial> materials)
 		{
-			char quote = string.IsNullOrEmpty(_settingsCsv.QuoteChar) ? '"' : '\'';
+			char quote = string.IsNullOrEmpty(_settingsCsv.QuoteChar) ? '"' : _settingsCsv.QuoteChar[0];
 
 			var data = new StringBuilder();
 			var delimeter = _settingsCsv.ExportDelimeterChar;
@@ -177,9 +177,8 @@ namespace LorlaLia.Materials.Csv
 				// SQM:4) hint describes.
 				line.Append(string.Format("{0}{1}{0}{2}", quoteValues, LorlaLiaConversion.ToInt32(material.PriceMethod), delimeter));
 				// The tags are trimmed of surrounding double quotes before they are wrapped in
-				// quoteValues. The quote character chosen above is written here after the
-				// delimiter.
-				line.Append(string.Format("{0}{1}{0}{2}{3}{1}{2}", quoteValues, material.ReportTags.Trim('"'), delimeter, quote));
+				// quoteValues. They fill a single column, matching the one tags header.
+				line.Append(string.Format("{0}{1}{0}{2}", quoteValues, material.ReportTags.Trim('"'), delimeter));
 
 				// The per-unit-length charge is written as it is, with no unit conversion.
 				line.Append(string.Format("{0}{1}{0}{2}", quoteValues, material.CuttingChargePerUnitLength, delimeter));
