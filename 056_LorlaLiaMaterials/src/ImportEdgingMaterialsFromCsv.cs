@@ -103,15 +103,15 @@ namespace LorlaLia.Materials
                 // Reached only if Import did not throw.
                 this.edgingMaterialRepository.SaveMaterials(this.edgingMaterials);
             }
-            catch
+            catch (Exception ex)
             {
-                // The bare catch takes every exception, including one from the dialog step, and
+                // The catch takes every exception, including one from the dialog step, and
                 // reports each one as an invalid file format.
                 this.notificationDialog.ShowError(Resources.FileSelectedNotValidFormat);
 
-                // The caught exception is not kept; the logged exception carries only this fixed
-                // message.
-                this.exceptionHandler.HandleWithLogging(new Exception("Error importing material file"));
+                // The caught exception is kept as the inner exception of the logged one, under
+                // this fixed message.
+                this.exceptionHandler.HandleWithLogging(new Exception("Error importing material file", ex));
             }
         }
 
