@@ -369,9 +369,13 @@ namespace LorlaLia.Materials
             // Aims at the item before the removed one, passed through EnsureNumberIsInRange with
             // the new last index; the check below keeps ElementAt within the remaining items.
             int checkedIndex = (index - 1).EnsureNumberIsInRange(sheetMaterials.Count - 1);
-            if (checkedIndex < sheetMaterials.Count)
+            if (checkedIndex >= 0 && checkedIndex < sheetMaterials.Count)
             {
                 SelectedMaterial = Materials.ElementAt(checkedIndex);
+            }
+            else
+            {
+                SelectedMaterial = null;
             }
             // Setting true and then false raises two PropertyChanged events, a pulse the view can
             // react to, while the stored value ends false.
