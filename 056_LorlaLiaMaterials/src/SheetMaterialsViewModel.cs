@@ -385,6 +385,10 @@ namespace LorlaLia.Materials
             {
                 SelectedMaterial = Materials.ElementAt(newIndexToSet);
             }
+            else
+            {
+                SelectedMaterial = null;
+            }
             // Setting true then false raises two change notifications, a pulse the view can react
             // to, while the property ends up false.
             KeyboardFocusOnList = true;
