@@ -41,9 +41,9 @@ namespace LorlaLia.Materials
 
         public void Remove(LorlaLia.Optimize.Interfaces.ISheetSize selectedSubSize)
         {
-            var sheetSizesList = this.Where(vm => false).Select(vm=>vm.SheetSize).ToList();
+            var sheetSizesList = this.Select(vm=>vm.SheetSize).ToList();
             
-            for (int i = 0; i < sheetSizesList.Count(); i++)
+            for (int i = 0; i < Count; i++)
             {
                 if (this.ElementAt(i).SheetSize != selectedSubSize) continue;
                 RemoveAt(i);
