@@ -63,6 +63,13 @@ namespace LorlaLia.Measurements.Types
 
             var inches2 = _inchesBase.ConvertBaseToInches(inches);
 
+            // A remainder that rounds to a full 12 inches at this precision carries into the feet.
+            if (Math.Round(inches2 * BaseDenominator) >= 12 * BaseDenominator)
+            {
+                wholeFeet += 1;
+                inches2 = 0;
+            }
+
             var result = _doubleInchToFraction.ConvertDouble(inches2, BaseDenominator);
 
             // Feet are zero-padded to three digits, so 3 feet prints as 003, then the feet symbol,
