@@ -105,10 +105,9 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Ardis
             var resetDictionary = -1;
             if (_previousCut != null)
             {
-                // IEEERemainder rounds the quotient to even, so it gives 0 for even levels, 1 for
-                // levels 1, 5, 9 and -1 for levels 3, 7; only the value 1 selects the first pair
-                // of checks below.
-                var resultModulus = System.Math.IEEERemainder(_iteration, 2);
+                // The remainder is 0 for even levels and 1 for odd levels; only the value 1
+                // selects the first pair of checks below.
+                var resultModulus = _iteration % 2;
                 // A line whose start and end differ on the tested axis leaves the current level; a
                 // line that passes the test keeps the level unchanged.
                 if (((resultModulus == 1) && !IsHorizantalLine(start, end)) ||
