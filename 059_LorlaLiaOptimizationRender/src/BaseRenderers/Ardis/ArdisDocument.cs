@@ -83,9 +83,8 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Ardis
             string x1;
             string y1;
             UpdateLocationValues(cutTopX, cutTopY, cut, out x1, out y1);
-            // Even levels write the Y offset and levels that give 1 write the X offset; levels 3,
-            // 7 and so on give -1 and also write Y.
-            var currentYAxis = System.Math.IEEERemainder(currentScanLongAxis, 2);
+            // Even levels write the Y offset and odd levels write the X offset.
+            var currentYAxis = System.Math.Abs(System.Math.IEEERemainder(currentScanLongAxis, 2));
             if (currentYAxis != 1.0)
                 _document += $"{currentScanLongAxis.ToString(CultureInfo.InvariantCulture)} {y1}{_lorlaLiaEnvironment.NewLine}";
             else
