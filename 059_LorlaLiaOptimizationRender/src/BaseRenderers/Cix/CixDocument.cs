@@ -128,13 +128,13 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Cix
             // land in the local right and bottom. For a vertical cut with TopX = BottomX = 500,
             // TopY = 0 and a blade width of 4, right becomes "502" and bottom becomes "0".
             ComputeValuesBottomRight(cut.TopX, cut.TopY, cut, out right, out bottom);
-            // MARK_X is written from the local bottom and MARK_Y from the local right. With the
-            // numbers above, that is MARK_X|0 and MARK_Y|502.
+            // MARK_X is written from the local right and MARK_Y from the local bottom. With the
+            // numbers above, that is MARK_X|502 and MARK_Y|0.
             _content += @"9991000000|CUT" + _lorlaLiaEnvironment.NewLine +
                         @"9991000034|FUNCTION_LINE_MARKING" + _lorlaLiaEnvironment.NewLine +
                         @"9991000039|CUT" + _entityHandle.ToString(CultureInfo.InvariantCulture) + _lorlaLiaEnvironment.NewLine +
-                        @"9991000000| PROPERTY|MARK_X|" + bottom + _lorlaLiaEnvironment.NewLine +
-                        @"9991000000| PROPERTY|MARK_Y|" + right + _lorlaLiaEnvironment.NewLine +
+                        @"9991000000| PROPERTY|MARK_X|" + right + _lorlaLiaEnvironment.NewLine +
+                        @"9991000000| PROPERTY|MARK_Y|" + bottom + _lorlaLiaEnvironment.NewLine +
                         @"9991000000|PROPERTY|ROTATE|0" + _lorlaLiaEnvironment.NewLine +
                         @"9991000000|PROPERTY|ATTRIBUTE|CUTTING_TYPE|NULL" + _lorlaLiaEnvironment.NewLine;
         }
