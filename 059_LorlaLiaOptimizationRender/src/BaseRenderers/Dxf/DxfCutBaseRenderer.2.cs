@@ -252,7 +252,7 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Dxf
             }
 
             // create the cutting line
-            Line cuttingline = new Line(new Vector3((float)ConvertMeasurementString(x1), (float)ConvertMeasurementString(y1), 0.0), new Vector3((float)ConvertMeasurementString(x2), (float)ConvertMeasurementString(y2), 0.0)) { Layer = layer };
+            Line cuttingline = new Line(new Vector3(ConvertMeasurementString(x1), ConvertMeasurementString(y1), 0.0), new Vector3(ConvertMeasurementString(x2), ConvertMeasurementString(y2), 0.0)) { Layer = layer };
 
             // add it to the drawing
             document.AddEntity(cuttingline);
@@ -402,8 +402,7 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Dxf
         {
             // The value is run through its text form and back, so each DXF coordinate takes the
             // precision and unit of the settings measurement rather than the raw base value.
-            // DrawSolidLine then casts the result to float, which keeps only about seven
-            // significant digits.
+            // DrawSolidLine then uses the result at full double precision.
             var baseMeasurement = convertMeasurementToText.ConvertBaseMeasureToString(measurement);
             // Parses the text back in the settings unit. The value returned is the coordinate
             // actually written to the drawing.
