@@ -181,11 +181,11 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Dxf
         public void DrawCircle(float x, float y, float z, float radius, ISheetSize sheetSize,
             IRenderLine renderLine, Layer layer)
         {
-            // The centre is normalized like other points; z and radius go to the circle as passed,
-            // and the entity takes the caller's layer.
+            // The centre is normalized like other points; centre and radius are converted to the
+            // configured unit, z goes to the circle as passed, and the entity takes the caller's layer.
             var normalize = _normalizePointForRendering.Normalize(new RenderPoint(x, y), new RenderPoint(0, 0), _optimizationRenderSettings);
 
-            var circle = new Circle(new Vector3(normalize.X, normalize.Y, z), radius);
+            var circle = new Circle(new Vector3(ChangeUnitOfMeasure(normalize.X), ChangeUnitOfMeasure(normalize.Y), z), ChangeUnitOfMeasure(radius));
 
             circle.Layer = layer;
 
