@@ -342,10 +342,9 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Pdf
                 var chardImensions = font.GetCharBBox(text[0]);
                 if (chardImensions != null)
                 {
-                    // Glyph boxes are in thousandths of the em, yet this scales by 0.01 and
-                    // ignores the font size. The height therefore depends only on the first
-                    // character's box top.
-                    textHeight = chardImensions[3] * 0.01;
+                    // Glyph boxes are in thousandths of the em, so the first character's box top
+                    // is scaled by the font size over 1000.
+                    textHeight = chardImensions[3] * fontSize / 1000.0;
                 }
             }
             
