@@ -376,16 +376,16 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Pdf
 
             if (text.Length > 0)
             {
-                // Height comes from the top of the first character's glyph box times 0.01,
-                // independent of fontSize: 750 gives 7.5. Empty text keeps the scaled font size as
-                // its height.
+                // Height comes from the top of the first character's glyph box, in thousandths of
+                // the scaled fontSize: 750 at 10 points gives 7.5. Empty text keeps the scaled font
+                // size as its height.
                 var boundingBox = baseFont.GetCharBBox((int) text[0]);
 
                 //a number of fonts have an incorrect bounding box, 800 results in a bounding box of [1, 750], which is probably too high for a correct baseFont Height.
                 //Therefore, we are going to normalize the height only for that font size and then apply conversion for the actual size.
                 //If we were to normalize height for all fonts it would result in a lower default size for the others (which have a bounding box of about [1, 950]->[1, 950]
                 if (boundingBox != null)
-                    baseHeight = boundingBox[3]*0.01;
+                    baseHeight = boundingBox[3]*0.001*fontSize;
             }
 
             // NormalizeTextForRendering turns the anchor, offset, text size and alignment choices
