@@ -46,7 +46,7 @@ namespace LorlaLia.Optimize
             if (newSheet.Trim.Left > 0)
             {
                 newSheet.Cuts.Add(new Cut(newSheet.Trim.Left - optimization2Dx.BladeWidth.ConvertToDouble(), newSheet.Trim.Top, newSheet.Trim.Left - optimization2Dx.BladeWidth.ConvertToDouble(), newSheet.Position.Height - newSheet.Trim.Bottom,
-                    optimization2Dx.BladeWidth < newSheet.Trim.Top ? optimization2Dx.BladeWidth : newSheet.Trim.Left));
+                    optimization2Dx.BladeWidth < newSheet.Trim.Left ? optimization2Dx.BladeWidth : newSheet.Trim.Left));
 
             }
 
@@ -54,7 +54,7 @@ namespace LorlaLia.Optimize
             if (newSheet.Trim.Right > 0)
             {
                 newSheet.Cuts.Add(new Cut(newSheet.Position.Width - newSheet.Trim.Right, newSheet.Trim.Top, newSheet.Position.Width - newSheet.Trim.Right, newSheet.Position.Height - newSheet.Trim.Bottom,
-                    optimization2Dx.BladeWidth < newSheet.Trim.Top ? optimization2Dx.BladeWidth : newSheet.Trim.Right));
+                    optimization2Dx.BladeWidth < newSheet.Trim.Right ? optimization2Dx.BladeWidth : newSheet.Trim.Right));
             }
         }
     }
