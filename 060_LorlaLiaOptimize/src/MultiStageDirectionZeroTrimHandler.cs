@@ -33,7 +33,7 @@ namespace LorlaLia.Optimize
                     0.0,
                     newSheet.Trim.Left - optimization2Dx.BladeWidth.ConvertToDouble(),
                     newSheet.Position.Height,
-                    optimization2Dx.BladeWidth < newSheet.Trim.Top ? optimization2Dx.BladeWidth : newSheet.Trim.Left);
+                    optimization2Dx.BladeWidth < newSheet.Trim.Left ? optimization2Dx.BladeWidth : newSheet.Trim.Left);
 
                 newSheet.Cuts.Add(cut);
             }
@@ -42,7 +42,7 @@ namespace LorlaLia.Optimize
             // The right cut sits exactly at the trim line, Width minus Right.
             if (newSheet.Trim.Right > 0)
             {
-                newSheet.Cuts.Add(new Cut(newSheet.Position.Width - newSheet.Trim.Right, 0.0, newSheet.Position.Width - newSheet.Trim.Right, newSheet.Position.Height, optimization2Dx.BladeWidth < newSheet.Trim.Top ? optimization2Dx.BladeWidth : newSheet.Trim.Right));
+                newSheet.Cuts.Add(new Cut(newSheet.Position.Width - newSheet.Trim.Right, 0.0, newSheet.Position.Width - newSheet.Trim.Right, newSheet.Position.Height, optimization2Dx.BladeWidth < newSheet.Trim.Right ? optimization2Dx.BladeWidth : newSheet.Trim.Right));
 
             }
 
