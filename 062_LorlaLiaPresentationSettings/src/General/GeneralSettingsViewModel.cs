@@ -555,9 +555,10 @@ namespace LorlaLia.Presentation.Settings.General
             settingsCompanyLogo.ScaleCompanyLogoToFitPageWidth = ScaleCompanyLogoToFitPageWidth;
 
             // DataLocation has already passed the writability check in its setter, because an
-            // unwritable value never reaches the field.
+            // unwritable value never reaches the field. If the field is still null, the stored
+            // folder is kept.
             settingsMiscWrapper.DataSettingsServer = DataSettingsServer;
-            settingsMiscWrapper.DataLocation = DataLocation;
+            settingsMiscWrapper.DataLocation = DataLocation ?? settingsMiscWrapper.DataLocation;
 
             // Runs the industry types' own save, with a null parameter, before the settings
             // repository is written.
@@ -588,7 +589,7 @@ namespace LorlaLia.Presentation.Settings.General
         private void SaveSettingsLocationSettings()
         {
             if (settingsLocationWrapper.UseCustomSettingsLocation != UseCustomSettingsLocation ||
-                settingsLocationWrapper.CustomSettingsFileLocation != SettingsLocation)
+                GetCustomOrDefaultSettingsFileLocation() != SettingsLocation)
             {
                 notificationDialog.ShowInformation(Resources.RestartRequiredToTakeEffect);
                 settingsLocationWrapper.CustomSettingsFileLocation = SettingsLocation;
