@@ -117,7 +117,7 @@ namespace LorlaLia.Presentation.Settings.General
             get { return !OptedOut && _shopFitting; }
             set
             {
-                _shopFitting = value; OnPropertyChanged("CabinetMaking");
+                _shopFitting = value; OnPropertyChanged("ShopFitting");
             }
         }
 
@@ -127,7 +127,7 @@ namespace LorlaLia.Presentation.Settings.General
             set
             {
                 _kitchens = value;
-                OnPropertyChanged("CabinetMaking");
+                OnPropertyChanged("Kitchens");
             }
         }
 
@@ -137,7 +137,7 @@ namespace LorlaLia.Presentation.Settings.General
             set
             {
                 _manufacturer = value;
-                OnPropertyChanged("CabinetMaking");
+                OnPropertyChanged("Manufacturer");
             }
         }
 
@@ -147,7 +147,7 @@ namespace LorlaLia.Presentation.Settings.General
             set
             {
                 _cutAndEdgeSupplier = value;
-                OnPropertyChanged("CabinetMaking");
+                OnPropertyChanged("CutAndEdgeSupplier");
             }
         }
 
@@ -157,7 +157,7 @@ namespace LorlaLia.Presentation.Settings.General
             set
             {
                 _graniteSupplier = value;
-                OnPropertyChanged("CabinetMaking");
+                OnPropertyChanged("GraniteSupplier");
             }
         }
 
@@ -167,7 +167,7 @@ namespace LorlaLia.Presentation.Settings.General
             set
             {
                 _glassSupplier = value;
-                OnPropertyChanged("CabinetMaking");
+                OnPropertyChanged("GlassSupplier");
             }
         }
 
@@ -177,7 +177,7 @@ namespace LorlaLia.Presentation.Settings.General
             set
             {
                 _metalFabricator = value;
-                OnPropertyChanged("CabinetMaking");
+                OnPropertyChanged("MetalFabricator");
             }
         }
 
@@ -187,7 +187,7 @@ namespace LorlaLia.Presentation.Settings.General
             set
             {
                 _hobbyist = value;
-                OnPropertyChanged("CabinetMaking");
+                OnPropertyChanged("Hobbyist");
             }
         }
 
@@ -197,7 +197,7 @@ namespace LorlaLia.Presentation.Settings.General
             set
             {
                 _windowsDoorsFacades = value;
-                OnPropertyChanged("CabinetMaking");
+                OnPropertyChanged("WindowsDoorsFacades");
             }
         }
 
@@ -207,7 +207,7 @@ namespace LorlaLia.Presentation.Settings.General
             set
             {
                 _other = value;
-                OnPropertyChanged("CabinetMaking");
+                OnPropertyChanged("Other");
             }
         }
 
@@ -222,7 +222,18 @@ namespace LorlaLia.Presentation.Settings.General
             {
                 _optedOut = value;
                 OnPropertyChanged("OptedOut");
+                OnPropertyChanged("OptedIn");
                 OnPropertyChanged("CabinetMaking");
+                OnPropertyChanged("ShopFitting");
+                OnPropertyChanged("Kitchens");
+                OnPropertyChanged("Manufacturer");
+                OnPropertyChanged("CutAndEdgeSupplier");
+                OnPropertyChanged("GraniteSupplier");
+                OnPropertyChanged("GlassSupplier");
+                OnPropertyChanged("MetalFabricator");
+                OnPropertyChanged("Hobbyist");
+                OnPropertyChanged("WindowsDoorsFacades");
+                OnPropertyChanged("Other");
             }
         }
 
