@@ -154,7 +154,7 @@ namespace LorlaLia.Presentation.Settings
                 this.OptimizationType = 0;
                 this.OptimizationRandomSeed = false;
                 this.OptimizationNoStages = 1;
-                this.ReSetProperties();
+                this.SelectedOptimizationMethod = this.defaultCutMethod;
             }
         }
 
