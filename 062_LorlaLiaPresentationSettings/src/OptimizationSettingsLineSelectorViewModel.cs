@@ -341,6 +341,16 @@ namespace LorlaLia.Presentation.Settings
             if (DrawingScreenDisplayHoles != _settingsOptimizationRender.DrawingScreenDisplayHoles) return true;
             if (DrawingPrintDisplayHoles != _settingsOptimizationRender.DrawingPrintDisplayHoles) return true;
             if (DrawingPrintLineThicknessEdging != _settingsOptimizationRender.DrawingPrintLineThicknessEdging) return true;
+            if (DrawingScreenDisplayLabelPiece != _settingsOptimizationRender.DrawingScreenDisplayLabelPiece) return true;
+            if (DrawingScreenDisplayLabelPieceDimensionTop != _settingsOptimizationRender.DrawingScreenDisplayLabelPieceDimensionTop) return true;
+            if (DrawingScreenDisplayLabelPieceDimensionSide != _settingsOptimizationRender.DrawingScreenDisplayLabelPieceDimensionSide) return true;
+            if (DrawingScreenDisplayLabelSheetDimensionSide != _settingsOptimizationRender.DrawingScreenDisplayLabelSheetDimensionSide) return true;
+            if (DrawingScreenDisplayLabelSheetDimensionTop != _settingsOptimizationRender.DrawingScreenDisplayLabelSheetDimensionTop) return true;
+            if (DrawingPrintDisplayLabelPiece != _settingsOptimizationRender.DrawingPrintDisplayLabelPiece) return true;
+            if (DrawingPrintDisplayLabelPieceDimensionTop != _settingsOptimizationRender.DrawingPrintDisplayLabelPieceDimensionTop) return true;
+            if (DrawingPrintDisplayLabelPieceDimensionSide != _settingsOptimizationRender.DrawingPrintDisplayLabelPieceDimensionSide) return true;
+            if (DrawingPrintDisplayLabelSheetDimensionSide != _settingsOptimizationRender.DrawingPrintDisplayLabelSheetDimensionSide) return true;
+            if (DrawingPrintDisplayLabelSheetDimensionTop != _settingsOptimizationRender.DrawingPrintDisplayLabelSheetDimensionTop) return true;
             // Reached only when every compared value matches. Confirming without edits therefore
             // skips both the save and the notification.
             return false;
@@ -398,6 +408,11 @@ namespace LorlaLia.Presentation.Settings
             _settingsOptimizationRender.DrawingPrintDisplayCutLines = DrawingPrintDisplayCutLines;
             _settingsOptimizationRender.DrawingPrintDisplayGrooveLines = DrawingPrintDisplayGrooveLines;
             _settingsOptimizationRender.DrawingPrintDisplayHoles = DrawingPrintDisplayHoles;
+            _settingsOptimizationRender.DrawingPrintDisplayLabelSheetDimensionSide = DrawingPrintDisplayLabelSheetDimensionSide;
+            _settingsOptimizationRender.DrawingPrintDisplayLabelPieceDimensionSide = DrawingPrintDisplayLabelPieceDimensionSide;
+            _settingsOptimizationRender.DrawingPrintDisplayLabelPieceDimensionTop = DrawingPrintDisplayLabelPieceDimensionTop;
+            _settingsOptimizationRender.DrawingPrintDisplayLabelSheetDimensionTop = DrawingPrintDisplayLabelSheetDimensionTop;
+            _settingsOptimizationRender.DrawingPrintDisplayLabelPiece = DrawingPrintDisplayLabelPiece;
             _settingsOptimizationRender.DrawingPrintLineThicknessSheet = DrawingPrintLineThicknessSheet;
             _settingsOptimizationRender.DrawingPrintLineThicknessPiece = DrawingPrintLineThicknessPiece;
             _settingsOptimizationRender.DrawingPrintLineThicknessEdging = DrawingPrintLineThicknessEdging;
