@@ -69,16 +69,17 @@ namespace LorlaLia.Presentation.Settings
         {
             _promptDialog.PromptYesNo(Resources.AreYouSureYouWantToRestoreDefaultValues,
                 "",
-                () => { });
-
-            // The defaults are length first, no hiding of dimensions that cannot fit on screen or
-            // in print, and labels following the longest side in both. These change the working
-            // copies only, so Select must still run to save them.
-            DimensionsDisplayLengthFirst = true;
-            DrawingPrintHideDimensionsThatCanNotFit = false;
-            DrawingPrintPanelLabelShouldFollowLongestSide = true;
-            DrawingScreenHideDimensionsThatCanNotFit = false;
-            DrawingScreenPanelLabelShouldFollowLongestSide = true;
+                () =>
+                {
+                    // The defaults are length first, no hiding of dimensions that cannot fit on screen or
+                    // in print, and labels following the longest side in both. These change the working
+                    // copies only, so Select must still run to save them.
+                    DimensionsDisplayLengthFirst = true;
+                    DrawingPrintHideDimensionsThatCanNotFit = false;
+                    DrawingPrintPanelLabelShouldFollowLongestSide = true;
+                    DrawingScreenHideDimensionsThatCanNotFit = false;
+                    DrawingScreenPanelLabelShouldFollowLongestSide = true;
+                });
         }
 
         public bool IsSettingsChanged()
