@@ -211,16 +211,15 @@ namespace LorlaLia.Presentation.Settings
             private set { _cancelCommand = value; }
         }
         /// <summary>
-        /// Private, so it is reachable only from inside this class and not through a public binding
-        /// path.
+        /// Public so the view can bind to it; only this class sets it.
         /// </summary>
-        private DelegateCommand<object> ViewPieceSettingsCommand
+        public DelegateCommand<object> ViewPieceSettingsCommand
         {
             get
             {
                 return _viewPieceSettingsCommand;
             }
-            set
+            private set
             {
                 _viewPieceSettingsCommand = value;
             }
