@@ -95,6 +95,10 @@ namespace LorlaLia.Presentation.Settings
         /// </summary>
         private void ApplySelectedTheme()
         {
+            if (SelectedTheme == null)
+            {
+                return;
+            }
             _settingsLocalization.Theme = SelectedTheme.Name;
             _themeSelector.SwtichVisualTheme(SelectedTheme);
         }
