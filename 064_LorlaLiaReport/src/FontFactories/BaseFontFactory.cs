@@ -5,6 +5,7 @@ using System.ComponentModel.Composition;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 using iTextSharp.text.pdf;
 
@@ -48,9 +49,9 @@ namespace LorlaLia.Report.FontFactories
             // returned.
             foreach (var letter in text.ToCharArray())
             {
-                // This tests whether the character appears within the literal string "Latin
-                // Extended Additional", not whether it lies in a Unicode block.
-                if ("Latin Extended Additional".Contains(letter.ToString(CultureInfo.InvariantCulture)))
+                // This tests whether the character lies in the Latin Extended Additional Unicode
+                // block.
+                if (Regex.IsMatch(letter.ToString(CultureInfo.InvariantCulture), @"\p{IsLatinExtendedAdditional}"))
                 {
                     // Returns null if Load has not been called yet.
                     return _code2000Font;
