@@ -59,7 +59,6 @@ namespace LorlaLia.Report
 				jpegBitmapEncoder.QualityLevel = 100;
 				using (MemoryStream memoryStream = new MemoryStream())
 				{
-					jpegBitmapEncoder.Frames.Add(BitmapFrame.Create(image));
 					jpegBitmapEncoder.Save(memoryStream);
 					byte[] buffer = memoryStream.ToArray();
 					memoryStream.Close();
