@@ -234,7 +234,7 @@ namespace LorlaLia.Report
 		/// <summary>
 		/// The text is left-aligned at the anchor and rotated counter-clockwise by rotation
 		/// degrees. Any centring comes from the caller moving the anchor back by half the measured
-		/// width along the direction the text runs. The phrase is set at 8 points.
+		/// width along the direction the text runs. The phrase is set at EdgingFontSize.
 		/// </summary>
 		private void RenderCenteredDesc(PdfContentByte cb, float placeFrom_x, float placeFrom_y, string edgingString,
 			int rotation, BaseFont baseFont)
@@ -244,7 +244,7 @@ namespace LorlaLia.Report
 				RunDirection = cb.PdfWriter.RunDirection
 			};
 			Phrase description = new Phrase(edgingString,
-				new Font(baseFont, 8));
+				new Font(baseFont, EdgingFontSize));
 			ColumnText.ShowTextAligned(cb, Element.ALIGN_LEFT, description, placeFrom_x, placeFrom_y, rotation, cb.PdfWriter.RunDirection, 0);
 		}
 
@@ -345,9 +345,9 @@ namespace LorlaLia.Report
 
 				if (!string.IsNullOrEmpty(panel.LinkedOptimizationInputPiece.Grooving.GroovingLength1.Trim()))
 				{
-					// This top groove runs from 2 points past the right line to 2 points past the
-					// left line, so it slightly overshoots both.
-					RenderGroovingInfo(cb, rightLine_x + line_extra, upperLine_y - line_extra, leftLine_x - line_extra, upperLine_y - line_extra);
+					// This top groove runs from 2 points inside the right line to 2 points inside
+					// the left line, like the other grooves.
+					RenderGroovingInfo(cb, rightLine_x - line_extra, upperLine_y - line_extra, leftLine_x + line_extra, upperLine_y - line_extra);
 				}
 
 				if (!string.IsNullOrEmpty(panel.LinkedOptimizationInputPiece.Grooving.GroovingWidth1.Trim()))
@@ -373,46 +373,46 @@ namespace LorlaLia.Report
 				RenderEdgingString(edgingLengthString2, lengthAsString, cb, rightText_x, edgingLengthString2_y, 270, rightLine_x, topLine_y, rightLine_x, bottomLine_y, rightText_x, lengthAsStringTop_y, baseFont);
 				RenderEdgingString(edgingWidthString1, widthAsString, cb, edgingWidthString1_x, topText_y, 0, rightLine_x, topLine_y, leftLine_x, topLine_y, widthAsStringLeft_x, topText_y, baseFont);
 
-				// These hole and groove strings are tested without trimming, so a value of only
-				// spaces still draws a mark.
-				if (!string.IsNullOrEmpty(panel.LinkedOptimizationInputPiece.HolesLength1))
+				// These hole and groove strings are tested like the portrait ones, so a value of
+				// only spaces draws no mark.
+				if (!string.IsNullOrWhiteSpace(panel.LinkedOptimizationInputPiece.HolesLength1))
 				{
 					DrawHoles(cb, leftLine_x - holeOffset, center_y, holeSize);
 				}
 
-				if (!string.IsNullOrEmpty(panel.LinkedOptimizationInputPiece.HolesWidth1))
+				if (!string.IsNullOrWhiteSpace(panel.LinkedOptimizationInputPiece.HolesWidth1))
 				{
 					DrawHoles(cb, center_x, upperLine_y - holeOffset, holeSize);
 				}
 
-				if (!string.IsNullOrEmpty(panel.LinkedOptimizationInputPiece.HolesLength2))
+				if (!string.IsNullOrWhiteSpace(panel.LinkedOptimizationInputPiece.HolesLength2))
 				{
 					DrawHoles(cb, rightLine_x - holeOffset, center_y, holeSize);
 				}
 
-				if (!string.IsNullOrEmpty(panel.LinkedOptimizationInputPiece.HolesWidth2))
+				if (!string.IsNullOrWhiteSpace(panel.LinkedOptimizationInputPiece.HolesWidth2))
 				{
 					DrawHoles(cb, middle_x, bottomLine_y - holeOffset, holeSize);
 				}
 
 				// The groove coordinates repeat the portrait branch, side for side; only which
 				// field drives each side differs.
-				if (!string.IsNullOrEmpty(panel.LinkedOptimizationInputPiece.Grooving.GroovingLength1))
+				if (!string.IsNullOrWhiteSpace(panel.LinkedOptimizationInputPiece.Grooving.GroovingLength1))
 				{
 					RenderGroovingInfo(cb, leftLine_x + line_extra, bottomLine_y + line_extra, leftLine_x + line_extra, upperLine_y - line_extra);
 				}
 
-				if (!string.IsNullOrEmpty(panel.LinkedOptimizationInputPiece.Grooving.GroovingWidth1))
+				if (!string.IsNullOrWhiteSpace(panel.LinkedOptimizationInputPiece.Grooving.GroovingWidth1))
 				{
-					RenderGroovingInfo(cb, rightLine_x + line_extra, upperLine_y - line_extra, leftLine_x - line_extra, upperLine_y - line_extra);
+					RenderGroovingInfo(cb, rightLine_x - line_extra, upperLine_y - line_extra, leftLine_x + line_extra, upperLine_y - line_extra);
 				}
 
-				if (!string.IsNullOrEmpty(panel.LinkedOptimizationInputPiece.Grooving.GroovingLength2))
+				if (!string.IsNullOrWhiteSpace(panel.LinkedOptimizationInputPiece.Grooving.GroovingLength2))
 				{
 					RenderGroovingInfo(cb, rightLine_x - line_extra, topLine_y - line_extra, rightLine_x - line_extra, bottomLine_y + line_extra);
 				}
 
-				if (!string.IsNullOrEmpty(panel.LinkedOptimizationInputPiece.Grooving.GroovingWidth2))
+				if (!string.IsNullOrWhiteSpace(panel.LinkedOptimizationInputPiece.Grooving.GroovingWidth2))
 				{
 					RenderGroovingInfo(cb, leftLine_x + line_extra, bottomLine_y + line_extra, rightLine_x - line_extra, bottomLine_y + line_extra);
 				}
