@@ -263,10 +263,10 @@ namespace
             _pdfCellExtensions.SetPadding(grandTotalHolderCell, 3, 0, 10, 3);
             grandTotalHolderCell.HorizontalAlignment = Element.ALIGN_LEFT;
 
-            // The "#.00" format prints no digit before the decimal point for values under 1, so
-            // 0.5 shows as ".50" and zero shows as ".00".
+            // The "0.00" format always prints a digit before the decimal point, so
+            // 0.5 shows as "0.50" and zero shows as "0.00".
             PdfPCell grandTotalCell = new PdfPCell(new Phrase(
-                                            summarizedResults.SummaryPricing.TotalPriceInclTaxes.ToString("#.00"),
+                                            summarizedResults.SummaryPricing.TotalPriceInclTaxes.ToString("0.00"),
                                             innerTableCellFont));
             _pdfCellExtensions.SetPadding(grandTotalCell, 0, 0, 10, 3);
             _pdfCellExtensions.SetBorderWidth(grandTotalCell, 0, 0, 0, 0);
@@ -279,7 +279,7 @@ namespace
             _pdfCellExtensions.SetPadding(subTotalHolderCell, 3, 0, 10, 3);
 
             PdfPCell subTotalCell = new PdfPCell(new Phrase(
-                                        summarizedResults.SummaryPricing.TotalPriceExclTaxes.ToString("#.00"),
+                                        summarizedResults.SummaryPricing.TotalPriceExclTaxes.ToString("0.00"),
                                         innerTableCellFont))
             {
                 Border = 0,
@@ -293,7 +293,7 @@ namespace
 
             // When the first tax does not apply, the cell still gets a space instead of a number.
             // That keeps the row in place so the grand total always sits on the same line.
-            string tax1Value = _settingsTax.TaxChargeApply ? summarizedResults.SummaryPricing.TotalTax1Amount.ToString("#.00") : " ";
+            string tax1Value = _settingsTax.TaxChargeApply ? summarizedResults.SummaryPricing.TotalTax1Amount.ToString("0.00") : " ";
             PdfPCell tax1Cell = new PdfPCell(new Phrase(tax1Value, innerTableCellFont));
 
             // When the tax does not apply, the padding is dropped to zero on the matching side so
@@ -316,7 +316,7 @@ namespace
 
             // The second tax cell falls back to an empty string while its name cell falls back to
             // a space; in both cases the row is kept so the grid stays complete.
-            string tax2Value = _settingsTax.TaxSecondChargeApply ? summarizedResults.SummaryPricing.TotalTax2Amount.ToString("#.00") : "";
+            string tax2Value = _settingsTax.TaxSecondChargeApply ? summarizedResults.SummaryPricing.TotalTax2Amount.ToString("0.00") : "";
             PdfPCell tax2Cell = new PdfPCell(new Phrase(tax2Value, innerTableCellFont));
             int tax2CellPaddingRight = (_settingsTax.TaxSecondChargeApply ? 10 : 0);
             int tax2CellPaddingLeft = (_settingsTax.TaxSecondChargeApply ? 3 : 0);
