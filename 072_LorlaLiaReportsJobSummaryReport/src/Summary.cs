@@ -105,6 +105,7 @@ namespace LorlaLia.Reports.JobSummaryReport
             electrodeSpecificationsTable.AddCell(tableMargin);
             electrodeSpecificationsTable.AddCell(tableMargin);
             electrodeSpecificationsTable.AddCell(tableMargin);
+            electrodeSpecificationsTable.AddCell(tableMargin);
 
             foreach (var outerDictElement in electrodesBasicData)
             {
