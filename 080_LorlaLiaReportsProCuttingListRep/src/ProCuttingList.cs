@@ -183,8 +183,8 @@ namespace LorlaLia.Reports.ProCuttingListReport
                 originalPanelData.HolesLength2,
                 originalPanelData.Grooving.GroovingWidth1,
                 originalPanelData.Grooving.GroovingWidth2,
-                originalPanelData.HolesLength1,
-                originalPanelData.HolesLength2,
+                originalPanelData.Grooving.GroovingLength1,
+                originalPanelData.Grooving.GroovingLength2,
                 originalPanelData.RootParentUID);
 
             // The new panel is created with no root parent group.
