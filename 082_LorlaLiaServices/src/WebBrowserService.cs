@@ -22,7 +22,9 @@ namespace LorlaLia.Services
                 uri = new Uri(url);
             }
 
-            var p = Process.Start(new ProcessStartInfo(uri.AbsoluteUri));
+            using (var p = Process.Start(new ProcessStartInfo(uri.AbsoluteUri)))
+            {
+            }
         }
     }
 }
