@@ -58,12 +58,12 @@ namespace LorlaLia.Settings.Registry
 
                 // Bank values end with an empty-string fallback on null rather than a placeholder
                 // resource.
-                settingsCompany.CompanyBankName = LorlaLiaConversion.ToString(key.GetValue("CompanyBankName", Resources.YourCompanyCountry) ?? "");
-                settingsCompany.CompanyBankBranch = LorlaLiaConversion.ToString(key.GetValue("CompanyBankBranch", Resources.YourCompanyCountry) ?? "");
-                settingsCompany.CompanyBankBranchCode = LorlaLiaConversion.ToString(key.GetValue("CompanyBankBranchCode", Resources.YourCompanyCountry) ?? "");
-                settingsCompany.CompanyBankAccountHolder = LorlaLiaConversion.ToString(key.GetValue("CompanyBankAccountHolder", Resources.YourCompanyCountry) ?? "");
-                settingsCompany.CompanyBankAccountNumber = LorlaLiaConversion.ToString(key.GetValue("CompanyBankAccountNumber", Resources.YourCompanyCountry) ?? "");
-                settingsCompany.CompanyBankSwiftCode = LorlaLiaConversion.ToString(key.GetValue("CompanyBankSwiftCode", Resources.YourCompanyCountry) ?? "");
+                settingsCompany.CompanyBankName = LorlaLiaConversion.ToString(key.GetValue("CompanyBankName", "") ?? "");
+                settingsCompany.CompanyBankBranch = LorlaLiaConversion.ToString(key.GetValue("CompanyBankBranch", "") ?? "");
+                settingsCompany.CompanyBankBranchCode = LorlaLiaConversion.ToString(key.GetValue("CompanyBankBranchCode", "") ?? "");
+                settingsCompany.CompanyBankAccountHolder = LorlaLiaConversion.ToString(key.GetValue("CompanyBankAccountHolder", "") ?? "");
+                settingsCompany.CompanyBankAccountNumber = LorlaLiaConversion.ToString(key.GetValue("CompanyBankAccountNumber", "") ?? "");
+                settingsCompany.CompanyBankSwiftCode = LorlaLiaConversion.ToString(key.GetValue("CompanyBankSwiftCode", "") ?? "");
             }
             catch (Exception ex)
             {
