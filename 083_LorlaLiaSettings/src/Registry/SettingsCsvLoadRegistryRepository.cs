@@ -33,7 +33,7 @@ namespace LorlaLia.Settings.Registry
                 // A missing quote value defaults to a double-quote character.
                 settingsCsv.QuoteChar = LorlaLiaConversion.ToString(key.GetValue("QuoteChar", "\""));
                 settingsCsv.DelimiterChar = LorlaLiaConversion.ToString(key.GetValue("DelimiterChar", ""));
-                settingsCsv.IncludeHeader = LorlaLiaConversion.ToBoolean(key.GetValue("QuoteChar", true));
+                settingsCsv.IncludeHeader = LorlaLiaConversion.ToBoolean(key.GetValue("IncludeHeader", true));
                 // The last location goes through the settings object's own update method rather
                 // than a property setter, and defaults to the user's My Documents path when
                 // nothing is stored.
