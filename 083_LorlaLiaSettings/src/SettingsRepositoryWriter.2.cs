@@ -171,7 +171,7 @@ namespace LorlaLia.Settings
             var parentDirPath = this.lorlaLiaFileSystem.GetDirectoryName(this.lorlaLiaEnvironment.ApplicationSettingsPath);
           
             // The result of this call is not read afterwards.
-            var ensureDirectoryExists = this.directoryServices.EnsureFileParentDirectoryExists(parentDirPath);                        
+            var ensureDirectoryExists = this.directoryServices.EnsureFileParentDirectoryExists(this.lorlaLiaEnvironment.ApplicationSettingsPath);                        
 
             // FileMode.Create truncates an existing file as soon as it opens. FileShare.ReadWrite
             // lets other readers keep the file open while it is rewritten.
