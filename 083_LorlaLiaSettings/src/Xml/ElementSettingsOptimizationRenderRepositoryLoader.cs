@@ -74,7 +74,7 @@ namespace LorlaLia.Settings.Xml
             settingsOptimizationRender.DrawingScreenFontColourLabelPieceDimensionSide = containerElementParser.GetValue(xmlItem, "DrawingScreenFontColourLabelPieceDimensionSide", "Black");
             settingsOptimizationRender.DrawingScreenLineColourEdging = containerElementParser.GetValue(xmlItem, "DrawingScreenLineColourEdging", "Black");
             settingsOptimizationRender.DrawingScreenLineColourGrooving = containerElementParser.GetValue(xmlItem, "DrawingScreenLineColourGrooving", "MediumBlue");
-            settingsOptimizationRender.DrawingScreenLineColourHoles = containerElementParser.GetValue(xmlItem, "DrawingScreenLineColourHoles", "MediumMagenta");
+            settingsOptimizationRender.DrawingScreenLineColourHoles = containerElementParser.GetValue(xmlItem, "DrawingScreenLineColourHoles", "Magenta");
             settingsOptimizationRender.DrawingPrintLineColourEdging = containerElementParser.GetValue(xmlItem, "DrawingPrintLineColourEdging", "Black");
             settingsOptimizationRender.DrawingPrintLineColourGrooving = containerElementParser.GetValue(xmlItem, "DrawingPrintLineColourGrooving", "Black");
             settingsOptimizationRender.DrawingPrintLineColourHoles = containerElementParser.GetValue(xmlItem, "DrawingPrintLineColourHoles", "Black");
