@@ -125,7 +125,7 @@ namespace LorlaLia.ReportsInputReport
                         InsertRowIntoTable(tableRow, rowFont, innerTable);
                     }
 
-                    var pdfPCell = GetEmptyPaddedCell(1);
+                    var pdfPCell = GetEmptyPaddedCell(reportColumns.Count());
 
                     innerTable.AddCell(pdfPCell);
 
