@@ -10,6 +10,7 @@ using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Report;
 using LorlaLia.Report.FontFactories;
 using LorlaLia.Report.Interfaces;
+using LorlaLia.Report.Interfaces.FontFactories;
 using Microsoft.Practices.Prism.Events;
 using Xunit;
 
@@ -151,6 +152,21 @@ namespace Reports.Tests
             AssertStopsAtHiddenText(loader.Load);
 
             Assert.All(new[] { arial.Get(), code2000.Get(), threeOfNine.Get() }, font => Assert.Equal("Helvetica", font.PostscriptFontName));
+        }
+
+        /// <summary>
+        /// Plain text is set in Arial; only a letter of the Latin Extended Additional block, as in
+        /// Vietnamese, takes the Code2000 font.
+        /// </summary>
+        [Fact]
+        public void BaseFontFactory_SetsPlainTextInArial_AndLatinExtendedAdditionalLettersInCode2000()
+        {
+            var code2000 = new LorlaLiaReportBaseFont().Create(BaseFont.COURIER, BaseFont.WINANSI, false);
+            var fonts = new BaseFontFactory(new Fake<IArialFontFactory>().On("Get", _helvetica).Object, new Fake<ICode2000FontFactory>().On("Get", code2000).Object);
+            fonts.Load();
+
+            Assert.Same(_helvetica, fonts.GetBaseFont("Oak shelf"));
+            Assert.Same(code2000, fonts.GetBaseFont("T\u1EE7 b\u1EBFp"));
         }
 
         public void Dispose()
