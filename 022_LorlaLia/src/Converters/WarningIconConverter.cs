@@ -16,9 +16,8 @@ namespace LorlaLia.Converters
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Both operands are typed object, so this is a reference comparison that matches only
-            // when value is the very string instance held by PleaseSelectMaterial.Name.
-            if (value == (object)LorlaLiaDL.SheetMaterial.PleaseSelectMaterial.Name) return "";
+            // Compares by value, so any string equal to PleaseSelectMaterial.Name matches.
+            if (object.Equals(value, LorlaLiaDL.SheetMaterial.PleaseSelectMaterial.Name)) return "";
 
             return value;
         }
