@@ -481,7 +481,8 @@ namespace LorlaLia.Forms.ViewModels
         /// <summary>
         /// Joins with a trailing comma after each tag, then trims commas from both ends:
         /// ["Oak","Edge"] gives "Oak,Edge," and then "Oak,Edge"; an empty list gives an empty
-        /// string. A tag holding a comma is wrapped in double quotes with its quotes doubled.
+        /// string. A tag holding a comma or double quote is wrapped in double quotes with its
+        /// quotes doubled.
         /// </summary>
         private void RecordReportTags()
         {
@@ -489,7 +490,7 @@ namespace LorlaLia.Forms.ViewModels
 
             foreach (string t in ReportTags)
             {
-                if (t.Contains(","))
+                if (t.Contains(",") || t.Contains("\""))
                     tags = tags + "\"" + t.Replace("\"", "\"\"") + "\"" + ",";
                 else
                     tags = tags + t + ",";
