@@ -179,8 +179,7 @@ namespace LorlaLia.Forms.ViewModels
 
 
             //set the file name
-            String fileName = Convert.ToString(DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() +
-                            DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString());
+            String fileName = DateTime.Now.ToString("yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture);
             string sFilePath = sPath + "\\" + fileName + ".pdf";
 
             PrintFactory prtFactory = new PrintFactory();
