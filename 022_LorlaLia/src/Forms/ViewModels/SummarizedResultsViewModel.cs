@@ -335,9 +335,8 @@ namespace LorlaLia.Forms.ViewModels
             {      
                 DirectoryInfo di = Directory.CreateDirectory(localFolder);
             }
-            // Joins the current year, month, day, hour, minute and second without padding, so
-            // names built from one-digit parts come out shorter.
-            string fileName = Convert.ToString(System.DateTime.Now.Year.ToString() + System.DateTime.Now.Month.ToString() + System.DateTime.Now.Day.ToString() + System.DateTime.Now.Hour.ToString() + System.DateTime.Now.Minute.ToString() + System.DateTime.Now.Second.ToString());
+            // Joins the current year, month, day, hour, minute and second, each zero-padded.
+            string fileName = System.DateTime.Now.ToString("yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture);
             string sPath = localFolder + fileName + ".pdf";
 
             PrintFactory printFactory = new PrintFactory();
