@@ -1104,7 +1104,7 @@ namespace LorlaLia.Forms.ViewModels
         if (_SelectedScreenPieceSymbolOption != value)
         {
           _SelectedScreenPieceSymbolOption = value;
-          OnPropertyChanged("_SelectedScreenPieceSymbolOption");
+          OnPropertyChanged("SelectedScreenPieceSymbolOption");
           // This combo yields only 0 or 1. A null or unrelated selection keeps the previous symbol
           // code.
           if (ReferenceEquals(_SelectedScreenPieceSymbolOption, _PieceSymbolNoneItem)) DrawingScreenPieceSymbolOption = 0; //Dont show any symbol on screen
@@ -1124,7 +1124,7 @@ namespace LorlaLia.Forms.ViewModels
         if (_SelectedPrintPieceSymbolOption != value)
         {
           _SelectedPrintPieceSymbolOption = value;
-          OnPropertyChanged("_SelectedPrintPieceSymbolOption");
+          OnPropertyChanged("SelectedPrintPieceSymbolOption");
 
           // Uses the same mapping and the same two item instances as the screen setter, which is
           // why both combos can share PieceSymbolOptions.
