@@ -134,7 +134,7 @@ namespace LorlaLia.Materials
                 if (value && _material.PriceMethod != EdgingPricingMethod.PerRoll)
                 {
                     _material.PriceMethod = EdgingPricingMethod.PerRoll;
-                    OnPropertyChanged("PriceMethodPerLength");
+                    OnPropertyChanged("PriceMethodPerMM");
                     OnPropertyChanged("RollLength");
                 }
             }
@@ -148,7 +148,7 @@ namespace LorlaLia.Materials
                 if (value && _material.PriceMethod != EdgingPricingMethod.PerUnitMeasure)
                 {
                     _material.PriceMethod = EdgingPricingMethod.PerUnitMeasure;
-                    OnPropertyChanged("PriceMethodPerLength");
+                    OnPropertyChanged("PriceMethodPerFullRoll");
                     OnPropertyChanged("RollLength");
                 }
             }
