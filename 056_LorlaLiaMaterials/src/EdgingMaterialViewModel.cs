@@ -291,19 +291,12 @@ namespace LorlaLia.Materials
         }
 
         /// <summary>
-        /// Appends a comma after every tag and trims commas from both ends, e.g. A and B give
-        /// "A,B," then "A,B"; an empty list stores an empty string.
+        /// Joins the tags as the sheet editor does, e.g. A and B give "A,B"; an empty list stores
+        /// an empty string.
         /// </summary>
         private void CreateReportTags()
         {
-            var tags = "";
-
-            foreach (var tag in ReportTags)
-            {
-                tags += tag + ",";
-            }
-
-            Material.ReportTags = tags.Trim(',');
+            Material.ReportTags = new ReportTagParser().UpdateMaterialFromReportTags(ReportTags);
         }
 
         /// <summary>
