@@ -1,7 +1,7 @@
 /*
  * Asks whether to save a job with unsaved changes before it is replaced by a new or opened job.
- * Yes saves it (through Save As when it has no file yet) and No drops the changes; either way the
- * caller goes on. Cancel stops the caller.
+ * Yes saves it (through Save As when it has no file yet) and the caller goes on once it is saved;
+ * No drops the changes and the caller goes on. Cancel stops the caller.
  */
 using LorlaLia.Dialog.Interfaces;
 using LorlaLia.Domain.Job.Interfaces;
@@ -33,7 +33,7 @@ namespace LorlaLia.Jobs
                 () =>
                 {
                     _saveJob.Save();
-                    canContinue = true;
+                    canContinue = !_jobFile.JobFileInStateThatNeedsToBeSaved;
                 },
                 () => canContinue = true);
             return canContinue;
