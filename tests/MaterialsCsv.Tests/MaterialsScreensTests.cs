@@ -98,6 +98,31 @@ namespace MaterialsCsv.Tests
             Assert.Equal(1200, sheet.SubSheets.Single().Length);
         }
 
+        /// <summary>
+        /// A report tag holding a comma or a double quote comes back whole when the material is
+        /// saved and opened again, in the sheet and the edging editor alike.
+        /// </summary>
+        [Fact]
+        public void Editors_keep_a_report_tag_holding_a_comma_or_a_quote_across_save_and_reopen()
+        {
+            var tags = new[] { "Doors, left", "18\" deep" };
+            var sheet = _program.SheetMaterialFactory.Create();
+            sheet.Name = "Birch";
+            var sheetEditor = _program.SheetMaterialViewModelFactory.Create(sheet);
+            foreach (var tag in tags) sheetEditor.ReportTags.Add(tag);
+            sheetEditor.SaveCommand.Execute(null);
+            Assert.Equal(tags, _program.SheetMaterialViewModelFactory.Create(sheet).ReportTags);
+
+            var edging = _program.EdgingMaterialFactory.Create();
+            edging.Name = "Oak";
+            Func<EdgingMaterialViewModel> edgingEditor = () => new EdgingMaterialViewModel(edging, _program.Environment.Object, null,
+                _program.EdgingMaterials, _program.Dialog.Object, _program.Tax, new MeasurementMatcher(), null, null, _program.Localization);
+            var editor = edgingEditor();
+            foreach (var tag in tags) editor.ReportTags.Add(tag);
+            editor.SaveCommand.Execute(null);
+            Assert.Equal(tags, edgingEditor().ReportTags);
+        }
+
         [Fact]
         public void Hardware_editor_refuses_a_taken_name_and_otherwise_confirms()
         {
