@@ -225,7 +225,7 @@ namespace LorlaLia.Materials.Csv
                 // Trim removes only leading and trailing double-quote characters, so stored tags
                 // such as "kitchen" in double quotes are written as kitchen inside the configured
                 // quote.
-                materialBuilder.Append(string.Format("{0}{1}{0}{2}{3}{0}{2}", quote, sheetMaterial.ReportTags.Trim('\"') , delimeter, quoteChar ));
+                materialBuilder.Append(string.Format("{0}{1}{0}{2}", quote, sheetMaterial.ReportTags.Trim('\"') , delimeter));
 
                 // The per-unit-length charge is written as it is, with no choice by measurement
                 // type, unlike the cost and price columns that follow.
