@@ -105,15 +105,15 @@ namespace LorlaLia.Materials
                 // Saves only after Import completes without throwing.
                 this.hardwareMaterialRepository.SaveMaterials(this.hardwareMaterials);
             }
-            catch
+            catch (Exception ex)
             {
                 // The catch takes any exception, so a failure in the dialog step or in saving is
                 // also shown as an invalid file format.
                 this.notificationDialog.ShowError(Resources.FileSelectedNotValidFormat);
 
-                // The original exception is dropped here, and the log receives a new exception
-                // with a fixed message.
-                this.exceptionHandler.HandleWithLogging(new Exception("Error importing material file"));
+                // The caught exception is kept as the inner exception of the logged one, under
+                // this fixed message.
+                this.exceptionHandler.HandleWithLogging(new Exception("Error importing material file", ex));
             }
         }
 
