@@ -91,13 +91,13 @@ namespace LorlaLia.Materials
                 materialImporter.Import(materialsSource);
                 _sheetMaterialRepository.SaveMaterials(_sheetMaterials);
             }
-            catch 
+            catch (System.Exception ex)
             {
                 // Any exception from opening the file, reading headers or mapping columns ends
                 // here. The user sees the FileSelectedNotValidFormat message, and the log gets a
-                // fixed message rather than the original exception.
+                // fixed message with the original exception inside it.
                 notificationDialog.ShowError(Resources.FileSelectedNotValidFormat);
-                exceptionHandler.HandleWithLogging(new System.Exception("Could not import Sheet Materials from Csv"));
+                exceptionHandler.HandleWithLogging(new System.Exception("Could not import Sheet Materials from Csv", ex));
             }
         }
 
