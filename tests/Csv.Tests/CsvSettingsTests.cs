@@ -37,11 +37,12 @@ namespace Csv.Tests
         }
 
         /// <summary>
-        /// Selecting writes the choices back and fills a blank separator, then checks the quote
-        /// against the separator, whose message stops the selection at the hidden table.
+        /// Selecting checks the quote against the separator before anything is written back, and
+        /// the check's message stops the selection at the hidden table, so the settings keep the
+        /// filled-in separator.
         /// </summary>
         [Fact]
-        public void The_export_dialog_writes_its_choices_then_stops_at_the_hidden_qualifier_message()
+        public void The_export_dialog_stops_at_the_hidden_qualifier_message_before_writing_its_choices()
         {
             _settings.Object.ExportDelimeterChar = " ";
             _settings.Object.QuoteChar = "\"";
@@ -52,7 +53,7 @@ namespace Csv.Tests
             var stop = Assert.Throws<TypeInitializationException>(() => viewModel.SelectCommand.Execute(null));
 
             Assert.Equal("Embedded.EncodedStringTable", stop.TypeName);
-            Assert.Equal("|", _settings.Object.ExportDelimeterChar);
+            Assert.Equal(CultureInfo.CurrentCulture.TextInfo.ListSeparator, _settings.Object.ExportDelimeterChar);
             Assert.False(viewModel.DialogResult);
         }
 
