@@ -16,6 +16,7 @@ using LorlaLia.Domain.Materials.Interfaces;
 using LorlaLia.Domain.Optimizer.Interfaces;
 using LorlaLia.EventAggregation;
 using LorlaLia.Infrastructure.Interfaces;
+using LorlaLia.Infrastructure.Interfaces.Csv;
 using LorlaLia.InputItems.Interfaces;
 using LorlaLia.Interfaces;
 using LorlaLia.Interfaces.Jobs;
@@ -198,6 +199,24 @@ namespace App.Tests
         public void ImportInputItems_StopsAtTheHiddenFileTypesOfItsOpenDialog()
         {
             Assert.Equal("Embedded.EncodedStringTable", HiddenTable(() => Resolve<LorlaLia.Interfaces.Import.IImportInputItemsCsvDialog>().AskQuestion().Execute()));
+        }
+
+        // The same import parses the file as the program joins its splitters: quoted cells lose
+        // their closing quote also where a number is left, and with consecutive delimiters as one
+        // the runs of tabs in a tab-delimited file collapse.
+        [Fact]
+        public void ImportInputItems_SplitsQuotedNumbersAndCollapsesTabRuns()
+        {
+            var csv = Resolve<ISettingsCsv>();
+            csv.QuoteChar = "\"";
+            csv.UseDelimeterOther = csv.UseDelimeterSemicolon = csv.UseDelimeterSpace = csv.UseRegionalDelimeter = false;
+            csv.UseDelimeterComma = true;
+            csv.CsvImportCsvImportExcludeFirstRow = false;
+            Assert.Equal(new[] { "Door", "600", "400" }, Resolve<ICellSplitterCsvFactory>().Create().Split("\"Door\",\"600\",\"400\""));
+
+            csv.UseDelimeterComma = false;
+            csv.UseDelimeterTab = csv.TreatDelimeterConsecutiveAsOne = true;
+            Assert.Equal(new[] { "Door\t600\t400" }, Resolve<IRowSplitterCsv>().Split("Door\t\t600\t400"));
         }
 
         private IProcessedJobResultsHolder OptimizeSixDoors()
