@@ -191,10 +191,10 @@ namespace LorlaLia.Domain.Materials
             }
             else
             {
-                // Only the first miss for a name gets a numbered placeholder UID, e.g. "0" for the
+                // A missing name gets its place in the list as placeholder UID, e.g. "0" for the
                 // first distinct missing name and "1" for the next. Repeat misses of a name
-                // already listed get an empty UID.
-                string missingString=string.Empty;
+                // already listed get the UID given the first time.
+                string missingString=missingMaterials.IndexOf(materialName.ToLower()).ToString();
                 // Missing names are recorded lowercased, so the list holds one entry per name
                 // regardless of case.
                 if (!missingMaterials.Contains(materialName.ToLower()))
