@@ -37,7 +37,7 @@ namespace LorlaLia.Domain.Library
         {
             if (name.Contains(@"("))
             {
-                nextName = name.Substring(0, name.LastIndexOf(@"("));
+                nextName = name.Substring(0, name.LastIndexOf(@"(")).TrimEnd();
             }
             return nextName;
         }
