@@ -227,6 +227,38 @@ namespace Materials.Tests
         }
 
         [Fact]
+        public void Copy_EditingASubSheetOfTheCopyLeavesTheOriginal()
+        {
+            var oak = SheetFactory().Create();
+            oak.SubSheets.Add(new SheetSizeFactory().Create(1200, 600, 0, 3));
+
+            SheetFactory().CopyExisting(oak).SubSheets.Single().SetLength(900);
+
+            Assert.Equal(1200, oak.SubSheets.Single().Length);
+        }
+
+        [Fact]
+        public void GenerateUniqueName_ATakenNameWithABraceGetsANumber()
+        {
+            var hardware = Hardware();
+            hardware.Add(new HardwareMaterial { UID = "1", Name = "Hinge {A}" });
+
+            Assert.Equal("Hinge {A} (1)", new UniqueMaterialNameGenerator<IHardwareMaterial>().GenerateUniqueName("Hinge {A}", hardware));
+        }
+
+        [Fact]
+        public void MissingEdgingMaterial_AnUnknownNameKeepsItsPlaceholderUidWhenLookedUpAgain()
+        {
+            var edging = new EdgingMaterials(EdgingFactory());
+            var missing = new List<string>();
+
+            edging.GetMaterialByName("Oak Tape", missing);
+            edging.GetMaterialByName("Beech Tape", missing);
+
+            Assert.Equal("0", edging.GetMaterialByName("OAK TAPE", missing).UID);
+        }
+
+        [Fact]
         public void MissingSheetMaterial_UnknownUidsAndNames()
         {
             var sheets = Sheets();
