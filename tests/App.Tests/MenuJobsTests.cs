@@ -279,6 +279,21 @@ namespace App.Tests
             Assert.Equal(1, restored);
         }
 
+        // Job: Library > Delete: the file that the writer named for the item leaves the library folder.
+        [Fact]
+        public void LibraryItems_RemovingAnItemDeletesItsFile()
+        {
+            var library = Resolve<ILorlaLiaEnvironment>().ApplicationLibraryPath;
+            Directory.CreateDirectory(library);
+            var file = Path.Combine(library, "LibraryPromptShelf 1.5.xml");
+            File.WriteAllText(file, "<account />");
+            var shelf = new Fake<IDisplayItem>().On("Name", "Shelf 1.5").On("UID", "1").Object;
+
+            Resolve<ILibraryRepositoryWriter>().RemoveItems(new[] { new Fake<ILibraryItem>().On("DisplayItem", shelf).Object });
+
+            Assert.False(File.Exists(file));
+        }
+
         // Job: Manage > Customers. The manager the menu's factory makes lists the program's one
         // customer list; duplicating the selected customer names the copy from the customers
         // assembly's hidden string table, so it stops there and the list keeps one customer.
