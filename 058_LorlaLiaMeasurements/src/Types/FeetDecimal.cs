@@ -55,6 +55,13 @@ namespace LorlaLia.Measurements.Types
             // 3.3701.
             var inches3 = Math.Round(inches2, 4);
 
+            // A remainder that rounds to a full 12 inches carries into the feet.
+            if (inches3 >= 12)
+            {
+                wholeFeet += 1;
+                inches3 = 0;
+            }
+
             // N0 prints whole feet with no decimals but with the current culture's group
             // separators, so 1234 feet shows as 1,234 in English cultures. The inches use default
             // formatting.
