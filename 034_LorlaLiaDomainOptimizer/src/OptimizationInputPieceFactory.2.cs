@@ -50,7 +50,7 @@ namespace LorlaLia.Domain.Optimizer
 
         /// <summary>
         /// Builds a piece from a generated panel item. The sixth and seventh arguments here are
-        /// Priority then Quantity, while OptimizationPiecesFactory passes Quantity then 1 in the
+        /// Quantity then Priority, while OptimizationPiecesFactory passes Quantity then 1 in the
         /// same slots. canRotateOptions is not used; rotation comes from the item's CanRotate.
         /// </summary>
         public IOptimizationInputPiece Create(
@@ -67,8 +67,8 @@ namespace LorlaLia.Domain.Optimizer
                 generatedPanelItem.Width, 
                 generatedPanelItem.HeightBeforeEdging, 
                 generatedPanelItem.WidthBeforeEdging, 
-                generatedPanelItem.Priority, 
                 generatedPanelItem.Quantity, 
+                generatedPanelItem.Priority, 
                 generatedPanelItem.CanRotate, 
                 generatedPanelItem.Name, 
                 generatedPanelItem.EdgeLength1MaterialUid, 

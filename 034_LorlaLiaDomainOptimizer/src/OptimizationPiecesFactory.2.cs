@@ -38,7 +38,7 @@ namespace LorlaLia.Domain.Optimizer
             foreach (var generatedPiece in generatedPieces)
             {
                 // Arguments here are Quantity then 1 in the slots where the other factory passes
-                // Priority then Quantity. -1 is passed as the symbol index, as in the other
+                // Quantity then Priority. -1 is passed as the symbol index, as in the other
                 // factory.
                 var piece = new OptimizationInputPiece(
                     generatedPiece.UID, 
