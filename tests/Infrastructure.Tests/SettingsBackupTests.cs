@@ -64,10 +64,10 @@ namespace Infrastructure.Tests
         }
 
         [Fact]
-        public void MissingSettingsFolder_IsReportedByTheCheckerAndTheBackupOnlyTracksTheError()
+        public void MissingSettingsFolder_IsReportedByTheCheckerAndTheBackupTracksAndPassesOnTheError()
         {
             Assert.False(new SettingsFolderChecker().SettingsFolderExist());
-            new BackupSettings(_analytics.Object).BackupSettingsFolder("missing");
+            Assert.Throws<DirectoryNotFoundException>(() => new BackupSettings(_analytics.Object).BackupSettingsFolder("missing"));
 
             var tracked = _analytics.CallsTo("TrackException").Single();
             Assert.IsType<DirectoryNotFoundException>(tracked[0]);
