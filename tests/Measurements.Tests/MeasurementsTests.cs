@@ -73,6 +73,13 @@ namespace Measurements.Tests
         }
 
         [Fact]
+        public void InchesThatRoundToAWholeFoot_CarryIntoTheFeet()
+        {
+            Assert.Equal("001' 0\"", Write(11.999 * Inch, MeasurementTypes.FeetBase32));
+            Assert.Equal("1' 0\"", Write(11.99999 * Inch, MeasurementTypes.FeetDecimal));
+        }
+
+        [Fact]
         public void ZeroNegativeAndBlankText()
         {
             Assert.Equal("0\"", Write(0, MeasurementTypes.InchesBase32));
