@@ -265,6 +265,35 @@ namespace Settings.Tests
         }
 
         /// <summary>
+        /// The legacy CSV settings read the header flag from its own registry value, beside the
+        /// quote character.
+        /// </summary>
+        [Fact]
+        public void LegacyRegistryCsvSettings_AreImported()
+        {
+            const string keyName = @"Software\LorlaLia Settings.Tests Csv";
+            using (var key = Registry.CurrentUser.CreateSubKey(keyName))
+            {
+                try
+                {
+                    key.SetValue("QuoteChar", "'");
+                    key.SetValue("IncludeHeader", "True");
+                    _program.Environment.On("ApplicationRegistryPath", key);
+
+                    new SettingsCsvLoadRegistryRepository(_program.Environment.Object, new Fake<ILorlaLiaAnalytics>().Object)
+                        .LoadFromRegistry(_program.Csv);
+
+                    Assert.Equal("'", _program.Csv.QuoteChar);
+                    Assert.True(_program.Csv.IncludeHeader);
+                }
+                finally
+                {
+                    Registry.CurrentUser.DeleteSubKeyTree(keyName);
+                }
+            }
+        }
+
+        /// <summary>
         /// A stored value that does not convert falls back to the section's default, as a missing
         /// one does.
         /// </summary>
