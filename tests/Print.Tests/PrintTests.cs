@@ -106,6 +106,16 @@ namespace Print.Tests
             Assert.False(Directory.Exists(_reportsFolder));
         }
 
+        [Fact]
+        public void PrintBatch_OfReportsSharingATrackingName_TracksThatNameOnce_ThenStopsAtTheHiddenQuoteNameInTheFileWriter()
+        {
+            var reports = new[] { ReportType("Labels", "LabelReport", new TextReport("First"), 1), ReportType("Labels", "LabelReport", new TextReport("Second"), 1) };
+
+            AssertStopsAtHiddenText(() => _printCollectionCommand.Execute(reports));
+
+            Assert.Equal(new Dictionary<string, string> { { "LabelReport", "Report" } }, TrackedPrints().Single());
+        }
+
         /// <summary>
         /// The step after the file writer's sorting: the reports of a batch go into one PDF, each page
         /// with its report's footer unless the report's settings turn it off; once closed the factory
