@@ -79,7 +79,7 @@ namespace LorlaLia.InputItems.Plugins.Panel
 
         public string ImagePath
         {
-            get { return "pack://application:,,/Images/panel.png"; }
+            get { return "pack://application:,,,/Images/panel.png"; }
         }
 
         public char ShortCutKey
