@@ -50,10 +50,9 @@ namespace LorlaLia.InputItems.Plugins.Hardware
 
         private static bool IsDuplicate(IEnumerable<IMaterialTagWrapper> wrappers, HardwareInputItem item)
         {
-            // The tag and the UID are checked against the whole list separately, and they may
-            // match different wrappers. For example, with wrappers A/1 and B/2 already collected,
-            // an item with tag A and UID 2 is skipped.
-            return wrappers.Any(i => i.Tag == item.MaterialTag) && wrappers.Any(i => i.MaterialUID == item.MaterialUID);
+            // The tag and the UID must match the same wrapper. For example, with wrappers A/1 and
+            // B/2 already collected, an item with tag A and UID 2 is kept.
+            return wrappers.Any(i => i.Tag == item.MaterialTag && i.MaterialUID == item.MaterialUID);
         }
     }
 }
