@@ -38,7 +38,7 @@ namespace LorlaLia.InputItems.Plugins.Edging
             // LengthString.
             clipBoardText += _convertMeasurementToText.ConvertBaseMeasureToString(inputItem.Length) + TAB;
             clipBoardText += TAB;
-            clipBoardText += inputItem.Quantity + TAB;
+            clipBoardText += inputItem.Quantity.ToString() + TAB;
             clipBoardText += inputItem.Notes + TAB;
             clipBoardText += TAB;
             // The material is written by name, looked up from the item's UID in the edging
