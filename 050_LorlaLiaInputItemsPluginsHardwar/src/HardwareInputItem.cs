@@ -327,12 +327,9 @@ namespace LorlaLia.InputItems.Plugins.Hardware
         public void RemoveReportTag(string reportTag)
         {
             var tag = reportTag;
-            // The forms that include a separator are removed before the bare tag, so no stray
-            // separator is left. Removing "B" from "A : B : C" matches " : B" and yields "A : C";
-            // removing "A" from "A : B" matches "A : " and yields "B".
-            ReportTags = ReportTags.Replace(" : " + tag, "");
-            ReportTags = ReportTags.Replace("" + tag + " : ", "");
-            ReportTags = ReportTags.Replace(tag, "");
+            // Only whole tags equal to the given tag are removed. For example, removing "B" from
+            // "A : B : C" yields "A : C", and removing "A" from "A : B" yields "B".
+            ReportTags = string.Join(" : ", Array.FindAll(ReportTags.Split(new[] { " : " }, StringSplitOptions.None), t => t != tag));
         }
 
         public object Clone()
