@@ -236,6 +236,38 @@ namespace InputItemPlugins.Tests
         }
 
         [Fact]
+        public void AClonedHardwareItem_IsValidatedAndExportedAsItself()
+        {
+            var hinge = _bench.HardwareItem("Hinge", 4, _bench.Hinge.UID);
+            var clone = (HardwareInputItem)hinge.Clone();
+            clone.Quantity = 0;
+            clone.Validate();
+            hinge.Validate();
+
+            Assert.Equal(new object[] { false, true }, new object[] { clone.IsValid, hinge.IsValid });
+            Assert.Equal(new[] { "0", "4" }, new[] { clone, hinge }.Select(i => i.CreateExportItems(1, 0).Single().ElementAt(4)));
+        }
+
+        /// <summary>
+        /// The mass change offers each tag once per material, and a report tag is removed whole.
+        /// </summary>
+        [Fact]
+        public void HardwareTags_AreEachPairOfTagAndMaterial_AndAReportTagIsRemovedWhole()
+        {
+            var items = new[] { _bench.HardwareItem("Hinge", 4, _bench.Hinge.UID), _bench.HardwareItem("Knob", 2, "knob"), _bench.HardwareItem("Pull", 2, "knob") };
+            items[0].MaterialTag = items[2].MaterialTag = "door";
+            items[1].MaterialTag = "drawer";
+
+            var tags = _bench.Plugin(HardwareKey).TagParser.Parse(items);
+            Assert.Equal(new[] { "door " + _bench.Hinge.UID, "drawer knob", "door knob" }, tags.Select(t => t.Tag + " " + t.MaterialUID));
+
+            foreach (var tag in new[] { "door", "doors", "shelf" })
+                items[0].AddReportTag(tag);
+            items[0].RemoveReportTag("door");
+            Assert.Equal("doors : shelf", items[0].ReportTags);
+        }
+
+        [Fact]
         public void AGroupWithAZeroOrNegativeQuantity_FailsItsCheck_ButAnEmptyGroupIsValid()
         {
             var group = _bench.Group("Carcass");
