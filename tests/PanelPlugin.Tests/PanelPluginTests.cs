@@ -206,5 +206,23 @@ namespace PanelPlugin.Tests
                 Assert.False(panel.IsValid);
             }
         }
+
+        /// <summary>
+        /// The mass change offers each tag once per material: a tag used on another material, and a
+        /// material under another tag, are offered too.
+        /// </summary>
+        [Fact]
+        public void APanelsMaterialTags_AreEachPairOfTagAndMaterial()
+        {
+            var panel = _bench.Panel("Door", 720, 500);
+            panel.MaterialTag = "front";
+            panel.EdgeWidth1MaterialUID = panel.EdgeWidth2MaterialUID = _bench.White.UID;
+            panel.EdgingWidth1Tag = "edge";
+            panel.EdgingWidth2Tag = "front";
+
+            var tags = _bench.Plugin.TagParser.Parse(new[] { panel });
+
+            Assert.Equal(new[] { "front oak", "edge " + _bench.White.UID, "front " + _bench.White.UID }, tags.Select(t => t.Tag + " " + t.MaterialUID));
+        }
     }
 }
