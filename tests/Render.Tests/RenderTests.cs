@@ -190,8 +190,8 @@ namespace Render.Tests
             Assert.Contains("9991000000|PROPERTY|SPT_WIDTH|1220", lines);
             Assert.Contains("9991000000|PROPERTY|SPT_MATERIAL|Oak 18|NULL", lines);
             Assert.Equal(2, lines.Count(l => l == "9991000084|FUNCTION_LINE_CUT"));
-            Assert.Equal(new[] { "802", "0" }, Properties(lines, "MARK_X"));
-            Assert.Equal(new[] { "0", "602" }, Properties(lines, "MARK_Y"));
+            Assert.Equal(new[] { "0", "602" }, Properties(lines, "MARK_X"));
+            Assert.Equal(new[] { "802", "0" }, Properties(lines, "MARK_Y"));
             Assert.Equal(new[] { "1220", "602" }, Properties(lines, "END_X"));
             Assert.Equal("9991000036|SUBROUTINES|CUT_PARTS_NO_MLI", lines.Last());
         }
