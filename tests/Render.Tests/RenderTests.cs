@@ -217,6 +217,20 @@ namespace Render.Tests
             Assert.Equal(new[] { "#9 2", "0 800", "1 600", "2 400" }, lines.Skip(lines.Length - 4));
         }
 
+        [Fact]
+        public void Ardis_AThirdLevelCutWritesItsXOffset_AndTheCutThatMeetsItGoesOneLevelDeeper()
+        {
+            var sheet = Sheet(new IOptimizedPanel[0], Rip, CrossCut, LeftSplit, new Cut(300, 0, 300, 400, 4), new Cut(0, 200, 300, 200, 4));
+            var document = new ArdisDocument(new Fake<IMaterials<ISheetMaterial>>().Object, sheet, _environment.Object);
+
+            CreateRender(new ArdisBaseRenderer(document, 0, 0, 1, sheet.Position.Width)).Draw(sheet, _general.Object, _dashPatterns);
+            var file = Path.Combine(_directory, "sheet.ardis");
+            Assert.True(document.Save(file));
+
+            var lines = File.ReadAllLines(file);
+            Assert.Equal(new[] { "2 400", "3 300", "4 200" }, lines.Skip(lines.Length - 3));
+        }
+
         /// <summary>
         /// The PDF and screen renderers read the WPF colours they are given, so the layout is followed
         /// here up to the base renderer: what it is asked to draw, in order.
