@@ -130,10 +130,10 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Dxf
             var xe = Math.Round(endNormalized.X);
             var ye = Math.Round(endNormalized.Y);
 
-            // Each coordinate goes through the measurement text format and back, then is narrowed
-            // to float for the netDxf vector; Z is always 0.
-            var line = new Line(new Vector3((float) RoundToCorrectNumberOfDecimalPoints(xs), (float)RoundToCorrectNumberOfDecimalPoints(ys), 0),
-                                new Vector3((float) RoundToCorrectNumberOfDecimalPoints(xe), (float)RoundToCorrectNumberOfDecimalPoints(ye), 0))
+            // Each coordinate goes through the measurement text format and back, then goes to the
+            // netDxf vector at full double precision; Z is always 0.
+            var line = new Line(new Vector3(RoundToCorrectNumberOfDecimalPoints(xs), RoundToCorrectNumberOfDecimalPoints(ys), 0),
+                                new Vector3(RoundToCorrectNumberOfDecimalPoints(xe), RoundToCorrectNumberOfDecimalPoints(ye), 0))
             {
                 Layer = layer
             };
