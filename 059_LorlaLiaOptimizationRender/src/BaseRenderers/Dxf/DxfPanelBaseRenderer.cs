@@ -169,8 +169,8 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Dxf
 
             // The line keeps the caller's layer, so layer-based filtering in the DXF follows the
             // caller's choice.
-            var line = new Line(new Vector3((float) ChangeUnitOfMeasure(startX), (float) ChangeUnitOfMeasure(startY), 0),
-                new Vector3((float) ChangeUnitOfMeasure(endX), (float) ChangeUnitOfMeasure(endY), 0))
+            var line = new Line(new Vector3(ChangeUnitOfMeasure(startX), ChangeUnitOfMeasure(startY), 0),
+                new Vector3(ChangeUnitOfMeasure(endX), ChangeUnitOfMeasure(endY), 0))
             {
                 Layer = layer
             };
