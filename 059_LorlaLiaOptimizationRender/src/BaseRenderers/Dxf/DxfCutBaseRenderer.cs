@@ -142,12 +142,12 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Dxf
 
         public void DrawCircle(float x, float y, float z, float radius, ISheetSize sheetSize, IRenderLine renderLine, Layer layer)
         {
-            // Only the centre is normalized; z and radius reach the circle unchanged and are not
-            // rounded the way line ends are.
+            // Only the centre is normalized; centre and radius are converted to the settings
+            // measurement like line ends but not rounded the way they are, and z is unchanged.
             var p = _normalizePointForRendering.Normalize(new RenderPoint(x, y), new RenderPoint(0, 0),
                                                           _optimizationRenderSettings);
 
-            var dxfArc = new Circle(new Vector3(p.X, p.Y, z), radius) {Layer = layer};
+            var dxfArc = new Circle(new Vector3(RoundToCorrectNumberOfDecimalPoints(p.X), RoundToCorrectNumberOfDecimalPoints(p.Y), z), RoundToCorrectNumberOfDecimalPoints(radius)) {Layer = layer};
             _dxfDocument.AddEntity(dxfArc);
         }
 
