@@ -179,10 +179,10 @@ namespace LorlaLia.OptimizationRender
 		}
 
 		/// <summary>
-		/// Horizontal room is half the scaled width minus half the piece label's width and both
-		/// thicknesses, and it must hold half the width text. Vertical room is half the scaled
-		/// height minus the scaled edging, and it must hold the height text's height. Both Min
-		/// arguments are the same expression.
+		/// The side label runs upright, so horizontal room, half the scaled width minus half the
+		/// piece label's width and both thicknesses, must hold the height text's height, and
+		/// vertical room, half the scaled height minus the scaled edging, must hold half that text's
+		/// width. Both Min arguments are the same expression.
 		/// </summary>
 		private bool pieceLabelSideCanFit(IOptimizedPanel panel, double horizontalSideLineThickness, double verticalLineThickness, double edgingLineThickness, IOptimizationRenderSettingsGeneral optimizationRenderSettingsGeneral, string pieceLabel)
 		{
@@ -198,10 +198,10 @@ namespace LorlaLia.OptimizationRender
 			var freeSpaceSides = System.Math.Min(panelHeight/2 - scaledEdgingThickness*1, panelHeight/2 - scaledEdgingThickness*1);
 			var pieceDimensionLabelHeight = _convertMeasurementToText.ConvertBaseMeasureToString(panel.Position.Height);
 			var heightPieceDimensionLabel = _renderer.GetTextHeight(pieceDimensionLabelHeight, optimizationRenderSettingsGeneral.FontSizeLabelPieceDimensionSide);
-			var pieceDimensionLabelWidth = _convertMeasurementToText.ConvertBaseMeasureToString(panel.Position.Width);
+			var pieceDimensionLabelWidth = _convertMeasurementToText.ConvertBaseMeasureToString(panel.Position.Height);
 			var widthPieceDimensionLabel = (_renderer.GetTextWidth(pieceDimensionLabelWidth, optimizationRenderSettingsGeneral.FontSizeLabelPieceDimensionSide))/2;
 
-			return freeSpaceSides >= heightPieceDimensionLabel && freeSpaceSide >= widthPieceDimensionLabel;
+			return freeSpaceSides >= widthPieceDimensionLabel && freeSpaceSide >= heightPieceDimensionLabel;
 		}
 	}
 }
