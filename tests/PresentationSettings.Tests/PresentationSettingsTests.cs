@@ -141,6 +141,21 @@ namespace PresentationSettings.Tests
         }
 
         /// <summary>
+        /// A label flag changed alone in the line dialog is stored on confirm, with a change notice.
+        /// </summary>
+        [Fact]
+        public void LineDialog_StoresAPrintLabelFlagChangedAlone()
+        {
+            var stored = _settings.OptimizationRender;
+            var line = LineDialog();
+            line.DrawingPrintDisplayLabelPiece = !stored.DrawingPrintDisplayLabelPiece;
+            line.SelectCommand.Execute(null);
+
+            Assert.Equal(line.DrawingPrintDisplayLabelPiece, stored.DrawingPrintDisplayLabelPiece);
+            Assert.Single(_changed.CallsTo("Notify"));
+        }
+
+        /// <summary>
         /// The font dialog shows one size and one colour for a sheet's or a piece's dimensions; on
         /// confirm each is stored for both the top and the side dimension.
         /// </summary>
