@@ -109,9 +109,8 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Dxf
 
             
 
-            // The coordinates are narrowed to float after unit conversion, so very large values
-            // lose precision.
-            var line1 = new Line(new netDxf.Vector3((float) DimensionScale(startX), (float) DimensionScale(startY), 0), new netDxf.Vector3((float) DimensionScale(endX), (float) DimensionScale(endY), 0));
+            // The coordinates keep full double precision after unit conversion.
+            var line1 = new Line(new netDxf.Vector3(DimensionScale(startX), DimensionScale(startY), 0), new netDxf.Vector3(DimensionScale(endX), DimensionScale(endY), 0));
             line1.Layer = layer;
             
             document_.AddEntity(line1);
