@@ -118,9 +118,8 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Dxf
 
         public void DrawCircle(float x, float y, float z, float radius, ISheetSize sheetSize, IRenderLine renderLine, Layer layer)
         {
-            // The circle is written in raw input units, with no DimensionScale unit conversion,
-            // unlike lines and rectangles.
-            var circle = new Circle(new netDxf.Vector3(x, y, z), radius);
+            // Centre and radius get the DimensionScale unit conversion, like lines and rectangles.
+            var circle = new Circle(new netDxf.Vector3(DimensionScale(x), DimensionScale(y), z), DimensionScale(radius));
             circle.Layer = layer;
             
             document_.AddEntity(circle);
