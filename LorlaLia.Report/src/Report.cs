@@ -31,12 +31,8 @@ namespace LorlaLia.Report
 			_headerBuilder = headerBuilder;
 			_footerBuilder = footerBuilder;
 			Settings = new ReportSettings();
-			IReportSettings settings = Settings;
-			bool startOnNewPage = true;
-			settings.StartOnNewPage = startOnNewPage;
-			IReportSettings settings2 = Settings;
-			bool showFooter = true;
-			settings2.ShowFooter = showFooter;
+			Settings.StartOnNewPage = true;
+			Settings.ShowFooter = true;
 			Settings.Orientation = PageOrientation.Portrait;
 			Settings.Margin = pageMarginFactory.Create();
 			Settings.PageSize = pageSizeFactory.CreateA4();
@@ -47,12 +43,12 @@ namespace LorlaLia.Report
 		{
 			// The page size must be set before the orientation is checked, because SetOrientation
 			// rotates the document's current page size.
-			bool flag = document.SetPageSize(Settings.PageSize.Size);
+			document.SetPageSize(Settings.PageSize.Size);
 			SetOrientation(document);
 			SetMargins(document);
 			// The document opens only on the first report, after its size and margins are set, so
 			// the first page uses them.
-			PrintPageSettings(document, IsNewDocument(document));
+			OpenIfNew(document, IsNewDocument(document));
 			Header = _headerBuilder.Build(document, writer);
 			Footer = _footerBuilder.Build(document, writer);
 			// A report that is not first shares the previous page unless StartOnNewPage is set.
@@ -82,9 +78,9 @@ namespace LorlaLia.Report
 			return !document.IsOpen();
 		}
 
-		private static void PrintPageSettings(Document document, bool sessionIsOpen)
+		private static void OpenIfNew(Document document, bool isNewDocument)
 		{
-			if (sessionIsOpen)
+			if (isNewDocument)
 			{
 				document.Open();
 			}
@@ -103,7 +99,7 @@ namespace LorlaLia.Report
 			{
 				// The table is drawn directly at the top margin, outside the normal flow of the
 				// document.
-				float num = Header.Table.WriteSelectedRows(0, -1, document.LeftMargin, document.PageSize.Height - document.TopMargin, writer.DirectContent);
+				Header.Table.WriteSelectedRows(0, -1, document.LeftMargin, document.PageSize.Height - document.TopMargin, writer.DirectContent);
 			}
 		}
 
@@ -111,7 +107,7 @@ namespace LorlaLia.Report
 		{
 			if (Footer.Table != null)
 			{
-				float num = Footer.Table.WriteSelectedRows(0, -1, document.LeftMargin, document.BottomMargin, writer.DirectContent);
+				Footer.Table.WriteSelectedRows(0, -1, document.LeftMargin, document.BottomMargin, writer.DirectContent);
 			}
 		}
 
@@ -123,10 +119,10 @@ namespace LorlaLia.Report
 		public string TrimTextToFit(ref string text, BaseFont font, float fontSize, float width, bool recursiveCall)
 		{
 			text = (text ?? "");
-			float widthPoint = font.GetWidthPoint(text, fontSize);
-			float widthPoint2 = font.GetWidthPoint(LorlaLia.Languages.StringConstants.Ellipsis, fontSize);
-			float num = recursiveCall ? (widthPoint + widthPoint2) : widthPoint;
-			if (num > width && text.Length > 1)
+			float textWidth = font.GetWidthPoint(text, fontSize);
+			float ellipsisWidth = font.GetWidthPoint(LorlaLia.Languages.StringConstants.Ellipsis, fontSize);
+			float requiredWidth = recursiveCall ? (textWidth + ellipsisWidth) : textWidth;
+			if (requiredWidth > width && text.Length > 1)
 			{
 				text = text.Substring(0, text.Length - 2);
 				TrimTextToFit(ref text, font, fontSize, width, recursiveCall: true);
