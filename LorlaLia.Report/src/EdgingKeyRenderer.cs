@@ -30,23 +30,24 @@ namespace LorlaLia.Report
         }
 
         /// <summary>
-        /// On return, x holds the vertical offset past the last legend row plus 20, and y the
-        /// legend's left edge. Despite the names, x is vertical and y horizontal.
+        /// On return, verticalOffset holds the vertical offset past the last legend row plus 20, and
+        /// legendLeft the legend's left edge.
         /// </summary>
-        public void DrawEdgingKey(PdfContentByte pdfContentByte,BaseFont cf,Document document,out float x,out float y)
+        public void DrawEdgingKey(PdfContentByte pdfContentByte,BaseFont baseFont,Document document,out float verticalOffset,out float legendLeft)
         {
-            x = 20f; y = document.LeftMargin;
+            verticalOffset = 20f; legendLeft = document.LeftMargin;
 
             if (rightToLeftText.RunDirection == PdfWriter.RUN_DIRECTION_RTL)
             {
                 // For right-to-left runs the 128-point-wide legend is placed against the right
                 // margin instead of the left.
-                y = document.PageSize.Width - document.RightMargin - 128f;
+                legendLeft = document.PageSize.Width - document.RightMargin - 128f;
             }
 
             pdfContentByte.SetColorFill(new BaseColor(0,0,0,255));
 
-            // With no dash patterns nothing is drawn, and x and y keep their starting values.
+            // With no dash patterns nothing is drawn, and verticalOffset and legendLeft keep their
+            // starting values.
             if (edgingDashPatterns.Any())
             {
                 foreach (var usedEdgingMaterial in   processedJobResultsHolder.UsedMaterials.UsedEdgingMaterials)
@@ -56,15 +57,15 @@ namespace LorlaLia.Report
                     // and 2.
                     var resultSize = (Array.ConvertAll(dashArray.ToArray(), c => (Single)(c * 0.5)));
 
-                    DrawText(pdfContentByte, y + 5f, 35f + x + footer.Height, cf, usedEdgingMaterial.Name);
+                    DrawText(pdfContentByte, legendLeft + 5f, 35f + verticalOffset + footer.Height, baseFont, usedEdgingMaterial.Name);
 
                     pdfContentByte.SetLineWidth(0.75f);
                     pdfContentByte.SetLineDash(resultSize, 0);
                     pdfContentByte.SetColorStroke(BaseColor.Black);
 
                     // The sample line sits 5 points below the material name's baseline.
-                    pdfContentByte.MoveTo(y + 5f, 30f + x + (float)footer.Height);
-                    pdfContentByte.LineTo(y + 120f, 30f + x + (float)footer.Height);
+                    pdfContentByte.MoveTo(legendLeft + 5f, 30f + verticalOffset + footer.Height);
+                    pdfContentByte.LineTo(legendLeft + 120f, 30f + verticalOffset + footer.Height);
                     pdfContentByte.Stroke();
 
                     // Resets the dash to solid so later strokes on the same content byte are not
@@ -72,16 +73,16 @@ namespace LorlaLia.Report
                     pdfContentByte.SetLineDash(0);
                     pdfContentByte.SetColorStroke(BaseColor.Black);
                     // Each material takes a 15-point row.
-                    x = x + 15f;
+                    verticalOffset = verticalOffset + 15f;
                 }
 
-                DrawText(pdfContentByte, y + 40f, 35f + x + footer.Height, cf,LorlaLia.Languages.Properties.Resources.EdgingLegend );
+                DrawText(pdfContentByte, legendLeft + 40f, 35f + verticalOffset + footer.Height, baseFont,LorlaLia.Languages.Properties.Resources.EdgingLegend );
                 pdfContentByte.SetLineWidth(0.75f);
                 // Rule drawn 10 points above the title baseline, spanning the full legend width.
-                pdfContentByte.MoveTo(y, 35f + x + 10f + (float)footer.Height);
-                pdfContentByte.LineTo(y + 128f, 35f + x + 10f + (float)footer.Height);
+                pdfContentByte.MoveTo(legendLeft, 35f + verticalOffset + 10f + footer.Height);
+                pdfContentByte.LineTo(legendLeft + 128f, 35f + verticalOffset + 10f + footer.Height);
                 pdfContentByte.Stroke();
-                x = x + 20f;
+                verticalOffset = verticalOffset + 20f;
             }
         }
 
