@@ -390,9 +390,9 @@ namespace LorlaLia.Reports.InvoiceReport
 
             // Blocks are added to the document in reading order: header block, the table of lines,
             // then the footer section and the terms; reordering these calls reorders the printed page.
-            var tableSucceeded = document.Add(AddHeaderBlock(headerFont, bodyFont));
+            document.Add(AddHeaderBlock(headerFont, bodyFont));
 
-            var instructionsTableSucceeded = document.Add(AddInstructionsBlock(headerFont, footerHugeFont));
+            document.Add(AddInstructionsBlock(headerFont, footerHugeFont));
 
             // The fonts are passed out of order: footerFont (5pt bold) arrives as AddMainTable's
             // headerFont and headerFont (10pt) as its bodyFont, so the data table is built with

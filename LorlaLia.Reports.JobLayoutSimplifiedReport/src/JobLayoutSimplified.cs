@@ -203,14 +203,14 @@ namespace LorlaLia.Reports.JobLayoutSimplifiedReport
             // then adds nothing.
             if (_processedJobResultsHolder.UniqueOptimizedSheets.Any() == false)
             {
-                _ = document.Add(_noDataTableBuilder.Build());
+                document.Add(_noDataTableBuilder.Build());
             }
 
             // Per sheet, the table is added through the document flow first, then the drawing is
             // written to the direct content of the same page.
             foreach (IUniqueOptimizedSheet lUniqueSheet in _processedJobResultsHolder.UniqueOptimizedSheets)
             {
-                bool lSuccess = document.Add(CreatePdfTableForRenderedLayout(lArial10R, lArial10B, lUniqueSheet));
+                document.Add(CreatePdfTableForRenderedLayout(lArial10R, lArial10B, lUniqueSheet));
                 SetUniqueSheetRenderingOptionsAndRender(writer, lUniqueSheet);
 
                 // NewPage is skipped after the last sheet so the report does not end with a blank

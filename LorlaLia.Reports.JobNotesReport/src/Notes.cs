@@ -192,8 +192,8 @@ namespace LorlaLia.Reports.JobNotesReport
             var font = new Font(arial, 8);
             var fontHeader = new Font(arial, 14, Font.BOLD);
 
-            var temp = document.Add(CreateInfoBlockTable(font, fontHeader));
-            temp = document.Add(CreateNotesTable(font));
+            document.Add(CreateInfoBlockTable(font, fontHeader));
+            document.Add(CreateNotesTable(font));
         }
 
 

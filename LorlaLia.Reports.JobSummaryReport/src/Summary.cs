@@ -205,10 +205,10 @@ namespace LorlaLia.Reports.JobSummaryReport
 
             // The permutation title table goes on the page before the specifications table, and
             // add order is page order. The returned flags are not checked.
-            bool b1 = document.Add(HeadPermutationMatricesTable(titleFont, subTitleFont));
+            document.Add(HeadPermutationMatricesTable(titleFont, subTitleFont));
             // Arguments map by position: headerFont becomes the category symbol font and boldFont
             // becomes the type name font. Dimension values use the 14-point titleFont.
-            bool b2 = document.Add(ElectrodeSpecificationsTable(titleFont, headerFont, boldFont, electrodesBasicData));
+            document.Add(ElectrodeSpecificationsTable(titleFont, headerFont, boldFont, electrodesBasicData));
         }
 
         /// <summary>

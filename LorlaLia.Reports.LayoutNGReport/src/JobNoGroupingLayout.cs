@@ -312,7 +312,7 @@ namespace LorlaLia.Reports.LayoutNGReport
             // nothing.
             if (_processedJobResultsHolder.UniqueOptimizedSheets.Any() ? false : true)
             {
-                var addJob = document.Add(_noDataTableBuilder.Build());
+                document.Add(_noDataTableBuilder.Build());
             }
             foreach (IUniqueOptimizedSheet optimizedSheet in _processedJobResultsHolder.UniqueOptimizedSheets.SortedOptimizedSheets)
             {
@@ -424,7 +424,7 @@ namespace LorlaLia.Reports.LayoutNGReport
             var instance = Image.GetInstance(url);
             instance.ScalePercent(EmbeddedLayoutData.ReadSingle(796), EmbeddedLayoutData.ReadSingle(800));
             instance.SetAbsolutePosition(labelGroupingWidth + EmbeddedLayoutData.ReadSingle(804), EmbeddedLayoutData.ReadSingle(808) + labelGroupingHeight + Footer.Height);
-            bool bRtn = document.Add(instance);
+            document.Add(instance);
 
             linePdfContentByte.BeginText();
             linePdfContentByte.SetFontAndSize(bf1, EmbeddedLayoutData.ReadSingle(812));

@@ -327,12 +327,12 @@ namespace LorlaLia.Reports.JobLayoutReport2
             // has content. The loop below then runs zero times.
             if (_processedJobResultsHolder.UniqueOptimizedSheets.Any() == false)
             {
-                bool added = document.Add(_noDataTableBuilder.Build());
+                document.Add(_noDataTableBuilder.Build());
             }
 
             foreach (var uniqueOptimizedSheet in _processedJobResultsHolder.UniqueOptimizedSheets.SortedOptimizedSheets)
             {
-                bool added2 = document.Add(GetJobTable(regularFont, boldFont, titleFont, uniqueOptimizedSheet));
+                document.Add(GetJobTable(regularFont, boldFont, titleFont, uniqueOptimizedSheet));
                 AddUniqueOptimizedSheetToPdf(writer, document, uniqueOptimizedSheet);
                 // A page break goes between sheets but not after the last one, so no blank
                 // trailing page is produced. The check compares references, so a sheet listed
@@ -451,7 +451,7 @@ namespace LorlaLia.Reports.JobLayoutReport2
             Image imageEye = Image.GetInstance(imageUri);
             imageEye.ScaleAbsolute(12f, 12f);
             imageEye.SetAbsolutePosition(horizontalPosition + 0f, 0f + verticalOffset + Footer.Height);
-            bool added = document.Add(imageEye);
+            document.Add(imageEye);
 
             contentByteOverCanvas.BeginText();
             contentByteOverCanvas.SetFontAndSize(baseFont, 9);
