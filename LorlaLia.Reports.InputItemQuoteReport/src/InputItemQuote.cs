@@ -630,7 +630,7 @@ namespace
                 summarizedResults,
                 document);
             // If there is no table the footer height is treated as 0.
-            result.Height = result.Table == null ? 0 : (float)(result.Table.TotalHeight);
+            result.Height = result.Table == null ? 0 : result.Table.TotalHeight;
             return result;
         }
 

@@ -107,7 +107,7 @@ namespace LorlaLia.Reports.JobLayoutSimplifiedReport
          // The occurrence count is boxed before string.Format, so it prints with its default
          // ToString form in the larger header font.
          var layoutValuePhrase =
-            _phraseFactory.Create( string.Format( "{0}", (object)currentLayout.Occurances ), headerFont );
+            _phraseFactory.Create( string.Format( "{0}", currentLayout.Occurances ), headerFont );
          // The leading newline starts the material name on a line below the quantity. The newline
          // is part of the text passed to FitToWidth.
          var materialNameText = string.Concat( "\n", materialName );
