@@ -23,8 +23,8 @@ namespace LorlaLia.Reports.QuoteReport
             internal static string DrawnBy => Resources.Reference;
             internal static string QuoteDate => Resources.QuoteDate;
             internal static string StatusLineByLine => Resources.GeneratedUsingLorlaLia;
-            internal static string TotalGlassCost => Resources.SubTotal;
-            internal static string BevelCost => Resources.GrandTotal;
+            internal static string SubTotal => Resources.SubTotal;
+            internal static string GrandTotal => Resources.GrandTotal;
             internal static string Percent => Resources.Separator;
         }
     }

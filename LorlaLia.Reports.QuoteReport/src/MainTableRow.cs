@@ -1,23 +1,24 @@
 namespace LorlaLia.Reports.QuoteReport
 {
     /// <summary>
-    /// One line of the quote's main table: the name, three values and the remarks column.
+    /// One line of the quote's main table: the name, the units, the unit description, the price per
+    /// unit and the line price.
     /// </summary>
     public class MainTableRow
     {
-        public MainTableRow(string name, string writer1, string writer2, string writer3, string remarks)
+        public MainTableRow(string name, string units, string unitDescription, string pricePerUnit, string linePrice)
         {
             Name = name;
-            Writer1 = writer1;
-            Writer2 = writer2;
-            Writer3 = writer3;
-            Remarks = remarks;
+            Units = units;
+            UnitDescription = unitDescription;
+            PricePerUnit = pricePerUnit;
+            LinePrice = linePrice;
         }
 
         public string Name { get; }
-        public string Writer1 { get; }
-        public string Writer2 { get; }
-        public string Writer3 { get; }
-        public string Remarks { get; }
+        public string Units { get; }
+        public string UnitDescription { get; }
+        public string PricePerUnit { get; }
+        public string LinePrice { get; }
     }
 }

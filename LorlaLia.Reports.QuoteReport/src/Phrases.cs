@@ -8,11 +8,11 @@ namespace LorlaLia.Reports.QuoteReport
     internal static class Phrases
     {
         internal static string Name => Resources.Name;
-        internal static string MainHeader13 => Resources.Units;
-        internal static string MainHeader14 => Resources.UnitDescription;
-        internal static string MainHeader15 => Resources.PricePerUnit;
-        internal static string Remarks => Resources.LinePrice;
+        internal static string Units => Resources.Units;
+        internal static string UnitDescription => Resources.UnitDescription;
+        internal static string PricePerUnit => Resources.PricePerUnit;
+        internal static string LinePrice => Resources.LinePrice;
         internal static string BankAccountNumber => Resources.AccountNumber;
-        internal static string BankOfData => Resources.BankName;
+        internal static string BankName => Resources.BankName;
     }
 }

@@ -130,7 +130,7 @@ namespace LorlaLia.Reports.QuoteReport
             bankingSectionTable.AddCell(new Paragraph("", defaultFont));
             bankingSectionTable.AddCell(new Paragraph("", defaultFont));
             bankingSectionTable.AddCell(new Paragraph("", defaultFont));
-            bankingSectionTable.AddCell(new Paragraph(Phrases.BankOfData, defaultFont));
+            bankingSectionTable.AddCell(new Paragraph(Phrases.BankName, defaultFont));
 
             return bankingSectionTable;
         }
@@ -320,11 +320,11 @@ namespace LorlaLia.Reports.QuoteReport
 
         /// <summary>
         /// Header row for the main table. It holds a name cell spanning 2 columns, three single
-        /// cells and a remarks cell spanning 2 columns, 7 columns in all. The data-row overload
+        /// cells and a line price cell spanning 2 columns, 7 columns in all. The data-row overload
         /// below adds the same layout in the same order, so the two must change together to keep
         /// the columns lined up.
         /// </summary>
-        private void writerMainUser(Font boldFont, PdfPTable tableMainUser)
+        private void AddMainTableHeaderRow(Font boldFont, PdfPTable tableMainUser)
         {
             var nameCell = new PdfPCell(phraseFactory.Create(Phrases.Name, boldFont));
             nameCell.Colspan = 2;
@@ -344,34 +344,34 @@ namespace LorlaLia.Reports.QuoteReport
             );
             tableMainUser.AddCell(nameCell);
 
-            tableMainUser.AddCell(phraseFactory.Create(Phrases.MainHeader13, boldFont));
-            tableMainUser.AddCell(phraseFactory.Create(Phrases.MainHeader14, boldFont));
-            tableMainUser.AddCell(phraseFactory.Create(Phrases.MainHeader15, boldFont));
+            tableMainUser.AddCell(phraseFactory.Create(Phrases.Units, boldFont));
+            tableMainUser.AddCell(phraseFactory.Create(Phrases.UnitDescription, boldFont));
+            tableMainUser.AddCell(phraseFactory.Create(Phrases.PricePerUnit, boldFont));
 
-            var remarksCell = new PdfPCell(phraseFactory.Create(Phrases.Remarks, boldFont));
-            remarksCell.Colspan = 2;
-            remarksCell.Border = 0;
-            remarksCell.UseAscender = true;
-            pdfCellExtensions.SetPadding(remarksCell
+            var linePriceCell = new PdfPCell(phraseFactory.Create(Phrases.LinePrice, boldFont));
+            linePriceCell.Colspan = 2;
+            linePriceCell.Border = 0;
+            linePriceCell.UseAscender = true;
+            pdfCellExtensions.SetPadding(linePriceCell
                 , 0
                 , 0
                 , 0
                 , 0
             );
-            pdfCellExtensions.SetBorderWidth(remarksCell
+            pdfCellExtensions.SetBorderWidth(linePriceCell
                 , 0
                 , 0
                 , 0
                 , 0
             );
-            tableMainUser.AddCell(remarksCell);
+            tableMainUser.AddCell(linePriceCell);
         }
 
         /// <summary>
-        /// Data row matching the header overload above, with the three writer values in the same
+        /// Data row matching the header overload above, with the three values in the same
         /// positions as the three header captions.
         /// </summary>
-        private void writerMainUser(MainTableRow data, Font font, PdfPTable tableMainUser)
+        private void AddMainTableRow(MainTableRow data, Font font, PdfPTable tableMainUser)
         {
             var nameCell = new PdfPCell(phraseFactory.Create(data.Name, font));
             nameCell.Colspan = 2;
@@ -391,27 +391,27 @@ namespace LorlaLia.Reports.QuoteReport
             );
             tableMainUser.AddCell(nameCell);
 
-            tableMainUser.AddCell(phraseFactory.Create(data.Writer1, font));
-            tableMainUser.AddCell(phraseFactory.Create(data.Writer2, font));
-            tableMainUser.AddCell(phraseFactory.Create(data.Writer3, font));
+            tableMainUser.AddCell(phraseFactory.Create(data.Units, font));
+            tableMainUser.AddCell(phraseFactory.Create(data.UnitDescription, font));
+            tableMainUser.AddCell(phraseFactory.Create(data.PricePerUnit, font));
 
-            var remarksCell = new PdfPCell(phraseFactory.Create(data.Remarks, font));
-            remarksCell.Colspan = 2;
-            remarksCell.Border = 0;
-            remarksCell.UseAscender = true;
-            pdfCellExtensions.SetPadding(remarksCell
+            var linePriceCell = new PdfPCell(phraseFactory.Create(data.LinePrice, font));
+            linePriceCell.Colspan = 2;
+            linePriceCell.Border = 0;
+            linePriceCell.UseAscender = true;
+            pdfCellExtensions.SetPadding(linePriceCell
                 , 0
                 , 0
                 , 0
                 , 0
             );
-            pdfCellExtensions.SetBorderWidth(remarksCell
+            pdfCellExtensions.SetBorderWidth(linePriceCell
                 , 0
                 , 0
                 , 0
                 , 0
             );
-            tableMainUser.AddCell(remarksCell);
+            tableMainUser.AddCell(linePriceCell);
         }
 
         private PdfPTable InfoBlockTable(Font defaultFont, Font boldFont)

@@ -16,12 +16,12 @@ namespace LorlaLia.Reports.QuoteReport
             table.WidthPercentage = 100f;
             // The spacer and the caption row repeat at the top of every page.
             table.AddCell(EmptyPhrase(7));
-            writerMainUser(boldFont, table);
+            AddMainTableHeaderRow(boldFont, table);
             table.HeaderRows = 2;
 
             foreach (var row in quoteReportDataGenerator.GetMainTableRows())
             {
-                writerMainUser(row, defaultFont, table);
+                AddMainTableRow(row, defaultFont, table);
             }
 
             table.AddCell(EmptyCell(7));

@@ -98,12 +98,12 @@ namespace LorlaLia.Reports.QuoteReport
         /// </summary>
         private static MainTableRow CreateMainTableRow(IResultsSummaryItem item)
         {
-            var code = item.Name;
+            var name = item.Name;
             var quantity = string.Format("{0}", item.NumberUnits);
-            var dimensionsAndDetails = item.UnitDescriptions;
-            var area = item.PricePerUnit.ToString();
-            var total = string.Format("{0}", item.LinePriceInclTax);
-            return new MainTableRow(code, quantity, dimensionsAndDetails, area, total);
+            var unitDescription = item.UnitDescriptions;
+            var pricePerUnit = item.PricePerUnit.ToString();
+            var linePrice = string.Format("{0}", item.LinePriceInclTax);
+            return new MainTableRow(name, quantity, unitDescription, pricePerUnit, linePrice);
         }
         
         private static BankingSectionData GetBankingSectionData(ISettingsCompany settingsCompany)
@@ -120,10 +120,10 @@ namespace LorlaLia.Reports.QuoteReport
 
         private TotalsSectionData GetTotalsSectionData(ISettingsTax settingsTax)
         {
-            var totalGlassCost = Label.LabelRepository.TotalGlassCost;
-            var glassCost = _resultsSummary != null && _resultsSummary.SummaryPricing != null ? _resultsSummary.SummaryPricing.TotalPriceExclTaxes.ToString(Label.LabelRepository.TwoDecimalPlaceFormat) : Label.LabelRepository.NotAvailable;
-            var totalBevelCost = Label.LabelRepository.BevelCost;
-            var bevelCost = _resultsSummary != null && _resultsSummary.SummaryPricing != null ? _resultsSummary.SummaryPricing.TotalPriceInclTaxes.ToString(Label.LabelRepository.TwoDecimalPlaceFormat) : Label.LabelRepository.NotAvailable;
+            var subTotalTitle = Label.LabelRepository.SubTotal;
+            var subTotalAmount = _resultsSummary != null && _resultsSummary.SummaryPricing != null ? _resultsSummary.SummaryPricing.TotalPriceExclTaxes.ToString(Label.LabelRepository.TwoDecimalPlaceFormat) : Label.LabelRepository.NotAvailable;
+            var grandTotalTitle = Label.LabelRepository.GrandTotal;
+            var grandTotalAmount = _resultsSummary != null && _resultsSummary.SummaryPricing != null ? _resultsSummary.SummaryPricing.TotalPriceInclTaxes.ToString(Label.LabelRepository.TwoDecimalPlaceFormat) : Label.LabelRepository.NotAvailable;
             // With no VAT configured the amount is an empty string, so the cell stays blank
             // instead of showing NotAvailable.
             var vatAmount = !settingsTax.TaxChargeApply ? "" : _resultsSummary != null && _resultsSummary.SummaryPricing != null ? _resultsSummary.SummaryPricing.TotalTax1Amount.ToString(Label.LabelRepository.TwoDecimalPlaceFormat) : Label.LabelRepository.NotAvailable;
@@ -132,7 +132,7 @@ namespace LorlaLia.Reports.QuoteReport
             // The second tax follows the same rules as VAT, governed by its own configured flag.
             var secondTaxAmount = !settingsTax.TaxSecondChargeApply ? "" : _resultsSummary != null && _resultsSummary.SummaryPricing != null ? _resultsSummary.SummaryPricing.TotalTax2Amount.ToString(Label.LabelRepository.TwoDecimalPlaceFormat) : Label.LabelRepository.NotAvailable;
             var secondTaxPercent = string.Concat(settingsTax.TaxSecondChargeApply ? settingsTax.Tax2Name : " ", Label.LabelRepository.Percent);
-            return new TotalsSectionData(totalGlassCost, glassCost, totalBevelCost, bevelCost, vatAmount, secondTaxAmount, vatPercent, secondTaxPercent);
+            return new TotalsSectionData(subTotalTitle, subTotalAmount, grandTotalTitle, grandTotalAmount, vatAmount, secondTaxAmount, vatPercent, secondTaxPercent);
         }
     }
 }

@@ -69,7 +69,7 @@ namespace Reports.Tests
             _job.FakeOf<IResultsSummaryFactory>().On("GenerateSummarizedResults", summary);
 
             var quoteRows = Rows(new ReportPlugin("LorlaLia.Reports.QuoteReport").New("LorlaLia.Reports.QuoteReport.ReportDataGenerator",
-                _job.Details.ResultsSummaryFactory, _job.Results), "Name", "Writer1", "Writer2", "Writer3", "Remarks");
+                _job.Details.ResultsSummaryFactory, _job.Results), "Name", "Units", "UnitDescription", "PricePerUnit", "LinePrice");
             var invoiceRows = Rows(new ReportPlugin("LorlaLia.Reports.InvoiceReport").New("LorlaLia.Reports.InvoiceReport.InvoiceReportDataGenerator",
                 _job.Details.ResultsSummaryFactory, _job.Results), "Packs", "Pcs", "Qnt", "U_Price", "Amount");
 
