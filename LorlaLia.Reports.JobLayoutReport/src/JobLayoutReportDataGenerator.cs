@@ -157,18 +157,17 @@ namespace LorlaLia.Reports.JobLayoutReport
 		{
 			// The sheet must be non-null. Its panels are grouped in enumeration order, which sets
 			// the row order of the table.
-			var u = sheet.LayoutPanels;
+			var panels = sheet.LayoutPanels;
 			var currentMaterial = GetCurrentSheetMaterial(materialUid);
-			var materials = u;
-			var isMaterialKerfAware = currentMaterial?.HasGrain;
-			var grouped = GroupOptimizedPanels(materials, isMaterialKerfAware);
-			// When no material matches, the description is null and the qty header ends with the
+			var materialHasGrain = currentMaterial?.HasGrain;
+			var grouped = GroupOptimizedPanels(panels, materialHasGrain);
+			// When no material matches, the material name is null and the dimensions text ends with the
 			// separator followed by nothing.
-			var description = currentMaterial != null ? currentMaterial.Name : null;
-			var qtyText = Resources.SheetSize + Resources.Separator + (currentMaterial != null ? currentMaterial.Dimensions : null);
-			var trimDiscriminator = Resources.CuttingList;
+			var sheetMaterialName = currentMaterial != null ? currentMaterial.Name : null;
+			var sheetMaterialDimensions = Resources.SheetSize + Resources.Separator + (currentMaterial != null ? currentMaterial.Dimensions : null);
+			var cuttingListText = Resources.CuttingList;
 			var rowsData = GetRowsData(grouped, optimizationRenderSettingsGeneral);
-			return new CuttingListTable(description, qtyText, trimDiscriminator, rowsData);
+			return new CuttingListTable(sheetMaterialName, sheetMaterialDimensions, cuttingListText, rowsData);
 		}
 
 		/// <summary>
@@ -215,20 +214,19 @@ namespace LorlaLia.Reports.JobLayoutReport
 			// This dereferences the holder without a null check, while GetHeaderData guards it
 			// with ?. here.
 			var usedMaterials = _processedJobResultsHolder.UsedMaterials;
-			var materialsList = usedMaterials;
 			// The match is ordinal and case-sensitive. It returns null when no material has this
 			// uid or when the materials list is absent. Callers must cope with a null material.
-			var finalSheetMaterial = materialsList?.UsedSheetMaterials?.FirstOrDefault(material => string.Equals(material.UID, materialUid));
+			var finalSheetMaterial = usedMaterials?.UsedSheetMaterials?.FirstOrDefault(material => string.Equals(material.UID, materialUid));
 			return finalSheetMaterial;
 		}
 
-		private Dictionary<string, GroupedPanelWrapper> GroupOptimizedPanels(IEnumerable<IOptimizedPanel> panels, bool? isKerfAware)
+		private Dictionary<string, GroupedPanelWrapper> GroupOptimizedPanels(IEnumerable<IOptimizedPanel> panels, bool? hasGrain)
 		{
 			var groupedOptimizedPanels = new Dictionary<string, GroupedPanelWrapper>();
 
 			// A null grain flag, which happens when no material matched the uid, is treated as
 			// false. That selects the signature generator for sheets without grain.
-			var panelSignatureGenerator = _panelSignatureGeneratorAbstractFactory.Create(isKerfAware.GetValueOrDefault());
+			var panelSignatureGenerator = _panelSignatureGeneratorAbstractFactory.Create(hasGrain.GetValueOrDefault());
 
 			foreach (var optimizedPanel in panels)
 			{
