@@ -94,12 +94,12 @@ namespace LorlaLia.Menu
             _eventAggregator.GetEvent<ShowHelpAboutFormEvent>().Subscribe(x => ShowAboutView());
             // Commands given a predicate that returns true, and those built with no predicate at
             // all, are always executable; none of them depends on licence or edition state.
-            HelpAboutCommand = new DelegateCommand<object>(x => ShowAboutView(), arg22 => true);
-            HelpOnlineTutorialsCommand = new DelegateCommand<object>(obj => BrowseToTutorialsPage(), arg23 => true);
-            HelpSendFeedbackCommand = new DelegateCommand<object>(obj => BrowseToSendFeedbackPage(), arg24 => true);
-            HelpReportABugCommand = new DelegateCommand<object>(obj => BrowseToReportABugPage(), arg24 => true);
-            SuggestAFeatureCommand = new DelegateCommand<object>(obj => BrowseToSuggestAFeaturePage(), arg24 => true);
-            HowDoICommand = new DelegateCommand<object>(obj => BrowseToHowDoIPage(), arg24 => true);
+            HelpAboutCommand = new DelegateCommand<object>(x => ShowAboutView(), arg => true);
+            HelpOnlineTutorialsCommand = new DelegateCommand<object>(obj => BrowseToTutorialsPage(), arg => true);
+            HelpSendFeedbackCommand = new DelegateCommand<object>(obj => BrowseToSendFeedbackPage(), arg => true);
+            HelpReportABugCommand = new DelegateCommand<object>(obj => BrowseToReportABugPage(), arg => true);
+            SuggestAFeatureCommand = new DelegateCommand<object>(obj => BrowseToSuggestAFeaturePage(), arg => true);
+            HowDoICommand = new DelegateCommand<object>(obj => BrowseToHowDoIPage(), arg => true);
             BundleFilesForSupportCommand = new DelegateCommand<object>(obj => BundleFilesForSupport());
             CheckForUpdateCommand = new DelegateCommand<object>(obj => CheckForUpdate());
             LicenceInformationCommand = new DelegateCommand<object>(obj => ShowLicenseInformationView());

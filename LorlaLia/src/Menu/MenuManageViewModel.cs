@@ -50,11 +50,11 @@ namespace LorlaLia.Menu
 
             // The predicates read IsDataDirectoryWriteable whenever WPF asks, so each command
             // reflects the read-only flag as it stood at its last can-execute query.
-            ToolsCustomersCommand = new DelegateCommand<object>(x => ShowCustomers(), arg15 => IsDataDirectoryWriteable);
-            ToolsEdgingMaterialsCommand = new DelegateCommand<object>(x => ShowEdgingMaterials(), arg15 => IsDataDirectoryWriteable);
-            ToolsHardwareTypesCommand = new DelegateCommand<object>(x => ShowHardwareMaterials(), arg16 => IsDataDirectoryWriteable);
-            ToolsSheetMaterialsCommand = new DelegateCommand<object>(x => ShowSheetMaterials(), arg17 => IsDataDirectoryWriteable);
-            ToolsLabourResourcesCommand = new DelegateCommand<object>(x => ShowLabourResources(), arg18 => IsDataDirectoryWriteable);
+            ToolsCustomersCommand = new DelegateCommand<object>(x => ShowCustomers(), arg => IsDataDirectoryWriteable);
+            ToolsEdgingMaterialsCommand = new DelegateCommand<object>(x => ShowEdgingMaterials(), arg => IsDataDirectoryWriteable);
+            ToolsHardwareTypesCommand = new DelegateCommand<object>(x => ShowHardwareMaterials(), arg => IsDataDirectoryWriteable);
+            ToolsSheetMaterialsCommand = new DelegateCommand<object>(x => ShowSheetMaterials(), arg => IsDataDirectoryWriteable);
+            ToolsLabourResourcesCommand = new DelegateCommand<object>(x => ShowLabourResources(), arg => IsDataDirectoryWriteable);
 
             ToolsManageLibraryCommand = new DelegateCommand<object>(obj => ManageLibrary(), x => IsDataDirectoryWriteable);
 

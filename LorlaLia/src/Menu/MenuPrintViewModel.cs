@@ -30,12 +30,12 @@ namespace LorlaLia.Menu
             // The overlay view models are kept only so AllowReports can read their current state.
             OptimizedResultsAddInputItemOverlayViewModel = optimizedResultsAddInputItemOverlayViewModel;
             OptimizedResultsReoptimizeOverlayViewModel = optimizedResultsReoptimizeOverlayViewModel;
-            FilePrintReportCommand = new DelegateCommand<object>(obj => PrintReport(PrintReportOption.Single), arg7 => AllowReports);
-            FilePrintReportCombinedCommand = new DelegateCommand<object>(obj => PrintReport(PrintReportOption.Combined), arg7 => AllowReports);
+            FilePrintReportCommand = new DelegateCommand<object>(obj => PrintReport(PrintReportOption.Single), arg => AllowReports);
+            FilePrintReportCombinedCommand = new DelegateCommand<object>(obj => PrintReport(PrintReportOption.Combined), arg => AllowReports);
             // The label commands pass only Single or Batch.
-            FilePrintLabelCommand = new DelegateCommand<object>(obj => PrintLabel(PrintReportOption.Single), arg8 => true);
-            FilePrintBatchReportCommand = new DelegateCommand<object>(obj => PrintReport(PrintReportOption.Batch), arg9 => AllowReports);
-            FilePrintBatchLabelCommand = new DelegateCommand<object>(obj => PrintLabel(PrintReportOption.Batch), arg10 => true);
+            FilePrintLabelCommand = new DelegateCommand<object>(obj => PrintLabel(PrintReportOption.Single), arg => true);
+            FilePrintBatchReportCommand = new DelegateCommand<object>(obj => PrintReport(PrintReportOption.Batch), arg => AllowReports);
+            FilePrintBatchLabelCommand = new DelegateCommand<object>(obj => PrintLabel(PrintReportOption.Batch), arg => true);
             // The results tab publishes these for its current layout, so they print as Single, and
             // its batch events as Batch, through the same mapping as the menu commands.
             eventAggregator.GetEvent<PrintReportEvent>().Subscribe(x => PrintReport(PrintReportOption.Single));
