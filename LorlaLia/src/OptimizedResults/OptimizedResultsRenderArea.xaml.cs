@@ -145,7 +145,7 @@ namespace LorlaLia.OptimizedResults
                                   : Cursors.Arrow;
                 // Capture keeps move and up events coming to this control outside its bounds, and
                 // it switches the timer to sampling.
-                Boolean capture = this.CaptureMouse();
+                this.CaptureMouse();
             }
             base.OnPreviewMouseDown(e);
         }

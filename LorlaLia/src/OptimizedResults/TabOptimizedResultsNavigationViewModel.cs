@@ -194,16 +194,13 @@ namespace LorlaLia.OptimizedResults
         /// </summary>
         private void RegisterSubscriptions()
         {
-            var subscriptionToken =
-                this.eventAggregator.GetEvent<RequestShowOptimizationTimeSettingsEvent>().Subscribe(v => ActionOptimizationTime());
+            this.eventAggregator.GetEvent<RequestShowOptimizationTimeSettingsEvent>().Subscribe(v => ActionOptimizationTime());
 
-            var subscriptionToken2 =
-                this.eventAggregator.GetEvent<RequestOptimizationLayoutMoveFirstEvent>().Subscribe(v => ShowFirstLayout());
+            this.eventAggregator.GetEvent<RequestOptimizationLayoutMoveFirstEvent>().Subscribe(v => ShowFirstLayout());
 
             // Loading results does not select a layout. Navigation stays disabled until something
             // selects one, for example through the move-first event.
-            var subscriptionToken3 =
-                this.eventAggregator.GetEvent<NotifyOptimizerResultsChanged>().Subscribe(r => FillOptimizeResults(r));
+            this.eventAggregator.GetEvent<NotifyOptimizerResultsChanged>().Subscribe(r => FillOptimizeResults(r));
 
             // The export request is served only when a layout is selected; see
             // ActionExportLayoutDiagram.

@@ -89,7 +89,7 @@ namespace LorlaLia.Services
             massChangerView.DataContext = missingMaterialMassChangeViewModel;
             // ShowDialogModal blocks until the dialog closes; its return value is ignored, and the
             // view model's DialogResult decides whether the run goes on.
-            var result = massChangerView.ShowDialogModal();
+            massChangerView.ShowDialogModal();
 
             return missingMaterialMassChangeViewModel.DialogResult;
         }

@@ -30,7 +30,7 @@ namespace LorlaLia.Services
         {
             try
             {
-                var cultureInfo = _cultureInfoFactory.Create(_settingsLocalization.Language);
+                _cultureInfoFactory.Create(_settingsLocalization.Language);
                 return true;
             }
             catch
@@ -41,7 +41,7 @@ namespace LorlaLia.Services
 
         public void ValidationPrompt()
         {
-            var languageSelectorViewModel = _languageSelectorViewModelDialogFactory.Prompt();
+            _languageSelectorViewModelDialogFactory.Prompt();
         }
     }
 }

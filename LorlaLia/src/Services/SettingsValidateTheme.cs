@@ -99,7 +99,7 @@ namespace LorlaLia.Services
 
         public void ValidationPrompt()
         {
-            var themeSelectorViewModel = _themeSelectorViewModelDialogFactory.Create();
+            _themeSelectorViewModelDialogFactory.Create();
         }
     }
 }

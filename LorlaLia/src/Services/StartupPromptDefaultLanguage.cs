@@ -1,7 +1,7 @@
 /*
  * Shows the language selector dialog, then fills the tax, user and company settings with
- * placeholder text from the language resources. The dialog's result is stored in a local but never
- * read, so the defaults are written however the dialog closes.
+ * placeholder text from the language resources. The dialog's result is not read, so the defaults
+ * are written however the dialog closes.
  */
 using LorlaLia.Languages.Properties;
 using LorlaLia.Presentation.Settings;
@@ -30,7 +30,7 @@ namespace LorlaLia.Services
 
         public void ShowDialog()
         {
-            var languageSelector = _languageSelectorViewModelDialogFactory.Prompt();
+            _languageSelectorViewModelDialogFactory.Prompt();
             // Runs after Prompt returns, every time ShowDialog is called, and overwrites any
             // values already entered in these settings.
             DefaultLanguage();

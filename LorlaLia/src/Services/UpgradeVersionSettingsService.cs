@@ -92,7 +92,6 @@ namespace LorlaLia.Services
             var version3200 = new Version("3.2.0.0");
             var version3300 = new Version("3.3.0.0");
             var version3400 = new Version("3.4.0.0");
-            var version3450 = new Version("3.4.5.0");
             var version3480 = new Version("3.4.8.0");
             var version3490 = new Version("3.4.9.0");
             var version3495 = new Version("3.4.9.5");

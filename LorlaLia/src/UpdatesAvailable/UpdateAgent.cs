@@ -87,7 +87,7 @@ namespace LorlaLia.UpdatesAvailable
             try
             {
                 Version newVersion;
-                var ok = System.Version.TryParse(e.Result, out newVersion);
+                System.Version.TryParse(e.Result, out newVersion);
                 var parsedVersion = new LorlaLiaVersion(newVersion);
                 raised = true;
                 OnCheckForUpdatesCompleted(_version, parsedVersion, e);

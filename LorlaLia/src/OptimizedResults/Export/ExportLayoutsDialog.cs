@@ -77,7 +77,7 @@ namespace LorlaLia.OptimizedResults.Export
             view.DataContext = viewModel;
             // ShowDialogModal is called after the view model is attached, so the window opens with
             // its data already in place; Show does not return until that window closes.
-            var result = view.ShowDialogModal();
+            view.ShowDialogModal();
         }
     }
 }
