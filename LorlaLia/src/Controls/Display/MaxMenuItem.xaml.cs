@@ -35,17 +35,17 @@ namespace LorlaLia.Controls.Display
         //region definition for Picture
         public static readonly DependencyProperty PicProperty =
             DependencyProperty.Register("Picture", typeof(Uri), typeof(MaxMenuItem),
-                                        new PropertyMetadata(null, OnUri1Changed));
+                                        new PropertyMetadata(null, OnPictureChanged));
 
         //region definition for PictureBlur
         public static readonly DependencyProperty PicBlurProperty =
             DependencyProperty.Register("PictureBlur", typeof(Uri), typeof(MaxMenuItem),
-                                        new PropertyMetadata(null, OnUri2Changed));
+                                        new PropertyMetadata(null, OnPictureBlurChanged));
 
         //region definition for PictureGray
         public static readonly DependencyProperty PicGrayProperty =
             DependencyProperty.Register("PictureGray", typeof(Uri), typeof(MaxMenuItem),
-                                        new PropertyMetadata(null, OnUri3Changed));
+                                        new PropertyMetadata(null, OnPictureGrayChanged));
 
         //containers
         private readonly ImageBrush _back = new ImageBrush();
@@ -98,7 +98,7 @@ namespace LorlaLia.Controls.Display
             set { SetValue(PicGrayProperty, value); }
         }
 
-        private static void OnUri1Changed(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
+        private static void OnPictureChanged(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
         {
             var menuItem = (MaxMenuItem)dependencyObject;
             if (e.NewValue is Uri)
@@ -119,7 +119,7 @@ namespace LorlaLia.Controls.Display
             }
         }
 
-        private static void OnUri2Changed(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
+        private static void OnPictureBlurChanged(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
         {
             var menuItem = (MaxMenuItem)dependencyObject;
             if (e.NewValue is Uri)
@@ -137,7 +137,7 @@ namespace LorlaLia.Controls.Display
             }
         }
 
-        private static void OnUri3Changed(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
+        private static void OnPictureGrayChanged(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
         {
             var menuItem = (MaxMenuItem)dependencyObject;
             if (e.NewValue is Uri)
