@@ -57,7 +57,7 @@ namespace LorlaLia
 
         public void WriteToConsole(String message)
         {
-            var result = AttachConsole(-1);
+            AttachConsole(-1);
             Console.WriteLine(message);
         }
 

@@ -117,7 +117,6 @@ namespace LorlaLia.Classes
       ContainerVisual pageVisual = new ContainerVisual();
       DrawingVisual header = new DrawingVisual();
       DrawingVisual footer = new DrawingVisual();
-      Visual pageContainer = paginator.GetPage(pageNumber).Visual;
 
 
 

@@ -24,7 +24,7 @@ namespace LorlaLia.InputItems.Export
 
             view.DataContext = viewModel;
 
-            var result = view.ShowDialogModal();
+            view.ShowDialogModal();
         }
     }
 }

@@ -29,7 +29,7 @@ namespace LorlaLia.InputItems.MassChanges
             var missingMaterialMassChangerView = new MissingMaterialMassChangerView { DataContext = viewModel };
             // Create returns only after ShowDialogModal has returned, so the caller reads the
             // user's choices from the returned view model.
-            var dialogResult = missingMaterialMassChangerView.ShowDialogModal();
+            missingMaterialMassChangerView.ShowDialogModal();
 
             return viewModel;
         }
