@@ -72,7 +72,7 @@ namespace LorlaLia.InputItems.MassChanges
                 // stays.
                 if (saveData.ContainsKey(materialLookup.Name))
                 {
-                    material = (IMaterial) _materialsGroup.Hardware.TryGetMaterialByUID(saveData[materialLookup.Name]);
+                    material = _materialsGroup.Hardware.TryGetMaterialByUID(saveData[materialLookup.Name]);
                 }
 
                 // A null lookup result falls back to the placeholder rather than adding a row with
@@ -95,7 +95,7 @@ namespace LorlaLia.InputItems.MassChanges
                 IMaterial material = _selectMaterial;
                 if (saveData.ContainsKey(materialLookup.Name))
                 {
-                    material = (IMaterial)_materialsGroup.Edging.TryGetMaterialByUID(saveData[materialLookup.Name]);
+                    material = _materialsGroup.Edging.TryGetMaterialByUID(saveData[materialLookup.Name]);
                 }
 
                 if (material == null)
@@ -114,7 +114,7 @@ namespace LorlaLia.InputItems.MassChanges
                 IMaterial material = _selectMaterial;
                 if (saveData.ContainsKey(materialLookup.Name))
                 {
-                    material = (IMaterial)_materialsGroup.Sheets.TryGetMaterialByUID(saveData[materialLookup.Name]);
+                    material = _materialsGroup.Sheets.TryGetMaterialByUID(saveData[materialLookup.Name]);
                 }
 
                 if (material == null)
