@@ -69,11 +69,11 @@ namespace LorlaLia.ImportExport.Csv
             var cellsList = cells.ToList();
             for (var i = 0; i < cellsList.Count(); i++)
             {
-                var wihtoutBeginningQuote = RemoveFirstQuote(cellsList[i]);
+                var withoutBeginningQuote = RemoveFirstQuote(cellsList[i]);
                 // The leading trim uses the same rule as the unquoted splitter, but with the configured
                 // quote: it is kept only when what remains does not parse as a decimal. The trailing
                 // trim is always kept.
-                cellsList[i] = IsNumber(wihtoutBeginningQuote) ? cellsList[i] : wihtoutBeginningQuote;
+                cellsList[i] = IsNumber(withoutBeginningQuote) ? cellsList[i] : withoutBeginningQuote;
                 var withoutEndingQuote = RemoveLastQuote(cellsList[i]);
                 cellsList[i] = withoutEndingQuote;
             }

@@ -66,10 +66,10 @@ namespace LorlaLia.ImportExport.Csv
             var cellsList = cells.ToList();
             for (var i = 0; i < cellsList.Count(); i++)
             {
-                var without1 = RemoveFirstQuote(cellsList[i]);
-                cellsList[i] = IsNumber(without1) ? cellsList[i] : without1;
-                var without3 = RemoveLastQuote(cellsList[i]);
-                cellsList[i] = IsNumber(without3) ? cellsList[i] : without3;
+                var withoutBeginningQuote = RemoveFirstQuote(cellsList[i]);
+                cellsList[i] = IsNumber(withoutBeginningQuote) ? cellsList[i] : withoutBeginningQuote;
+                var withoutEndingQuote = RemoveLastQuote(cellsList[i]);
+                cellsList[i] = IsNumber(withoutEndingQuote) ? cellsList[i] : withoutEndingQuote;
             }
             return cellsList;
         }
