@@ -24,8 +24,8 @@ namespace LorlaLia.Classes
 
            FlowDocument clone = new FlowDocument();
            // This range spans the whole empty clone, so Load fills it with the saved content.
-           TextRange range1 = new TextRange(clone.ContentStart, clone.ContentEnd);
-           range1.Load(stream, DataFormats.XamlPackage);
+           TextRange cloneRange = new TextRange(clone.ContentStart, clone.ContentEnd);
+           cloneRange.Load(stream, DataFormats.XamlPackage);
            return clone;
        }
     }

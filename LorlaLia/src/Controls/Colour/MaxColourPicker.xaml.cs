@@ -453,7 +453,7 @@ namespace LorlaLia.Controls.Colour {
         /// Set Pallete Location
         /// </summary>
         private void SetPalleteLocation(Color colour) {
-            Thickness thickness1 = new Thickness(0);
+            Thickness margin = new Thickness(0);
             double width = this.Pallete.ActualWidth;
             double height = this.Pallete.ActualHeight;
             byte max = Math.Max(colour.R, Math.Max(colour.G, colour.B));
@@ -466,22 +466,22 @@ namespace LorlaLia.Controls.Colour {
                 // Inverse of ChangePallete: min/max recovers the white mix and max/255 recovers
                 // brightness. Example: (127,63,63) in 150 by 150 gives Left ≈ 150 − 74.4 − 4 =
                 // 71.6 and Top ≈ 150 − 74.7 − 4 = 71.3.
-                thickness1.Left = ((width
+                margin.Left = ((width
                             - ((((double)(min)) 
                             / ((double)(max))) * width)) 
                             - 4);
-                thickness1.Top = ((height
+                margin.Top = ((height
                             - ((((double)(max)) 
                             / 255) * height)) 
                             - 4);
-                this.palleteLocation.Margin = thickness1;
+                this.palleteLocation.Margin = margin;
                 return;
             }
             // Black appears along the whole bottom row; the marker goes to the bottom-right
             // corner.
-            thickness1.Left = (width - 3);
-            thickness1.Top = (height - 3);
-            this.palleteLocation.Margin = thickness1;
+            margin.Left = (width - 3);
+            margin.Top = (height - 3);
+            this.palleteLocation.Margin = margin;
         }
         
         /// <summary>
@@ -505,11 +505,11 @@ namespace LorlaLia.Controls.Colour {
             {
                 position.Y = this.Pallete.ActualHeight;
             }
-            Thickness thickness1 = new Thickness();
+            Thickness margin = new Thickness();
             // Subtracting 3, half the 6-pixel ellipse, centres the marker on the pointer.
-            thickness1.Left = (position.X - 3);
-            thickness1.Top = (position.Y - 3);
-            this.palleteLocation.Margin = thickness1;
+            margin.Left = (position.X - 3);
+            margin.Top = (position.Y - 3);
+            this.palleteLocation.Margin = margin;
         }
         
         /// <summary>
@@ -517,7 +517,7 @@ namespace LorlaLia.Controls.Colour {
         /// </summary>
         private void SetSpectrumLocation(Color color) {
             double height = this.Spectrum.ActualHeight;
-            Thickness thickness1 = new Thickness();
+            Thickness margin = new Thickness();
             byte max = Math.Max(color.R, Math.Max(color.G, color.B));
             byte min = Math.Min(color.R, Math.Min(color.G, color.B));
             // Colour is grayscale
@@ -534,7 +534,7 @@ namespace LorlaLia.Controls.Colour {
             {
                 if ((color.B > min))
                 {
-                    thickness1.Top = ((height
+                    margin.Top = ((height
                                 * (0.833 + (((double)(max - color.B) 
                                     / (max - min)) 
                                     * 0.167))) 
@@ -545,7 +545,7 @@ namespace LorlaLia.Controls.Colour {
                     // Each branch inverts one segment of the strip's gradient. Example:
                     // (255,127,0) gives 127/255 × 0.167 ≈ 0.083, which is 12.5 on a 150-high
                     // strip, minus 2 to centre the 4-pixel marker.
-                    thickness1.Top = ((height
+                    margin.Top = ((height
                                 * (((double)(color.G - min) 
                                     / (max - min)) 
                                     * 0.167)) 
@@ -556,7 +556,7 @@ namespace LorlaLia.Controls.Colour {
             {
                 if ((color.R > min))
                 {
-                    thickness1.Top = ((height
+                    margin.Top = ((height
                                 * (0.167 + (((double)(max - color.R) 
                                     / (max - min)) 
                                     * 0.166))) 
@@ -564,7 +564,7 @@ namespace LorlaLia.Controls.Colour {
                 }
                 else
                 {
-                    thickness1.Top = ((height
+                    margin.Top = ((height
                                 * (0.333 + (((double)(color.B - min) 
                                     / (max - min)) 
                                     * 0.167))) 
@@ -575,7 +575,7 @@ namespace LorlaLia.Controls.Colour {
             {
                 if ((color.G > min))
                 {
-                    thickness1.Top = ((height
+                    margin.Top = ((height
                                 * (0.5 + (((double)(max - color.G) 
                                     / (max - min)) 
                                     * 0.167))) 
@@ -583,14 +583,14 @@ namespace LorlaLia.Controls.Colour {
                 }
                 else
                 {
-                    thickness1.Top = ((height
+                    margin.Top = ((height
                                 * (0.667 + (((double)(color.R - min) 
                                     / (max - min)) 
                                     * 0.166))) 
                                 - 2);
                 }
             }
-            this.spectrumLocation.Margin = thickness1;
+            this.spectrumLocation.Margin = margin;
         }
         
         /// <summary>
@@ -636,7 +636,7 @@ namespace LorlaLia.Controls.Colour {
         /// Set Alpha Location
         /// </summary>
         private void SetAlphaLocation(Color color) {
-            Thickness thickness1 = new Thickness(0);
+            Thickness margin = new Thickness(0);
             double width = this.Alpha.ActualWidth;
             byte alpha = color.A;
             // Declared double so that alpha / max divides in floating point rather than in
@@ -644,9 +644,9 @@ namespace LorlaLia.Controls.Colour {
             double max = 255;
             // The 2 centres the 4-pixel marker. Example: alpha 127 on a 150-wide strip gives 150 ×
             // 127/255 − 2 ≈ 72.7.
-            thickness1.Left = (((width * (alpha / max)) 
+            margin.Left = (((width * (alpha / max)) 
                         - 2));
-            this.alphaLocation.Margin = thickness1;
+            this.alphaLocation.Margin = margin;
         }
         
         /// <summary>
