@@ -36,8 +36,7 @@ namespace LorlaLia.Classes
           PageMediaSize = new PageMediaSize(pageMediaSizeName),
           }
         };
-      Size size = new Size(0, 0);
-      size = new Size(pd.PrintableAreaWidth, pd.PrintableAreaHeight);
+      Size size = new Size(pd.PrintableAreaWidth, pd.PrintableAreaHeight);
 
       return size;
       }
