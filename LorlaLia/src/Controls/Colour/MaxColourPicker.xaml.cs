@@ -311,36 +311,36 @@ namespace LorlaLia.Controls.Colour {
             LinearGradientBrush gradientBrush = ((LinearGradientBrush)(this.gradient.Fill));
             GradientStop stop1 = gradientBrush.GradientStops[1];
             GradientStop white = gradientBrush.GradientStops[0];
-            // positionX comes from the vertical axis (1 at the top, 0 at the bottom) and scales
-            // brightness; positionY comes from the horizontal axis (1 at the left, 0 at the right)
+            // brightness comes from the vertical axis (1 at the top, 0 at the bottom) and scales
+            // every channel; whiteMix comes from the horizontal axis (1 at the left, 0 at the right)
             // and mixes in white.
-            float positionX = (1 - (float)(e.GetPosition(this.Pallete).Y / this.Pallete.ActualHeight));
-            float positionY = (1 - (float)(e.GetPosition(this.Pallete).X / this.Pallete.ActualWidth));
-            if ((positionX > 1))
+            float brightness = (1 - (float)(e.GetPosition(this.Pallete).Y / this.Pallete.ActualHeight));
+            float whiteMix = (1 - (float)(e.GetPosition(this.Pallete).X / this.Pallete.ActualWidth));
+            if ((brightness > 1))
             {
-                positionX = 1;
+                brightness = 1;
             }
-            if ((positionX < 0))
+            if ((brightness < 0))
             {
-                positionX = 0;
+                brightness = 0;
             }
-            if ((positionY > 1))
+            if ((whiteMix > 1))
             {
-                positionY = 1;
+                whiteMix = 1;
             }
-            if ((positionY < 0))
+            if ((whiteMix < 0))
             {
-                positionY = 0;
+                whiteMix = 0;
             }
             // Example with hue red (255,0,0) and the pointer at the centre of a 150 by 150 square:
             // both positions are 0.5, so r = 0.5 × 255 = 127.5 → 127, and g = b = 0.5 × (255 ×
             // 0.5) = 63.75 → 63. The colour is (127,63,63).
-            float r = (positionX * (((white.Color.R - stop1.Color.R) 
-                            * positionY) + stop1.Color.R));
-            float g = (positionX * (((white.Color.G - stop1.Color.G) 
-                            * positionY) + stop1.Color.G));
-            float b = (positionX * (((white.Color.B - stop1.Color.B) 
-                            * positionY) + stop1.Color.B));
+            float r = (brightness * (((white.Color.R - stop1.Color.R) 
+                            * whiteMix) + stop1.Color.R));
+            float g = (brightness * (((white.Color.G - stop1.Color.G) 
+                            * whiteMix) + stop1.Color.G));
+            float b = (brightness * (((white.Color.B - stop1.Color.B) 
+                            * whiteMix) + stop1.Color.B));
             // Keeps the current alpha; the byte casts truncate, and clamping keeps every channel
             // within 0 to 255.
             this.Colour = Color.FromArgb(this.Colour.A, ((byte)(r)), 
