@@ -17,7 +17,7 @@ namespace LorlaLia.Services
         {
             if (!Directory.Exists(directoryPath))
             {
-                var directory = Directory.CreateDirectory(directoryPath);
+                Directory.CreateDirectory(directoryPath);
             }
         }
 
@@ -27,7 +27,7 @@ namespace LorlaLia.Services
             // creates any missing parent folders.
             var fileDirectory = Path.GetDirectoryName(fileName);
             if (Directory.Exists(fileDirectory)) return;
-            var directory = Directory.CreateDirectory(fileDirectory);
+            Directory.CreateDirectory(fileDirectory);
         }
     }
 }

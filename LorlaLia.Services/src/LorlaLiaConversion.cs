@@ -15,7 +15,7 @@ namespace LorlaLia.Services
         // System.Convert.ToInt32(123.456) return 123 as Banker's rounding
         public static int ToInt32(this object value)
         {
-            value = ReplaceDotsByComma(value);
+            value = ReplaceCommasByDots(value);
             try
             {
                 return Convert.ToInt32(value, CultureInfo.InvariantCulture);
@@ -37,7 +37,7 @@ namespace LorlaLia.Services
         // System.Convert.ToInt32(123.456) return 123 as Banker's rounding
         public static int ToInt32(object value, int defaultValue)
         {
-            value = ReplaceDotsByComma(value);
+            value = ReplaceCommasByDots(value);
             try
             {
                 return Convert.ToInt32(value, CultureInfo.InvariantCulture);
@@ -56,7 +56,7 @@ namespace LorlaLia.Services
         /// </summary>
         public static long ToInt64(this object value)
         {
-            value = ReplaceDotsByComma(value);
+            value = ReplaceCommasByDots(value);
             try
             {
                 return Convert.ToInt64(value, CultureInfo.InvariantCulture);
@@ -75,7 +75,7 @@ namespace LorlaLia.Services
 
         public static long ToInt64(object value, long defaultValue)
         {
-            value = ReplaceDotsByComma(value);
+            value = ReplaceCommasByDots(value);
             try
             {
                 return Convert.ToInt64(value, CultureInfo.InvariantCulture);
@@ -88,11 +88,10 @@ namespace LorlaLia.Services
 
         public static double ToDouble(this object value)
         {
-            value = ReplaceDotsByComma(value);
+            value = ReplaceCommasByDots(value);
             try
             {
-                var extractedValue = Convert.ToDouble(value, CultureInfo.InvariantCulture);
-                return extractedValue;
+                return Convert.ToDouble(value, CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {
@@ -108,7 +107,7 @@ namespace LorlaLia.Services
 
         public static double ToDouble(object value, double defaultValue)
         {
-            value = ReplaceDotsByComma(value);
+            value = ReplaceCommasByDots(value);
             try
             {
                 return Convert.ToDouble(value, CultureInfo.InvariantCulture);
@@ -123,7 +122,7 @@ namespace LorlaLia.Services
         /// Only strings change, so boxed numbers keep their exact value through both the direct and
         /// fallback parse.
         /// </summary>
-        private static object ReplaceDotsByComma(object value)
+        private static object ReplaceCommasByDots(object value)
         {
             if (value is string)
                 value = value.ToString().Replace(",", ".");
@@ -180,7 +179,7 @@ namespace LorlaLia.Services
 
         public static decimal ToDecimal(this object value)
         {
-            value = ReplaceDotsByComma(value);
+            value = ReplaceCommasByDots(value);
             try
             {
                 return Convert.ToDecimal(value, CultureInfo.InvariantCulture);
@@ -199,7 +198,7 @@ namespace LorlaLia.Services
 
         public static decimal ToDecimal(object value, decimal defaultValue)
         {
-            value = ReplaceDotsByComma(value);
+            value = ReplaceCommasByDots(value);
             try
             {
                 return Convert.ToDecimal(value, CultureInfo.InvariantCulture);

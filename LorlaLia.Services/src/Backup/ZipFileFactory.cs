@@ -15,7 +15,7 @@ namespace LorlaLia.Services.Backup
         public ZipFile Create(string directoryToAdd)
         {
             var zipFile = new ZipFile();
-            var zipEntry = zipFile.AddDirectory(directoryToAdd);
+            zipFile.AddDirectory(directoryToAdd);
             return zipFile;
         }
     }
