@@ -86,7 +86,7 @@ namespace LorlaLia.Dialog
         {
             // MessageBoxImage.Hand is the error icon. DefaultDesktopOnly shows the box without an
             // owner window, and the returned result is discarded because OK is the only button.
-            var resultMessageBoxButton = MessageBox.Show(message, title, MessageBoxButton.OK, MessageBoxImage.Hand, MessageBoxResult.OK, MessageBoxOptions.DefaultDesktopOnly);
+            MessageBox.Show(message, title, MessageBoxButton.OK, MessageBoxImage.Hand, MessageBoxResult.OK, MessageBoxOptions.DefaultDesktopOnly);
         }
 
         public void ShowError(string message)
@@ -102,7 +102,7 @@ namespace LorlaLia.Dialog
 
         public void ShowInformation(string message, string title)
         {
-            var messageBoxResult = MessageBox.Show(message, title, MessageBoxButton.OK, MessageBoxImage.Information, MessageBoxResult.OK, MessageBoxOptions.DefaultDesktopOnly);
+            MessageBox.Show(message, title, MessageBoxButton.OK, MessageBoxImage.Information, MessageBoxResult.OK, MessageBoxOptions.DefaultDesktopOnly);
         }
 
         public void ShowWarning(string message, string title)

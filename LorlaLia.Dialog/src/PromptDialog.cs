@@ -52,7 +52,7 @@ namespace LorlaLia.Dialog
             { 
                 // Invoke blocks until the box is dismissed, so on either path yesAction runs only
                 // after the user clicks OK, whichever thread called.
-                Object obj = dispatcher.Invoke(DispatcherPriority.Normal, 
+                dispatcher.Invoke(DispatcherPriority.Normal, 
                                    (Action) (() => MessageBox.Show(Application.Current.MainWindow, 
                                                                     question, 
                                                                     title, 
