@@ -46,11 +46,11 @@ namespace LorlaLia.Infrastructure
         }
         public void TrackFeatureStart(string featureName)
         {
-            var scope = _analyticsMonitorLorlaLia.TrackFeatureStart(featureName);
+            _analyticsMonitorLorlaLia.TrackFeatureStart(featureName);
         }
         public void TrackFeatureStop(string featureName)
         {
-            var time = _analyticsMonitorLorlaLia.TrackFeatureStop(featureName);
+            _analyticsMonitorLorlaLia.TrackFeatureStop(featureName);
         }
         /// <summary>
         /// Events map onto features named "event.value", the monitor's category form.

@@ -184,7 +184,7 @@ namespace LorlaLia.Infrastructure
         private string EnsurePathExists(string subDirectory)
         {
             var path = Path.Combine(ApplicationPath, subDirectory);
-            var created = _directoryServices.EnsureDirectoryExists(path);
+            _directoryServices.EnsureDirectoryExists(path);
             return path;
         }
     }
