@@ -29,13 +29,13 @@ namespace LorlaLia.Infrastructure
         }
 
         // indexer declaration
-        public string this[int index] => GetValueByName(index);
+        public string this[int index] => GetValueByIndex(index);
 
         /// <summary>
         /// Only indices below the current record's field count are valid. A negative index is not
         /// caught here and fails in the list itself.
         /// </summary>
-        private string GetValueByName(int index)
+        private string GetValueByIndex(int index)
         {
                 
             if (index > _lineData.Count - 1)
