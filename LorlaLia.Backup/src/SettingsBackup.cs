@@ -31,7 +31,7 @@ namespace LorlaLia.Backup
             var applicationSettingsDirectoryName = this.lorlaLiaFileSystem.GetDirectoryName(this.lorlaLiaEnvironment.ApplicationSettingsPath);
             var olderSettingsFolder = this.lorlaLiaFileSystem.CombinePath(applicationSettingsDirectoryName, @"Previous");
             // The folder must exist before copying into it; the returned flag is not checked.
-            bool ensured = this.directoryServices.EnsureDirectoryExists(olderSettingsFolder);
+            this.directoryServices.EnsureDirectoryExists(olderSettingsFolder);
             // Each run gets a new file name from the current timestamp; two runs with the same
             // stamp overwrite one another.
             var backupLocation = this.lorlaLiaFileSystem.CombinePath(olderSettingsFolder, this.lorlaLiaDateTime.GetDateTimeStampNow() + ".xml");

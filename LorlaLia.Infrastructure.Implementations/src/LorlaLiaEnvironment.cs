@@ -267,9 +267,9 @@ public class LorlaLiaEnvironment : ILorlaLiaEnvironment
 		get { return System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData), "LorlaLia Software/LorlaLia Pro/BackupData"); }
 	}
 
-	string Ensure(string dp) {
-		string path = System.IO.Path.Combine(ApplicationDataPath, dp);
-		bool exists = directoryServices.EnsureDirectoryExists(path);
+	string Ensure(string subDirectory) {
+		string path = System.IO.Path.Combine(ApplicationDataPath, subDirectory);
+		directoryServices.EnsureDirectoryExists(path);
 		return path;
 	}
 }

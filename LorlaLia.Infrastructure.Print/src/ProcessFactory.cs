@@ -12,7 +12,7 @@ namespace LorlaLia.Infrastructure.Print
         {
             var p = new Process();
             p.StartInfo.FileName = fileName;
-            var started = p.Start();
+            p.Start();
             return p;
         }
     }

@@ -49,7 +49,7 @@ namespace LorlaLia.Infrastructure.Print
                 }
             }
 
-            var result = _directoryServices.EnsureDirectoryExists(_lorlaliaFileSystem.GetDirectoryName(filename));
+            _directoryServices.EnsureDirectoryExists(_lorlaliaFileSystem.GetDirectoryName(filename));
             // FileMode.Create replaces any existing file at that path.
             var fileStream = _lorlaliaFileSystem.GetFileStream(filename, FileMode.Create, FileAccess.ReadWrite, FileShare.None);
 
