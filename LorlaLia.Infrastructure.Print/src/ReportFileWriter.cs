@@ -31,16 +31,16 @@ namespace LorlaLia.Infrastructure.Print
 
         public string CreateFile(IEnumerable<IReportType> reportsToGenerate, string reportFilePath)
         {
-            var reportsToGenerateWithoutEmptyQuotes = RemoveEmptyQuotes(reportsToGenerate, Resources.Quote);
-            var reportsToGenerateWithoutEmptyInvoices = RemoveEmptyQuotes(reportsToGenerateWithoutEmptyQuotes, Resources.Invoice);
+            var reportsWithQuoteLast = SwapReportWithLast(reportsToGenerate, Resources.Quote);
+            var reportsWithInvoiceLast = SwapReportWithLast(reportsWithQuoteLast, Resources.Invoice);
             // Unless a path is passed in, the file name comes from the first report's name after
             // it is stripped of invalid file-name characters. With no reports, that name is empty.
-            var analyticsName = reportsToGenerateWithoutEmptyInvoices.Any() ? reportsToGenerateWithoutEmptyInvoices.First().Name : "";
-            var filename = string.IsNullOrEmpty(reportFilePath) ? _reportPathGenerator.GenerateFilenameWithPath(GenerateSafeFileName(analyticsName)) : reportFilePath;
+            var firstReportName = reportsWithInvoiceLast.Any() ? reportsWithInvoiceLast.First().Name : "";
+            var filename = string.IsNullOrEmpty(reportFilePath) ? _reportPathGenerator.GenerateFilenameWithPath(GenerateSafeFileName(firstReportName)) : reportFilePath;
 
             _printReportFactory.Initialize();
 
-            foreach (var report in reportsToGenerateWithoutEmptyInvoices)
+            foreach (var report in reportsWithInvoiceLast)
             {
                 // A report whose Copies is zero or less is never run.
                 for (int i = 0; i < report.Copies; i++)
@@ -67,16 +67,16 @@ namespace LorlaLia.Infrastructure.Print
         }
 
         /// <summary>
-        /// Swaps the first report named jobType with the last report and keeps every report. For
+        /// Swaps the first report named reportName with the last report and keeps every report. For
         /// [Quote, Label, Invoice], the quote pass gives [Invoice, Label, Quote], and the invoice
         /// pass then gives [Quote, Label, Invoice].
         /// </summary>
-        private List<IReportType> RemoveEmptyQuotes(IEnumerable<IReportType> reportsToGenerate, string jobType)
+        private List<IReportType> SwapReportWithLast(IEnumerable<IReportType> reportsToGenerate, string reportName)
         {
             var generatedReports = reportsToGenerate.ToList();
-            if (reportsToGenerate.Any(x => x.Name == jobType))
+            if (reportsToGenerate.Any(x => x.Name == reportName))
             {
-                var index = generatedReports.FindIndex(x => x.Name == jobType);
+                var index = generatedReports.FindIndex(x => x.Name == reportName);
                 var temp = generatedReports[index];
                 generatedReports[index] = generatedReports[reportsToGenerate.Count() - 1];
                 generatedReports[reportsToGenerate.Count() - 1] = temp;
