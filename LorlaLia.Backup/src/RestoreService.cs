@@ -52,7 +52,7 @@ namespace LorlaLia.Backup
             ISheetMaterialRepository sheetMaterialRepository,
             IPromptDialog promptDialog,
             IZipOpenDialogFactory zipOpenDialogFactory,
-            DataRestoreService materialRestoreService, 
+            DataRestoreService dataRestoreService, 
             ISettingsLastRememberedPath settingsLastRememberedPath, 
             ILibraryRestoreService libraryRestoreService,
             ISettingsRepositoryReader settingsRepositoryReader,
@@ -69,7 +69,7 @@ namespace LorlaLia.Backup
             this.sheetMaterialRepository = sheetMaterialRepository;
             this.promptDialog = promptDialog;
             this.zipOpenDialogFactory = zipOpenDialogFactory;
-            this.dataRestoreService = materialRestoreService;
+            this.dataRestoreService = dataRestoreService;
             this.settingsLastRememberedPath = settingsLastRememberedPath;
         }
 
