@@ -98,7 +98,7 @@ namespace LorlaLia.Settings
       }
 
       // Example: a stored "3" comes back as 2.
-      return GetOneBasedColumnIndexAsString(type);
+      return GetZeroBasedColumnIndex(type);
     }
 
     /// <summary>
@@ -136,8 +136,8 @@ namespace LorlaLia.Settings
           continue;
         }
 
-        var cellMayBe = cellNames[key];
-        var cellValue = cellMayBe.ToString(CultureInfo.InvariantCulture);
+        var cellPosition = cellNames[key];
+        var cellValue = cellPosition.ToString(CultureInfo.InvariantCulture);
         // Any other column already pointing at this position is set to None first, so two fields
         // never share one CSV column; that column's remembered index stays as it was. Example:
         // headers Code, QTY, Width give qty the value "2" and free whichever column held "2".
@@ -163,7 +163,7 @@ namespace LorlaLia.Settings
     /// </summary>
     /// <param name="type">The columm to search for</param>
     /// <returns>The Column index on import list.</returns>
-    private int GetOneBasedColumnIndexAsString(ImportColumnType type)
+    private int GetZeroBasedColumnIndex(ImportColumnType type)
     {
       try
       {
@@ -185,8 +185,8 @@ namespace LorlaLia.Settings
     /// <returns>Is a column name tha can be assigned</returns>
     private bool HasCsvColumnToAssign(ImportColumnType type)
     {
-      var temp = GetColumnIndex(type);
-      return temp != Resources.None;
+      var columnIndex = GetColumnIndex(type);
+      return columnIndex != Resources.None;
     }
 
     /// <summary>
