@@ -58,7 +58,7 @@ namespace LorlaLia.Settings.Xml
                             };
             // With no mappings this stays as an empty ImportColumns element; a null ImportColumns
             // collection throws in the foreach below.
-            var list2 = new XElement("ImportColumns");
+            var importColumnsElement = new XElement("ImportColumns");
             foreach (var column in _settingsCsv.ImportColumns)
             {
                 // Each mapping becomes an ImportColumn with three children; the column type is
@@ -68,10 +68,10 @@ namespace LorlaLia.Settings.Xml
                                                     new XElement("CsvColumnIndex", column.CsvColumnIndex),
                                                     new XElement("LastSelectedIndex", column.LastSelectedIndex),
                                                     new XElement("ImportColumnType", (Int32)column.ImportColumnType));
-                list2.Add(element);
+                importColumnsElement.Add(element);
             }
 
-            list.Add(list2);
+            list.Add(importColumnsElement);
             return list;
         }
 

@@ -25,7 +25,7 @@ namespace LorlaLia.Settings.Xml
         {
             // Element names are the keys read back from the file, so renaming one orphans values
             // saved under the old name.
-            var x = new List<XElement>
+            var elements = new List<XElement>
                         {
                             new XElement("Tax2Percentage", _settingsTax.Tax2Percentage),
                             new XElement("Tax2Name", _settingsTax.Tax2Name),
@@ -36,7 +36,7 @@ namespace LorlaLia.Settings.Xml
                             new XElement("Tax1Name", _settingsTax.Tax1Name),
                             new XElement("TaxChargeApply", _settingsTax.TaxChargeApply)
                         };
-            return x;
+            return elements;
         }
     }
 }

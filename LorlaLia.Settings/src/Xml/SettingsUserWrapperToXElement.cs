@@ -24,13 +24,13 @@ namespace LorlaLia.Settings.Xml
         {
             // Element names are the keys in the saved file; keep them stable so existing settings
             // still load.
-            var x = new List<XElement>
+            var elements = new List<XElement>
                         {
                             new XElement("UserName", _settingsUser.UserName),
                             new XElement("UserEmailAddress", _settingsUser.UserEmailAddress),
                             new XElement("UserTitle", _settingsUser.UserTitle)
                         };
-            return x;
+            return elements;
         }
     }
 }
