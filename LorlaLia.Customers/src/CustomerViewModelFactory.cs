@@ -39,13 +39,13 @@ namespace LorlaLia.Customers
                 _notificationDialog, _lorlaLiaEnvironment);
         }
 
-        public void EditCustomer(ICustomer selectedMaterial)
+        public void EditCustomer(ICustomer selectedCustomer)
         {
             var view = new CustomerView();
             // The dialog edits a copy, so cancelling leaves the listed customer unchanged; only a
             // saved copy is written back through Update.
-            var material = _customerFactory.CopyExisting(selectedMaterial);
-            var vm = new CustomerViewModel(material, _customers,
+            var customer = _customerFactory.CopyExisting(selectedCustomer);
+            var vm = new CustomerViewModel(customer, _customers,
                 _notificationDialog, _lorlaLiaEnvironment);
             view.DataContext = vm;
             view.ShowDialogModal();
@@ -65,9 +65,9 @@ namespace LorlaLia.Customers
         {
             // The new customer is added to the list only after a successful save in the dialog, so
             // cancelling leaves the list untouched.
-            ICustomer material = _customerFactory.Create();
+            ICustomer customer = _customerFactory.Create();
             var view = new CustomerView();
-            var vm = Create(material);
+            var vm = Create(customer);
             view.DataContext = vm;
             view.ShowDialogModal();
 
@@ -78,7 +78,7 @@ namespace LorlaLia.Customers
 
             // The customer stays in the in-memory list even if writing to the repository fails
             // below.
-            _customers.Add(material);
+            _customers.Add(customer);
 
             try
             {
