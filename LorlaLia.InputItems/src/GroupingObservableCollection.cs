@@ -33,7 +33,7 @@ namespace LorlaLia.InputItems
             while (toMove.Any())
             {
                 var item = toMove.First();
-                var r = toMove.Remove(item);
+                toMove.Remove(item);
                 var idx = this.IndexOf(item);
                 // An item that is already last ends the whole move, so the remaining selected
                 // items stay where they are.
@@ -52,7 +52,7 @@ namespace LorlaLia.InputItems
             while (toMove.Any())
             {
                 var item = toMove.First();
-                var r = toMove.Remove(item);
+                toMove.Remove(item);
                 var idx = this.IndexOf(item);
                 // An item at the top, or one not found (index -1), ends the whole move and leaves
                 // the rest unmoved.
@@ -270,7 +270,7 @@ namespace LorlaLia.InputItems
             var parent = GetParentGroupOf(item);
             if (parent == null) return item;
 
-            if (items.Any(i => i.UID == ((IDisplayItem)parent).UID))
+            if (items.Any(i => i.UID == parent.UID))
                 return GetPositionOfHighestItemInGroup(parent, items);
 
             return item;
