@@ -240,7 +240,7 @@ namespace LorlaLia.InputItems.Plugins.Panel
                     // UrlValidator, so Process.Start is never handed an arbitrary string.
                     if (UrlValidator.IsValidUrl(this.lorlaLiaEnvironment.LinkToHolesAndGroovingExplination))
                     {
-                        var t = Process.Start(new ProcessStartInfo(this.lorlaLiaEnvironment.LinkToHolesAndGroovingExplination));
+                        Process.Start(new ProcessStartInfo(this.lorlaLiaEnvironment.LinkToHolesAndGroovingExplination));
                     }
                 },
                 parameter => true);
