@@ -67,13 +67,13 @@ namespace LorlaLia.InputItems.Plugins.Panel
                 // A null material maps to a null UID, which clears the side. Materials are
                 // compared by UID, so assigning a different object with the same UID changes
                 // nothing.
-                var value1 = (value == null ? null : value.UID);
+                var materialUid = (value == null ? null : value.UID);
                 // Returning early on an unchanged UID keeps repeated binding writes from raising
                 // notifications and publishing events again.
-                if (this.PanelInputItem.EdgeLength1MaterialUID == value1)
+                if (this.PanelInputItem.EdgeLength1MaterialUID == materialUid)
                     return;
 
-                this.PanelInputItem.EdgeLength1MaterialUID = value1;
+                this.PanelInputItem.EdgeLength1MaterialUID = materialUid;
                 OnPropertyChanged("EdgeLength1MaterialUID");
                 OnPropertyChanged("EdgingManualCut1Visible");
                 // The event carries this view model as its payload, so subscribers can read the
@@ -91,11 +91,11 @@ namespace LorlaLia.InputItems.Plugins.Panel
 
             set
             {
-                var value1 = (value == null ? null : value.UID);
-                if (this.PanelInputItem.EdgeLength2MaterialUID == value1)
+                var materialUid = (value == null ? null : value.UID);
+                if (this.PanelInputItem.EdgeLength2MaterialUID == materialUid)
                     return;
 
-                this.PanelInputItem.EdgeLength2MaterialUID = value1;
+                this.PanelInputItem.EdgeLength2MaterialUID = materialUid;
                 OnPropertyChanged("EdgeLength2MaterialUID");
                 OnPropertyChanged("EdgingManualCut2Visible");
                 _eventAggregator.GetEvent<InputPanelLength2ChangeEvent>().Publish(this);
@@ -111,11 +111,11 @@ namespace LorlaLia.InputItems.Plugins.Panel
 
             set
             {
-                var value1 = (value == null ? null : value.UID);
-                if (this.PanelInputItem.EdgeWidth1MaterialUID == value1)
+                var materialUid = (value == null ? null : value.UID);
+                if (this.PanelInputItem.EdgeWidth1MaterialUID == materialUid)
                     return;
 
-                this.PanelInputItem.EdgeWidth1MaterialUID = value1;
+                this.PanelInputItem.EdgeWidth1MaterialUID = materialUid;
                 OnPropertyChanged("EdgeWidth1MaterialUID");
                 OnPropertyChanged("EdgingManualCut3Visible");
                 _eventAggregator.GetEvent<InputPanelWidth1ChangeEvent>().Publish(this);
@@ -131,11 +131,11 @@ namespace LorlaLia.InputItems.Plugins.Panel
 
             set
             {
-                var value1 = (value == null ? null : value.UID);
-                if (this.PanelInputItem.EdgeWidth2MaterialUID == value1)
+                var materialUid = (value == null ? null : value.UID);
+                if (this.PanelInputItem.EdgeWidth2MaterialUID == materialUid)
                     return;
 
-                this.PanelInputItem.EdgeWidth2MaterialUID = value1;
+                this.PanelInputItem.EdgeWidth2MaterialUID = materialUid;
                 OnPropertyChanged("EdgeWidth2MaterialUID");
                 OnPropertyChanged("EdgingManualCut4Visible");
                 _eventAggregator.GetEvent<InputPanelWidth2ChangeEvent>().Publish(this);
