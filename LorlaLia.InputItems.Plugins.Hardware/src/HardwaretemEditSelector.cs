@@ -35,8 +35,8 @@ namespace LorlaLia.InputItems.Plugins.Hardware
 
 			// A fresh copy is returned so the result does not share an instance with the view
 			// model.
-			var jobInputItem2 = _hardwareJobInputItemFactory.CopyExisting(jobItemViewModel.HardwareInputItem);
-			return new EditedInputItemResultHasChanges(jobInputItem2);
+			var editedInputItem = _hardwareJobInputItemFactory.CopyExisting(jobItemViewModel.HardwareInputItem);
+			return new EditedInputItemResultHasChanges(editedInputItem);
 		}
 	}
 
