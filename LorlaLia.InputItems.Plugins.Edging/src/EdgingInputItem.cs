@@ -352,11 +352,9 @@ namespace LorlaLia.InputItems.Plugins.Edging
 
         public void RemoveReportTag(string reportTag)
         {
-            var tempTag = reportTag;
-
             // Only whole tags equal to the given tag are removed. For example, removing "B" from
             // "A;B;C" leaves "A;C", and removing "A" from "A;B" leaves "B".
-            ReportTags = string.Join(";", Array.FindAll(ReportTags.Split(';'), t => t != tempTag));
+            ReportTags = string.Join(";", Array.FindAll(ReportTags.Split(';'), t => t != reportTag));
         }
 
         public IReplacementMaterialsGroupAsText GetAllMaterialsGroupAsText()

@@ -326,10 +326,9 @@ namespace LorlaLia.InputItems.Plugins.Hardware
 
         public void RemoveReportTag(string reportTag)
         {
-            var tag = reportTag;
             // Only whole tags equal to the given tag are removed. For example, removing "B" from
             // "A : B : C" yields "A : C", and removing "A" from "A : B" yields "B".
-            ReportTags = string.Join(" : ", Array.FindAll(ReportTags.Split(new[] { " : " }, StringSplitOptions.None), t => t != tag));
+            ReportTags = string.Join(" : ", Array.FindAll(ReportTags.Split(new[] { " : " }, StringSplitOptions.None), t => t != reportTag));
         }
 
         public object Clone()
