@@ -206,7 +206,7 @@ namespace LorlaLia.Domain.Library
             var dialog = new AddToLibraryAlreadyExistsView();
             var viewModel = new AddToLibraryAlreadyExistsViewModel(name, prefix, noteString);
             dialog.DataContext = viewModel;
-            var dialogResult = dialog.ShowDialogModal();
+            dialog.ShowDialogModal();
             if (ExistingItemByName(viewModel.Name) && viewModel.IsSaved)
             {
                 return ShowNameAlreadyExistsDialog(viewModel.Name, true , viewModel.Notes );

@@ -26,7 +26,7 @@ namespace LorlaLia.Domain.Library
             dialog.DataContext = viewModel;
             // The dialog result is not read, so callers carry on the same way however the dialog
             // is closed.
-            var dialogResult = dialog.ShowDialogModal();
+            dialog.ShowDialogModal();
         }
     }
 }

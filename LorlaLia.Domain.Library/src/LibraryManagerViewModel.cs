@@ -224,7 +224,7 @@ namespace LorlaLia.Domain.Library
         {
           // The factory adds a copy of the selected item to the library, and the refresh then
           // makes the new entry visible if it matches the current filter.
-          var addedItem = _libraryItemFactory
+          _libraryItemFactory
                         .AddToLibrary(SelectedLibraryItem);
             RefreshLibraryItems();
         }

@@ -54,7 +54,7 @@ namespace LorlaLia.Domain.Library
         public void Restore()
         {
             _lorlaLiaAnalytics.TrackEvent("RestoreLibrary", (string)null);
-            var userSelectedFile = _zipOpenDialogFactory.OpenZip(_settingsLastRememberedPath.LastLibraryBackupPath, _settingsLastRememberedPath.LastLibraryBackupFileName, RestoreLibraryFromZipByPath);
+            _zipOpenDialogFactory.OpenZip(_settingsLastRememberedPath.LastLibraryBackupPath, _settingsLastRememberedPath.LastLibraryBackupFileName, RestoreLibraryFromZipByPath);
         }
 
         public void TryLoadLibraryItems()

@@ -128,7 +128,7 @@ namespace LorlaLia.Domain.Materials
 
         public void Remove(string uid)
         {
-            var removed = _dictionary.Remove(uid);
+            _dictionary.Remove(uid);
         }
 
         public void Add(IHardwareMaterial material)

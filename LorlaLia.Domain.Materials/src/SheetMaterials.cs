@@ -43,7 +43,7 @@ namespace LorlaLia.Domain.Materials
         /// </summary>
         public void Remove(string uid)
         {
-            bool didRemove = _sheetMaterials.Remove(uid);
+            _sheetMaterials.Remove(uid);
         }
 
         public void Add(ISheetMaterial material)

@@ -15,7 +15,7 @@ namespace LorlaLia.Domain.Optimizer
             {
                 foreach (var usedEdging in panel.Edging.UsedEdgingMaterialUIDs)
                 {
-                    bool uidAdded = uidAccumulator.Add(usedEdging);
+                    uidAccumulator.Add(usedEdging);
                 }
             }
 
