@@ -53,7 +53,7 @@ namespace LorlaLia.Domain.Library
         /// </summary>
         public void Restore()
         {
-            _lorlaLiaAnalytics.TrackEvent("RestoreLibrary", (string)null);
+            _lorlaLiaAnalytics.TrackEvent("RestoreLibrary", null);
             _zipOpenDialogFactory.OpenZip(_settingsLastRememberedPath.LastLibraryBackupPath, _settingsLastRememberedPath.LastLibraryBackupFileName, RestoreLibraryFromZipByPath);
         }
 

@@ -31,7 +31,7 @@ namespace LorlaLia.Domain.Materials
 			// appended.
 			if (noneMaterials.All(material => material.Name != Resources.None))
 			{
-				((IModifyableMaterials<IEdgingMaterial>)noneMaterials).Add(none);
+				noneMaterials.Add(none);
 			}
 			return noneMaterials;
 		}

@@ -70,7 +70,7 @@ namespace LorlaLia.Domain.SummarizedResults
 
             // A measurement type not listed here leaves the item named but with no price, cost or
             // quantity set.
-            switch ((MeasurementTypes)settingsLocalization.MeasurementType)
+            switch (settingsLocalization.MeasurementType)
             {
                 case MeasurementTypes.InchesDecimal:
                     SetEdgingPricingPerInch(material, edgingTotalLengths, materialUid, resultsSummaryItem);

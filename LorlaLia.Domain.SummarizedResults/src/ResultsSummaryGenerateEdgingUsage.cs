@@ -90,7 +90,7 @@ namespace LorlaLia.Domain.SummarizedResults
             {
                 // An unlisted measurement type leaves the unit-priced line without price or
                 // quantity.
-                switch ((MeasurementTypes)settingsLocalization.MeasurementType)
+                switch (settingsLocalization.MeasurementType)
                 {
                     case MeasurementTypes.InchesDecimal:
                         SetEdgingPricingPerInch(material, totalLength, resultsSummaryItem);
