@@ -15,13 +15,13 @@ namespace LorlaLia.Domain.Optimizer
     public class OptimizeSubSheetFinder : IOptimizeSubSheetFinder
     {
         readonly IOptimizePiecesRunner _OptimizePiecesRunner;
-        readonly ISheetSizeFactory _PanelSizeFactory;
+        readonly ISheetSizeFactory _SheetSizeFactory;
 
 
-        public OptimizeSubSheetFinder(IOptimizePiecesRunner optimizePiecesRunner, ISheetSizeFactory panelSizeFactory)
+        public OptimizeSubSheetFinder(IOptimizePiecesRunner optimizePiecesRunner, ISheetSizeFactory sheetSizeFactory)
         {
             _OptimizePiecesRunner = optimizePiecesRunner;
-            _PanelSizeFactory = panelSizeFactory;
+            _SheetSizeFactory = sheetSizeFactory;
         }
 
 
@@ -80,7 +80,7 @@ namespace LorlaLia.Domain.Optimizer
                 // Quantity is recomputed per sub-size because a -1 quantity depends on the
                 // matching panels.
                 var quantity    = GetQuantityBasedOnSizeAndMaterial(sheetMaterial, panelsMatchingMatieral, subSize);
-                var newSheetSize = _PanelSizeFactory.Create(subSize.Length, subSize.Width, subSize.Thickness, quantity);
+                var newSheetSize = _SheetSizeFactory.Create(subSize.Length, subSize.Width, subSize.Thickness, quantity);
 
                 var optimizerResultsForMaterial = 
                     _OptimizePiecesRunner.RunOptimizationOnPiecesForMaterial(panelsMatchingMatieral, newSheetSize, sheetMaterial);
@@ -114,7 +114,7 @@ namespace LorlaLia.Domain.Optimizer
             foreach (var subSize in sheetMaterial.SubSheets)
             {
                 var quantity    = GetQuantityBasedOnSizeAndMaterial(sheetMaterial, panelsMatchingMatieral, subSize);
-                var newSheetSize = _PanelSizeFactory.Create(subSize.Length, subSize.Width, subSize.Thickness, quantity);
+                var newSheetSize = _SheetSizeFactory.Create(subSize.Length, subSize.Width, subSize.Thickness, quantity);
 
                 optimizedForValidSizes.Add(newSheetSize);
             }

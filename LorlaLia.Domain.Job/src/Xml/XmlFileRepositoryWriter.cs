@@ -29,21 +29,21 @@ namespace LorlaLia.Domain.Job.Xml
          return inputItemsElement;
       }
       
-      public XElement SerializeInputItem(IDisplayItem jobItemTemp)
+      public XElement SerializeInputItem(IDisplayItem displayItem)
       {
-         var details = _availablePlugins.GetJobInputItemDetailsMatchingUniqueKey(jobItemTemp.InputItemTypeIdentifier);
+         var details = _availablePlugins.GetJobInputItemDetailsMatchingUniqueKey(displayItem.InputItemTypeIdentifier);
 
          XElement element = new XElement("InputItem",
-            new XAttribute("Identity", jobItemTemp.InputItemTypeIdentifier),
-            new XElement(XElement.Parse(details.StringSerializer.Serialize(jobItemTemp))));
+            new XAttribute("Identity", displayItem.InputItemTypeIdentifier),
+            new XElement(XElement.Parse(details.StringSerializer.Serialize(displayItem))));
 
          // Parent and parent-child items are expected to implement IGroupInputItem; their children are
          // written recursively, so nesting of any depth is kept.
-         if (jobItemTemp.Level == Level.Parent || jobItemTemp.Level == Level.ParentChild)
+         if (displayItem.Level == Level.Parent || displayItem.Level == Level.ParentChild)
          {
-            IGroupInputItem temp = jobItemTemp as IGroupInputItem;
+            IGroupInputItem groupItem = displayItem as IGroupInputItem;
             XElement storeElement = new XElement("ItemStore");
-            foreach (var item in temp.Items)
+            foreach (var item in groupItem.Items)
             {
                storeElement.Add(SerializeInputItem(item));
             }

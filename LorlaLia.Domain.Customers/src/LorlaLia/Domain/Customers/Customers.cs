@@ -64,8 +64,8 @@ namespace LorlaLia.Domain.Customers
         {
             // First throws InvalidOperationException when no entry has this UID. Otherwise the
             // first match is replaced in place and keeps its position.
-            var temp = Items.First(a => a.UID == customer.UID);
-            var index = Items.IndexOf(temp);
+            var existing = Items.First(a => a.UID == customer.UID);
+            var index = Items.IndexOf(existing);
             Items[index] = customer;
         }
 
@@ -73,8 +73,8 @@ namespace LorlaLia.Domain.Customers
         {
             // An unknown UID returns quietly. With duplicate UIDs only the first match is removed.
             if (Items.All(a => a.UID != uid)) return;
-            var temp = Items.First(a => a.UID == uid);
-            var index = Items.IndexOf(temp);
+            var existing = Items.First(a => a.UID == uid);
+            var index = Items.IndexOf(existing);
             Items.RemoveAt(index);
         }
 
