@@ -38,8 +38,7 @@ namespace LorlaLia.Domain.Optimizer
 
             var validOptimizerValidSizesWithResults = GetValidSizeUsageResults(sheetMaterial, inputPiecesForMaterial, panelsMatchingMatieral);
 
-            var results            = validOptimizerValidSizesWithResults;
-            var mostEfficientResult = FindSheetSizeWithMoreEfficientResults(results);
+            var mostEfficientResult = FindSheetSizeWithMoreEfficientResults(validOptimizerValidSizesWithResults);
 
             // When no size qualified, the placeholder result has a null SheetSize, so callers
             // receive null.
