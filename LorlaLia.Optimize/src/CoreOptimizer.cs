@@ -228,7 +228,7 @@ namespace LorlaLia.Optimize
         private static void _setupRandomNumberGeneration()
         {
             // Passes the result mask together with a 20-bit all-ones value.
-            A.FloatingPointControl.ControlFp(RESULT_MASK, 0x000FFFFF);
+            FloatingPointControl.ControlFp(RESULT_MASK, 0x000FFFFF);
         }
 
         /// <summary>

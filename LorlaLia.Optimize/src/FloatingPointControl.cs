@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
-namespace A
+namespace LorlaLia.Optimize
 {
     /// <summary>
     /// Wraps the C runtime's floating-point control word call.
