@@ -2,7 +2,7 @@
  * Loads an assembly carried as a manifest resource when the static constructor runs. The
  * constructor subscribes both resolve handlers first, and then loads an assembly named after the
  * executing assembly plus '&'. That load raises AssemblyResolve, which reads the matching
- * resource, passes it through c836d5a37927ec1bac15daec53f8ce309 and loads the returned bytes.
+ * resource, passes it through ResourceStreamDecoder.Decode and loads the returned bytes.
  * Later resource lookups are answered by the loaded assembly whenever it contains a resource with
  * the requested name.
  */
