@@ -13,7 +13,7 @@ namespace LorlaLia.Materials
         {
             var view = new EdgingMaterialView {DataContext = materialViewModel};
 
-            var unused = view.ShowDialog();
+            view.ShowDialog();
         }
     }
 }

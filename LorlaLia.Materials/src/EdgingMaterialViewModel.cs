@@ -308,7 +308,7 @@ namespace LorlaLia.Materials
             var viewModel = new ReportTagInputViewModel();
             var view = new ReportTagInputView { DataContext = viewModel };
 
-            var result = view.ShowDialogModal();
+            view.ShowDialogModal();
 
             if (viewModel.DialogResult)
             {

@@ -86,7 +86,7 @@ namespace LorlaLia.Materials
                 edgingMaterials, notificationDialog, settingsTax, measurementMatcher,
                 imageOpenDialogFactory, imageValidator, settingsLocalization);
             view.DataContext = viewModel;
-            var result = view.ShowDialogModal();
+            view.ShowDialogModal();
 
             // Only a DialogResult equal to false returns here, so this method then neither updates
             // the list nor saves it.

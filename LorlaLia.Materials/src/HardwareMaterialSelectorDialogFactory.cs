@@ -43,7 +43,7 @@ namespace LorlaLia.Materials
                 imageRepository, hardwareMaterials, viewModelFactory, hardwareMaterialDialogFactory, jobMaterialsChangedNotification);
             var view = new HardwareMaterialSelectorView();
             view.DataContext = viewModel;
-            var result = view.ShowDialogModal();
+            view.ShowDialogModal();
             
             // The view model is returned the same way however the window closed, so any closing
             // outcome has to be read from it.

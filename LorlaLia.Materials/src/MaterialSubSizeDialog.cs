@@ -22,7 +22,7 @@ namespace LorlaLia.Materials
 
             // The caller reads the outcome from the returned view model rather than from this
             // call's result.
-            var showDialogModal = view.ShowDialogModal();
+            view.ShowDialogModal();
 
             return viewModel;
         }

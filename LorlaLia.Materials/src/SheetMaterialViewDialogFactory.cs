@@ -9,7 +9,7 @@ namespace LorlaLia.Materials
         public void Create(SheetMaterialViewModel materialViewModel)
         {
             SheetMaterialView sheetMaterialView = new SheetMaterialView {DataContext = materialViewModel};
-            bool? result = sheetMaterialView.ShowDialogModal();
+            sheetMaterialView.ShowDialogModal();
         }
     }
 }

@@ -908,7 +908,7 @@ namespace LorlaLia.Materials
     }
 
     private void DeleteSubSizeCommandExecute(object obj) {
-      var result = _subSheets.Remove(SelectedSubSize);
+      _subSheets.Remove(SelectedSubSize);
     }
 
     private void ClearImageCommandExecute(object obj) {

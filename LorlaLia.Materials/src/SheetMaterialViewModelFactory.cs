@@ -100,7 +100,7 @@ namespace LorlaLia.Materials
             window.DataContext = materialViewModel;
             // Blocks until the window closes; the returned result is not used, and the save
             // decision comes from IsSaved alone.
-            var result = window.ShowDialogModal();
+            window.ShowDialogModal();
 
             if (!materialViewModel.IsSaved) return;
 
@@ -120,7 +120,7 @@ namespace LorlaLia.Materials
             var materialViewModel = Create(sheetMaterial);
 
             window.DataContext = materialViewModel;
-            var result = window.ShowDialogModal();
+            window.ShowDialogModal();
 
             if (!materialViewModel.IsSaved) return;
 
