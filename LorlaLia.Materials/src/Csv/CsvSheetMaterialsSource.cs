@@ -497,9 +497,9 @@ namespace LorlaLia.Materials.Csv
                     Double tempDouble;
                     // When TryParse fails it sets tempDouble to 0, so an unreadable length or
                     // width becomes 0 instead of skipping the entry.
-                    bool converted = Double.TryParse(subCellData[0], out tempDouble);
+                    Double.TryParse(subCellData[0], out tempDouble);
                     var length = tempDouble;
-                    converted = Double.TryParse(subCellData[1], out tempDouble);
+                    Double.TryParse(subCellData[1], out tempDouble);
                     var width = tempDouble;
                     var cost = 0.0;
                     var quan = 0;
@@ -509,7 +509,7 @@ namespace LorlaLia.Materials.Csv
                     // 0.0 and quantity 0.
                     if (subCellData.Length >= 3)
                     {
-                        converted = Double.TryParse(subCellData[2], out tempDouble);
+                        Double.TryParse(subCellData[2], out tempDouble);
                         cost = tempDouble;
                         quan = LorlaLiaConversion.ToInt32(subCellData[2]);
                     }
