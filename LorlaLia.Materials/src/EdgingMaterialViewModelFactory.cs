@@ -92,7 +92,7 @@ namespace LorlaLia.Materials
             // the list nor saves it.
             if (viewModel.DialogResult == false) return;
 
-            ((IModifyableMaterials<IEdgingMaterial>)edgingMaterials).Update(viewModel.Material);
+            edgingMaterials.Update(viewModel.Material);
             // Saves the whole list, not just the edited entry, so this call must come after the
             // Update for the change to be included.
             edgingMaterialRepository.SaveMaterials(edgingMaterials);

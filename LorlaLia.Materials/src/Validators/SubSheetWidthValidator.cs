@@ -32,9 +32,8 @@ namespace LorlaLia.Materials.Validators
 
             try
             {
-                // Width is cast to double before conversion, and any exception from the cast or
-                // the conversion reports the greater-than-zero message.
-                var numericValue = Services.LorlaLiaConversion.ToDouble((double)materialSubSizeViewModel.Width);
+                // Any exception from the conversion reports the greater-than-zero message.
+                var numericValue = Services.LorlaLiaConversion.ToDouble(materialSubSizeViewModel.Width);
                 if (numericValue <= 0)
                 {
                     return new ValidationResult(false, Resources.PleaseEnterAValueGreaterThanZero);
