@@ -26,21 +26,20 @@ namespace LorlaLia.Metrics
 
         void IIndustryTypesTracker.Track()
         {
-            var industryTypes = _settingsIndustryTypes;
             var flags = new Dictionary<string, bool>
             {
-                { "CabinetMaking", industryTypes.CabinetMaking },
-                { "ShopFitting", industryTypes.ShopFitting },
-                { "Kitchens", industryTypes.Kitchens },
-                { "Manufacturer", industryTypes.Manufacturer },
-                { "CutAndEdgeSupplier", industryTypes.CutAndEdgeSupplier },
-                { "GraniteSupplier", industryTypes.GraniteSupplier },
-                { "GlassSupplier", industryTypes.GlassSupplier },
-                { "MetalFabricator", industryTypes.MetalFabricator },
-                { "Hobbyist", industryTypes.Hobbyist },
-                { "WindowsDoorsFacades", industryTypes.WindowsDoorsFacades },
-                { "Other", industryTypes.Other },
-                { "OptedOut", industryTypes.OptedOut }
+                { "CabinetMaking", _settingsIndustryTypes.CabinetMaking },
+                { "ShopFitting", _settingsIndustryTypes.ShopFitting },
+                { "Kitchens", _settingsIndustryTypes.Kitchens },
+                { "Manufacturer", _settingsIndustryTypes.Manufacturer },
+                { "CutAndEdgeSupplier", _settingsIndustryTypes.CutAndEdgeSupplier },
+                { "GraniteSupplier", _settingsIndustryTypes.GraniteSupplier },
+                { "GlassSupplier", _settingsIndustryTypes.GlassSupplier },
+                { "MetalFabricator", _settingsIndustryTypes.MetalFabricator },
+                { "Hobbyist", _settingsIndustryTypes.Hobbyist },
+                { "WindowsDoorsFacades", _settingsIndustryTypes.WindowsDoorsFacades },
+                { "Other", _settingsIndustryTypes.Other },
+                { "OptedOut", _settingsIndustryTypes.OptedOut }
             };
             foreach (var flag in flags)
             {
