@@ -113,10 +113,9 @@ namespace LorlaLia.Materials
 
             foreach (var data in unmappedData.ColumnData)
             {
-                var fileColum = data;
                 // Dictionary.Add throws ArgumentException if two entries share a ColumnName, and
                 // ImportCsv's catch turns that into the format error.
-                columnMappings.Add(fileColum.ColumnName, fileColum.ReplacementColumn);
+                columnMappings.Add(data.ColumnName, data.ReplacementColumn);
             }
 
             materialsSource.UpdateColumnIndexes(columnMappings, unmappedData.SaveColumns, unMappedNames);

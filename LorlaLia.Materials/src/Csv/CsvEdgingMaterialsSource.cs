@@ -454,9 +454,8 @@ namespace LorlaLia.Materials.Csv
         /// </summary>
         public void UpdateColumnIndexes(Dictionary<string, string> columnData, Dictionary<string, string> saveData, IEnumerable<string> headerRowCells)
         {
-            foreach (var tmpRecord in columnData)
+            foreach (var record in columnData)
             {
-                var record = tmpRecord;
                 // Rebuilt as a list on each pass so the header can be indexed by position.
                 var headerRow = ConvertEnumerable(headerRowCells);
 
