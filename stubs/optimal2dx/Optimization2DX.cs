@@ -11,7 +11,6 @@ namespace optimal2dx
         private readonly List<DemandPiece> _demandPieces = new List<DemandPiece>();
         private readonly List<RepositoryPiece> _repositoryPieces = new List<RepositoryPiece>();
         private List<SheetLayout> _sheets = new List<SheetLayout>();
-        private int _identification;
 
         public event IOptimization2DXEvents_OnFinishEventHandler OnFinish;
 
@@ -46,7 +45,7 @@ namespace optimal2dx
 
         public int Identification
         {
-            set { _identification = value; }
+            set { }
         }
 
         /// <summary>
