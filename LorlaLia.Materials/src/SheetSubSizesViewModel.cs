@@ -41,8 +41,6 @@ namespace LorlaLia.Materials
 
         public void Remove(LorlaLia.Optimize.Interfaces.ISheetSize selectedSubSize)
         {
-            var sheetSizesList = this.Select(vm=>vm.SheetSize).ToList();
-            
             for (int i = 0; i < Count; i++)
             {
                 if (this.ElementAt(i).SheetSize != selectedSubSize) continue;

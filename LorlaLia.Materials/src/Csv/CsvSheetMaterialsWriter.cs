@@ -65,8 +65,6 @@ namespace LorlaLia.Materials.Csv
         /// </summary>
         public void WriteMaterials(string path, IEnumerable<ISheetMaterial> materials)
         {
-            var quoteChar = string.IsNullOrEmpty(_settingsCsv.QuoteChar) ? '\"' : '\'';
-
             var builder = new StringBuilder( );
             // Placed after every cell except the last one on a line.
             var delimeter = _settingsCsv.ExportDelimeterChar;
