@@ -93,12 +93,6 @@ namespace LorlaLia.Csv
                 return true;
             }
 
-            if (DelimiterChar == @"," && UseDelimeterComma)
-            {
-                IsValid = false;
-                return false;
-            }
-
             IsValid = false;
             return false;
         }
