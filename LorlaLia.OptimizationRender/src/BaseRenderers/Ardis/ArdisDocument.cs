@@ -84,7 +84,7 @@ namespace LorlaLia.OptimizationRender.BaseRenderers.Ardis
             string y1;
             UpdateLocationValues(cutTopX, cutTopY, cut, out x1, out y1);
             // Even levels write the Y offset and odd levels write the X offset.
-            var currentYAxis = System.Math.Abs(System.Math.IEEERemainder(currentScanLongAxis, 2));
+            var currentYAxis = currentScanLongAxis % 2;
             if (currentYAxis != 1.0)
                 _document += $"{currentScanLongAxis.ToString(CultureInfo.InvariantCulture)} {y1}{_lorlaLiaEnvironment.NewLine}";
             else
