@@ -192,8 +192,7 @@ namespace LorlaLia.OptimizationRender
             double dimensionHeight          = Math.Min(actualHeight / 2 - actualLineThicknessPiece * 1, actualHeight / 2 - actualLineThicknessPiece * 1);
             string lengthText = convertMeasurementToText.ConvertBaseMeasureToString(panel.Position.Height);
             double textHeight               = renderer.GetTextHeight(lengthText, (double)optimizationRenderSettingsGeneral.FontSizeLabelPieceDimensionSide);
-            string widthText                = convertMeasurementToText.ConvertBaseMeasureToString(panel.Position.Height);
-            double textWidth                = renderer.GetTextWidth(widthText, (double)optimizationRenderSettingsGeneral.FontSizeLabelPieceDimensionSide) / 2;
+            double textWidth                = renderer.GetTextWidth(lengthText, (double)optimizationRenderSettingsGeneral.FontSizeLabelPieceDimensionSide) / 2;
             return dimensionHeight >= textWidth && dimensionWidth >= textHeight;
         }
     }

@@ -198,8 +198,7 @@ namespace LorlaLia.OptimizationRender
 			var freeSpaceSides = System.Math.Min(panelHeight/2 - scaledEdgingThickness*1, panelHeight/2 - scaledEdgingThickness*1);
 			var pieceDimensionLabelHeight = _convertMeasurementToText.ConvertBaseMeasureToString(panel.Position.Height);
 			var heightPieceDimensionLabel = _renderer.GetTextHeight(pieceDimensionLabelHeight, optimizationRenderSettingsGeneral.FontSizeLabelPieceDimensionSide);
-			var pieceDimensionLabelWidth = _convertMeasurementToText.ConvertBaseMeasureToString(panel.Position.Height);
-			var widthPieceDimensionLabel = (_renderer.GetTextWidth(pieceDimensionLabelWidth, optimizationRenderSettingsGeneral.FontSizeLabelPieceDimensionSide))/2;
+			var widthPieceDimensionLabel = (_renderer.GetTextWidth(pieceDimensionLabelHeight, optimizationRenderSettingsGeneral.FontSizeLabelPieceDimensionSide))/2;
 
 			return freeSpaceSides >= widthPieceDimensionLabel && freeSpaceSide >= heightPieceDimensionLabel;
 		}
