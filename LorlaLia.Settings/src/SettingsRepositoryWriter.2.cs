@@ -168,8 +168,6 @@ namespace LorlaLia.Settings
         /// </summary>
         private void SaveXmlElementToFile(XElement rootXmlElement)
         {
-            var parentDirPath = this.lorlaLiaFileSystem.GetDirectoryName(this.lorlaLiaEnvironment.ApplicationSettingsPath);
-          
             // The result of this call is not read afterwards.
             var ensureDirectoryExists = this.directoryServices.EnsureFileParentDirectoryExists(this.lorlaLiaEnvironment.ApplicationSettingsPath);                        
 
