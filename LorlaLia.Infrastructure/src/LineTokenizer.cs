@@ -6,9 +6,9 @@ using LorlaLia.Infrastructure.Interfaces;
 namespace LorlaLia.Infrastructure
 {
     /// <summary>
-    /// Splits one line into Data, Quote and Delimiter tokens in input order. Delimiter and quote
-    /// characters are never part of a Data token. Example: a,"b" with quoted on gives Data a,
-    /// Delimiter, Quote, Data b, Quote.
+    /// Splits one line into Value, Quote and Delimiter tokens in input order. Delimiter and quote
+    /// characters are never part of a Value token. Example: a,"b" with quoted on gives Value a,
+    /// Delimiter, Quote, Value b, Quote.
     /// </summary>
     public class LineTokenizer : IEnumerable<LineToken>
     {
@@ -64,7 +64,7 @@ namespace LorlaLia.Infrastructure
                     if (token.Length > 0)
                     {
                         // Delimiters inside quotes still split here. Two adjacent delimiters give
-                        // two Delimiter tokens and no empty Data token between them.
+                        // two Delimiter tokens and no empty Value token between them.
                         yield return new LineToken(LineTokenTypes.Value, token.ToString());
                         token.Length = 0;
                     }
