@@ -503,14 +503,12 @@ namespace LorlaLia.Materials.Csv
                     var width = tempDouble;
                     var cost = 0.0;
                     var quan = 0;
-                    // A third part, when present, is read twice: as the cost through
-                    // Double.TryParse and as the quantity through LorlaLiaConversion.ToInt32.
-                    // "1200|600|5" gives length 1200, width 600 and cost 5.0. Two parts leave cost
-                    // 0.0 and quantity 0.
+                    // A third part, when present, is the max quantity, read through
+                    // LorlaLiaConversion.ToInt32; the cost stays 0.0, as for sub-sizes made on the
+                    // screen. "1200|600|5" gives length 1200, width 600 and quantity 5. Two parts
+                    // leave quantity 0.
                     if (subCellData.Length >= 3)
                     {
-                        Double.TryParse(subCellData[2], out tempDouble);
-                        cost = tempDouble;
                         quan = LorlaLiaConversion.ToInt32(subCellData[2]);
                     }
                 
