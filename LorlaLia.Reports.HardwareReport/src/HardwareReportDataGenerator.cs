@@ -60,11 +60,11 @@ namespace LorlaLia.Reports.HardwareReport
             var tableItems = _job.InputItems.Where(x => x.InputItemTypeIdentifier == HardwareInputItemDetails.InputUniqueKey);
             foreach (var inputItem in tableItems)
             {
-                // Items merge only when both Tag and TextToPrint match the first seen item with
-                // that tag; same tag with different text becomes its own row.
-                if (itemsSeen.Any(x => x.MaterialTag == inputItem.MaterialTag))
+                // Items merge only when both Tag and TextToPrint match a stored item; same tag
+                // with different text becomes its own row.
+                if (itemsSeen.Any(x => x.MaterialTag == inputItem.MaterialTag && x.Notes == inputItem.Notes))
                 {
-                    var itemSeen = itemsSeen.First(x => x.MaterialTag == inputItem.MaterialTag);
+                    var itemSeen = itemsSeen.First(x => x.MaterialTag == inputItem.MaterialTag && x.Notes == inputItem.Notes);
                     if (inputItem.Notes == itemSeen.Notes)
                     {
                         // Adds into the stored copy, so the job's own input items keep their
