@@ -121,8 +121,8 @@ namespace LorlaLia.Reports.LabelReport2
 
                 // If no edging material matches the panel's edging UID, including when the UID
                 // is empty, the fixed string from the string table is shown instead.
-                string topEdgingMaterialAsString = topEdgingMaterial == null ? StringTable.ReadString(1) : string.Equals(topEdgingMaterial.ImportCode, "") ? topEdgingMaterial.ImportCode : topEdgingMaterial.ShortName;
-                string bottomEdgingMaterialAsString = bottomEdgingMaterial == null ? StringTable.ReadString(1) : string.Equals(bottomEdgingMaterial.ImportCode, "") ? bottomEdgingMaterial.ImportCode : bottomEdgingMaterial.ShortName;
+                string topEdgingMaterialAsString = topEdgingMaterial == null ? StringTable.ReadString(1) : string.Equals(topEdgingMaterial.ImportCode, "") ? topEdgingMaterial.ShortName : topEdgingMaterial.ImportCode;
+                string bottomEdgingMaterialAsString = bottomEdgingMaterial == null ? StringTable.ReadString(1) : string.Equals(bottomEdgingMaterial.ImportCode, "") ? bottomEdgingMaterial.ShortName : bottomEdgingMaterial.ImportCode;
                 result = String.Concat(new[] { measureText, StringTable.ReadString(4), topEdgingMaterialAsString, StringTable.ReadString(9), bottomEdgingMaterialAsString, StringTable.ReadString(16) });
             }
 
@@ -142,8 +142,8 @@ namespace LorlaLia.Reports.LabelReport2
                 var bottomEdgingMaterial = _processedJobResultsHolder.UsedMaterials.UsedEdgingMaterials.FirstOrDefault(edgingMaterial => edgingMaterial.UID ==
                     panel.LinkedOptimizationInputPiece.Edging.Width2MaterialUid);
 
-                string topEdgingMaterialAsString = topEdgingMaterial == null ? StringTable.ReadString(1) : string.Equals(topEdgingMaterial.ImportCode, "") ? topEdgingMaterial.ImportCode : topEdgingMaterial.ShortName;
-                string bottomEdgingMaterialAsString = bottomEdgingMaterial == null ? StringTable.ReadString(1) : string.Equals(bottomEdgingMaterial.ImportCode, "") ? bottomEdgingMaterial.ImportCode : bottomEdgingMaterial.ShortName;
+                string topEdgingMaterialAsString = topEdgingMaterial == null ? StringTable.ReadString(1) : string.Equals(topEdgingMaterial.ImportCode, "") ? topEdgingMaterial.ShortName : topEdgingMaterial.ImportCode;
+                string bottomEdgingMaterialAsString = bottomEdgingMaterial == null ? StringTable.ReadString(1) : string.Equals(bottomEdgingMaterial.ImportCode, "") ? bottomEdgingMaterial.ShortName : bottomEdgingMaterial.ImportCode;
                 result = String.Concat(new[] { measureText, StringTable.ReadString(4), topEdgingMaterialAsString, StringTable.ReadString(9), bottomEdgingMaterialAsString, StringTable.ReadString(16) });
             }
 
