@@ -20,6 +20,7 @@ using LorlaLia.Infrastructure.OptimizationRenderSettings;
 using LorlaLia.Infrastructure.OptimizationRenderSettings.Interfaces;
 using LorlaLia.Core.Interfaces;
 using LorlaLia.Languages.Properties;
+using LorlaLia.OptimizationRender;
 using LorlaLia.Optimize.Interfaces;
 using LorlaLia.Report;
 using LorlaLia.Report.Interfaces;
@@ -39,7 +40,7 @@ namespace LorlaLia.Reports.LabelReport {
         /// </summary>
         private readonly IProcessedJobResultsHolder _processedJobResultsHolder;
         /// <summary>
-        /// Built once in the constructor from the factory; only its DisplayIndexFromOne setting is
+        /// Built once in the constructor from the factory; only its PieceSymbolOption setting is
         /// read here.
         /// </summary>
         private readonly IOptimizationRenderSettingsGeneral _optimizationRenderSettingsGeneral;
@@ -172,8 +173,8 @@ namespace LorlaLia.Reports.LabelReport {
 
             var panelIndex = panel.SymbolIndex;
             var panelIndexText = panelIndex.ToString();
-            if (_optimizationRenderSettingsGeneral.PieceSymbolOption == DrawingPieceSymbolOption.Numeric)
-                panelIndexText = Convert.ToString(panel.SymbolIndex);
+            if (_optimizationRenderSettingsGeneral.PieceSymbolOption == DrawingPieceSymbolOption.Alphabetical)
+                panelIndexText = PanelLabelTextDeterminer.NumberToLetters(panel.SymbolIndex);
 
             var panelText = string.Concat(panel.Name, LorlaLiaTextConstants.NewLine, panel.NameWithRootParentGroup);
             AddCellContent(FitTextToWidth(ref panelText, columnWidth * tableColumns - 10), font, tableColumns, tableFocused, 0, true);
