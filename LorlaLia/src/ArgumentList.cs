@@ -1,11 +1,12 @@
 /*
  * Reads startup arguments and acts on at most one kind of request. If any argument contains the
  * version marker, it prints a version string to the launching console and ends the process.
- * Otherwise, when an argument passes the open test, it hands the first argument passing the file
- * test to the job-open request.
+ * Otherwise, when an argument names an existing file, it hands the first such argument to the
+ * job-open request.
  */
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using A;
@@ -50,7 +51,6 @@ namespace LorlaLia
             }
             if (argsList.Any(OpenLorlaLia3Argument))
             {
-                // FirstOrDefault passes null when no argument matches.
                 this.openJobFileReq.CheckSavedAndOpenLorlaLia3Job(argsList.FirstOrDefault(LorlaLia3ArgumentWithFile));
             }
         }
@@ -68,12 +68,12 @@ namespace LorlaLia
 
         private bool OpenLorlaLia3Argument(String arg)
         {
-            return (arg.Equals(versionArg) && arg.Equals(getVersionArg) && arg.Equals(runningArg));
+            return File.Exists(arg);
         }
 
         private bool LorlaLia3ArgumentWithFile(String arg)
         {
-            return arg.Equals(versionArg);
+            return File.Exists(arg);
         }
     }
 }

@@ -88,6 +88,9 @@ namespace App.Tests
             builder.RegisterType<JobOpenFileFactory>().As<IJobOpenFileFactory>().SingleInstance();
             builder.RegisterType<PromptOpenJobService>().As<IPromptOpenJobService>().SingleInstance();
             builder.RegisterType<OpenJobDialog>().As<IOpenJobDialog>().SingleInstance();
+            builder.RegisterType<ArgumentList>().As<IArgumentList>().SingleInstance();
+            builder.RegisterType<OpenJobFileRequest>().As<IOpenJobFileRequest>().SingleInstance();
+            builder.RegisterType<OptimizationRunner>().As<IOptimizationRunner>().SingleInstance();
 
             // File > Export input items (CSV).
             builder.RegisterType<CsvExportInputItemsCsv>().As<LorlaLia.Interfaces.Export.IExportInputItems>().SingleInstance();

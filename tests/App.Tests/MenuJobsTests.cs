@@ -178,6 +178,29 @@ namespace App.Tests
             Assert.Equal(new[] { _jobPath, other }, Resolve<ISettingsMiscWrapper>().RecentFiles.Take(2));
         }
 
+        // Job: a job file named on the command line opens into the program's job (the file menu's
+        // subscription to the open request, whose view model needs WPF, is played here) and an
+        // optimisation run is asked for.
+        [Fact]
+        public void CommandLine_AJobFileArgumentOpensTheJob_AndAsksForARun()
+        {
+            var job = Resolve<IJob>();
+            var jobFile = Resolve<IJobFile>();
+            job.Client.Name = "Acme";
+            Resolve<IJobSaveAs>().SaveFileAs(jobFile, _jobPath);
+            job.Client.Name = "Other";
+            Resolve<IJobSaveAs>().SaveFileAs(jobFile, FileOf("bathroom.mc4j"));
+            Resolve<IEventAggregator>().GetEvent<RequestOpenLorlaLia3JobFileEvent>()
+                .Subscribe(request => Resolve<IFileOpenJob>().Open(request.Filename, request.CheckSaved));
+            var runs = 0;
+            Resolve<IEventAggregator>().GetEvent<RequestRunOptimizationOnJobEvent>().Subscribe(x => runs++);
+
+            Resolve<IArgumentList>().ProcessArguments(new[] { _jobPath });
+
+            Assert.Equal(new[] { "Acme", _jobPath }, new[] { job.Client.Name, jobFile.FileNameWithPath });
+            Assert.Equal(1, runs);
+        }
+
         // Job: File > Export input items to CSV: a header of the import column names, in the
         // quotes and delimiter of the CSV settings.
         [Fact]
