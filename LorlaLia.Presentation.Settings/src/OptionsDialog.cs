@@ -69,6 +69,7 @@ namespace LorlaLia.Presentation.Settings
             ,ISettingsUser settingsUser
             ,ILorlaLiaEnvironment lorlaLiaEnvironment
             ,ILorlaLiaAnalytics lorlaLiaAnalytics
+            ,IPromptDialog promptDialog
             ,ImageOpenDialogFactory imageOpenDialogFactory
             ,ImageValidator imageValidator
             ,IImageRepository imageRepository)
@@ -77,6 +78,7 @@ namespace LorlaLia.Presentation.Settings
             _imageValidator = imageValidator;
             _imageOpenDialogFactory = imageOpenDialogFactory;
             _lorlaLiaAnalytics = lorlaLiaAnalytics;
+            _promptDialog = promptDialog;
             _settingsMiscWrapper = settingsMiscWrapper;
             _eventAggregator = eventAggregator;
             _settingsRepositoryWriter = settingsRepositoryWriter;

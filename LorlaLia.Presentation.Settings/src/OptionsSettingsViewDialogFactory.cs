@@ -47,8 +47,7 @@ namespace LorlaLia.Presentation.Settings
 
         /// <summary>
         /// The event aggregator comes first here, not the misc settings wrapper as in
-        /// OptionsDialog, and the prompt dialog is among the parameters, so callers that pass
-        /// arguments by position must use this order.
+        /// OptionsDialog, so callers that pass arguments by position must use this order.
         /// </summary>
         public OptionsSettingsViewDialogFactory(
             IEventAggregator eventAggregator
