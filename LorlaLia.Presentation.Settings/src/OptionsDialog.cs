@@ -15,6 +15,7 @@ using LorlaLia.InfraStructure.Xaml;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Domain.Materials.Interfaces;
 using LorlaLia.Interfaces.Jobs;
+using LorlaLia.Infrastructure.OptimizationRenderSettings.Interfaces;
 
 
 namespace LorlaLia.Presentation.Settings
@@ -43,6 +44,7 @@ namespace LorlaLia.Presentation.Settings
         private readonly ISettingsCompany _settingsCompany;
         private readonly ISettingsDelivery _settingsDelivery;
         private readonly ISettingsUser _settingsUser;
+        private readonly ISettingsOptimizationRender _settingsOptimizationRender;
         private readonly ILorlaLiaEnvironment _lorlaLiaEnvironment;
         private readonly ILorlaLiaAnalytics _lorlaLiaAnalytics;
         private readonly IPromptDialog _promptDialog;
@@ -67,6 +69,7 @@ namespace LorlaLia.Presentation.Settings
             ,ISettingsCompany settingsCompany
             ,ISettingsDelivery settingsDelivery
             ,ISettingsUser settingsUser
+            ,ISettingsOptimizationRender settingsOptimizationRender
             ,ILorlaLiaEnvironment lorlaLiaEnvironment
             ,ILorlaLiaAnalytics lorlaLiaAnalytics
             ,IPromptDialog promptDialog
@@ -92,6 +95,7 @@ namespace LorlaLia.Presentation.Settings
             _settingsCompany = settingsCompany;
             _settingsDelivery = settingsDelivery;
             _settingsUser = settingsUser;
+            _settingsOptimizationRender = settingsOptimizationRender;
             _lorlaLiaEnvironment = lorlaLiaEnvironment;
         }
 
@@ -121,6 +125,7 @@ namespace LorlaLia.Presentation.Settings
                 ,_settingsCompany
                 ,_settingsDelivery
                 ,_settingsUser
+                ,_settingsOptimizationRender
                 ,_lorlaLiaEnvironment
                 ,_lorlaLiaAnalytics
                 ,_promptDialog

@@ -15,6 +15,7 @@ using LorlaLia.Infrastructure;
 using LorlaLia.Infrastructure.Interfaces;
 using LorlaLia.Domain.Materials.Interfaces;
 using LorlaLia.Interfaces.Jobs;
+using LorlaLia.Infrastructure.OptimizationRenderSettings.Interfaces;
 using LorlaLia.Presentation.Settings.Interfaces;
 
 namespace LorlaLia.Presentation.Settings
@@ -38,6 +39,7 @@ namespace LorlaLia.Presentation.Settings
         private readonly ISettingsCompany _settingsCompany;
         private readonly ISettingsDelivery _settingsDelivery;
         private readonly ISettingsUser _settingsUser;
+        private readonly ISettingsOptimizationRender _settingsOptimizationRender;
         private readonly ILorlaLiaEnvironment _lorlaLiaEnvironment;
         private readonly ILorlaLiaAnalytics _lorlaLiaAnalytics;
         private readonly IPromptDialog _promptDialog;
@@ -63,6 +65,7 @@ namespace LorlaLia.Presentation.Settings
             ,ISettingsCompany settingsCompany
             ,ISettingsDelivery settingsDelivery
             ,ISettingsUser settingsUser
+            ,ISettingsOptimizationRender settingsOptimizationRender
             ,ILorlaLiaEnvironment lorlaLiaEnvironment
             ,ILorlaLiaAnalytics lorlaLiaAnalytics
             ,IPromptDialog promptDialog
@@ -87,6 +90,7 @@ namespace LorlaLia.Presentation.Settings
             _settingsCompany = settingsCompany;
             _settingsDelivery = settingsDelivery;
             _settingsUser = settingsUser;
+            _settingsOptimizationRender = settingsOptimizationRender;
             _lorlaLiaEnvironment = lorlaLiaEnvironment;
             _imageRepository = imageRepository;
         }
@@ -117,6 +121,7 @@ namespace LorlaLia.Presentation.Settings
                 ,_settingsCompany
                 ,_settingsDelivery
                 ,_settingsUser
+                ,_settingsOptimizationRender
                 ,_lorlaLiaEnvironment
                 ,_lorlaLiaAnalytics
                 ,_promptDialog

@@ -62,6 +62,7 @@ namespace LorlaLia.Presentation.Settings
         private readonly ISettingsCompany _settingsCompany;
         private readonly ISettingsDelivery _settingsDelivery;
         private readonly ISettingsUser _settingsUser;
+        private readonly ISettingsOptimizationRender _settingsOptimizationRender;
         private readonly ILorlaLiaEnvironment _lorlaLiaEnvironment;
 
         /// <summary>
@@ -420,8 +421,8 @@ namespace LorlaLia.Presentation.Settings
 
         /// <summary>
         /// Copies every stored setting into its property. It runs before the constructor clears
-        /// _dataSettingsChanged, because the DataSettingsServer and DataLocation setters here can
-        /// set that flag when stored values differ from the fields' initial values.
+        /// _dataSettingsChanged, because the DataSettingsServer, DataLocation and screen cut-line
+        /// setters here can set that flag when stored values differ from the fields' initial values.
         /// </summary>
         private void SetProperties()
         {
@@ -482,6 +483,8 @@ namespace LorlaLia.Presentation.Settings
             // that flag afterwards.
             DataLocation = _settingsMiscWrapper.DataLocation;
             CheckForUpdatesOnStartup = _settingsMiscWrapper.CheckForUpdatesOnStartup;
+            DrawingScreenDisplayCutLines = _settingsOptimizationRender.DrawingScreenDisplayCutLines;
+            DrawingPrintDisplayCutLines = _settingsOptimizationRender.DrawingPrintDisplayCutLines;
         }
 
         /// <summary>
@@ -881,6 +884,7 @@ namespace LorlaLia.Presentation.Settings
             ISettingsCompany settingsCompany,
             ISettingsDelivery settingsDelivery,
             ISettingsUser settingsUser,
+            ISettingsOptimizationRender settingsOptimizationRender,
             ILorlaLiaEnvironment lorlaLiaEnvironment,
             ImageOpenDialogFactory imageOpenDialogFactory,
             ImageValidator imageValidator,
@@ -903,6 +907,7 @@ namespace LorlaLia.Presentation.Settings
             _settingsCompany = settingsCompany;
             _settingsDelivery = settingsDelivery;
             _settingsUser = settingsUser;
+            _settingsOptimizationRender = settingsOptimizationRender;
             _lorlaLiaEnvironment = lorlaLiaEnvironment;
             _imageRepository = imageRepository;
 
@@ -946,6 +951,7 @@ namespace LorlaLia.Presentation.Settings
             ISettingsCompany settingsCompany,
             ISettingsDelivery settingsDelivery,
             ISettingsUser settingsUser,
+            ISettingsOptimizationRender settingsOptimizationRender,
             ILorlaLiaEnvironment lorlaLiaEnvironment,
             ILorlaLiaAnalytics lorlaLiaAnalytics,
             IPromptDialog promptDialog,
@@ -967,6 +973,7 @@ namespace LorlaLia.Presentation.Settings
                 settingsCompany,
                 settingsDelivery,
                 settingsUser,
+                settingsOptimizationRender,
                 lorlaLiaEnvironment, 
                 imageOpenDialogFactory, 
                 imageValidator, 
@@ -1103,6 +1110,8 @@ namespace LorlaLia.Presentation.Settings
             _settingsMiscWrapper.DataSettingsServer = DataSettingsServer;
             _settingsMiscWrapper.CheckForUpdatesOnStartup = CheckForUpdatesOnStartup;
             _settingsMiscWrapper.DataLocation = DataLocation;
+            _settingsOptimizationRender.DrawingScreenDisplayCutLines = DrawingScreenDisplayCutLines;
+            _settingsOptimizationRender.DrawingPrintDisplayCutLines = DrawingPrintDisplayCutLines;
 
             // The tax selector's command runs before the repository write and the materials
             // reload.

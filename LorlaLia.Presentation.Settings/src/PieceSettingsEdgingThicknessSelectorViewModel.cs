@@ -49,6 +49,7 @@ namespace LorlaLia.Presentation.Settings
         private readonly ISettingsCompany _settingsCompany;
         private readonly ISettingsDelivery _settingsDelivery;
         private readonly ISettingsUser _settingsUser;
+        private readonly ISettingsOptimizationRender _settingsOptimizationRender;
         private readonly IInputItemPanelSettings _inputItemPanelSettings;
         private readonly ILorlaLiaEnvironment _lorlaLiaEnvironment;
         private readonly ILorlaLiaAnalytics _lorlaLiaAnalytics;
@@ -107,6 +108,7 @@ namespace LorlaLia.Presentation.Settings
             ISettingsCompany settingsCompany,
             ISettingsDelivery settingsDelivery,
             ISettingsUser settingsUser,
+            ISettingsOptimizationRender settingsOptimizationRender,
             IInputItemPanelSettings inputItemPanelSettings,
             ILorlaLiaEnvironment lorlaLiaEnvironment,
             ILorlaLiaAnalytics lorlaLiaAnalytics,
@@ -133,6 +135,7 @@ namespace LorlaLia.Presentation.Settings
             _settingsCompany = settingsCompany;
             _settingsDelivery = settingsDelivery;
             _settingsUser = settingsUser;
+            _settingsOptimizationRender = settingsOptimizationRender;
             _inputItemPanelSettings = inputItemPanelSettings;
             _lorlaLiaEnvironment = lorlaLiaEnvironment;
 
@@ -172,7 +175,7 @@ namespace LorlaLia.Presentation.Settings
                                                             _settingsRepositoryWriter, _sheetMaterials, _notificationDialog,
                                                             _sheetMaterialRepository, _settingsJobDefaults, _settingsJobClient,
                                                             _optimizationSettingsChangedNotification, _settingsTaxFactory,
-                                                            _settingsCompany, _settingsDelivery, _settingsUser,
+                                                            _settingsCompany, _settingsDelivery, _settingsUser, _settingsOptimizationRender,
                                                             _lorlaLiaEnvironment, _lorlaLiaAnalytics, _promptDialog, _imageOpenDialogFactory,
                                                             _imageValidator, _imageRepository);
                         view.DataContext = viewModel;

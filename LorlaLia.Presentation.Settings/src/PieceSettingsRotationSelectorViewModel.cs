@@ -17,6 +17,7 @@ namespace LorlaLia.Presentation.Settings
     using LorlaLia.Infrastructure.Interfaces;
     using LorlaLia.Infrastrucutre.Xaml.Interfaces;
     using LorlaLia.Interfaces.Jobs;
+    using LorlaLia.Infrastructure.OptimizationRenderSettings.Interfaces;
     using LorlaLia.Classes;
     using LorlaLia.InfraStructure.Xaml;
     using LorlaLia.Languages.Properties;
@@ -48,6 +49,7 @@ namespace LorlaLia.Presentation.Settings
         private readonly ISettingsCompany settingsCompany;
         private readonly ISettingsDelivery settingsDelivery;
         private readonly ISettingsUser settingsUser;
+        private readonly ISettingsOptimizationRender settingsOptimizationRender;
         private readonly IInputItemPanelSettings inputItemPanelSettings;
         private readonly ILorlaLiaEnvironment environment;
         private readonly ILorlaLiaAnalytics lorlaLiaAnalytics;
@@ -134,6 +136,7 @@ namespace LorlaLia.Presentation.Settings
             ISettingsCompany settingsCompany,
             ISettingsDelivery settingsDelivery,
             ISettingsUser settingsUser,
+            ISettingsOptimizationRender settingsOptimizationRender,
             IInputItemPanelSettings inputItemPanelSettings,
             ILorlaLiaEnvironment lorlaLiaEnvironment,
             ILorlaLiaAnalytics lorlaLiaAnalytics,
@@ -160,6 +163,7 @@ namespace LorlaLia.Presentation.Settings
             this.settingsCompany = settingsCompany;
             this.settingsDelivery = settingsDelivery;
             this.settingsUser = settingsUser;
+            this.settingsOptimizationRender = settingsOptimizationRender;
             this.inputItemPanelSettings = inputItemPanelSettings;
             this.environment = lorlaLiaEnvironment;
 
@@ -299,6 +303,7 @@ namespace LorlaLia.Presentation.Settings
                 settingsCompany,
                 settingsDelivery,
                 settingsUser,
+                settingsOptimizationRender,
                 environment,
                 lorlaLiaAnalytics,
                 promptDialog,
