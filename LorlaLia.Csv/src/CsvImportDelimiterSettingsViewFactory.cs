@@ -23,8 +23,8 @@ namespace LorlaLia.Csv
 
             csvImportSettingsView.DataContext = viewModel;
 
-            // The dialog result is not checked. The view model is returned either way, and its
-            // setters have already written every edit into the shared settings.
+            // The dialog result is not checked. The view model is returned either way; its setters
+            // have written every edit into the shared settings, and its Cancel has put them back.
             var dialogResult = csvImportSettingsView.ShowDialogModal();
             return viewModel;
         }

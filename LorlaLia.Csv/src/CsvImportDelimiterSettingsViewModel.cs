@@ -29,6 +29,10 @@ namespace LorlaLia.Csv
         private bool _useDelimeterOther;
         private bool _useRegionalDelimeter;
         private bool _excludeFirstRow;
+        /// <summary>
+        /// A copy taken once the stored settings are loaded; Cancel writes its values back.
+        /// </summary>
+        private readonly CsvImportDelimiterSettingsViewModel _storedValues;
         public CsvImportDelimiterSettingsViewModel(ISettingsCsv csvSettings)
         {
             _csvSettings = csvSettings;
@@ -36,9 +40,24 @@ namespace LorlaLia.Csv
             // setter, which writes the same value to the settings object and raises a change
             // notice.
             InitValuesFromCsvSettings();
+            _storedValues = (CsvImportDelimiterSettingsViewModel)MemberwiseClone();
 
             ImportCommand = new DelegateCommand<object>(o => DialogOk(), o => true);
-            CancelCommand = new DelegateCommand<object>(o => DialogCancel(), o => true);
+            // The setters have already written every edit into the shared settings, so Cancel
+            // puts the stored values back through them before it closes.
+            CancelCommand = new DelegateCommand<object>(o =>
+            {
+                QuoteChar = _storedValues.QuoteChar;
+                DelimiterChar = _storedValues.DelimiterChar;
+                UseDelimeterOther = _storedValues.UseDelimeterOther;
+                UseRegionalDelimeter = _storedValues.UseRegionalDelimeter;
+                UseDelimeterComma = _storedValues.UseDelimeterComma;
+                UseDelimeterSemicolon = _storedValues.UseDelimeterSemicolon;
+                UseDelimeterSpace = _storedValues.UseDelimeterSpace;
+                UseDelimeterTab = _storedValues.UseDelimeterTab;
+                ExcludeFirstRow = _storedValues.ExcludeFirstRow;
+                DialogCancel();
+            }, o => true);
             // Restores defaults: the quote and separator come from Csv.Defaults, the custom and
             // regional options are on, the tab, semicolon, comma and space options are off, and
             // the header row is skipped.

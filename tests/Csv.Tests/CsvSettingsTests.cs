@@ -36,6 +36,24 @@ namespace Csv.Tests
             Assert.False(settings.UseDelimeterComma || settings.UseDelimeterSemicolon || settings.UseDelimeterSpace || settings.UseDelimeterTab);
         }
 
+        [Fact]
+        public void The_import_delimiter_dialog_puts_the_stored_settings_back_on_cancel()
+        {
+            _settings.Object.QuoteChar = "'";
+            _settings.Object.DelimiterChar = "|";
+            _settings.Object.UseDelimeterTab = true;
+            var viewModel = new CsvImportDelimiterSettingsViewModel(_settings.Object);
+            viewModel.QuoteChar = "\"";
+            viewModel.DelimiterChar = ";";
+            viewModel.UseDelimeterTab = false;
+
+            viewModel.CancelCommand.Execute(null);
+
+            var settings = _settings.Object;
+            Assert.Equal(new object[] { "'", "|", true }, new object[] { settings.QuoteChar, settings.DelimiterChar, settings.UseDelimeterTab });
+            Assert.False(viewModel.DialogResult);
+        }
+
         /// <summary>
         /// Selecting checks the quote against the separator before anything is written back, and
         /// the check's message stops the selection at the hidden table, so the settings keep the
