@@ -37,10 +37,15 @@ namespace LorlaLia.Csv
         private bool useRegionalDelimeter;
         private bool excludeFirstRow;
         private ISettingsCsv csvSettings;
+        /// <summary>
+        /// A copy taken once the saved options are loaded; Cancel writes its options back.
+        /// </summary>
+        private readonly CsvImportDialogSelectorViewModel storedValues;
         private string rawData;
         /// <summary>
-        /// Stays false until LoadCsvSettings has copied in every saved option. Until then the
-        /// option setters skip RefreshDataWithRegen, and the constructor refreshes once itself.
+        /// Stays false until LoadCsvSettings has copied in every saved option, and is false again
+        /// while Cancel puts them back. Meanwhile the option setters skip RefreshDataWithRegen, and
+        /// the constructor refreshes once itself.
         /// </summary>
         private bool isReady;
         private ICsvRows csvRows;
@@ -76,6 +81,7 @@ namespace LorlaLia.Csv
             RetrieveData();
             RetrieveRows();
             LoadCsvSettings();
+            storedValues = (CsvImportDialogSelectorViewModel)MemberwiseClone();
             RefreshData();
             // Commands are created last. All of them use CanRun, which always returns true, so
             // they are never disabled.
@@ -166,6 +172,18 @@ namespace LorlaLia.Csv
 
         private void CancelRun(object selectedImportData)
         {
+            // The setters have already written every edit into the shared settings, so the saved
+            // options go back through them; with isReady off the preview is not rebuilt for each.
+            isReady = false;
+            QuoteChar = storedValues.QuoteChar;
+            DelimiterChar = storedValues.DelimiterChar;
+            UseDelimeterOther = storedValues.UseDelimeterOther;
+            UseRegionalDelimeter = storedValues.UseRegionalDelimeter;
+            UseDelimeterComma = storedValues.UseDelimeterComma;
+            UseDelimeterSemicolon = storedValues.UseDelimeterSemicolon;
+            UseDelimeterSpace = storedValues.UseDelimeterSpace;
+            UseDelimeterTab = storedValues.UseDelimeterTab;
+            ExcludeFirstRow = storedValues.ExcludeFirstRow;
             DialogCancel();
         }
 

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using LorlaLia.Csv;
+using LorlaLia.Infrastructure.Interfaces;
+using LorlaLia.Infrastructure.Interfaces.Csv;
 using LorlaLia.Interfaces.Jobs;
 using LorlaLia.Settings.Interfaces;
 using Infrastructure.Tests;
@@ -36,22 +38,37 @@ namespace Csv.Tests
             Assert.False(settings.UseDelimeterComma || settings.UseDelimeterSemicolon || settings.UseDelimeterSpace || settings.UseDelimeterTab);
         }
 
+        /// <summary>
+        /// The delimiter dialog and the input items' import dialog (over a fake loader) write each
+        /// edit into the settings at once; Cancel puts the stored values back.
+        /// </summary>
         [Fact]
-        public void The_import_delimiter_dialog_puts_the_stored_settings_back_on_cancel()
+        public void The_import_dialogs_put_the_stored_settings_back_on_cancel()
         {
-            _settings.Object.QuoteChar = "'";
-            _settings.Object.DelimiterChar = "|";
-            _settings.Object.UseDelimeterTab = true;
-            var viewModel = new CsvImportDelimiterSettingsViewModel(_settings.Object);
+            var settings = _settings.Object;
+            settings.QuoteChar = "'";
+            settings.DelimiterChar = "|";
+            settings.UseDelimeterTab = true;
+            var viewModel = new CsvImportDelimiterSettingsViewModel(settings);
             viewModel.QuoteChar = "\"";
             viewModel.DelimiterChar = ";";
             viewModel.UseDelimeterTab = false;
 
             viewModel.CancelCommand.Execute(null);
 
-            var settings = _settings.Object;
             Assert.Equal(new object[] { "'", "|", true }, new object[] { settings.QuoteChar, settings.DelimiterChar, settings.UseDelimeterTab });
             Assert.False(viewModel.DialogResult);
+
+            var loader = new Fake<ICsvDataLoader>().On("GetImportColumns", new Fake<IImportColumns>().Object);
+            var rows = new Fake<ICsvRowFactory>().On("GenerateHeaderRow", new Fake<ICsvRow>().Object);
+            var importDialog = new CsvImportDialogSelectorViewModel(new Fake<IDataSourceImportInputItems>().Object, loader.Object, settings,
+                rows.Object, new Fake<ICsvColumnFactory>().Object);
+            importDialog.QuoteChar = "\"";
+            importDialog.DelimiterChar = ";";
+
+            importDialog.CancelCommand.Execute(null);
+
+            Assert.Equal(new[] { "'", "|" }, new[] { settings.QuoteChar, settings.DelimiterChar });
         }
 
         /// <summary>
