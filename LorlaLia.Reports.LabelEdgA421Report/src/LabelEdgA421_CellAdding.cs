@@ -20,10 +20,10 @@ namespace LorlaLia.Reports.LabelEdgA421Report
             pdfPCell.Padding = 5;
             pdfPCell.HorizontalAlignment = horizontalAlignment;
 
-            if (_rightToLeftText.TextLeftToRight)
+            if (!_rightToLeftText.TextLeftToRight)
             {
                 // This looks inverted: when the flag is true the cell runs left to right. The flag
-                // is applied only to left-to-right text.
+                // is applied only to right-to-left text.
                 pdfPCell.RunDirection = isRightToLeft
                                             ? PdfWriter.RUN_DIRECTION_LTR
                                             : PdfWriter.RUN_DIRECTION_RTL;
