@@ -158,9 +158,9 @@ namespace LorlaLia.Reports.JobLayoutReport2
             var panelsOptimizedAreaSummaryTable = pdfTableFactory.Create(columns, cell, rtl, widths);
             panelsOptimizedAreaSummaryTable.WidthPercentage = 100;
 
-            // GetSheetMaterialFirst returns null when no material has this name, for example when
-            // the name is empty because the sheet has no material. Description and Thickness would
-            // then throw.
+            // GetSheetMaterialFirst returns null when no used sheet material has this UID, for
+            // example when the UID is empty because the sheet has no material. Name and Thickness
+            // would then throw.
             AddTitle(boldFont, 2, panelsOptimizedAreaSummaryTable, GetSheetMaterialFirst(panelsSummaryText).Name);
             AddTitle(boldFont, 1, panelsOptimizedAreaSummaryTable,
                 string.Concat(Resources.Thickness, Resources.Separator, GetSheetMaterialFirst(panelsSummaryText).Thickness));
