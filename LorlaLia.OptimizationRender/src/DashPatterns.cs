@@ -41,13 +41,11 @@ namespace LorlaLia.OptimizationRender
         }
 
         /// <summary>
-        /// Clears the file before loading it, so the load sees an empty set whenever that clear
-        /// succeeds, and the defaults below are then written. Patterns already in memory are not
-        /// removed, so repeated calls append to them.
+        /// Loads the saved patterns; the defaults below are written only when the file holds none.
+        /// Patterns already in memory are not removed, so repeated calls append to them.
         /// </summary>
         public void LoadOrCreateDefault()
         {
-            ClearEdgingMaterials();
             GetFilePath();
             var dashPatternRepositorySource = new XmlDashPatternRepositorySource(_dashPatternsPath, _uidFactory, _directoryPermissions, _lorlaLiaXElement);
             var dashPatternRepository = new DashPatternRepository(dashPatternRepositorySource);

@@ -323,6 +323,22 @@ namespace Render.Tests
             Assert.Equal("Door", label(DrawingPieceSymbolOption.PanelNameAndGroupName));
         }
 
+        [Fact]
+        public void DashPatterns_LoadKeepsTheSavedPatterns()
+        {
+            var file = Path.Combine(_directory, "DashPatterns.xml");
+            _environment.On("ApplicationDashPatternsPath", file);
+            var uids = new Fake<IUIDFactory>().On("Create", args => Guid.NewGuid().ToString()).Object;
+            var source = new XmlDashPatternRepositorySource(file, uids, new Fake<IDirectoryPermissions>().Object, new LorlaLia.Xml.LorlaLiaXElement());
+            source.Save(new[] { new DashPattern("P1", new double[] { 3, 9 }) });
+
+            new DashPatterns(uids, _environment.Object, new Fake<IDirectoryPermissions>().Object, new LorlaLia.Xml.LorlaLiaXElement()).LoadOrCreateDefault();
+
+            var saved = source.Load().Single();
+            Assert.Equal("P1", saved.UID);
+            Assert.Equal(new double[] { 3, 9 }, saved.Dashes);
+        }
+
         /// <summary>
         /// The entities of a saved DXF file: kind, layer and the numbers that place it, read back from its group codes.
         /// </summary>

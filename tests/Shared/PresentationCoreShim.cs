@@ -7,7 +7,7 @@ using System.Reflection.Emit;
 /// ImageSource, a render colour, the licence snapshot's SolidColorBrush, the render RotateTransform)
 /// cannot be loaded there. For the test run only, this answers the load of PresentationCore with empty
 /// types of those names (and the Visibility values a panel dialog's view model names); the tested
-/// paths hand such values on but never make or read them.
+/// paths hand such values on but never make or read them, save the dash lengths read into a list.
 /// </summary>
 public static class PresentationCoreShim
 {
@@ -28,6 +28,10 @@ public static class PresentationCoreShim
                 .CreateType();
             DefineColors(module, color);
             DefineRotateTransform(module);
+            // The dash pattern file is read into a DoubleCollection: here a plain list of doubles.
+            var doubles = module.DefineType("System.Windows.Media.DoubleCollection", TypeAttributes.Public | TypeAttributes.Sealed, typeof(System.Collections.Generic.List<double>));
+            doubles.DefineDefaultConstructor(MethodAttributes.Public);
+            doubles.CreateType();
             var visibility = module.DefineEnum("System.Windows.Visibility", TypeAttributes.Public, typeof(int));
             visibility.DefineLiteral("Visible", 0);
             visibility.DefineLiteral("Hidden", 1);
