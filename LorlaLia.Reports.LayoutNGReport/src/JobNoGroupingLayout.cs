@@ -318,7 +318,7 @@ namespace LorlaLia.Reports.LayoutNGReport
             {
                 // Each pass adds the info table and then draws the layout for the same sheet, so
                 // the two always appear together.
-                for (int i = 0; i < optimizedSheet.Occurances; i+= 2)
+                for (int i = 0; i < optimizedSheet.Occurances; i++)
                 {
                     layoutUniqueId += 2;
                     var addOptimizedSheet =
