@@ -93,6 +93,7 @@ namespace LorlaLia.Reports.LayoutNGReport
             infoHeaderCell.HorizontalAlignment = EmbeddedLayoutData.ReadInt32(68);
             infoHeaderCell.VerticalAlignment = EmbeddedLayoutData.ReadInt32(72);
             infoHeaderCell.Border = EmbeddedLayoutData.ReadInt32(76);
+            infoHeaderCell.Colspan = EmbeddedLayoutData.ReadInt32(12);
             _pdfCellExtensions.SetPadding(infoHeaderCell, EmbeddedLayoutData.ReadSingle(80),
                 EmbeddedLayoutData.ReadSingle(84), EmbeddedLayoutData.ReadSingle(88), EmbeddedLayoutData.ReadSingle(92));
             // For left-to-right text this cell does not wrap. Text that is too wide is not pushed
@@ -135,8 +136,8 @@ namespace LorlaLia.Reports.LayoutNGReport
             _pdfCellExtensions.SetPadding(jobReferenceCell, EmbeddedLayoutData.ReadSingle(168),
                 EmbeddedLayoutData.ReadSingle(172), EmbeddedLayoutData.ReadSingle(176), EmbeddedLayoutData.ReadSingle(180));
 
-            // The header cell and three filler cells come first. The job reference cell that
-            // follows starts the data rows.
+            // The header cell spans the first row and the three filler cells fill the second. The
+            // job reference cell that follows starts the data rows.
             infoBlockTable.AddCell(infoHeaderCell);
             infoBlockTable.AddCell(emptyCell);
             infoBlockTable.AddCell(emptyCell);
@@ -154,8 +155,7 @@ namespace LorlaLia.Reports.LayoutNGReport
                     rightLeftSideColumnWidth - EmbeddedLayoutData.ReadSingle(184)),
                 smallFont));
 
-            // The layout display cell sits in the middle of this row. Moving it changes which
-            // column it lands in.
+            // The layout display cell ends this row. Moving it changes which column it lands in.
             infoBlockTable.AddCell(layoutDisplayCell);
 
             // Date required

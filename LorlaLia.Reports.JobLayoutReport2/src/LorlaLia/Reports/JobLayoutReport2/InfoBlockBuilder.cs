@@ -62,6 +62,7 @@ namespace LorlaLia.Reports.JobLayoutReport2
 
             PdfPCell headerCell = new PdfPCell(_phraseFactory.Create(Resources.JobLayout + " " + Resources.LayoutDetails, headerFont));
             headerCell.Border = 0;
+            headerCell.Colspan = 3;
             headerCell.VerticalAlignment = 5;
             headerCell.HorizontalAlignment = 1;
             _pdfCellExtensions.SetPadding(headerCell, 2, 2, 2, 2);
@@ -72,8 +73,7 @@ namespace LorlaLia.Reports.JobLayoutReport2
 
             var layoutDisplayText = _layoutDisplayGenerator.Generate(_processedJobResultsHolder.UniqueOptimizedSheets, currentLayout);
             // The layout description and job name get a tighter budget than the other fields (0.48
-            // of reportWidth minus 4, about 43.6 pt on a 595 pt page) because they sit in narrower
-            // slots of the grid.
+            // of reportWidth minus 4, about 43.6 pt on a 595 pt page).
             PdfPCell layoutDisplayCell = new PdfPCell(_phraseFactory.Create(FitText(ref layoutDisplayText, smallFont, reportWidth * 0.48f - 4), smallFont));
             layoutDisplayCell.Border = 0;
             layoutDisplayCell.VerticalAlignment = 5;
