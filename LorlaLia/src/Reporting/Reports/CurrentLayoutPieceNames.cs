@@ -317,7 +317,7 @@ namespace LorlaLia.Reporting.Reports
 
             foreach (OptimizedPiece opt in Sheet.Pieces)
             {
-                pdfTablePieceData.AddCell(new Phrase(opt.GetPieceSymbol(opt), fntItemList));
+                pdfTablePieceData.AddCell(new Phrase(optimizationRenderer.GetOptimizedPieceSymbol(opt), fntItemList));
                 // The name comes from the job's own piece list, keyed by the external ID of the
                 // input piece the optimised piece was made from.
                 pdfTablePieceData.AddCell(new Phrase(m_Job.Pieces[opt.LinkedInputPiece.ExternalPieceID].Name, fntItemList));
