@@ -62,16 +62,13 @@ namespace LorlaLia.Reports.HardwareReport
             {
                 // Items merge only when both Tag and TextToPrint match a stored item; same tag
                 // with different text becomes its own row.
-                if (itemsSeen.Any(x => x.MaterialTag == inputItem.MaterialTag && x.Notes == inputItem.Notes))
+                var itemSeen = itemsSeen.FirstOrDefault(x => x.MaterialTag == inputItem.MaterialTag && x.Notes == inputItem.Notes);
+                if (itemSeen != null)
                 {
-                    var itemSeen = itemsSeen.First(x => x.MaterialTag == inputItem.MaterialTag && x.Notes == inputItem.Notes);
-                    if (inputItem.Notes == itemSeen.Notes)
-                    {
-                        // Adds into the stored copy, so the job's own input items keep their
-                        // original quantities.
-                        itemSeen.Quantity = itemSeen.Quantity + inputItem.Quantity;
-                        continue;
-                    }
+                    // Adds into the stored copy, so the job's own input items keep their
+                    // original quantities.
+                    itemSeen.Quantity = itemSeen.Quantity + inputItem.Quantity;
+                    continue;
                 }
                 
                 // Rows keep the order in which each tag/text pair first appears; e.g. tags A, B, A
