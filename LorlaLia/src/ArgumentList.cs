@@ -27,8 +27,6 @@ namespace LorlaLia
         public static extern bool AttachConsole(int processId);
 
         private string versionArg = "Version";
-        private string getVersionArg = "Get";
-        private string runningArg = "True";
 
         public ArgumentList(IOpenJobFileRequest openJobFileRequest)
         {
