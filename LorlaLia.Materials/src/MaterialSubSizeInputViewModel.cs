@@ -80,9 +80,9 @@ namespace LorlaLia.Materials
                 if (value != _value.Quantity)
                 {
                     _value.SetQuantity(value);
-                    OnPropertyChanged(Resources.Quantity);
+                    OnPropertyChanged("MaxQuantity");
                     OnPropertyChanged(Resources.Size);
-                    OnPropertyChanged(Resources.Unlimited);
+                    OnPropertyChanged("UnlimitedQuantity");
                     this.SelectCommand.RaiseCanExecuteChanged();
                 }
             }
