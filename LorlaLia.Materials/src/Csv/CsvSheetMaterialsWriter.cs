@@ -106,7 +106,7 @@ namespace LorlaLia.Materials.Csv
                                   string.Format("{0}{1} {2}{0}{3}", quote, Resources.Cutting, Resources.ChargePerCut,  delimeter),
                                   string.Format("{0}{1} {2}{0}{3}", quote, Resources.Cutting, Resources.CostPerCut, delimeter),
                                   string.Format("{0}{1} {2}{0}{3}", quote, Resources.Cutting, Resources.PricePerCut, delimeter),
-                                  string.Format("{0}{1}{0}{2}", quote, Resources.MaterialSubSizes + " (" + Resources.Length + " x " + Resources.Width + " x " + Resources.MaxQuantity + ")", delimeter),
+                                  string.Format("{0}{1}{0}{2}", quote, Resources.MaterialSubSizes + " (" + Resources.Length + "|" + Resources.Width + "|" + Resources.MaxQuantity + ")", delimeter),
 
                                   string.Format("{0}{1}{0}{2}", quote, Resources.OverrideBladeThickness, delimeter),
                                   string.Format("{0}{1}{0}{2}", quote, Resources.BladeThickness, delimeter),
@@ -297,13 +297,13 @@ namespace LorlaLia.Materials.Csv
 
                 // Sub-sheets are joined with these separators inside one cell, so the file keeps a
                 // single column for them however many there are.
-                const string groupSeparator = "|";
-                var itemSeparator = " x ";
+                const string groupSeparator = "/*/";
+                var itemSeparator = "|";
 
-                // Each sub-sheet becomes "length x width x quantity" and sub-sheets are joined
-                // with "|". For example, 1200 by 600 with quantity 2 and 800 by 400 with quantity
-                // 5 give 1200 x 600 x 2|800 x 400 x 5. Length and width use the invariant culture,
-                // so decimals always use a dot whatever the locale.
+                // Each sub-sheet becomes "length|width|quantity" and sub-sheets are joined with
+                // "/*/", as the sheet import reads them. For example, 1200 by 600 with quantity 2
+                // and 800 by 400 with quantity 5 give 1200|600|2/*/800|400|5. Length and width
+                // use the invariant culture, so decimals always use a dot whatever the locale.
                 var subSheets = string.Join(groupSeparator, sheetMaterial.SubSheets.Select(c => string.Join(itemSeparator,
                              new[]
                                  {c.Length.ToString( CultureInfo.InvariantCulture), c.Width.ToString( CultureInfo.InvariantCulture),   c.Quantity.ToString( ) } ) ) );
