@@ -92,7 +92,7 @@ namespace LorlaLia.Materials.Csv
                                   string.Format("{0}{1}{0}{2}", quote, Resources.Price, delimeter),
                                   string.Format("{0}{1}{0}{2}", quote, Resources.TaxApply1, delimeter),
                                   string.Format("{0}{1}{0}{2}", quote, Resources.TaxApply2, delimeter),
-                                  string.Format("{0}{1}{0}{2}", quote, Resources.PriceMethod + " (" + Resources.PerFullSheet + ", " + Resources.Per + " " + Resources.SQM + ")", delimeter),
+                                  string.Format("{0}{1}{0}{2}", quote, Resources.PriceMethod + " (" + Resources.PerFullSheet + " | " + Resources.Per + " " + Resources.SQM + ")", delimeter),
                                   string.Format("{0}{1}{0}{2}", quote, Resources.ReportTags, delimeter),
 
                                   string.Format("{0}{1} {2}{0}{3}", quote, Resources.Cutting, Resources.ChargePerUnit, delimeter),
