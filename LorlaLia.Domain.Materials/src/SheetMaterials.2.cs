@@ -186,7 +186,7 @@ namespace LorlaLia.Domain.Materials
         #endregion
         #region ISheetMaterial GetMaterialByUID
         /// <summary>
-        /// Zoekt het materiaal aan de hand van de materiaalnaam. Wordt het niet gevonden,
+        /// Zoekt het materiaal op uid, en anders aan de hand van de materiaalnaam. Wordt het niet gevonden,
         /// dan wordt de naam (in kleine letters) aan missingMaterials toegevoegd en wordt null geretourneerd.
         /// </summary>
         /// <param name="uid"></param>
@@ -198,11 +198,11 @@ namespace LorlaLia.Domain.Materials
             ISheetMaterial material = null;
 
             //
-            //Haal het uid op aan de hand van de materiaalnaam
+            //Neem het uid, of haal het op aan de hand van de materiaalnaam
             //
-            var uidMaterialName = GetUIDByMaterialName(materialNameFallBack);
-            // The lookup goes entirely through materialNameFallBack: a name that is found returns
-            // the stored material, otherwise the result stays null.
+            var uidMaterialName = uid != null && CanGetMaterialByUID(uid) ? uid : GetUIDByMaterialName(materialNameFallBack);
+            // A UID in the collection is used as it is; otherwise materialNameFallBack is looked
+            // up, and a name that is not found leaves the result null.
             if (uidMaterialName != String.Empty)
             {
                 material = _dictMaterials[uidMaterialName];
