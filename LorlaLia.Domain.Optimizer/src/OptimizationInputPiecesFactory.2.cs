@@ -30,9 +30,7 @@ namespace LorlaLia.Domain.Optimizer
 
         private static IOptimizationInputPieces GetPiecesWithMatchingSheets(IOptimizationInputPieces cutLists, ISheetMaterial sheetMaterial)
         {
-            // The cast assumes the filtered sequence is itself IOptimizationInputPieces; a plain
-            // LINQ result would throw InvalidCastException here.
-            return (IOptimizationInputPieces)cutLists.Where(cutList => cutList.MaterialUid == sheetMaterial.UID);
+            return cutLists.GetPanelsMatchingMaterial(sheetMaterial.UID);
         }
 
         private bool AnyOptimizedUniqueSheets(IOptimizerResultsForMaterial materialResult)

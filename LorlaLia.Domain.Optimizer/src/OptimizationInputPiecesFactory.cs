@@ -1,7 +1,7 @@
 /*
  * Holds the runner and sheet-size factory used to optimize pieces per material, plus small
- * helpers. They select pieces whose material UID equals a sheet material's UID, tell whether
- * optimizer results hold any unique layout, and make a new empty work list.
+ * helpers. They select a sheet material's pieces as the collection's GetPanelsMatchingMaterial
+ * does, tell whether optimizer results hold any unique layout, and make a new empty work list.
  */
 using System.Collections.Generic;
 using System.Linq;
@@ -30,7 +30,7 @@ namespace LorlaLia.Domain.Optimizer
             ISheetMaterial sheetMaterial)
         {
 
-            return (IOptimizationInputPieces) inputPiecesForJob.Where(ip => ip.MaterialUid == sheetMaterial.UID);
+            return inputPiecesForJob.GetPanelsMatchingMaterial(sheetMaterial.UID);
         }
 
         /// <summary>
