@@ -264,6 +264,18 @@ namespace Render.Tests
             Assert.DoesNotContain(baseRenderer.Calls, c => c.Item1 == "DrawSolidLine");
         }
 
+        [Fact]
+        public void ARectangleDrawnAgain_IsScaledOnce_AndTheCallersRectangleKeepsItsSize()
+        {
+            var baseRenderer = new Fake<IBaseRenderer>().On("OptimizationRenderSettings", new OptimizationRenderSettings { Scale = 2 }).Object;
+            var rect = new RenderRect(10, 20, 100, 50);
+
+            new NormalizeRect().Normalize(rect, baseRenderer);
+            var again = new NormalizeRect().Normalize(rect, baseRenderer);
+
+            Assert.Equal(new[] { 20d, 40, 200, 100 }, new[] { again.X, again.Y, again.Length, again.Width });
+        }
+
         private static string Describe(Tuple<string, object[]> call)
         {
             var args = call.Item2;

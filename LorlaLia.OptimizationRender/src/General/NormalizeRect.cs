@@ -7,9 +7,8 @@ namespace LorlaLia.OptimizationRender.General
     {
         public IRenderRect Normalize(IRenderRect renderRect, IBaseRenderer baseRenderer)
         {
-            // AdjustScale changes the caller's rectangle in place before it is copied.
-            renderRect.AdjustScale(baseRenderer.OptimizationRenderSettings.Scale);
             var newRenderRect = new RenderRect(renderRect);
+            newRenderRect.AdjustScale(baseRenderer.OptimizationRenderSettings.Scale);
             // Rotation and Y flip mirror the point transform, so rectangles line up with
             // normalised lines.
             if (baseRenderer.OptimizationRenderSettings.Orientation == RenderOrientation.Horizontal)
