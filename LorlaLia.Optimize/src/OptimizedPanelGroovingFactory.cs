@@ -26,14 +26,14 @@ namespace LorlaLia.Optimize
             IOptimizationInputPieceGrooving inputPieceGrooving, 
             bool isRotated)
         {
-            // Only the four groove lists trade places when rotated. The width and length strings
-            // go in the same order either way.
+            // When rotated, the groove lists and the width and length strings trade places
+            // together, so each side is read against its own size.
             if (isRotated)
             {
                 return new OptimizedPanelGrooving(
                     holesFactory,
-                    panelWidth,
                     panelLength,
+                    panelWidth,
                     inputPieceGrooving.GroovingWidth1,
                     inputPieceGrooving.GroovingWidth2,
                     inputPieceGrooving.GroovingLength1,

@@ -27,6 +27,7 @@ namespace Optimize.Tests
         private readonly Fake<ISettingsOptimizer> _settings = new Fake<ISettingsOptimizer>();
         private readonly Fake<IOptimizedSheetMaterial> _material = new Fake<IOptimizedSheetMaterial>();
         private readonly Optimization2DxWrapper _engine = new Optimization2DxWrapper();
+        private readonly Fake<IGroovingFactory> _grooving = new Fake<IGroovingFactory>();
         private readonly OptimizationInputPieces _pieces;
 
         public OptimizeTests()
@@ -122,6 +123,17 @@ namespace Optimize.Tests
         }
 
         [Fact]
+        public void A_turned_piece_reads_each_sides_grooves_against_that_sides_length()
+        {
+            _pieces.Add(new OptimizationInputPiece("Top", 1100, 2000, 1100, 2000, 1, 1, CanRotateOptions.Yes, "Top", "", "", "", "", -1, "M1",
+                "Top", "", null, null, null, null, "W1", "W2", "L1", "L2", null));
+
+            Optimize(Sheets(1));
+
+            Assert.Equal(new[] { "L1 1100", "L2 1100", "W1 2000", "W2 2000" }, _grooving.CallsTo("Parse").Select(args => args[0] + " " + args[1]));
+        }
+
+        [Fact]
         public void The_material_blade_width_needs_the_business_edition()
         {
             _material.On("OverrideBladeThickness", true).On("BladeThickness", 10.0);
@@ -163,7 +175,7 @@ namespace Optimize.Tests
             var localization = new Fake<ISettingsLocalization>().Object;
             var positionFactory = new OptimizedPositionFactory(converter);
             var panelFactory = new OptimizedPanelFactory(new OptimizedPanelEdgingFactory(),
-                new OptimizedPanelGroovingFactory(new Fake<IGroovingFactory>().Object),
+                new OptimizedPanelGroovingFactory(_grooving.Object),
                 new OptimizedPanelHolesFactory(new Fake<IHolesFactory>().Object), positionFactory, localization, converter, job);
             var cutFactory = new CutFactory();
             var coreOptimizerFactory = new CoreOptimizerFactory(
