@@ -192,6 +192,8 @@ namespace LorlaLia.InputItems.Plugins.Panel
         public string EdgeWidth2MaterialName { get { return Edging.Width2MaterialName; } }
         public double EdgeLength1MaterialThickness { get { return Thickness(EdgeLength1MaterialUID); } }
         public double EdgeLength2MaterialThickness { get { return Thickness(EdgeLength2MaterialUID); } }
+        public double EdgeWidth1MaterialThickness { get { return Thickness(EdgeWidth1MaterialUID); } }
+        public double EdgeWidth2MaterialThickness { get { return Thickness(EdgeWidth2MaterialUID); } }
 
         /// <summary>
         /// The cut sizes: with the edging thickness included in the entered size, the width edges

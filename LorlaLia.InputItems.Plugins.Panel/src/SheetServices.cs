@@ -46,13 +46,14 @@ namespace LorlaLia.InputItems.Plugins.Panel
           }
 
         /// <summary>
-        /// Length is reduced by the same EdgeLength1 and EdgeLength2 thicknesses as width.
+        /// Length is reduced by the EdgeWidth1 and EdgeWidth2 thicknesses, as width is by the
+        /// length edges.
         /// </summary>
         private double GetAdjustedLengthForEdging(PanelInputItem piece, double length)
         {
             if (piece.IncludeEdgingThickness)
             {
-                return length - piece.EdgeLength1MaterialThickness - piece.EdgeLength2MaterialThickness;
+                return length - piece.EdgeWidth1MaterialThickness - piece.EdgeWidth2MaterialThickness;
             }
             return length;
         }

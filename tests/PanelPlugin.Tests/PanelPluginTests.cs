@@ -188,6 +188,14 @@ namespace PanelPlugin.Tests
             panel.IncludeEdgingThickness = true;
             Assert.Equal("Embedded.EncodedStringTable", HiddenTable(panel.Validate));
             Assert.Equal(new[] { 2421d, 1204 }, new[] { panel.AdjustedPanelHeight, panel.AdjustedPanelWidth });
+
+            // And the length by the width edges.
+            panel.EdgeLength1MaterialUID = panel.EdgeLength2MaterialUID = "";
+            panel.EdgeWidth1MaterialUID = panel.EdgeWidth2MaterialUID = _bench.White.UID;
+            panel.Validate();
+            Assert.True(panel.IsValid);
+            panel.Height = 2427;
+            Assert.Equal("Embedded.EncodedStringTable", HiddenTable(panel.Validate));
         }
 
         [Fact]
