@@ -276,6 +276,21 @@ namespace Render.Tests
             Assert.Equal(new[] { 20d, 40, 200, 100 }, new[] { again.X, again.Y, again.Length, again.Width });
         }
 
+        /// <summary>
+        /// The PDF page's Y axis runs up, so the point at 40 in a container 100 high lands at 60, and
+        /// text 8 high is placed by its bottom edge.
+        /// </summary>
+        [Fact]
+        public void UnrotatedTextOnAFlippedAxis_GrowsUpDownOrCentredOnThePoint()
+        {
+            var settings = new OptimizationRenderSettings { Scale = 1, InvertY = true, ContainerHeight = 100 };
+            Func<RenderTextVerticalBehavior, double> bottom = vertical => new NormalizeTextForRendering().Normalize(RenderOrientation.Horizontal,
+                RenderTextHorizontalBehavior.GrowRight, vertical, new RenderPoint(0, 40), 0, 0, 30, 8, settings).Point.Y;
+
+            Assert.Equal(new[] { 52d, 60, 56 }, new[] { bottom(RenderTextVerticalBehavior.GrowUp), bottom(RenderTextVerticalBehavior.GrowDown),
+                bottom(RenderTextVerticalBehavior.GrowEquallyUpAndDown) });
+        }
+
         private static string Describe(Tuple<string, object[]> call)
         {
             var args = call.Item2;

@@ -190,8 +190,8 @@ namespace LorlaLia.OptimizationRender.General
 			}
 
 			// For unrotated text on a flipped axis, the top-left anchor sits on the wrong side of
-			// the point. Moving Y by the text height again restores the requested Top, Bottom or
-			// Center alignment.
+			// the point. Moving Y by the text height again restores the requested Top or Bottom
+			// alignment; centred text is already centred on the flipped point.
 			if (optimizationRender.InvertY)
 			{
 				if (optimizationRender.Orientation == RenderOrientation.Vertical)
@@ -200,8 +200,6 @@ namespace LorlaLia.OptimizationRender.General
 					    verticalBehavior == RenderTextVerticalBehavior.GrowUp)) normalizedY -= actualHeight;
 					if ((textOrientation == RenderOrientation.Horizontal &&
 						verticalBehavior == RenderTextVerticalBehavior.GrowDown)) normalizedY += actualHeight;
-					if ((textOrientation == RenderOrientation.Horizontal &&
-						verticalBehavior == RenderTextVerticalBehavior.GrowEquallyUpAndDown)) normalizedY += actualHeight / 2;
 				}
 				else
 				{
@@ -209,8 +207,6 @@ namespace LorlaLia.OptimizationRender.General
 						verticalBehavior == RenderTextVerticalBehavior.GrowUp)) normalizedY -= actualHeight;
 					if ((textOrientation == RenderOrientation.Vertical &&
 						verticalBehavior == RenderTextVerticalBehavior.GrowDown)) normalizedY += actualHeight;
-					if ((textOrientation == RenderOrientation.Vertical &&
-						verticalBehavior == RenderTextVerticalBehavior.GrowEquallyUpAndDown)) normalizedY += actualHeight/2;
 				}
 			}
 
