@@ -14,13 +14,13 @@ namespace LorlaLia.Optimize
         }
 
         /// <summary>
-        /// Rotation swaps which input sides land in the length and width slots; the panel sizes are
-        /// passed through unchanged.
+        /// Rotation swaps which input sides land in the length and width slots, and the panel sizes
+        /// with them, so each side is read against its own size.
         /// </summary>
         public IOptimizedPanelGrooving Create(string panelWidth, string panelLength, IOptimizationInputPieceGrooving inputPieceGrooving, bool isRotated)
         {
             return isRotated
-                ? new OptimizedPanelGrooving(_holesFactory, panelWidth, panelLength, inputPieceGrooving.GroovingWidth1, inputPieceGrooving.GroovingWidth2, inputPieceGrooving.GroovingLength1, inputPieceGrooving.GroovingLength2)
+                ? new OptimizedPanelGrooving(_holesFactory, panelLength, panelWidth, inputPieceGrooving.GroovingWidth1, inputPieceGrooving.GroovingWidth2, inputPieceGrooving.GroovingLength1, inputPieceGrooving.GroovingLength2)
                 : new OptimizedPanelGrooving(_holesFactory, panelWidth, panelLength, inputPieceGrooving.GroovingLength1, inputPieceGrooving.GroovingLength2, inputPieceGrooving.GroovingWidth1, inputPieceGrooving.GroovingWidth2);
         }
 

@@ -251,8 +251,8 @@ namespace LorlaLia.Rendering
             }
 
             // Under InvertY, unrotated text also gets a height correction. With the shifts above,
-            // GrowBelow and centring net to no move, and GrowAbove lowers Y by the full height.
-            // Example: height 8 with GrowBelow gives -8, then +8.
+            // GrowBelow nets to no move, GrowAbove lowers Y by the full height, and centred text
+            // keeps its half-height move. Example: height 8 with GrowBelow gives -8, then +8.
             if (InvertY)
             {
                 if (Orientation == RenderOrientation.Vertical)
@@ -264,10 +264,6 @@ namespace LorlaLia.Rendering
                     if (TextOrientation == RenderOrientation.Horizontal && VerticalBehavior == RenderTextVerticalBehavior.GrowBelow)
                     {
                         orientedY += actualHeight;
-                    }
-                    if (TextOrientation == RenderOrientation.Horizontal && VerticalBehavior == RenderTextVerticalBehavior.GrowEquallyUpAndDown)
-                    {
-                        orientedY += actualHeight / 2;
                     }
 
                     // This return keeps the vertical-text checks below from also moving rotated
@@ -284,9 +280,6 @@ namespace LorlaLia.Rendering
                 }
                 if (TextOrientation == RenderOrientation.Vertical && VerticalBehavior == RenderTextVerticalBehavior.GrowBelow)
                     orientedY += actualHeight;
-
-                if (TextOrientation == RenderOrientation.Vertical && VerticalBehavior == RenderTextVerticalBehavior.GrowEquallyUpAndDown)
-                    orientedY += actualHeight / 2;
             }
 
         }
