@@ -4,8 +4,9 @@
  * passes the combined list to the data cleaner. It then wraps the list under a root and an items
  * element, opens the file path supplied by the environment and saves. The converters share no
  * state with each other, and the writer only concatenates their output, so the order of the
- * AddRange calls is the order of the nodes in the file. Only errors thrown while the tree is being
- * written go to the exception handler; other errors reach the caller of Save.
+ * AddRange calls is the order of the nodes in the file. Errors thrown while the file is being
+ * written go to the exception handler and then to the caller of Save; other errors reach the
+ * caller directly.
  */
 using System;
 using System.Collections.Generic;
@@ -189,6 +190,11 @@ namespace LorlaLia.Settings
             var settingsPath = _fileBase.GetDirectoryName(_environment.ApplicationSettingsPath);
             _directoryServices.EnsureDirectoryExists(settingsPath);
 
+            // The tree is serialised before the file opens, so a tree that cannot be written
+            // leaves the previous settings in place and its error reaches the caller of Save.
+            var settingsXml = new MemoryStream();
+            root.Save(settingsXml);
+
             // FileMode.Create empties an existing file or makes a new one, so the previous
             // settings are gone as soon as the stream opens. FileShare.ReadWrite lets other
             // handles read or write the file meanwhile. Failures while opening the stream happen
@@ -197,14 +203,15 @@ namespace LorlaLia.Settings
             {
                 try
                 {
-                    root.Save(fileStream);
+                    settingsXml.WriteTo(fileStream);
                 }
                 catch (Exception ex)
                 {
-                    // A failure while writing is reported and swallowed, so Save returns normally;
-                    // the file then holds only what was written before the failure, possibly
-                    // nothing.
+                    // A failure while writing is reported and passed on, so Save does not return
+                    // normally; the file then holds only what was written before the failure,
+                    // possibly nothing.
                     _exceptionHandler.HandleWithTracing(ex);
+                    throw;
                 }
             }
         }

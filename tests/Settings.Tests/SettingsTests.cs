@@ -159,6 +159,23 @@ namespace Settings.Tests
         }
 
         /// <summary>
+        /// A text the settings file cannot hold (a vertical tab pasted into an address) fails the
+        /// save: the error reaches the caller and the settings saved before stay in the file.
+        /// </summary>
+        [Fact]
+        public void FailedSave_ReachesTheCaller_AndKeepsTheSavedSettings()
+        {
+            _program.Delivery.StartupDeliveryCountry = "Portugal";
+            _program.Writer.Save();
+            var saved = File.ReadAllText(_program.SettingsFile);
+
+            _program.Delivery.StartupDeliveryCountry = "Porto\vPortugal";
+
+            Assert.IsType<ArgumentException>(Record.Exception(() => _program.Writer.Save()));
+            Assert.Equal(saved, File.ReadAllText(_program.SettingsFile));
+        }
+
+        /// <summary>
         /// A missing settings file cannot be opened, so the load fails before anything is read and
         /// the tracker is not started; a missing settings-location file is normal and changes
         /// nothing.
