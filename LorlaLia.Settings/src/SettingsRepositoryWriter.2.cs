@@ -171,23 +171,29 @@ namespace LorlaLia.Settings
             // The result of this call is not read afterwards.
             var ensureDirectoryExists = this.directoryServices.EnsureFileParentDirectoryExists(this.lorlaLiaEnvironment.ApplicationSettingsPath);                        
 
+            // Serialised before the file opens, so a tree that cannot be written leaves the
+            // previous settings in place and its error reaches the caller.
+            var settingsXml = new MemoryStream();
+            rootXmlElement.Save(settingsXml);
+
             // FileMode.Create truncates an existing file as soon as it opens. FileShare.ReadWrite
             // lets other readers keep the file open while it is rewritten.
             using (var fileStreamWrite = this.lorlaLiaFileSystem.GetFileStream(
                 this.lorlaLiaEnvironment.ApplicationSettingsPath, FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
             {
-                // Only errors raised while serialising are handled quietly here. Failures in
-                // opening the stream or creating the directory are outside this try and reach the
-                // caller.
+                // Errors raised while writing the file are logged quietly here and passed on.
+                // Failures in opening the stream or creating the directory are outside this try
+                // and reach the caller.
                 try
                 {
-                    rootXmlElement.Save(fileStreamWrite);
+                    settingsXml.WriteTo(fileStreamWrite);
                 }
                 catch (Exception e)
                 {
-                    // If Save fails partway through, the file has already been truncated, so it
-                    // may be left empty or partial.
+                    // If the write fails partway through, the file has already been truncated, so
+                    // it may be left empty or partial; the caller learns of it.
                     this.exceptionHandler.HandleQuietly(e);
+                    throw;
                 }
             }
         }
