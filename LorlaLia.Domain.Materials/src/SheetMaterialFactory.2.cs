@@ -30,14 +30,13 @@ namespace LorlaLia.Domain.Materials
 			// Mapper is static and shared, so the map is reset and rebuilt on every copy; any
 			// other map registered elsewhere is wiped by this call.
 			Mapper.Reset();
-			// The result is never used; the copy below shares the original's sub-sheet objects
-			// rather than copies of them.
+			// The copy below is given these copies of the original's sub-sheets, not its objects.
 			var sheetSizes = _sheetSizesFactory.CopyExisting(original.SubSheets);
 			Mapper.CreateMap<ISheetMaterial, ISheetMaterial>()
 				.ConstructUsing(x =>
 									{
                                         ISheetMaterial m = new SheetMaterial(this._convertMeasurementToText, this._settings, _materialValueCalculator);
-										foreach (var subSheetSize in original.SubSheets)
+										foreach (var subSheetSize in sheetSizes)
 											m.SubSheets.Add(subSheetSize);
 
 										// The size is copied by value into the new material's own
